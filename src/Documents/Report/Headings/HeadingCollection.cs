@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Infragistics.Documents.Report.Headings
+{
+	internal class HeadingCollection : List<Heading>
+	{
+		public HeadingCollection()
+		{}
+	}
+}

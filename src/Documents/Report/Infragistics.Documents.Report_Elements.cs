@@ -1,0 +1,91 @@
+using System;
+
+#region Namespace
+namespace Infragistics.Documents.Report
+{
+#endregion
+
+    /// <summary>
+    /// Kinds of report element, covering layout containers, quick elements, tables, grids, shapes
+    /// and navigation items. The enum is internal and its values are implicit, so the order of
+    /// members decides their numbers and must not be assumed anywhere else.
+    /// </summary>
+    internal enum ElementType
+    {
+        Header,
+        Footer,
+        Stationery,
+        Decoration,
+        Segment,
+        SegmentHeader,
+        SegmentFooter,
+        QuickText,
+        QuickImage,
+        QuickList,
+        QuickListItem,
+        QuickTable,
+        QuickTableHeader,
+        QuickTableFooter,
+        QuickTableDivider,
+        QuickTableRow,
+        QuickTableTextCell,
+        QuickTableImageCell,
+        QuickTableContainerCell,
+        Text,
+        Image,
+        Metafile,
+        Rule,
+        Gap,
+        Group,
+        Chain,
+        Band,
+        BandHeader,
+        BandFooter,
+        BandDivider,
+        Table,
+        TableHeader,
+        TableFooter,
+        TableDivider,
+        TableRow,
+        TableCell,
+        Grid,
+        GridHeader,
+        GridFooter,
+        GridDivider,
+        GridColumn,
+        GridRow,
+        GridCell,
+        Flow,
+        FlowColumn,
+        FlowColumnBreak,
+        FlowRowBreak,
+        List,
+        ListItem,
+        Tree,
+        TreeNode,
+        TreeCaption,
+        Site,
+        ShapesLabel,
+        ShapesLine,
+        ShapesPolyline,
+        ShapesPolygon,
+        ShapesRectangle,
+        ShapesEllipse,
+        ShapesArc,
+        ShapesPie,
+        ShapesPath,
+        Canvas,
+        Rotator,
+        Container,
+        Condition,
+        Stretcher,
+        Dummy,
+        Page,
+        PageBreak,
+        TOC,
+        TOCItem,
+        Index,
+        IndexItem,
+        IndexMarker
+    }
+}

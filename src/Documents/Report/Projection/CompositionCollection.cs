@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Infragistics.Documents.Report.Projection
+{
+	/// <summary>
+	/// Typed list of compositions.
+	/// </summary>
+	internal class CompositionCollection : List<Composition>
+	{
+	}
+}

@@ -1,0 +1,88 @@
+using Infragistics.Documents.Report.Text;
+using Infragistics.Documents.Report.Shapes;
+using Infragistics.Documents.Report.Band;
+using Infragistics.Documents.Report.Table;
+using Infragistics.Documents.Report.Grid;
+using Infragistics.Documents.Report.Flow;
+using Infragistics.Documents.Report.List;
+using Infragistics.Documents.Report.Tree;
+using Infragistics.Documents.Graphics;
+using VisualImage = Infragistics.Documents.Graphics.Image;
+
+namespace Infragistics.Documents.Report.Section
+{
+	/// <summary>
+	/// A single fixed page in a section, visible to COM clients; content is placed at absolute
+	/// positions instead of flowing.
+	/// </summary>
+	[System.Runtime.InteropServices.ComVisible( true )]
+	public interface ISectionPage
+	{
+		/// <summary>
+		/// Marks the page as blank.
+		/// </summary>
+		bool Blank { get; set; }
+
+		/// <summary>
+		/// Page size set here can differ from the section default.
+		/// </summary>
+		float Width { get; set; }
+		float Height { get; set; }
+		
+		/// <summary>
+		/// Box settings for this page only, separate from the section's page settings.
+		/// </summary>
+		Borders Borders { get; set; }
+		Margins Margins { get; set; }
+		Paddings Paddings { get; set; }
+		Background Background { get; set; }
+		
+		/// <summary>
+		/// Shape collection for drawings placed directly on the page.
+		/// </summary>
+		IShapes Shapes { get; }
+
+		/// <summary>
+		/// Each Add overload with an angle places the item rotated by that angle at the given
+		/// position.
+		/// </summary>
+		IText AddText( float left, float top );
+		IText AddText( float left, float top, float angle );
+		
+		IImage AddImage( VisualImage image, float left, float top );
+		IImage AddImage( VisualImage image, float left, float top, float angle );
+		
+		IMetafile AddMetafile( Metafile metafile, float left, float top );
+		IMetafile AddMetafile( Metafile metafile, float left, float top, float angle );
+
+		IRule AddRule( float left, float top );
+		IRule AddRule( float left, float top, float angle );
+		
+		IGroup AddGroup( float left, float top );
+		IGroup AddGroup( float left, float top, float angle );
+
+		IBand AddBand( float left, float top );
+		IBand AddBand( float left, float top, float angle );
+		
+		ITable AddTable( float left, float top );
+		ITable AddTable( float left, float top, float angle );
+		
+		IGrid AddGrid( float left, float top );
+		IGrid AddGrid( float left, float top, float angle );
+		
+		IFlow AddFlow( float left, float top );
+		IFlow AddFlow( float left, float top, float angle );
+		
+		IList AddList( float left, float top );
+		IList AddList( float left, float top, float angle );
+		
+		ITree AddTree( float left, float top );
+		ITree AddTree( float left, float top, float angle );
+		
+		ISite AddSite( float left, float top );
+		ISite AddSite( float left, float top, float angle );
+		
+		ICanvas AddCanvas( float left, float top );
+		ICanvas AddCanvas( float left, float top, float angle );
+	}
+}

@@ -1,0 +1,108 @@
+using System;
+
+namespace Infragistics.Documents.Report.Segment
+{
+    #region SegmentHeader
+
+	/// <summary>
+	/// Segment header group, repeated by default.
+	/// </summary>
+	internal class SegmentHeader : Group, ISegmentHeader
+    {
+        #region Data
+
+        private Boolean _repeat;
+
+        #endregion Data
+
+        #region Methods
+
+        #region Public
+
+        #endregion Public
+
+        #region Protected
+
+        #endregion Protected
+
+        #region Private
+
+        #endregion Private
+
+        #endregion Methods
+
+        #region Properties
+
+        #region Public
+
+        #region ISegmentHeader Members
+
+        public bool Repeat
+        {
+            get
+            {
+                return _repeat;
+            }
+            set
+            {
+                _repeat = value;
+            }
+        }
+
+        #endregion
+
+        #region ISegment Members
+
+        /// <summary>
+        /// The visitor sees this header first, then each child in order, then Exit, so anything
+        /// opened on entry can be closed after the children.
+        /// </summary>
+        public override void Process( Visitor visitor )
+        {
+            visitor.Process( this );
+
+            foreach ( Element element in _content )
+            {
+                element.Process( visitor );
+            }
+            
+            visitor.Exit( this );
+        }
+        
+        public override Projection.ElementType Type
+        {
+            get
+            {
+                return Projection.ElementType.SegmentHeader;
+            }
+        }
+
+        #endregion
+
+        #endregion Public
+
+        #region Protected
+
+        #endregion Protected
+
+        #region Private
+
+        #endregion Private
+
+        #endregion Properties
+
+        #region Constructors
+
+        public SegmentHeader( Report report )
+            : base( report )
+        {
+            // New headers repeat unless Repeat is cleared.
+            _repeat = true;
+        }
+
+        #endregion Constructors
+    }
+
+
+    #endregion SegmentHeader
+}

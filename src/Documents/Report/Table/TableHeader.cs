@@ -1,0 +1,39 @@
+namespace Infragistics.Documents.Report.Table
+{
+    internal class TableHeader : TableRow, ITableHeader
+    {
+        private bool _repeat;
+        /// <summary>
+        /// Header row of a table; Repeat is a stored flag this class doesn't read itself.
+        /// </summary>
+        public TableHeader(Report report, Table table) : base(report, table)
+        {
+        }
+        public bool Repeat
+        {
+            get { return _repeat; }
+            set { _repeat = value; }
+        }
+        /// <summary>
+        /// Header cells take their defaults from the table pattern's header cell pattern.
+        /// </summary>
+        protected override void ApplyPattern(ITableCell cell)
+        {
+            if (_table.Pattern != null) {
+                _table.Pattern.Header.Cell.Apply(cell);
+            }
+        }
+        public override void Process(Visitor visitor)
+        {
+            visitor.Process(this);
+            foreach (TableCell cell in _cells) {
+                cell.Process(visitor);
+            }
+            visitor.Exit(this);
+        }
+        public override ElementType Type
+        {
+            get { return ElementType.TableHeader; }
+        }
+    }
+}

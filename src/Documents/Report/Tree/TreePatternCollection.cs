@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Infragistics.Documents.Report.Tree
+{
+	internal class TreePatternCollection : List<TreePattern>
+	{
+		public TreePatternCollection()
+		{}
+	}
+}

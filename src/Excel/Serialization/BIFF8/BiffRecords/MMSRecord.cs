@@ -1,0 +1,61 @@
+#region Using directives
+using System;
+#endregion Using directives
+
+namespace Infragistics.Excel.Serialization.BIFF8.BiffRecords
+{
+	#region MMSRecord
+    
+	/// <summary>
+	/// Record with a two-byte body. Load skips both bytes and Save always writes zeros.
+	/// </summary>
+	internal class MMSRecord : Biff8RecordBase
+	{
+		#region Methods
+		
+			#region Load
+		
+		/// <summary>
+		/// Loads data from the specified stream and the BIFF8 WorkbookSerializationManager supplied.
+		/// </summary>
+		/// <param name="manager">Current BIFF8 WorkbookSerializationManager</param>
+		public override void Load( BIFF8WorkbookSerializationManager manager )
+		{
+			manager.CurrentRecordStream.ReadByte();
+			manager.CurrentRecordStream.ReadByte();
+		}
+
+			#endregion Load
+
+			#region Save
+
+		/// <summary>
+		/// Saves data in the specified stream.
+		/// </summary>
+		/// <param name="manager"></param>
+		public override void Save(BIFF8WorkbookSerializationManager manager)
+		{
+			manager.CurrentRecordStream.Write( ( byte )0 );
+			manager.CurrentRecordStream.Write( ( byte )0 );
+		}
+
+			#endregion Save
+
+		#endregion Methods
+		#region Type
+
+		/// <summary>
+		/// Retrieves a <typeparamref name="BIFF8RecordType"/> specifying type of record.
+		/// </summary>
+		public override BIFF8RecordType Type
+		{
+			get
+			{
+				return BIFF8RecordType.MMS;
+			}
+		}
+		#endregion Type
+	}
+
+	#endregion MMSRecord
+}

@@ -1,0 +1,61 @@
+#region Using directives
+using System;
+using Infragistics.Excel.Serialization.BIFF8.EscherRecords;
+#endregion Using directives
+
+namespace Infragistics.Excel.Serialization.BIFF8.BiffRecords
+{
+	#region OBJRecord
+    
+	/// <summary>
+	/// OBJ record with empty Load and Save here. OBJ data reaches shapes through the ObjRecords
+	/// collections used by other records.
+	/// </summary>
+	internal class OBJRecord : Biff8RecordBase
+	{
+		#region Methods
+		
+			#region Load
+		
+		/// <summary>
+		/// Loads data from the specified stream and the BIFF8 WorkbookSerializationManager supplied.
+		/// </summary>
+		/// <param name="manager">Current BIFF8 WorkbookSerializationManager</param>
+		public override void Load( BIFF8WorkbookSerializationManager manager )
+		{
+		
+		}
+
+			#endregion Load
+
+			#region Save
+
+		/// <summary>
+		/// Saves data in the specified stream.
+		/// </summary>
+		/// <param name="manager"></param>
+		public override void Save(BIFF8WorkbookSerializationManager manager)
+		{
+		
+		}
+
+			#endregion Save
+
+		#endregion Methods
+		#region Type
+
+		/// <summary>
+		/// Retrieves a <typeparamref name="BIFF8RecordType"/> specifying type of record.
+		/// </summary>
+		public override BIFF8RecordType Type
+		{
+			get
+			{
+				return BIFF8RecordType.OBJ;
+			}
+		}
+		#endregion Type
+	}
+
+	#endregion OBJRecord
+}

@@ -1,0 +1,54 @@
+using System.Xml;
+
+namespace Infragistics.Excel.Serialization.Excel2007.SharedElements.LegacyDrawing
+{
+	#region ColHiddenLegacyElement Class
+
+	/// <summary>
+	/// Flag element. Its presence marks the comment's column as hidden.
+	/// </summary>
+	internal class ColHiddenLegacyElement : XmlElementBase
+	{
+		public const string LocalName = "ColHidden";
+		public const string QualifiedName = "urn:schemas-microsoft-com:office:excel/ColHidden";
+		
+		#region ElementName
+
+		public override string ElementName
+		{
+			get
+			{
+				return QualifiedName;
+			}
+		}
+
+		#endregion //ElementName
+
+		#region Load
+
+		protected override void Load(Excel2007WorkbookSerializationManager manager, XmlElement element, string value)
+		{
+			LegacyShapeData shapeData = manager.ContextStack[typeof(LegacyShapeData)] as LegacyShapeData;
+			if (shapeData == null)
+				return;
+
+            // Absence leaves ColHidden at its current value.
+            shapeData.ColHidden = true;
+		}
+
+		#endregion //Load
+
+		#region Save
+
+		/// <summary>
+		/// Empty by design, since the element carries no value.
+		/// </summary>
+		protected override void Save(Excel2007WorkbookSerializationManager manager, XmlElement element, ref string value)
+		{
+		} 
+		#endregion //Save
+
+	} 
+
+	#endregion //ColHiddenLegacyElement Class
+}

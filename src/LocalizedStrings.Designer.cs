@@ -1,0 +1,6 @@
+using Infragistics.Shared;
+
+internal class LocalizedStrings
+{
+    internal static readonly ResourceCustomizer Customizer = new ResourceCustomizer();
+}

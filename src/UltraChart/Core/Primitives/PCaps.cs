@@ -1,0 +1,27 @@
+namespace Infragistics.UltraChart.Core.Primitives
+{
+	using System;
+	/// <summary>
+	/// PCaps 
+	/// </summary>
+	[Flags]
+	[System.Runtime.InteropServices.ComVisible(true)]
+	public enum PCaps
+	{
+		/// <summary>
+		/// Flags may be combined; SkinStrokeOnly is Skin with NoFill, so a skin is applied to the
+		/// outline only.
+		/// </summary>
+		None = 0,
+		HitTest = 1,
+		Skin = 2,
+		Tooltip = 4,
+		NoFill = 8,
+		SkinStrokeOnly = Skin | NoFill,
+		/// <summary>
+		/// Kept well above the other bits so it never overlaps a combination of them.
+		/// </summary>
+		InteractionPrimitive = 1024,
+	}
+
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Infragistics.UltraChart.Resources.Editor
+{
+	/// <summary>
+	/// WizardBrowsableAttribute is used at design-time to determine if a field is visible in grids such as the Property Grid (for .NET environments)
+	/// </summary>
+	[AttributeUsage(System.AttributeTargets.All)]
+	[ComVisible(true)]
+	public class WizardBrowsableAttribute : Attribute
+	{
+		private bool browsable = true;
+
+		/// <summary>
+		/// Returns a value as to whether a field is visible or not
+		/// </summary>
+		/// <param name="browsable">True if the field is visible, otherwise false</param>
+		public WizardBrowsableAttribute(bool browsable)
+		{
+			this.browsable = browsable;
+		}
+
+		#region Default, Yes, No
+
+		private static WizardBrowsableAttribute _Default;
+		private static WizardBrowsableAttribute _No;
+		private static WizardBrowsableAttribute _Yes;
+
+
+		static WizardBrowsableAttribute()
+		{
+			_Yes = new WizardBrowsableAttribute(true);
+			_No = new WizardBrowsableAttribute(false);
+
+			_Default = Yes;
+		}
+
+		/// <summary>
+		/// Returns the default attribute value.
+		/// </summary>
+		public static WizardBrowsableAttribute Default
+		{
+			get
+			{
+				return _Default;
+			}
+		}
+
+		/// <summary>
+		/// Returns an attribute marking a field as not browsable.
+		/// </summary>
+		public static WizardBrowsableAttribute No
+		{
+			get
+			{
+				return _No;
+			}
+		}
+
+		/// <summary>
+		/// Returns an attribute marking a field as browsable.
+		/// </summary>
+		public static WizardBrowsableAttribute Yes
+		{
+			get
+			{
+				return _Yes;
+			}
+		}
+
+		#endregion
+
+		#region Overrides
+
+		/// <summary>
+		/// Overrides the Object.Equals() method to test for Equality of Default field.
+		/// </summary>
+		/// <param name="obj">Object to Compare Equality to.</param>
+		/// <returns>True if the compared objects are equal, false otherwise.</returns>
+		public override bool Equals(object obj)
+		{
+			if (obj == this) 
+			{
+				return true;
+			}
+
+			WizardBrowsableAttribute attr = obj as WizardBrowsableAttribute;
+			if (attr != null)
+			{
+				return attr.Browsable == browsable;
+			}
+
+			return false; 
+		}
+
+		/// <summary>
+		/// Overrides the Object.GetHashCode() to create a HashCode value for the object.
+		/// </summary>
+		/// <returns>Returns the HashCode of the object.</returns>
+		public override int GetHashCode()
+		{
+			return browsable.GetHashCode();	
+		}
+		
+		/// <summary>
+		/// Returns a boolean as whether the object is default.
+		/// </summary>
+		/// <returns>Returns a boolean as whether the object is default.</returns>
+		public override bool IsDefaultAttribute()
+		{
+			return Equals(WizardBrowsableAttribute.Default);
+		}
+
+		#endregion
+
+		#region Properties
+		
+		/// <summary>
+		/// Returns a boolean as whether the field is browsable.
+		/// </summary>
+		public bool Browsable
+		{
+			get
+			{
+				return browsable;
+			}
+		}
+		
+		#endregion		
+	}
+}

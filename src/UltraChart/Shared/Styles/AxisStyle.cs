@@ -1,0 +1,125 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Infragistics.UltraChart.Shared.Styles
+{
+	/// <summary>
+	/// Summary description for AxisStyle.
+	/// </summary>
+	[System.Runtime.InteropServices.ComVisible(true)]
+    public class AxisStyle
+	{
+		#region Constants
+
+		/// <summary>
+		/// Log 
+		/// Handle Math Transformation Logorithmic 
+		/// </summary>
+		public const int MathStyleLog					= 0x1;
+
+		/// <summary>
+		/// Linear
+		/// Handle Math Transformation Linear 
+		/// </summary>
+		public const int MathStyleLinear				= 0x2;
+
+		/// <summary>
+		/// Percentage
+		/// </summary>
+		public const int TickStylePercentage			= 0x4;
+
+		/// <summary>
+		/// Show the major divisions based off of the difference between
+		/// min and max values and the number of major divisions. 
+		/// </summary>
+		public const int TickStyleDataInterval			= 0x8;
+
+		/// <summary>
+		/// Show the major divisions based off of the actual data points in the source. 
+		/// </summary>
+		public const int TickStyleDataValue				= 0x10;
+
+		/// <summary>
+		/// Major ticks are visible. 
+		/// </summary>
+		public const int MajorTickVisible				= 0x20;
+
+		/// <summary>
+		/// Minor ticks are visible
+		/// </summary>
+		public const int MinorTickVisible				= 0x40;
+
+		/// <summary>
+		/// Major gridlines are visible on this axis
+		/// </summary>
+		public const int MajorGridLineVisible			= 0x100;
+
+		/// <summary>
+		/// Minor gridlines are visible on this axis
+		/// </summary>
+		public const int MinorGridLineVisible			= 0x200;
+
+		/// <summary>
+		/// Docked at the left of the container
+		/// </summary>
+		public const int DockingStyleLeft				= 0x400;
+
+		/// <summary>
+		/// Docked at the right of the container
+		/// </summary>
+		public const int DockingStyleRight				= 0x800;
+
+		/// <summary>
+		/// Docked at the top of the container
+		/// </summary>
+		public const int DockingStyleTop				= 0x1000;
+
+		/// <summary>
+		/// Docked at the bottom of the container
+		/// </summary>
+		public const int DockingStyleBottom				= 0x2000;
+
+		/// <summary>
+		/// Axis is oriented Horizontally. 
+		/// </summary>
+		public const int OrientationHorizontal			= 0x8000;
+
+		/// <summary>
+		/// Axis is oriented Vertically. 
+		/// </summary>
+		public const int OrientationVertical			= 0x10000;
+
+		/// <summary>
+		/// Axis is oriented angularly
+		/// </summary>
+		public const int OrientationAngular				= 0x20000;
+
+		/// <summary>
+		/// Major labels are visible on the axis
+		/// </summary>
+		public const int MajorLabelVisible				= 0x40000;
+
+		/// <summary>
+		/// Minor labels are visible on the axis
+		/// </summary>
+		public const int MinorLabelVisible				= 0x80000;
+
+		/// <summary>
+		/// Axis line is visible on the axis
+		/// </summary>
+		public const int AxisLineVisible				= 0x100000;
+
+		/// <summary>
+		/// StripLine is visible on the axis
+		/// </summary>
+		public const int StripLineVisible				= 0x200000;
+		#endregion Constants
+
+		/// <summary>
+		/// Constructor
+		/// </summary>
+		public AxisStyle() 
+		{
+		}
+	}
+}

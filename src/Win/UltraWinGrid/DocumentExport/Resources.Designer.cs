@@ -1,0 +1,29 @@
+namespace Infragistics.Win.UltraWinGrid.DocumentExport
+{
+    using System.Runtime.InteropServices;
+    using Infragistics.Shared;
+
+    [ComVisible(true)]
+    public class Resources
+    {
+        public static ResourceCustomizer Customizer
+        {
+            get { return LocalizedStrings.Customizer; }
+        }
+
+        public static string GetString( string name, params object[] args )
+        {
+            return ey.GetString( name, args );
+        }
+
+        public static string GetString( string name )
+        {
+            return ey.GetString( name );
+        }
+
+        public static object GetObject( string name )
+        {
+            return ey.GetObject( name );
+        }
+    }
+}
