@@ -1,0 +1,10 @@
+namespace Examples
+{
+	internal static partial class Program
+	{
+		/// <summary>A line each part: Parts["part"] = PartExample;</summary>
+		static partial void Register()
+		{
+		}
+	}
+}
