@@ -248,7 +248,9 @@ namespace NorvaVio
 			SetUpForm();
 			// This sets the working-set limit of the whole process to 5,000,000 bytes, not just
 			// this form, and it is repeated for every selector created.
-			Process.GetCurrentProcess().MaxWorkingSet = (IntPtr)5000000;
+			// Only Windows can set it; Mono on other systems throws.
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				Process.GetCurrentProcess().MaxWorkingSet = (IntPtr)5000000;
 			fMouseIsDown = false;
 
             ptDown = mousePosition;
