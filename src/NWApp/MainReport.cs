@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Web;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;

@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using PdfSharp;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
-using PdfSharp.Xps;
-using PdfSharp.Xps.XpsModel;
 using PdfSharp.Drawing.Layout;
 using NWApp.DataDef;
 namespace NWApp

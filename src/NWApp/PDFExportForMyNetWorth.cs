@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using MyNetWorth_;
 
 using PdfSharp;
 using PdfSharp.Pdf;

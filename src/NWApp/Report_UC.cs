@@ -13,7 +13,6 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinChart;
 using System.IO;
-using NWApp.DataDef.XmlSettings;
 
 namespace NWApp
 {
@@ -627,9 +626,9 @@ namespace NWApp
 
             DateTime now = DateTime.Now;
             DateTime rangeBegin = DateTime.MinValue;
-            // The ranges are approximate: 6 * 31 days for MIN and 365 days per year. MAX keeps
+            // The ranges are approximate: 6 * 31 days for SIX_MONTHS and 365 days per year. MAX keeps
             // DateTime.MinValue, so every row passes the filter.
-            if (range == ChartRangeEnum.MIN)
+            if (range == ChartRangeEnum.SIX_MONTHS)
             {
                 rangeBegin = now.Subtract(new TimeSpan(6 * 31, 0, 0, 0));
             }
@@ -1408,10 +1407,10 @@ namespace NWApp
 
         private void barSwitchBtn_Click(object sender, EventArgs e)
         {
-            // This toggles and saves MainBarStyle, while Report_UC_Load reads ReportBarStyle for
-            // the initial style.
-            NWApp.Properties.Settings.Default.MainBarStyle = !NWApp.Properties.Settings.Default.MainBarStyle;
-            if (NWApp.Properties.Settings.Default.MainBarStyle == false)
+            // Toggles and saves ReportBarStyle, the setting Report_UC_Load reads for the initial
+            // style.
+            NWApp.Properties.Settings.Default.ReportBarStyle = !NWApp.Properties.Settings.Default.ReportBarStyle;
+            if (NWApp.Properties.Settings.Default.ReportBarStyle == false)
             {
                 barSwitchBtn.Appearance.ImageBackground = NWApp.Properties.Resources.ChartStyleN;
                 barSwitchBtn.PressedAppearance.ImageBackground = NWApp.Properties.Resources.ChartStyleH;

@@ -8,9 +8,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.DataVisualization;
-using solid_utils.chart;
 using System.Drawing.Drawing2D;
-using NWApp.Helpers;
 using Infragistics.Win.Misc;
 using Infragistics.Win;
 

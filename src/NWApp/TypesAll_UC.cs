@@ -9,14 +9,8 @@ using System.Collections.Generic;
 
 using NWApp;
 using NWApp.DataDef;
-using NWApp.DataDef.AccountDefs2;
 using NWApp.Properties;
 
-using Tools.TagTools;
-using Tools.Misc;
-using Tools.WinForms;
-using Tools.Printing;
-using Tools.Win32;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;

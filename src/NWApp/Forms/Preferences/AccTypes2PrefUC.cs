@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NWApp.Financial;
 using Infragistics.Win.UltraWinGrid;
 using NWApp.DataDef;
 using Infragistics.Win;

@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using NWApp.DataDef;
-using NWApp.Analysis;
-using NWApp.ExternalDataAccess;
 using Infragistics.Win.UltraWinGrid;
 
 
@@ -300,15 +298,15 @@ namespace NWApp.Forms.Preferences
                     {
                         if (count == 0)
                         {
-                            row.Cells["TAG1"].Value = NWApp.ExternalDataAccess.TagColorValuesEnum.MapColor(tRow.TagColor);
+                            row.Cells["TAG1"].Value = NWApp.TagColorValuesEnum.MapColor(tRow.TagColor);
                         }
                         else if  (count == 1)
                         {
-                            row.Cells["TAG2"].Value = NWApp.ExternalDataAccess.TagColorValuesEnum.MapColor(tRow.TagColor);
+                            row.Cells["TAG2"].Value = NWApp.TagColorValuesEnum.MapColor(tRow.TagColor);
                         }
                         else if (count == 2)
                         {
-                            row.Cells["TAG3"].Value = NWApp.ExternalDataAccess.TagColorValuesEnum.MapColor(tRow.TagColor);
+                            row.Cells["TAG3"].Value = NWApp.TagColorValuesEnum.MapColor(tRow.TagColor);
                         }
 
                     }
@@ -398,15 +396,15 @@ namespace NWApp.Forms.Preferences
                             {
                                 if (count == 0)
                                 {
-                                    e.Row.Cells["TAG1"].Value = NWApp.ExternalDataAccess.TagColorValuesEnum.MapColor(tRow.TagColor);
+                                    e.Row.Cells["TAG1"].Value = NWApp.TagColorValuesEnum.MapColor(tRow.TagColor);
                                 }
                                 else if  (count == 1)
                                 {
-                                    e.Row.Cells["TAG2"].Value = NWApp.ExternalDataAccess.TagColorValuesEnum.MapColor(tRow.TagColor);
+                                    e.Row.Cells["TAG2"].Value = NWApp.TagColorValuesEnum.MapColor(tRow.TagColor);
                                 }
                                 else if (count == 2)
                                 {
-                                    e.Row.Cells["TAG3"].Value = NWApp.ExternalDataAccess.TagColorValuesEnum.MapColor(tRow.TagColor);
+                                    e.Row.Cells["TAG3"].Value = NWApp.TagColorValuesEnum.MapColor(tRow.TagColor);
                                 }
 
                             }
