@@ -146,7 +146,7 @@ namespace Infragistics.Shared
 
 			// give stringcustomizer a chance to return a custom string
 			if (allowCustomizedStrings)
-				strRes = StringCustomizer.Customizer.GetCustomizedString(name);
+				strRes = StringOverriders.Customizer.GetCustomizedString(name);
 
 			// A customized string wins; the resources are only searched when the customizer
 			// returns null.
