@@ -22,6 +22,6 @@ namespace Infragistics.Shared
 		/// The stored caption acts as a resource key; each read resolves it through StringResources
 		/// with a null culture instead of returning it directly.
 		/// </summary>
-		public override string TabCaption { get { return ResourceLoader.GetUncustomizedString((CultureInfo)null,base.TabCaption); } }
+		public override string TabCaption { get { return StringResources.GetUncustomizedString((CultureInfo)null,base.TabCaption); } }
 	}
 }

@@ -23,7 +23,7 @@ namespace Infragistics.Shared
 				// The base value is used as a resource key, so the caption shown comes from the
 				// shared resource strings rather than any customized text; the culture argument is
 				// passed as null.
-				return ResourceLoader.GetUncustomizedString( (System.Globalization.CultureInfo)null, base.TabCaption );
+				return StringResources.GetUncustomizedString( (System.Globalization.CultureInfo)null, base.TabCaption );
 			}
 		}
 

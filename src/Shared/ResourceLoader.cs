@@ -152,7 +152,7 @@ namespace Infragistics.Shared
 			// A customized string, when present, replaces the resource text entirely and is still
 			// formatted with the arguments below.
 			if ( allowCustomizedStrings )
-				str = StringOverriders.Customizer.GetCustomizedString( name );
+				str = ResourceCustomizerHolder.Customizer.GetCustomizedString( name );
 
 			// Null from the customizer means no customization exists, so the embedded resources
 			// are searched instead.

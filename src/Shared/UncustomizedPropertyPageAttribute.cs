@@ -46,7 +46,7 @@ namespace Infragistics.Shared
 				// a culture rather than another overload with a reference-type first parameter.
 				// The base caption is passed through unchanged in meaning, so the tab shows its
 				// built-in text instead of any customized replacement.
-				return ResourceLoader.GetUncustomizedString( (CultureInfo)null, base.TabCaption );
+				return StringResources.GetUncustomizedString( (CultureInfo)null, base.TabCaption );
 			}
 		}
 

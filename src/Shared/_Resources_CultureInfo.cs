@@ -36,7 +36,7 @@ namespace Infragistics.Shared
                 // The cast on null selects the CultureInfo overload of GetUncustomizedString, so
                 // the caption is looked up in its uncustomized form instead of the localized one
                 // shown to users.
-                return ResourceLoader.GetUncustomizedString((System.Globalization.CultureInfo)null, base.TabCaption);
+                return StringResources.GetUncustomizedString((System.Globalization.CultureInfo)null, base.TabCaption);
             }
         }
     }
