@@ -5,6 +5,7 @@ namespace Examples
 		/// <summary>A line each part: Parts["part"] = PartExample;</summary>
 		static partial void Register()
 		{
+			Parts["norvavio"] = NorvaVioExample;
 		}
 	}
 }
