@@ -10,6 +10,7 @@ namespace Infragistics.Shared
 	{
 		private string key;
 		[NonSerialized] private string keyLowercaseInterned;
+		[NonSerialized] private KeyedSubObjectsCollectionBase primaryCollection;
 
 		protected KeyedSubObjectBase()
 		{
@@ -42,6 +43,22 @@ namespace Infragistics.Shared
 					this.keyLowercaseInterned = string.Intern(this.key.ToLowerInvariant());
 				return this.keyLowercaseInterned;
 			}
+		}
+
+		/// <summary>The collection the object was last added to and is still in.</summary>
+		protected KeyedSubObjectsCollectionBase PrimaryCollection { get { return this.primaryCollection; } }
+
+		/// <summary>Called when the object is added to <paramref name="primaryCollection"/>.</summary>
+		protected internal virtual void OnAddedToCollection(KeyedSubObjectsCollectionBase primaryCollection)
+		{
+			this.primaryCollection = primaryCollection;
+		}
+
+		/// <summary>Called when the object is removed from <paramref name="primaryCollection"/>.</summary>
+		protected internal virtual void OnRemovedFromCollection(KeyedSubObjectsCollectionBase primaryCollection)
+		{
+			if (this.primaryCollection == primaryCollection)
+				this.primaryCollection = null;
 		}
 
 		public override string ToString()
