@@ -157,7 +157,7 @@ namespace NWApp
                 pathName = System.IO.Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.Personal)).FullName;
             }
 
-            string sFullPath = pathName + "\\" + fileName;
+            string sFullPath = Path.Combine(pathName, fileName);
 
             byte[] bdata = NWApp.Properties.Resources.DemoDB;
 

@@ -341,7 +341,7 @@ namespace NWApp{
 
         private void guiCreateTimer_Tick(object sender, EventArgs e)
         {
-            if (!backgroundGUIInstantiationInProgress)
+            if (backgroundGUIInstantiationInProgress)
                 return;
 
             backgroundGUIInstantiationInProgress = true;

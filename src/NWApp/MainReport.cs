@@ -47,6 +47,7 @@ namespace NWApp
             string tempPath = Path.GetTempPath() + ReprtName;
 
             // Create a new PDF document
+            PdfFontResolver.Setup();
             s_document = new PdfDocument();
             s_document.Info.Title = "Net Worth Report";
             s_document.Info.Author = "The Sample Software";
@@ -143,7 +144,7 @@ namespace NWApp
             // Title Image & Date
             double Scl = 0.8;
             Image Img = NWApp.Properties.Resources.Totals_5;
-            XImage xImg = XImage.FromGdiPlusImage(Img);
+            XImage xImg = PdfImages.FromGdiPlusImage(Img);
             XSize sizePg = gfx.PageSize;
             // The title image is centered at 80% of its pixel size. xPos and iWidth keep its left
             // edge and width for aligning the liabilities text later.
@@ -153,21 +154,21 @@ namespace NWApp
             gfx.DrawImage(xImg, new XRect(xx, xStart, xImg.PixelWidth * Scl, xImg.PixelHeight * Scl));
       
             Image datImg = NWApp.Properties.Resources.RepDate1;
-            xImg = XImage.FromGdiPlusImage(datImg);
+            xImg = PdfImages.FromGdiPlusImage(datImg);
             xx = 10;
             double yy = xStart;
             Scl = 0.6;
             gfx.DrawImage(xImg, new XRect(xx, xStart, xImg.PixelWidth * Scl, xImg.PixelHeight * Scl));
 
             // Report Date
-            XFont fontMonth = new XFont("Verdana", 14, XFontStyle.Bold);
+            XFont fontMonth = new XFont("Verdana", 14, XFontStyleEx.Bold);
             // Month and year come from the log row's date, not the current date. They are placed
             // at fixed offsets over the date badge image.
             string Month = LogRow.LogDate.ToString("MMM");
             XSize szMonth = gfx.MeasureString(Month, fontMonth);
             gfx.DrawString(Month, fontMonth, new XSolidBrush(XColor.FromArgb(100, 100, 100)),
                                   30, yy + 31);
-            XFont fontYear = new XFont("Verdana", 11, XFontStyle.Bold);
+            XFont fontYear = new XFont("Verdana", 11, XFontStyleEx.Bold);
             string Year = LogRow.LogDate.ToString("yyyy");
             szMonth = gfx.MeasureString(Year, fontYear);
             gfx.DrawString(Year, fontYear, new XSolidBrush(XColor.FromArgb(100, 100, 100)),
@@ -176,7 +177,7 @@ namespace NWApp
             // Report Title 
             xStart += 40;
             string rptTitle = "Net Worth Report";
-            XFont fontTitle = new XFont("Helvetica", 19, XFontStyle.Bold);
+            XFont fontTitle = new XFont("Helvetica", 19, XFontStyleEx.Bold);
             szMonth = gfx.MeasureString(rptTitle, fontTitle);
             XSize szPg = gfx.PageSize;
             xx = (szPg.Width - szMonth.Width) / 2;
@@ -189,7 +190,7 @@ namespace NWApp
             if (NetWorthStr == null)
                 NetWorthText = "";
             string NetWorthRpt = NetWorthText;
-            XFont fontNetWorth = new XFont("Verdana", 20, XFontStyle.Bold);
+            XFont fontNetWorth = new XFont("Verdana", 20, XFontStyleEx.Bold);
             szMonth = gfx.MeasureString(NetWorthRpt, fontNetWorth);
             XSize szPage = gfx.PageSize;
             xx = (szPage.Width - szMonth.Width) / 2;
@@ -202,16 +203,16 @@ namespace NWApp
             double yPos = xStart -20;
 
             // Display Assets & Liablities
-            gfx.DrawString("Assets:", new XFont("Verdana", 12, XFontStyle.Bold), 
+            gfx.DrawString("Assets:", new XFont("Verdana", 12, XFontStyleEx.Bold), 
                                         new XSolidBrush(XColor.FromArgb(100, 100, 100)),
                                         105, yPos);
-            gfx.DrawString(CurAssets, new XFont("Verdana", 12, XFontStyle.Bold), 
+            gfx.DrawString(CurAssets, new XFont("Verdana", 12, XFontStyleEx.Bold), 
                                       new XSolidBrush(XColor.FromArgb(0, 128, 0)),
                                       160, yPos);
              xx = 300;
 
-            XFont fontC1 = new XFont("Verdana", 12, XFontStyle.Bold);
-            XFont fontC2 = new XFont("Verdana", 12, XFontStyle.Bold);
+            XFont fontC1 = new XFont("Verdana", 12, XFontStyleEx.Bold);
+            XFont fontC2 = new XFont("Verdana", 12, XFontStyleEx.Bold);
             szMonth = gfx.MeasureString("Liabilities:", fontC1);
             double LAbLen = szMonth.Width;
 
@@ -260,7 +261,7 @@ namespace NWApp
                 xx = 10;
                 PDFUtility.RoundedBox2(gfx, xx, xStart -20, gfx.PageSize.Width - (2 * xx), 20, 0.1, 3, XColors.White,
                     XColors.WhiteSmoke, XColors.White, XLinearGradientMode.ForwardDiagonal);
-                gfx.DrawString("Net Worth chart", new XFont("Verdana", 10, XFontStyle.Regular),
+                gfx.DrawString("Net Worth chart", new XFont("Verdana", 10, XFontStyleEx.Regular),
                     XBrushes.DarkGray,
                     new XRect(new XPoint(xx + 10, xStart + 3 - 20), new XSize(gfx.PageSize.Width - (2 * xx), 30)),
                     XStringFormats.TopLeft);
@@ -290,7 +291,7 @@ namespace NWApp
                 // the first caption.
                 PDFUtility.RoundedBox2(gfx, xx, xStart, gfx.PageSize.Width - (2 * xx), 20, 0.1, 3, XColors.White,
                             XColors.WhiteSmoke, XColors.White, XLinearGradientMode.ForwardDiagonal);
-                gfx.DrawString("Assets/Liabilities", new XFont("Verdana", 10, XFontStyle.Regular),
+                gfx.DrawString("Assets/Liabilities", new XFont("Verdana", 10, XFontStyleEx.Regular),
                                                         XBrushes.DarkGray,
                                                         new XRect(new XPoint(xx + 10, xStart + 3), new XSize(gfx.PageSize.Width - (2 * xx), 30)),
                                                         XStringFormats.TopLeft);
@@ -301,7 +302,7 @@ namespace NWApp
 
 
             Image LogoImage = NWApp.Properties.Resources.TxtLogo_03;
-            XImage LogoxImg = XImage.FromGdiPlusImage(LogoImage);
+            XImage LogoxImg = PdfImages.FromGdiPlusImage(LogoImage);
             Scl = 150.0 / LogoxImg.PixelWidth;
             // The logo is drawn at a fixed 75x13 in the bottom-right corner, independent of Scl.
             gfx.DrawImage(LogoxImg, new XRect(gfx.PageSize.Width - 90, gfx.PageSize.Height-20, 75, 13));

@@ -31,6 +31,7 @@ namespace NWApp
             string fullFileName = rootDir + thumbName; // combos it
 
             // Create a new PDF document
+            PdfFontResolver.Setup();
             s_document = new PdfDocument();
             s_document.Info.Title = "Net Worth Report";
             s_document.Info.Author = "Northwind Studio";
@@ -109,25 +110,25 @@ namespace NWApp
 
             double dbPic = 0.8;
             System.Drawing.Image img = (Image)Properties.Resources.Totals_5;
-            XImage ximg = XImage.FromGdiPlusImage(img);
+            XImage ximg = PdfImages.FromGdiPlusImage(img);
             // Scaled by 0.8, a 500 px wide image on a 612 pt letter page gives x = (612 - 400) / 2
             // = 106.
             double x = (gfx.PageSize.Width - ximg.PixelWidth * dbPic) / 2;
             gfx.DrawImage(ximg, new XRect(x, /* y */ cy, ximg.PixelWidth * dbPic, ximg.PixelHeight * dbPic));
 
             img = (Image)Properties.Resources.RepDate1;
-            ximg = XImage.FromGdiPlusImage(img);
+            ximg = PdfImages.FromGdiPlusImage(img);
             x = 10;
             // The month and year offsets are measured from sy, which keeps the date image's top
             // edge after cy moves down.
             double sy = cy;
             dbPic = 0.6;
             gfx.DrawImage(ximg, new XRect(x, /* y */ cy, ximg.PixelWidth * dbPic, ximg.PixelHeight * dbPic));
-            XFont font = new XFont("Verdana", 14, XFontStyle.Bold);
+            XFont font = new XFont("Verdana", 14, XFontStyleEx.Bold);
             string strMonth = (LogRow.LogDate).ToString("MMM");
             XSize size = gfx.MeasureString(strMonth, font);
             gfx.DrawString(strMonth, font, new XSolidBrush(XColor.FromArgb(100, 100, 100)), 30, sy + 28);
-            font = new XFont("Verdana", 11, XFontStyle.Bold);
+            font = new XFont("Verdana", 11, XFontStyleEx.Bold);
             string strYear = (LogRow.LogDate).ToString("yyyy");
             size = gfx.MeasureString(strYear, font);
             gfx.DrawString(strYear, font, new XSolidBrush(XColor.FromArgb(100, 100, 100)), 27, sy + 52);
@@ -135,14 +136,14 @@ namespace NWApp
             cy += 40;
 
             string heading1 = "Net Worth Report";
-            XFont font1 = new XFont("Helvetica", 19, XFontStyle.Bold);
+            XFont font1 = new XFont("Helvetica", 19, XFontStyleEx.Bold);
             size = gfx.MeasureString(heading1, font1);
             double dx = (gfx.PageSize.Width - size.Width) / 2;
             cy = cy + ((size.Height + 40));
 
             string heading2 = NetWorth ?? "";
 
-            XFont font2 = new XFont("Verdana", 18, XFontStyle.Bold);
+            XFont font2 = new XFont("Verdana", 18, XFontStyleEx.Bold);
             size = gfx.MeasureString(heading2, font2);
 
             dx = (gfx.PageSize.Width - size.Width) / 2;

@@ -488,6 +488,12 @@ namespace NWApp
             initPieCharts_designer();
             
             PIECHART.Tooltips.Overflow = TooltipOverflow.ChartArea;
+            // The report's own slice tooltips.
+            Hashtable pieLabelHash = new Hashtable();
+            pieLabelHash.Add("PIETooltip", new ReportPIEToolTips());
+            PIECHART.LabelHash = pieLabelHash;
+            PIECHART.Tooltips.Format = TooltipStyle.Custom;
+            PIECHART.Tooltips.FormatString = "<PIETooltip>";
           
             PIECHART.PieChart3D.Labels.FormatString = "<ITEM_LABEL>: <DATA_VALUE:C2>";
             PIECHART.Transform3D.Scale = 100.0f;
@@ -1325,8 +1331,8 @@ namespace NWApp
             LineChartSettings.SetupSplineChart(LNCHART, ChartType.SplineChart);
 
             Hashtable ht = new Hashtable();
-            ht.Add("MY_VALUE", new MyLabelRendererB());
-            ht.Add("MyTooltip", new CustomToolTips());
+            ht.Add("MY_VALUE", new NWReport_MyLabelRendererB());
+            ht.Add("MyTooltip", new NWReport_CustomToolTips());
 
             LNCHART.Axis.X.Labels.Visible = true;
 
@@ -1359,8 +1365,8 @@ namespace NWApp
             LNCHART.Axis.X.TickmarkInterval = 6.0;
             
             Hashtable ht = new Hashtable();
-            ht.Add("MY_VALUE", new MyLabelRendererB());
-            ht.Add("MyTooltip", new CustomToolTips());
+            ht.Add("MY_VALUE", new NWReport_MyLabelRendererB());
+            ht.Add("MyTooltip", new NWReport_CustomToolTips());
            
             LNCHART.LabelHash = ht;
             LNCHART.Axis.Y.Labels.ItemFormat = AxisItemLabelFormat.Custom;
