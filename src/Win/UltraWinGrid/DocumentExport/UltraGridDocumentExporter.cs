@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
     using Win;
     using System;
     using Infragistics.Win.UltraWinGrid.Design;
-    using Infragistics.Documents.Report.Canvas;
+    using ExportCache = Infragistics.Win.UltraWinGrid.GridExportCache;
     using Infragistics.Documents;
     using System.IO;
     using System.Drawing;

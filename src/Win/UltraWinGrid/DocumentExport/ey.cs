@@ -1,0 +1,54 @@
+namespace Infragistics.Win.UltraWinGrid.DocumentExport
+{
+	using System.Globalization;
+	using System.Resources;
+
+	/// <summary>
+	/// The string accessor of the document exporter (its name was shortened by an obfuscator): looks a key up in the
+	/// part's resources (<see cref="AssemblyConstants.BaseResourceName"/>), after the string customizer.
+	/// </summary>
+	internal sealed class ey
+	{
+		private static ResourceManager resources;
+
+		private static ResourceManager Resources
+		{
+			get
+			{
+				if (resources == null)
+					resources = new ResourceManager(AssemblyConstants.BaseResourceName, typeof(ey).Assembly);
+				return resources;
+			}
+		}
+
+		public static string GetString(string name)
+		{
+			return GetString(name, null);
+		}
+
+		public static string GetString(string name, params object[] args)
+		{
+			// A customized string wins; a key with no string gives an empty string, as the other accessors do.
+			string text = LocalizedStrings.Customizer.GetCustomizedString(name);
+			if (text == null)
+				text = Resources.GetString(name, CultureInfo.CurrentUICulture) ?? string.Empty;
+
+			if (args != null && args.Length > 0 && text.Length > 2)
+			{
+				try
+				{
+					text = string.Format(null, text, args);
+				}
+				catch (System.FormatException)
+				{
+				}
+			}
+			return text;
+		}
+
+		public static object GetObject(string name)
+		{
+			return Resources.GetObject(name, CultureInfo.CurrentUICulture);
+		}
+	}
+}

@@ -1,0 +1,319 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Infragistics.Excel;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinGrid.DocumentExport;
+using Infragistics.Win.UltraWinGrid.ExcelExport;
+using Xunit;
+
+namespace Tests.Grid
+{
+	public class GridTests
+	{
+		// Two related tables: TYPES (2 rows) and ACCOUNTS (3 rows), joined by TypeID.
+		static DataSet Data()
+		{
+			DataSet ds = new DataSet("Accounts");
+			DataTable types = ds.Tables.Add("TYPES");
+			types.Columns.Add("TypeID", typeof(int));
+			types.Columns.Add("TypeName", typeof(string));
+			DataTable accounts = ds.Tables.Add("ACCOUNTS");
+			accounts.Columns.Add("AccountID", typeof(int));
+			accounts.Columns.Add("Name", typeof(string));
+			accounts.Columns.Add("TypeID", typeof(int));
+			accounts.Columns.Add("Amount", typeof(double));
+			types.Rows.Add(1, "Bank");
+			types.Rows.Add(2, "Loans");
+			accounts.Rows.Add(10, "Checking", 1, 1500.5);
+			accounts.Rows.Add(11, "Savings", 1, 3000.0);
+			accounts.Rows.Add(12, "Mortgage", 2, -12000.0);
+			ds.Relations.Add("TYPES_ACCOUNTS", types.Columns["TypeID"], accounts.Columns["TypeID"]);
+			return ds;
+		}
+
+		static UltraGrid Grid(object source, string member)
+		{
+			UltraGrid grid = new UltraGrid();
+			grid.SetDataBinding(source, member);
+			return grid;
+		}
+
+		static Form Host(Control control)
+		{
+			Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(500, 400) };
+			control.Dock = DockStyle.Fill;
+			form.Controls.Add(control);
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		[Fact]
+		public void BindingADataSetMakesABandPerRelationWithTheChildRows()
+		{
+			UltraGrid grid = Grid(Data(), "TYPES");
+
+			Assert.Equal(new[] { "TYPES", "TYPES_ACCOUNTS" }, new[] { grid.DisplayLayout.Bands[0].Key, grid.DisplayLayout.Bands[1].Key });
+			Assert.Equal(2, grid.Rows.Count);
+			RowsCollection children = grid.Rows[0].ChildBands[0].Rows;
+			Assert.Equal(new object[] { "Checking", "Savings" }, new[] { children[0].Cells["Name"].Value, children[1].Cells["Name"].Value });
+			Assert.Same(grid.Rows[0], children[0].ParentRow);
+			Assert.Null(children[0].ChildBands);
+		}
+
+		[Fact]
+		public void GroupingABandMakesGroupByRowsHoldingTheirRows()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			List<string> initialized = new List<string>();
+			grid.InitializeGroupByRow += (s, e) => initialized.Add(e.Row.Value.ToString());
+			grid.DisplayLayout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
+			grid.DisplayLayout.Bands[0].SortedColumns.Add("TypeID", true, true);
+
+			Assert.True(grid.Rows.IsGroupByRows);
+			UltraGridGroupByRow first = (UltraGridGroupByRow)grid.Rows[0];
+			Assert.Equal(2, first.Value);
+			Assert.Single(first.Rows);
+			Assert.Equal(2, ((UltraGridGroupByRow)grid.Rows[1]).Rows.Count);
+			Assert.Same(first, first.Rows[0].ParentRow);
+			Assert.Equal(new[] { "2", "1" }, initialized.ToArray());
+			Assert.Contains("(2 items)", grid.Rows[1].Description);
+		}
+
+		[Fact]
+		public void ColumnFormatCaptionAndHiddenShapeWhatTheGridShowsAndExports()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			UltraGridColumn amount = grid.DisplayLayout.Bands[0].Columns["Amount"];
+			amount.Format = "0.00";
+			amount.Header.Caption = "Balance";
+			grid.DisplayLayout.Bands[0].Columns["TypeID"].Hidden = true;
+
+			Assert.Equal("1500.50", grid.Rows[0].Cells["Amount"].Text);
+			Assert.Equal("Balance", amount.Header.Caption);
+			Assert.DoesNotContain(grid.DisplayLayout.Bands[0].Columns["TypeID"], grid.DisplayLayout.Bands[0].Columns.VisibleOrdered);
+		}
+
+		[Fact]
+		public void InitializeLayoutComesBeforeInitializeRowSoUnboundColumnsCanBeFilled()
+		{
+			UltraGrid grid = new UltraGrid();
+			List<string> order = new List<string>();
+			grid.InitializeLayout += (s, e) => { order.Add("layout"); e.Layout.Bands[0].Columns.Add("Kind", "Kind"); };
+			grid.InitializeRow += (s, e) =>
+			{
+				order.Add("row");
+				e.Row.Cells["Kind"].Value = (double)e.Row.Cells["Amount"].Value < 0 ? "Liability" : "Asset";
+			};
+			grid.SetDataBinding(Data(), "ACCOUNTS");
+
+			Assert.Equal("layout", order[0]);
+			Assert.Equal(4, order.Count);
+			Assert.Equal("Liability", grid.Rows[2].Cells["Kind"].Value);
+		}
+
+		[Fact]
+		public void CellEditRaisesBeforeCellUpdateWhichCanCancelAndAfterCellUpdate()
+		{
+			DataSet ds = Data();
+			UltraGrid grid = Grid(ds, "ACCOUNTS");
+			int after = 0;
+			grid.BeforeCellUpdate += (s, e) => e.Cancel = (string)e.NewValue == "refused";
+			grid.AfterCellUpdate += (s, e) => after++;
+			using (Host(grid))
+			{
+				UltraGridCell cell = grid.Rows[0].Cells["Name"];
+				grid.ActiveCell = cell;
+				Assert.True(grid.PerformAction(UltraGridAction.EnterEditMode));
+				SetEditText(grid, "refused");
+				grid.PerformAction(UltraGridAction.ExitEditMode);
+				Assert.Equal("Checking", ds.Tables["ACCOUNTS"].Rows[0]["Name"]);
+
+				grid.PerformAction(UltraGridAction.EnterEditMode);
+				SetEditText(grid, "Current");
+				grid.PerformAction(UltraGridAction.ExitEditMode);
+				Assert.Equal("Current", ds.Tables["ACCOUNTS"].Rows[0]["Name"]);
+				Assert.Equal(1, after);
+			}
+		}
+
+		static void SetEditText(UltraGridBase grid, string text)
+		{
+			typeof(UltraGridBase).GetProperty("EditText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(grid, text);
+		}
+
+		[Fact]
+		public void NoUpdateWhereTheOverrideForbidsIt()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			grid.DisplayLayout.Override.AllowUpdate = DefaultableBoolean.False;
+			grid.ActiveCell = grid.Rows[0].Cells["Name"];
+
+			Assert.False(grid.ActiveCell.CanEnterEditMode);
+			Assert.False(grid.PerformAction(UltraGridAction.EnterEditMode));
+		}
+
+		[Fact]
+		public void DeletingSelectedRowsAsksBeforeRowsDeletedAndDeletesTheDataRows()
+		{
+			DataSet ds = Data();
+			UltraGrid grid = Grid(ds, "ACCOUNTS");
+			bool cancel = true;
+			int deleted = 0;
+			grid.BeforeRowsDeleted += (s, e) => { e.DisplayPromptMsg = false; e.Cancel = cancel; };
+			grid.AfterRowsDeleted += (s, e) => deleted++;
+			grid.Selected.Rows.Add(grid.Rows[1]);
+
+			Assert.False(grid.DeleteSelectedRows(false));
+			Assert.Equal(3, grid.Rows.Count);
+
+			cancel = false;
+			Assert.True(grid.DeleteSelectedRows(false));
+			Assert.Equal(2, grid.Rows.Count);
+			Assert.Equal(DataRowState.Deleted, ds.Tables["ACCOUNTS"].Rows[1].RowState);
+			Assert.Equal(1, deleted);
+		}
+
+		[Fact]
+		public void SettingTheActiveRowRaisesTheActivateEventsAndSingleSelectionReplaces()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			grid.DisplayLayout.Override.SelectTypeRow = SelectType.Single;
+			List<UltraGridRow> before = new List<UltraGridRow>();
+			int after = 0;
+			grid.BeforeRowActivate += (s, e) => before.Add(e.Row);
+			grid.AfterRowActivate += (s, e) => after++;
+
+			grid.ActiveRow = grid.Rows[2];
+			grid.Rows[0].Selected = true;
+			grid.Rows[1].Selected = true;
+
+			Assert.Same(grid.Rows[2], before[0]);
+			Assert.Equal(1, after);
+			Assert.Single(grid.Selected.Rows);
+			Assert.Same(grid.Rows[1], grid.Selected.Rows[0]);
+		}
+
+		[Fact]
+		public void LayoutSaveAndLoadCarryColumnsAndGrouping()
+		{
+			UltraGrid source = Grid(Data(), "ACCOUNTS");
+			source.DisplayLayout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
+			UltraGridBand band = source.DisplayLayout.Bands[0];
+			band.Columns["Name"].Header.Caption = "Account";
+			band.Columns["Name"].Width = 211;
+			band.Columns["AccountID"].Hidden = true;
+			band.SortedColumns.Add("TypeID", false, true);
+			MemoryStream saved = new MemoryStream();
+			source.DisplayLayout.Save(saved);
+
+			UltraGrid target = new UltraGrid();
+			target.InitializeLayout += (s, e) => e.Layout.Load(new MemoryStream(saved.ToArray()));
+			target.SetDataBinding(Data(), "ACCOUNTS");
+
+			UltraGridColumn name = target.DisplayLayout.Bands[0].Columns["Name"];
+			Assert.Equal("Account", name.Header.Caption);
+			Assert.Equal(211, name.Width);
+			Assert.True(target.DisplayLayout.Bands[0].Columns["AccountID"].Hidden);
+			Assert.True(target.Rows[0].IsGroupByRow);
+			Assert.Throws<System.Xml.XmlException>(() => target.DisplayLayout.Load(new MemoryStream(new byte[] { 1, 2, 3 })));
+		}
+
+		class CountingCreationFilter : IUIElementCreationFilter
+		{
+			public List<UIElement> After = new List<UIElement>();
+			public bool BeforeCreateChildElements(UIElement parent) { return false; }
+			public void AfterCreateChildElements(UIElement parent)
+			{
+				After.Add(parent);
+				UIElement indicator = parent.GetDescendant(typeof(GroupByRowExpansionIndicatorUIElement));
+				if (indicator != null) indicator.Rect = new Rectangle(indicator.Rect.X, indicator.Rect.Y, 25, 25);
+			}
+		}
+
+		[Fact]
+		public void CreationFilterSeesTheGroupByRowElementsTheGridDraws()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			grid.DisplayLayout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
+			grid.DisplayLayout.Bands[0].SortedColumns.Add("TypeID", false, true);
+			CountingCreationFilter filter = new CountingCreationFilter();
+			grid.CreationFilter = filter;
+			using (Host(grid))
+			using (Bitmap bmp = new Bitmap(500, 400))
+			{
+				grid.DrawToBitmap(bmp, new Rectangle(0, 0, 500, 400));
+				Assert.Contains(filter.After, e => e is GroupByRowUIElement);
+			}
+		}
+
+		[Fact]
+		public void ExcelExportWritesHeadersValuesAndTheColumnFormat()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			grid.DisplayLayout.Bands[0].Columns["TypeID"].Hidden = true;
+			UltraGridExcelExporter exporter = new UltraGridExcelExporter();
+			exporter.InitializeColumn += (s, e) => { if (e.Column.Key == "Amount") e.ExcelFormatStr = "$#,##0.00"; };
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+			try
+			{
+				Workbook written = exporter.Export(grid, file);
+				Worksheet sheet = Workbook.Load(file).Worksheets[0];
+
+				Assert.NotNull(written);
+				Assert.Equal("Name", sheet.Rows[0].Cells[1].Value);
+				Assert.Equal("Amount", sheet.Rows[0].Cells[2].Value);
+				Assert.Equal("Mortgage", sheet.Rows[3].Cells[1].Value);
+				Assert.Equal(-12000.0, Convert.ToDouble(sheet.Rows[3].Cells[2].Value));
+				Assert.Equal("$#,##0.00", sheet.Rows[1].Cells[2].CellFormat.FormatString);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void DocumentExportWritesAPdfAndAnXpsPackage()
+		{
+			UltraGrid grid = Grid(Data(), "TYPES");
+			UltraGridDocumentExporter exporter = new UltraGridDocumentExporter();
+			string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
+			string xps = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xps");
+			try
+			{
+				exporter.Export(grid, pdf, GridExportFileFormat.PDF);
+				exporter.Export(grid, xps, GridExportFileFormat.XPS);
+
+				byte[] head = new byte[5];
+				using (FileStream f = File.OpenRead(pdf)) f.Read(head, 0, 5);
+				Assert.Equal("%PDF-", System.Text.Encoding.ASCII.GetString(head));
+				using (FileStream f = File.OpenRead(xps)) { Assert.Equal('P', (char)f.ReadByte()); Assert.Equal('K', (char)f.ReadByte()); }
+			}
+			finally
+			{
+				File.Delete(pdf);
+				File.Delete(xps);
+			}
+		}
+
+		[Fact]
+		public void DocumentExportRaisesRowEventsForGroupByAndDataRows()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			grid.DisplayLayout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
+			grid.DisplayLayout.Bands[0].SortedColumns.Add("TypeID", false, true);
+			UltraGridDocumentExporter exporter = new UltraGridDocumentExporter();
+			List<bool> rows = new List<bool>();
+			exporter.RowExporting += (s, e) => rows.Add(e.GridRow.IsGroupByRow);
+			exporter.Export(grid, new MemoryStream(), GridExportFileFormat.PDF);
+
+			Assert.Equal(new[] { true, false, false, true, false }, rows.ToArray());
+		}
+	}
+}
