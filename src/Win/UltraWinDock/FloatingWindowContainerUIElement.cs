@@ -261,7 +261,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// Overridden. Called when the mouse has moved.
 		/// </summary>
 		/// <param name="e">Mouse event parameter that specifies which button was pressed.</param>
-		protected internal override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
+		protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
 		{
 			// While the control is disposing, moves are passed to the base class but not sent to
 			// the resize logic.
@@ -283,7 +283,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// Overridden. Called when the mouse button goes up.
 		/// </summary>
 		/// <param name="e">Mouse event parameter that specifies which button was released.</param>
-		protected internal override bool OnMouseUp(System.Windows.Forms.MouseEventArgs e)
+		protected override bool OnMouseUp(System.Windows.Forms.MouseEventArgs e)
 		{
 			// With the control disposed, the point cannot be converted to screen coordinates, so
 			// the resize is cancelled and the original bounds are put back.
@@ -299,7 +299,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// Called when mouse capture is aborted due to some other window calling Control.Capture.
 		/// This method was added so elements could detect when this happens.
 		/// </summary>
-		protected internal override void OnCaptureAborted()
+		protected override void OnCaptureAborted()
 		{	
 			// Losing the mouse capture counts as a cancel, which restores the bounds the form had
 			// when the drag began.
@@ -313,7 +313,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <param name="e">Mouse event parameter that specifies which button was pressed.</param>
 		/// <param name="adjustableArea">Indicates if the mouse was in an adjustable area when the button was pressed.</param>
 		/// <param name="captureMouseForElement">Element to capture the mouse for. Generally this is the element passed in or a parent element.</param>
-		protected internal override bool OnMouseDown( System.Windows.Forms.MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		protected override bool OnMouseDown( System.Windows.Forms.MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			// Only a left-button press inside the adjustable area can start a resize; anything
 			// else is handled by the base class.

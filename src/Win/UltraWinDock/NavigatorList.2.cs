@@ -795,7 +795,7 @@ namespace Infragistics.Win.UltraWinDock
 			base.InitAppearance( ref appearanceData, ref requestedProps );
 		}
 
-		protected internal override void OnClick()
+		protected override void OnClick()
 		{
 			base.OnClick();
 			this.NavigatorList.Scroll( this.ScrollButtonType == ScrollButton.Up );

@@ -28,7 +28,7 @@ namespace Infragistics.Win.UltraWinDock
         }
 		protected override void PositionChildElements()
 		{
-            Infragistics.Win.StyleUtils.Role role = this.NavigatorPanel.Role;
+            Infragistics.Win.UltraWinDock.StyleUtils.Role role = this.NavigatorPanel.Role;
             // Roles other than header and footer add no child elements here.
             switch ( role )
 			{

@@ -341,7 +341,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// OnMouseHover
 		/// </summary>
-		protected internal override void OnMouseHover()
+		protected override void OnMouseHover()
 		{
 			UltraDockManager manager = this.UltraDockManager;
 
@@ -397,7 +397,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// OnClick
 		/// </summary>
-		protected internal override void OnClick()
+		protected override void OnClick()
 		{
 			// A click is turned into a pane command only when the left button started the press
 			// and the button is enabled. Anything else gets the base click handling.
@@ -490,7 +490,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// OnMouseLeave
 		/// </summary>
-		protected internal override void OnMouseLeave()
+		protected override void OnMouseLeave()
 		{
 			UltraDockManager manager = this.UltraDockManager;
 
@@ -609,7 +609,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <param name="adjustableArea"></param>
 		/// <param name="captureMouseForElement"></param>
 		/// <returns></returns>
-		protected internal override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
 			DockablePaneBase pane = this.Pane;
 

@@ -374,7 +374,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <param name="adjustableArea"></param>
 		/// <param name="captureMouseForElement"></param>
 		/// <returns></returns>
-		protected internal override bool OnMouseDown(System.Windows.Forms.MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		protected override bool OnMouseDown(System.Windows.Forms.MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
 			DockablePaneBase pane = this.Pane;
 
@@ -409,7 +409,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// </summary>
 		/// <param name="e"></param>
 		/// <returns></returns>
-		protected internal override bool OnMouseUp(System.Windows.Forms.MouseEventArgs e)
+		protected override bool OnMouseUp(System.Windows.Forms.MouseEventArgs e)
 		{
 			if (this.leftButtonDown && (e.Button & MouseButtons.Left) != 0)
 				this.leftButtonDown = false;
@@ -422,7 +422,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// OnCaptureAborted
 		/// </summary>
-		protected internal override void OnCaptureAborted()
+		protected override void OnCaptureAborted()
 		{
 			base.OnCaptureAborted ();
 		}
@@ -473,7 +473,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// OnClick
 		/// </summary>
-		protected internal override void OnClick()
+		protected override void OnClick()
 		{
 			base.OnClick ();
 
@@ -492,7 +492,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// OnDoubleClick
 		/// </summary>
 		/// <param name="adjustableArea"></param>
-		protected internal override void OnDoubleClick( bool adjustableArea )
+		protected override void OnDoubleClick( bool adjustableArea )
 		{
 			DockablePaneBase pane = this.Pane;
 
@@ -631,7 +631,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// OnMouseHover
 		/// </summary>
-		protected internal override void OnMouseHover()
+		protected override void OnMouseHover()
 		{
 			UltraDockManager manager = this.DockManager;
 			DockablePaneBase pane = this.Pane;
@@ -662,7 +662,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// OnMouseLeave
 		/// </summary>
-		protected internal override void OnMouseLeave()
+		protected override void OnMouseLeave()
 		{
 			UltraDockManager manager = this.DockManager;
 

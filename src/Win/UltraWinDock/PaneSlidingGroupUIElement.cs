@@ -124,7 +124,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// Called when the mouse has hovered over this element for the SystemInformation.MouseHoverTime milliseconds.
 		/// </summary>
-		protected internal override void OnMouseHover()
+		protected override void OnMouseHover()
 		{
 			// Both manager and pane are needed to show a tooltip; otherwise only the base hover
 			// handling runs.
@@ -192,7 +192,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// Called when the element is clicked (activates the pane)
 		/// </summary>
-		protected internal override void OnClick()						
+		protected override void OnClick()						
 		{ 
 			// Only a left-button click selects and activates the pane; lastMouseDownButton also
 			// covers the case where leftButtonDown is already cleared.
@@ -244,7 +244,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// Called when double-clicking the mouse on the element.
 		/// </summary>
 		/// <param name="adjustableArea">True if within an adjustable region of a UIElement</param>
-		protected internal override void OnDoubleClick (bool adjustableArea)
+		protected override void OnDoubleClick (bool adjustableArea)
 		{
 			// Allow ui element to first double click behavior
 			base.OnDoubleClick (adjustableArea);
@@ -276,7 +276,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <param name="adjustableArea">True if within an adjustable region of a UIElement</param>
 		/// <param name="captureMouseForElement">Reference for returning the element to capture the mouse.</param>
 		/// <returns>True if handled, otherwise false</returns>
-		protected internal override bool OnMouseDown (MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		protected override bool OnMouseDown (MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
 			this.lastMouseDownButton = e.Button;
 
@@ -300,7 +300,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// Called when the mouse has entered the element.
 		/// </summary>
-		protected internal override void OnMouseEnter()
+		protected override void OnMouseEnter()
 		{
 			// The parent's children are dirtied so sibling elements redraw their hot-tracking
 			// state as well.
@@ -315,7 +315,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// Called when the mouse has left the element.
 		/// </summary>
-		protected internal override void OnMouseLeave()
+		protected override void OnMouseLeave()
 		{
 			base.OnMouseLeave();
 

@@ -276,7 +276,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// Called when double-clicking the mouse on the element.
 		/// </summary>
 		/// <param name="adjustableArea">True if within an adjustable region of a UIElement</param>
-		protected internal override void OnDoubleClick(bool adjustableArea)
+		protected override void OnDoubleClick(bool adjustableArea)
 		{
 			DockableGroupPane groupPane = this.GroupPane;
 

@@ -209,7 +209,7 @@ namespace Infragistics.Win.UltraWinDock
         /// <remarks>
         /// This method is not intended to be called from application code.
         /// </remarks>
-		protected internal override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
+		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			// Only a left-button press starts a drag; other buttons fall through unhandled.
 			if ( e.Button != MouseButtons.Left )

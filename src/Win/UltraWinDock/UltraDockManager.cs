@@ -786,7 +786,7 @@ namespace Infragistics.Win.UltraWinDock
 		private const DragWindowStyle	DragWindowStyleDefault				= DragWindowStyle.Outline;
 		
 		
-		private const ScaleImage		ScaleImagesDefault					= Infragistics.Win.UltraWinDock.ScaleImage.OnlyWhenNeeded;
+		private const ScaleImage		ScaleImagesDefault					= Infragistics.Win.ScaleImage.OnlyWhenNeeded;
 		private const bool				ShowFloatingWindowsDefault			= true;
 		private const bool				ShowPinButtonDefault				= true;
 		private const bool				ShowCloseButtonDefault				= true;

@@ -10,7 +10,6 @@ using System.Windows.Forms.Layout;
 using Infragistics.Shared.Serialization;
 using Infragistics.Win.Layout;
 using Infragistics.Win.AppStyling;
-using Infragistics.Shared.ComponentModelShim;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using WinF = System.Windows.Forms;

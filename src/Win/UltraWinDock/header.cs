@@ -335,7 +335,7 @@ namespace Infragistics.Win.UltraWinDock
         /// Raises DoubleClickSplitterBar with this area's pane, but only when the pane has a
         /// manager; the base handler always runs.
         /// </summary>
-        protected internal override void OnDoubleClick(bool adjustableArea)
+        protected override void OnDoubleClick(bool adjustableArea)
         {
             DockAreaPane pane = this.Pane;
             if (pane != null && pane.Manager != null)
