@@ -302,7 +302,7 @@ namespace Infragistics.Documents.Graphics
 			// format, so every pixel is four bytes.
 			Bitmap bitmap = new Bitmap(image);
 
-			Rectangle rect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+			System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height);
 
 			BitmapData bitmapData = bitmap.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
 			
@@ -439,7 +439,7 @@ namespace Infragistics.Documents.Graphics
 				// and return it if the converter is of type 'None'. There is no point
 				// in converting the image to a bitmap when we can use the cached image.
 				// 
-				if ( ImageConverter.ConverterType.None == this._preferences.Converter.Type )
+				if ( ConverterType.None == this._preferences.Converter.Type )
 				{
 					System.Drawing.Image tmpImage = Infragistics.Documents.Utils.Utilities.GetWeakReferenceTarget( this._nativeImage ) as System.Drawing.Image;
 					

@@ -1122,22 +1122,22 @@ namespace Infragistics.Documents.Report
 			_writer.Write( (byte) mode );
 		}
 
-		public void DrawImage( Image image, float x, float y, float width, float height )
+		public void DrawImage( Infragistics.Documents.Graphics.Image image, float x, float y, float width, float height )
 		{
 			DrawImage( image, x, y, width, height, null, 1 );
 		}
 
-		public void DrawImage( Image image, float x, float y, float width, float height, Color transparentColor )
+		public void DrawImage( Infragistics.Documents.Graphics.Image image, float x, float y, float width, float height, Color transparentColor )
 		{
 			DrawImage( image, x, y, width, height, transparentColor, 1 );
 		}
 
-		public void DrawImage( Image image, float x, float y, float width, float height, float alpha )
+		public void DrawImage( Infragistics.Documents.Graphics.Image image, float x, float y, float width, float height, float alpha )
 		{
 			DrawImage( image, x, y, width, height, null, alpha );
 		}
 
-		public void DrawImage( Image image, float x, float y, float width, float height, Color transparentColor, float alpha )
+		public void DrawImage( Infragistics.Documents.Graphics.Image image, float x, float y, float width, float height, Color transparentColor, float alpha )
 		{
 			if ( image == null )
 			{

@@ -5,7 +5,6 @@ using System.Web;
 
 using Infragistics.Documents;
 using Infragistics.Documents.Graphics;
-using Infragistics.Documents.Report.Layout;
 using Infragistics.Documents.Report.Projection;
 using Infragistics.Documents.Report.Projection.Image;
 using Infragistics.Documents.Utils;

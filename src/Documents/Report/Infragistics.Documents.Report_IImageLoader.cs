@@ -21,7 +21,7 @@ namespace Infragistics.Documents.Report
         /// Loads an image from a given path.
         /// </summary>
         /// <param name="path">Physical or logical image path.</param>
-        Image Load(string path);
+        Graphics.Image Load(string path);
 
         #endregion
     }

@@ -21,7 +21,7 @@ namespace Infragistics.Documents.Report
         /// Loads a metafile drawing from a given path.
         /// </summary>
         /// <param name="path">Physical or logical metafile path.</param>
-        Metafile Load(string path);
+        Graphics.Metafile Load(string path);
 
         #endregion
     }

@@ -9,8 +9,8 @@ using Infragistics.Documents.Report.Table;
 using Infragistics.Documents.Report.Text;
 using Infragistics.Documents.Report.Tree;
 using Infragistics.Documents.Report.List;
-using Infragistics.Documents.Report.Two;
-using Infragistics.Documents.Report.Core;
+using Path = Infragistics.Documents.Report.Shapes.Path;
+using Rectangle = Infragistics.Documents.Report.Shapes.Rectangle;
 
 namespace Infragistics.Documents.Report
 {

@@ -26,6 +26,13 @@ using Infragistics.Documents.Report.IO.PlainText;
 using Targets = Infragistics.Documents.Report.Targets;
 using PDFPreferences = Infragistics.Documents.Report.Preferences.PDF;
 using XPSPreferences = Infragistics.Documents.Report.Preferences.XPS;
+using Stream = System.IO.Stream;
+using FontHashKey = Infragistics.Documents.TTF.FontHashKey;
+using Attachment = Infragistics.Documents.Report.Attachments.Attachment;
+using AttachmentCollection = Infragistics.Documents.Report.Attachments.AttachmentCollection;
+using Bookmark = Infragistics.Documents.Report.Bookmarks.Bookmark;
+using Destination = Infragistics.Documents.Report.Projection.Destination;
+using Reader = Infragistics.Documents.Report.IO.XML.Reader;
 
 namespace Infragistics.Documents.Report
 {

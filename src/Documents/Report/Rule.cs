@@ -177,9 +177,9 @@ namespace Infragistics.Documents.Report
 						else
 						{
 							PropertyCollection properties = _panel.AttachedProperties[ this ];
-							area.Left += properties.GetValue<float>( "Left", 0 );
-							area.Top += properties.GetValue<float>( "Top", 0 );
-							area.RotationAngle = properties.GetValue<float>( "Angle", 0 );
+							area.Left += properties.GetValue( "Left", 0f );
+							area.Top += properties.GetValue( "Top", 0f );
+							area.RotationAngle = properties.GetValue( "Angle", 0f );
 						}
 
 						// Runs after all position changes, so the scene reflects the final Left,

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using Infragistics.Documents.Graphics;
+using FillMode = System.Drawing.Drawing2D.FillMode;
 
 namespace Infragistics.Documents.Utils
 {

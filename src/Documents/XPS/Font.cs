@@ -20,8 +20,8 @@ namespace Infragistics.Documents.XPS
 		private float _ascent;
 		private float _descent;
 		private float _height;
-		private Graphics.FontStyle _style;
-		private Graphics.FontStyle _internalStyle;
+		private Infragistics.Documents.Graphics.FontStyle _style;
+		private Infragistics.Documents.Graphics.FontStyle _internalStyle;
 		private byte[] _guid;
 		private string _obfuscatedName;
 
@@ -30,8 +30,8 @@ namespace Infragistics.Documents.XPS
 			if (stream == null) throw new ArgumentNullException("stream");
 			_index = index;
 			_relationId = relationId;
-			_style = Graphics.FontStyle.Regular;
-			_internalStyle = Graphics.FontStyle.Regular;
+			_style = Infragistics.Documents.Graphics.FontStyle.Regular;
+			_internalStyle = Infragistics.Documents.Graphics.FontStyle.Regular;
 			_ttFont = new TTF.Font(stream);
 			if (_ttFont.Name != null)
 				_internalName = _ttFont.Name;
@@ -82,7 +82,7 @@ namespace Infragistics.Documents.XPS
 			get { return _internalName; }
 		}
 
-		public Graphics.FontStyle InternalStyle
+		public Infragistics.Documents.Graphics.FontStyle InternalStyle
 		{
 			get { return _internalStyle; }
 		}
@@ -99,7 +99,7 @@ namespace Infragistics.Documents.XPS
 			set { _size = value; }
 		}
 
-		public Graphics.FontStyle Style
+		public Infragistics.Documents.Graphics.FontStyle Style
 		{
 			get { return _style; }
 			set { _style = value; }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Infragistics.Documents.Graphics;
 using Infragistics.Documents.Utils;
+using FillMode = System.Drawing.Drawing2D.FillMode;
 
 namespace Infragistics.Documents.XPS
 {

@@ -1,6 +1,5 @@
 using System;
 using Infragistics.Documents.PDF.Atoms;
-using IGDocument = Infragistics.Documents.Graphics.Document;
 
 namespace Infragistics.Documents.PDF.Operators
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using IGDocument = Infragistics.Documents.Graphics.Document;
 
 namespace Infragistics.Documents.PDF.Operators
 {

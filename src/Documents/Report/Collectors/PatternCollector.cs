@@ -9,7 +9,6 @@ namespace Infragistics.Documents.Report.Collectors
     using Infragistics.Documents.Report.Grid;
     using Infragistics.Documents.Report.Table;
     using Infragistics.Documents.Report.Text;
-    using Infragistics.Documents.Report.TOF;
     using Infragistics.Documents.Report.TOC;
     using Infragistics.Documents.Report.Tree;
 

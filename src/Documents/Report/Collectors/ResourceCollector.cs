@@ -12,10 +12,11 @@ namespace Infragistics.Documents.Report.Collectors
     using Infragistics.Documents.Report.Shapes;
     using Infragistics.Documents.Report.Text;
     using Infragistics.Documents.Report.TOC;
-    using Infragistics.Documents.Report.TOF;
     using Infragistics.Documents.Graphics;
     using Image = Infragistics.Documents.Graphics.Image;
     using Metafile = Infragistics.Documents.Graphics.Metafile;
+    using Rectangle = Infragistics.Documents.Report.Shapes.Rectangle;
+    using Path = Infragistics.Documents.Report.Shapes.Path;
 
 	/// <summary>
 	/// Gathers embeddable fonts, images and metafiles reached from the report, styles, quick

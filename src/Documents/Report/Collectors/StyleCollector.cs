@@ -6,7 +6,6 @@ namespace Infragistics.Documents.Report.Collectors
     using Infragistics.Documents.Report;
     using Infragistics.Documents.Report.Text;
     using Infragistics.Documents.Report.Text.Atoms;
-    using Infragistics.Documents.Report.TOF;
     using Infragistics.Documents.Report.TOC;
     using Infragistics.Documents.Report.Index;
 

@@ -4,7 +4,6 @@ namespace Infragistics.Documents.Report.Flow
 	using System;
 	using System.Collections.Generic;
 	using Infragistics.Documents.Graphics;
-	using Infragistics.Documents.Report.Document;
 	using Infragistics.Documents.Report.Projection;
 	using Infragistics.Documents.Report.Text;
 	using Infragistics.Documents.Report.QuickText;
@@ -690,7 +689,7 @@ namespace Infragistics.Documents.Report.Flow
 						}
 						else
 						{
-							AttachedPropertyCollection attachedProperties = _panel.AttachedProperties[ this ];
+							PropertyCollection attachedProperties = _panel.AttachedProperties[ this ];
 							flowChamber.Left += attachedProperties.GetValue( "Left", 0f );
 							flowChamber.Top += attachedProperties.GetValue( "Top", 0f );
 							flowChamber.RotationAngle = attachedProperties.GetValue( "Angle", 0f );

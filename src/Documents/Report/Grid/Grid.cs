@@ -3,7 +3,6 @@
 
 
 using Infragistics.Documents.Report;
-using Infragistics.Documents.Report.Graphics;
 using Infragistics.Documents.Report.Projection;
 using Infragistics.Documents.Graphics;
 using System;

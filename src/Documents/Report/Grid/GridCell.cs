@@ -451,7 +451,7 @@ namespace Infragistics.Documents.Report.Grid
 		/// then adds padding and half of each drawn side border. For example, widest Min 40,
 		/// paddings 5 and 5, left pen width 2 and no right border give Min 40 + 10 + 1 = 51.
 		/// </summary>
-		public override Infragistics.Documents.Report.Projection.Bounds GetBounds(Infragistics.Documents.Report.Projection.Composition composition, Infragistics.Documents.Graphics.IGraphics graphics)
+		public override Infragistics.Documents.Report.Bounds GetBounds(Infragistics.Documents.Report.Projection.Composition composition, Infragistics.Documents.Graphics.IGraphics graphics)
 		{
 			float num = 0f;
 			float num2 = 0f;
@@ -486,7 +486,7 @@ namespace Infragistics.Documents.Report.Grid
 		/// Resumable state machine. The state and the marker survive between calls, so a cell split
 		/// by a break carries on from the first element it has not placed yet.
 		/// </summary>
-		public override Infragistics.Documents.Report.Projection.MeasureResult Measure(Infragistics.Documents.Report.Projection.Composition composition, Infragistics.Documents.Graphics.IGraphics graphics, Infragistics.Documents.Report.MeasureMode mode)
+		public override Infragistics.Documents.Report.MeasureResult Measure(Infragistics.Documents.Report.Projection.Composition composition, Infragistics.Documents.Graphics.IGraphics graphics, Infragistics.Documents.Report.MeasureMode mode)
 		{
 			Infragistics.Documents.Report.Projection.Composition composition2 = null;
 			float num = 0f;
@@ -567,7 +567,7 @@ namespace Infragistics.Documents.Report.Grid
 							if (composition.Scene.Height < num2)
 							{
 								this._state = MeasureState.FreshBreak;
-								return Infragistics.Documents.Report.Projection.MeasureResult.BreakBefore;
+								return Infragistics.Documents.Report.MeasureResult.BreakBefore;
 							}
 							this._state = MeasureState.Create;
 							continue;
@@ -604,13 +604,13 @@ namespace Infragistics.Documents.Report.Grid
 							while (!flag && num3 < count)
 							{
 								Infragistics.Documents.Report.Element element = this._content[num3];
-								Infragistics.Documents.Report.Projection.MeasureResult measureResult = element.Measure(composition2, graphics, MeasureMode.Normal);
-								if (measureResult != Infragistics.Documents.Report.Projection.MeasureResult.Ok)
+								Infragistics.Documents.Report.MeasureResult measureResult = element.Measure(composition2, graphics, MeasureMode.Normal);
+								if (measureResult != Infragistics.Documents.Report.MeasureResult.Ok)
 								{
 									// On a fresh page, an element that still wants a break before
 									// it is flushed so that it is placed anyway. If more elements
 									// follow, the pass then stops.
-									if (flag2 && measureResult == Infragistics.Documents.Report.Projection.MeasureResult.BreakBefore)
+									if (flag2 && measureResult == Infragistics.Documents.Report.MeasureResult.BreakBefore)
 									{
 										element.Measure(composition2, graphics, MeasureMode.Flush);
 										num3++;
@@ -624,14 +624,14 @@ namespace Infragistics.Documents.Report.Grid
 										// If the very first element of this pass does not fit on a
 										// page that is not fresh, the whole cell breaks before and
 										// nothing is added yet.
-										if (this._marker == num3 && measureResult == Infragistics.Documents.Report.Projection.MeasureResult.BreakBefore)
+										if (this._marker == num3 && measureResult == Infragistics.Documents.Report.MeasureResult.BreakBefore)
 										{
 											this._state = MeasureState.FreshBreak;
-											return Infragistics.Documents.Report.Projection.MeasureResult.BreakBefore ;
+											return Infragistics.Documents.Report.MeasureResult.BreakBefore ;
 										}
 										// A page break element counts as placed, so the next pass
 										// starts after it.
-										if (measureResult == Infragistics.Documents.Report.Projection.MeasureResult.PageBreak)
+										if (measureResult == Infragistics.Documents.Report.MeasureResult.PageBreak)
 										{
 											num3++;
 										}
@@ -663,7 +663,7 @@ namespace Infragistics.Documents.Report.Grid
 							if (flag)
 							{
 								this._state = MeasureState.FreshBreak;
-								return Infragistics.Documents.Report.Projection.MeasureResult.ContentBreak;
+								return Infragistics.Documents.Report.MeasureResult.ContentBreak;
 							}
 							this._state = MeasureState.End;
 							continue;
@@ -692,7 +692,7 @@ namespace Infragistics.Documents.Report.Grid
 							continue;
 						}
 					case MeasureState.End:
-						return Infragistics.Documents.Report.Projection.MeasureResult.Ok;
+						return Infragistics.Documents.Report.MeasureResult.Ok;
 					default:
 						continue;
 				}

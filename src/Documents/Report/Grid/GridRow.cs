@@ -1,8 +1,6 @@
 namespace Infragistics.Documents.Report.Grid
 {
     using Infragistics.Documents.Graphics;
-    using Infragistics.Documents.Report.Core;
-    using Infragistics.Documents.Report.Specification;
     using Infragistics.Documents.Report.Projection;
     using Infragistics.Documents.Report;
 

@@ -2,7 +2,6 @@ using Targets = Infragistics.Documents.Report.Targets;
 using Infragistics.Documents.Report.Projection;
 using Infragistics.Documents.Report.Text;
 using Infragistics.Documents.Graphics;
-using Infragistics.Documents.Report.Core;
 
 namespace Infragistics.Documents.Report.Index
 {

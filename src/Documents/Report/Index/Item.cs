@@ -1,4 +1,3 @@
-using Infragistics.Documents.Report.Core;
 using Infragistics.Documents.Report.Projection;
 using Infragistics.Documents.Report.Projection.Index;
 using Infragistics.Documents.Report.Targets;

@@ -1,7 +1,6 @@
 using System;
 using Infragistics.Documents.Report;
 using Infragistics.Documents.Report.Band;
-using Infragistics.Documents.Report.Graphic;
 using Infragistics.Documents.Report.Index;
 using Infragistics.Documents.Report.List;
 using Infragistics.Documents.Report.Projection;

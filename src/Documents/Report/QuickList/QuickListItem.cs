@@ -123,7 +123,7 @@ namespace Infragistics.Documents.Report.QuickList
 						{
 							// Units are composed once per layout pass and kept across breaks; End
 							// and Reset clear them so the next pass recomposes.
-							this._units = QuickText.QuickText.ComposeUnits(this._content, graphics);
+							this._units = Infragistics.Documents.Report.QuickText.QuickText.ComposeUnits(this._content, graphics);
 						}
 						break;
 					case MeasureState.FreshBreak:
@@ -209,7 +209,7 @@ namespace Infragistics.Documents.Report.QuickList
 							// overflows.
 							if (this._keepSolid)
 							{
-								MeasureResult result = QuickText.QuickText.ComposeBody(area, graphics, this._units, 0f, 0f, ref marker, false);
+								MeasureResult result = Infragistics.Documents.Report.QuickText.QuickText.ComposeBody(area, graphics, this._units, 0f, 0f, ref marker, false);
 
 								if (result == MeasureResult.BreakBefore)
 								{
@@ -228,7 +228,7 @@ namespace Infragistics.Documents.Report.QuickList
 							}
 							else
 							{
-								MeasureResult result = QuickText.QuickText.ComposeBody(area, graphics, this._units, 0f, 0f, ref marker, false);
+								MeasureResult result = Infragistics.Documents.Report.QuickText.QuickText.ComposeBody(area, graphics, this._units, 0f, 0f, ref marker, false);
 
 								if (result != MeasureResult.Ok)
 								{
@@ -237,7 +237,7 @@ namespace Infragistics.Documents.Report.QuickList
 									if (this._freshBreak && result == MeasureResult.BreakBefore)
 									{
 										area.Lines.Clear();
-										QuickText.QuickText.ComposeBody(area, graphics, this._units, 0f, 0f, ref marker, true);
+										Infragistics.Documents.Report.QuickText.QuickText.ComposeBody(area, graphics, this._units, 0f, 0f, ref marker, true);
 									}
 									else if (result == MeasureResult.BreakBefore)
 									{
@@ -297,7 +297,7 @@ namespace Infragistics.Documents.Report.QuickList
 						{
 							int marker = this._marker;
 
-							QuickText.QuickText.ComposeBody(area, graphics, this._units, 0f, 0f, ref marker, true);
+							Infragistics.Documents.Report.QuickText.QuickText.ComposeBody(area, graphics, this._units, 0f, 0f, ref marker, true);
 
 							composition.Content.Add(area);
 

@@ -32,9 +32,9 @@ namespace Infragistics.Documents.Report.QuickTable
 			}
 		}
 
-		public Band.IBand AddBand()
+		public IBand AddBand()
 		{
-			Band.Band band = new Band.Band(this._report);
+			Band band = new Band(this._report);
 			this._content.Add(band);
 			band.InitializeParent(this);
 			return band;
@@ -127,7 +127,7 @@ namespace Infragistics.Documents.Report.QuickTable
 			{
 				throw new System.ArgumentNullException("image");
 			}
-			Image element = new Image(this._report, image);
+			Infragistics.Documents.Report.Image element = new Infragistics.Documents.Report.Image(this._report, image);
 			this._content.Add(element);
 			element.InitializeParent(this);
 			return element;
@@ -159,7 +159,7 @@ namespace Infragistics.Documents.Report.QuickTable
 			{
 				throw new System.ArgumentNullException("metafile");
 			}
-			Metafile element = new Metafile(this._report, metafile);
+			Infragistics.Documents.Report.Metafile element = new Infragistics.Documents.Report.Metafile(this._report, metafile);
 			this._content.Add(element);
 			return element;
 		}

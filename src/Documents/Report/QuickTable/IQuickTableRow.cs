@@ -19,7 +19,7 @@ namespace Infragistics.Documents.Report.QuickTable
 		/// </summary>
 		IContainerCell AddCell();
 		ITextCell AddCell( string text );
-		IImageCell AddCell( Image image );
+		IImageCell AddCell( Graphics.Image image );
 		
 		/// <summary>
 		/// Back-reference to the quick table that owns this row.

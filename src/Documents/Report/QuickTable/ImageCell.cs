@@ -86,10 +86,10 @@ namespace Infragistics.Documents.Report.QuickTable
 				{
 					switch (this.AlignmentResolved.Vertical)
 					{
-						case Alignment.Middle:
+						case Infragistics.Documents.Report.Alignment.Middle:
 							((ImageArea) area).OffsetY = (area.Scene.Height - this._image.Height / (float) this._image.Width * area.Scene.Width) / 2f;
 							break;
-						case Alignment.Bottom:
+						case Infragistics.Documents.Report.Alignment.Bottom:
 							((ImageArea) area).OffsetY = (area.Scene.Height - this._image.Height / (float) this._image.Width * area.Scene.Width);
 							break;
 					}

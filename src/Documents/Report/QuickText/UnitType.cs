@@ -1,12 +1,7 @@
 using System.Windows.Forms;
 using Infragistics.Documents.Report.Text;
-using Infragistics.Documents.Report.Persistence;
-using Infragistics.Documents.Report.Rendering;
-using Infragistics.Documents.Report.Layout;
-using Infragistics.Documents.Report.Document;
 using Infragistics.Documents.Report.Section;
 using Infragistics.Documents.Graphics;
-using Visual = Infragistics.Documents.Graphics.Visual;
 using VisualImage = Infragistics.Documents.Graphics.Image;
 
 namespace Infragistics.Documents.Report.QuickText

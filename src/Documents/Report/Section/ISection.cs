@@ -70,7 +70,7 @@ namespace Infragistics.Documents.Report.Section
 		
 		IText AddText();
 		IImage AddImage( VisualImage image );
-		IMetafile AddMetafile( Metafile metafile );
+		IMetafile AddMetafile(Graphics.Metafile metafile );
 		IRule AddRule();
 		IGap AddGap();
 		IGroup AddGroup();

@@ -52,8 +52,8 @@ namespace Infragistics.Documents.Report.Section
 		IImage AddImage( VisualImage image, float left, float top );
 		IImage AddImage( VisualImage image, float left, float top, float angle );
 		
-		IMetafile AddMetafile( Metafile metafile, float left, float top );
-		IMetafile AddMetafile( Metafile metafile, float left, float top, float angle );
+		IMetafile AddMetafile(Graphics.Metafile metafile, float left, float top );
+		IMetafile AddMetafile(Graphics.Metafile metafile, float left, float top, float angle );
 
 		IRule AddRule( float left, float top );
 		IRule AddRule( float left, float top, float angle );

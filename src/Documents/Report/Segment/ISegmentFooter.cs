@@ -49,7 +49,7 @@ namespace Infragistics.Documents.Report.Segment
 			
 		IText AddText();
 		IImage AddImage( VisualImage image );
-		IMetafile AddMetafile( Metafile metafile );
+		IMetafile AddMetafile(Graphics.Metafile metafile );
 		IRule AddRule();
 		IGap AddGap();
 		IGroup AddGroup();

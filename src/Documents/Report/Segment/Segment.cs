@@ -98,17 +98,17 @@ namespace Infragistics.Documents.Report.Segment
 			return band;
 		}
 		
-		public D.Shapes.ICanvas AddCanvas()
+		public D.ICanvas AddCanvas()
 		{
-			D.Shapes.Canvas canvas = new D.Shapes.Canvas( _report );
+			D.Canvas canvas = new D.Canvas( _report );
 			_content.Add( canvas );
 			canvas.InitializeParent( this );
 			return canvas;
 		}
 		
-		public D.Chain.IChain AddChain()
+		public D.IChain AddChain()
 		{
-		    D.Chain.Chain chain = new D.Chain.Chain( _report );
+		    D.Chain chain = new D.Chain( _report );
 		    _content.Add( chain );
 		    chain.InitializeParent( this );
 		    return chain;

@@ -69,11 +69,11 @@ namespace Infragistics.Documents.Report.Segment
             visitor.Exit( this );
         }
         
-        public override Projection.ElementType Type
+        public override ElementType Type
         {
             get
             {
-                return Projection.ElementType.SegmentFooter;
+                return ElementType.SegmentFooter;
             }
         }
 

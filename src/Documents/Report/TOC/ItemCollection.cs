@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Infragistics.Documents.Report.Rendering;
 
 namespace Infragistics.Documents.Report.TOC
 {

@@ -77,7 +77,7 @@ namespace Infragistics.Documents.Report.Table
 		QuickTable.IQuickTable AddQuickTable();
 		Text.IText AddText();
 		IImage AddImage( VisualImage image );
-		IMetafile AddMetafile( Metafile metafile );
+		IMetafile AddMetafile(Graphics.Metafile metafile );
 		IRule AddRule();
 		IGap AddGap();
 		IGroup AddGroup();

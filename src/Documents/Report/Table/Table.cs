@@ -2,9 +2,7 @@ using System;
 using System.Diagnostics;
 
 using Infragistics.Documents.Graphics;
-using Infragistics.Documents.Report.Document;
 using Infragistics.Documents.Report.Projection;
-using Infragistics.Documents.Report.Rendering;
 
 namespace Infragistics.Documents.Report.Table
 {
@@ -1051,7 +1049,7 @@ namespace Infragistics.Documents.Report.Table
 
 		#region Process
 
-		public override void Process( Projection.Visitor visitor )
+		public override void Process( Visitor visitor )
 		{
 			visitor.Process( this );
 			if ( this.HasHeader )

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Infragistics.Documents.Report.Bookmark;
 using Infragistics.Documents.Report.Flow;
 
 namespace Infragistics.Documents.Report.Table

@@ -6,13 +6,16 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Infragistics.Documents.Graphics;
-using Infragistics.Documents.HTML;
 using Infragistics.Documents.Utils;
+using Infragistics.Documents.HTML;
 
 #endregion
 
 namespace Infragistics.Documents.Report.Text
 {
+	using Element = Infragistics.Documents.HTML.Element;
+	using ElementType = Infragistics.Documents.HTML.ElementType;
+	using Reader = Infragistics.Documents.HTML.Reader;
 	#region HTMLReader Class
 
 	internal class HTMLReader

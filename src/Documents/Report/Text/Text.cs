@@ -199,7 +199,7 @@ namespace Infragistics.Documents.Report.Text
     /// </summary>
     /// <param name="image">The image.</param>
     /// <param name="indents">The image indents.</param>
-    public void AddContent(Image image, Indents indents)
+    public void AddContent(Image image, Infragistics.Documents.Report.Indents indents)
     {
       this.AddContent(image, null, indents, ImageAlignment.Bottom, null);
     }
@@ -220,7 +220,7 @@ namespace Infragistics.Documents.Report.Text
     /// <param name="image">The image.</param>
     /// <param name="indents">The image indents.</param>
     /// <param name="alignment">The image alignment.</param>
-    public void AddContent(Image image, Indents indents, ImageAlignment alignment)
+    public void AddContent(Image image, Infragistics.Documents.Report.Indents indents, ImageAlignment alignment)
     {
       this.AddContent(image, null, indents, alignment, null);
     }
@@ -243,7 +243,7 @@ namespace Infragistics.Documents.Report.Text
     /// <param name="size">The image size.</param>
     /// <param name="indents">The image indents.</param>
     /// <param name="alignment">The image alignment.</param>
-    public void AddContent(Image image, Size size, Indents indents, ImageAlignment alignment)
+    public void AddContent(Image image, Size size, Infragistics.Documents.Report.Indents indents, ImageAlignment alignment)
     {
       this.AddContent(image, size, indents, alignment, null);
     }
@@ -268,7 +268,7 @@ namespace Infragistics.Documents.Report.Text
     /// <param name="indents">The image indents.</param>
     /// <param name="alignment">The image alignment.</param>
     /// <param name="hyperlink">The hyperlink.</param>
-    public void AddContent(Image image, Size size, Indents indents, ImageAlignment alignment, Hyperlink hyperlink)
+    public void AddContent(Image image, Size size, Infragistics.Documents.Report.Indents indents, ImageAlignment alignment, Hyperlink hyperlink)
     {
       if (image == null)
         throw new ArgumentNullException("image");
@@ -278,7 +278,7 @@ namespace Infragistics.Documents.Report.Text
         size = new Size(Converter.PixelsToPoints(image.Width), Converter.PixelsToPoints(image.Height));
 
       if (indents == null)
-        indents = new Indents();
+        indents = new Infragistics.Documents.Report.Indents();
 
       this._atoms.Add(new Atoms.Image(image, size, indents, alignment, hyperlink));
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Infragistics.Documents.Report.Document;
 
 namespace Infragistics.Documents.Report.Text
 {

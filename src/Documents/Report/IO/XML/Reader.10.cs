@@ -3,7 +3,6 @@ using System.Xml;
 
 using Infragistics.Documents.Graphics;
 using Infragistics.Documents.Report;
-using Infragistics.Documents.Report.Document;
 using Infragistics.Documents.Report.Section;
 using Infragistics.Documents.Report.Segment;
 using Infragistics.Documents.Report.Shapes;

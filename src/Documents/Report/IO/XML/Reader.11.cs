@@ -4,15 +4,10 @@ namespace Infragistics.Documents.Report.IO.XML
 
     using System;
     using System.Xml;
-    using Bars = Infragistics.Documents.Report.Bars;
-    using Infragistics.Documents.Report.Document;
-    using Infragistics.Documents.Report.Layout;
-    using Infragistics.Documents.Report.Report;
     using Infragistics.Documents.Report.Section;
     using Infragistics.Documents.Report.Shapes;
     using Infragistics.Documents.Report.Table;
     using Infragistics.Documents.Report.Text;
-    using Infragistics.Documents.Report.Svg;
     using Infragistics.Documents.Utils;
     using Graphics = Infragistics.Documents.Graphics;
 

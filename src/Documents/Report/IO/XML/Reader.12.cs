@@ -7,7 +7,6 @@ using Infragistics.Documents.Report.Table;
 using Infragistics.Documents.Report.Text;
 using Infragistics.Documents.Utils;
 using Infragistics.Documents.Report.Section;
-using Infragistics.Documents.Report.Document;
 using Infragistics.Documents.Report;
 using Infragistics.Documents.Graphics;
 
@@ -17,7 +16,7 @@ namespace Infragistics.Documents.Report.IO.XML
 	/// Reads an XML report layout through one XmlTextReader, walking it forward once; each Load
 	/// method starts on the current element and stops on its end tag.
 	/// </summary>
-	internal class Reader
+	internal partial class Reader
 	{
 		#region Construction/Destruction
 

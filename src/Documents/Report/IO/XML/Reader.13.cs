@@ -1,11 +1,6 @@
 using System;
 using System.Xml;
-using Infragistics.Documents.Compression;
-using Infragistics.Documents.Encryption;
-using Infragistics.Documents.Excel;
 using Infragistics.Documents.Report;
-using Infragistics.Documents.Report.Document;
-using Infragistics.Documents.Report.Report;
 using Infragistics.Documents.Report.Section;
 using Infragistics.Documents.Report.TOC;
 using Infragistics.Documents.Report.Text;
@@ -15,7 +10,6 @@ using ImageCompressor = Infragistics.Documents.Graphics.ImageCompressor;
 using ImageConverter = Infragistics.Documents.Graphics.ImageConverter;
 using Infragistics.Documents.Graphics;
 using Infragistics.Documents.Utils;
-using Infragistics.Documents.Report.Charting;
 using System.Drawing.Imaging;
 
 

@@ -7,13 +7,10 @@ using System.Xml;
 using Infragistics.Shared;
 #endif
 using Infragistics.Documents.Report;
-using Infragistics.Documents.Report.Graphics;
 using Infragistics.Documents.Report.Section;
-using Infragistics.Documents.Report.Section.Layout;
 using Infragistics.Documents.Report.Table;
 using Infragistics.Documents.Report.Text;
 using Infragistics.Documents.Graphics;
-using Infragistics.Documents.Graphics.Drawing;
 using Infragistics.Documents.Utils;
 
 #endregion // Using directives

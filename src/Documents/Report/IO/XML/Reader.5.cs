@@ -4,15 +4,10 @@ using System.Collections.Generic;
 
 using Infragistics.Shared;
 using Infragistics.Documents.Utils;
-using Infragistics.Documents.Document;
-using Infragistics.Documents.IO;
 using Infragistics.Documents.Graphics;
 using Infragistics.Documents.PDF;
-using Infragistics.Collections;
 using Infragistics.Documents.Report;
 using Infragistics.Documents.Report.IO.XML;
-using Infragistics.Documents.Report.Document;
-using Infragistics.Documents.Report.Report;
 
 using System.Xml;
 using Infragistics.Documents.Report.Section;
@@ -20,9 +15,7 @@ using Infragistics.Documents.Report.Text;
 using Infragistics.Documents.Report.Table;
 using Infragistics.Documents.Report.List;
 using Infragistics.Documents.Report.Tree;
-using Infragistics.Documents.Report.Site;
 using Infragistics.Documents.Report.Shapes;
-using Infragistics.Documents.Report.Chart;
 using Infragistics.Documents.Report.Flow;
 using Infragistics.Documents.Report.Index;
 using Infragistics.Documents.Report.TOC;

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Collections.Generic;
 
 using Infragistics.Documents.Graphics;
-using Infragistics.Documents.Report.Chart;
 using Infragistics.Documents.Report.Preferences;
 using Infragistics.Documents.Report.Preferences.PDF;
 using Infragistics.Documents.Report.Preferences.XPS;
@@ -12,10 +11,8 @@ using Infragistics.Documents.Report.Preferences.Printing;
 using Infragistics.Documents.Report.QuickList;
 using Infragistics.Documents.Report.Section;
 using Infragistics.Documents.Report.Shapes;
-using Infragistics.Documents.Report.Tables;
 using Infragistics.Documents.Report.Text;
 using Infragistics.Documents.Utils;
-using Infragistics.Documents.Report.API;
 
 namespace Infragistics.Documents.Report.IO.XML
 {

@@ -12,6 +12,7 @@ using Infragistics.Documents.Graphics;
 
 namespace Infragistics.Documents.Report.IO.XML
 {
+	using Image = Infragistics.Documents.Graphics.Image;
 	partial class Reader
 	{
 		/// <summary>
@@ -19,7 +20,6 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// and styles are shared within one document only, never across calls.
 		/// </summary>
 		private readonly Report _report;
-		private          XmlTextReader     _reader;
 		private          Container         _container;
 		private Dictionary< string, byte[] >                _resources;
 		private Dictionary< string, Color >                 _linkedColors;
@@ -42,8 +42,6 @@ namespace Infragistics.Documents.Report.IO.XML
 		private Dictionary< string, Metafile >              _metafiles;
 		private Dictionary< string, IContainer >              _containers;
 		private Dictionary< string, Style >                 _styles;
-		private Dictionary< string, TextPattern >            _textPatterns;
-		private Dictionary< string, TablePattern >            _tablePatterns;
 		private Dictionary< string, GridPattern >            _gridPatterns;
 		private Dictionary< string, FlowPattern >            _flowPatterns;
 		private Dictionary< string, ListPattern >            _listPatterns;

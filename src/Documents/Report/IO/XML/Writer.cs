@@ -78,7 +78,7 @@ namespace Infragistics.Documents.Report.IO.XML {
 
         #region Check Default
         private static bool CheckDefault(TextAlignment alignment) {
-            if (alignment.Horizontal == HorizontalAlignment.Left &&
+            if (alignment.Horizontal == Alignment.Left &&
                 alignment.Vertical == Alignment.Top) {
                 return true;
             }
@@ -113,7 +113,7 @@ namespace Infragistics.Documents.Report.IO.XML {
         /// here.
         /// </summary>
         private static bool CheckDefault(Bullets bullets) {
-            if (bullets.Type == BulletType.Round &&
+            if (bullets.Type == BulletType.BlackCircle &&
                 bullets.Style == Infragistics.Documents.Report.Text.Text.DefaultStyle &&
                 bullets.Template == "{0})" &&
                 bullets.Glyph == 0 &&
@@ -133,7 +133,7 @@ namespace Infragistics.Documents.Report.IO.XML {
         }
 
         private static bool CheckDefault(ContentAlignment alignment) {
-            if (alignment.Horizontal == HorizontalAlignment.Left &&
+            if (alignment.Horizontal == Alignment.Left &&
                 alignment.Vertical == Alignment.Top) {
                 return true;
             }
@@ -256,7 +256,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             string result;
             if (optimize) {
                 result = FormatColor(pen.Color);
-                if (pen.Style != Infragistics.Documents.Graphics.PenStyle.Solid) {
+                if (pen.Style != Infragistics.Documents.Graphics.DashStyle.Solid) {
                     result += ", " + pen.Width.ToString(Converter.NumberFormatInfo);
                     result += ", " + pen.Style;
                 }
@@ -296,7 +296,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             if (alignment.Vertical == Alignment.Top) {
                 value = alignment.Horizontal.ToString();
             }
-            else if (alignment.Horizontal == HorizontalAlignment.Left) {
+            else if (alignment.Horizontal == Alignment.Left) {
                 value = alignment.Vertical.ToString();
             }
             else {
@@ -1189,7 +1189,7 @@ namespace Infragistics.Documents.Report.IO.XML {
 
         private void SaveListBullets(string tag, Bullets bullets) {
             _writer.WriteStartElement(tag);
-            if (bullets.Type != BulletType.Round) {
+            if (bullets.Type != BulletType.BlackCircle) {
                 SetAttribute("Type", bullets.Type.ToString());
             }
             SetAttribute("Style", bullets.Style);
@@ -1306,7 +1306,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             if (pn.Template != null) {
                 SetAttribute("Template", pn.Template);
             }
-            if (pn.Format != NumberFormat.Decimal) {
+            if (pn.Format != PageNumberFormat.Decimal) {
                 SetAttribute("Format", pn.Format.ToString());
             }
             SavePageNumberAlignmentAsAttribute("Alignment", pn.Alignment);
@@ -1363,7 +1363,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             _writer.WriteStartElement("Text");
             SetAttribute("Id", "Text" + id);
             SetAttribute("Style", pattern.Style);
-            if (pattern.Heading != Heading.None) {
+            if (pattern.Heading != TextHeading.Normal) {
                 SetAttribute("Heading", pattern.Heading.ToString());
             }
             if (pattern.Interval != 0F) {
@@ -1551,7 +1551,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             if (pen.Width != 1F) {
                 SetAttribute("Width", pen.Width.ToString(Converter.NumberFormatInfo));
             }
-            if (pen.Style != Infragistics.Documents.Graphics.PenStyle.Solid) {
+            if (pen.Style != Infragistics.Documents.Graphics.DashStyle.Solid) {
                 SetAttribute("Style", pen.Style.ToString());
             }
             if (pen.Cap != Infragistics.Documents.Graphics.LineCap.Flat) {
@@ -1584,7 +1584,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             if (pen.Width != 1F) {
                 mode = 2;
             }
-            if (pen.Style != Infragistics.Documents.Graphics.PenStyle.Solid) {
+            if (pen.Style != Infragistics.Documents.Graphics.DashStyle.Solid) {
                 mode = 3;
             }
             if (pen.Cap != Infragistics.Documents.Graphics.LineCap.Flat) {
@@ -2030,7 +2030,7 @@ namespace Infragistics.Documents.Report.IO.XML {
                     case AtomType.PageNumber: {
                         Infragistics.Documents.Report.Text.Atoms.PageNumber pageNumber = (Infragistics.Documents.Report.Text.Atoms.PageNumber)atom;
                         _writer.WriteStartElement("PageNumber");
-                        if (pageNumber.Format != NumberFormat.Decimal) {
+                        if (pageNumber.Format != PageNumberFormat.Decimal) {
                             SetAttribute("Format", pageNumber.Format.ToString());
                         }
                         if (blockToSave) {
@@ -3100,7 +3100,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             }
             else {
                 SetAttribute("Style", text.StyleResolved);
-                if (text.Heading != Heading.None) {
+                if (text.Heading != TextHeading.Normal) {
                     SetAttribute("Heading", text.Heading.ToString());
                 }
                 if (text.Interval != 0F) {
@@ -3556,13 +3556,13 @@ namespace Infragistics.Documents.Report.IO.XML {
                 // The cell picks the pattern for its row kind. A row type that matches none of the
                 // cases leaves the pattern null.
                 switch (cell.Row.Type) {
-                    case ElementType.TableHeaderRow:
+                    case ElementType.TableHeader:
                         pattern = cell.Row.Table.Pattern.Header.Cell;
                         break;
-                    case ElementType.TableFooterRow:
+                    case ElementType.TableFooter:
                         pattern = cell.Row.Table.Pattern.Footer.Cell;
                         break;
-                    case ElementType.TableDividerRow:
+                    case ElementType.TableDivider:
                         pattern = cell.Row.Table.Pattern.Divider.Cell;
                         break;
                     case ElementType.TableRow:
@@ -3850,13 +3850,13 @@ namespace Infragistics.Documents.Report.IO.XML {
                 // A row type of GridRow leaves the pattern null. Only GridCell maps to the row
                 // cell pattern.
                 switch (cell.Row.Type) {
-                    case ElementType.GridHeaderRow:
+                    case ElementType.GridHeader:
                         pattern = cell.Row.Grid.Pattern.Header.Cell;
                         break;
-                    case ElementType.GridFooterRow:
+                    case ElementType.GridFooter:
                         pattern = cell.Row.Grid.Pattern.Footer.Cell;
                         break;
-                    case ElementType.GridDividerRow:
+                    case ElementType.GridDivider:
                         pattern = cell.Row.Grid.Pattern.Divider.Cell;
                         break;
                     case ElementType.GridRow:

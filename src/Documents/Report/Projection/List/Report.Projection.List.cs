@@ -62,27 +62,27 @@ namespace Infragistics.Documents.Report.Projection.List {
 
 			int glyph = 0;
 			switch ( bullets.Type ) {
-				case ReportList.BulletType.BlackCircle: {
+				case BulletType.BlackCircle: {
 						glyph = 9679;
 						break;
 					}
-				case ReportList.BulletType.WhiteCircle: {
+				case BulletType.WhiteCircle: {
 						glyph = 9675;
 						break;
 					}
-				case ReportList.BulletType.BlackSquare: {
+				case BulletType.BlackSquare: {
 						glyph = 9632;
 						break;
 					}
-				case ReportList.BulletType.WhiteSquare: {
+				case BulletType.WhiteSquare: {
 						glyph = 9633;
 						break;
 					}
-				case ReportList.BulletType.Asterisk: {
+				case BulletType.Asterisk: {
 						glyph = 42;
 						break;
 					}
-				case ReportList.BulletType.Custom: {
+				case BulletType.Custom: {
 						glyph = bullets.Glyph;
 						break;
 					}
@@ -98,23 +98,23 @@ namespace Infragistics.Documents.Report.Projection.List {
 			// Types missing from both switches draw an empty string.
 			string value = "";
 			switch ( bullets.Type ) {
-				case ReportList.BulletType.Arabic: {
+				case BulletType.Decimal: {
 						value = string.Format(bullets.Template, number.ToString());
 						break;
 					}
-				case ReportList.BulletType.LowercaseLetter: {
+				case BulletType.SmallLetters: {
 						value =  string.Format(bullets.Template, Converter.ToLetterNumber(number));
 						break;
 					}
-				case ReportList.BulletType.UppercaseLetter: {
+				case BulletType.BigLetters: {
 						value =  string.Format(bullets.Template, Converter.ToLetterNumber(number).ToUpper());
 						break;
 					}
-				case ReportList.BulletType.LowercaseRoman: {
+				case BulletType.SmallRoman: {
 						value =  string.Format(bullets.Template, Converter.ToRomanNumber(number));
 						break;
 					}
-				case ReportList.BulletType.UppercaseRoman: {
+				case BulletType.BigRoman: {
 						value =  string.Format(bullets.Template, Converter.ToRomanNumber(number).ToUpper());
 						break;
 					}

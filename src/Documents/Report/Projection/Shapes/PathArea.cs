@@ -1,6 +1,7 @@
 using System;
 using Infragistics.Documents.Report.Shapes;
 using Infragistics.Documents.Graphics;
+using Path = Infragistics.Documents.Report.Shapes.Path;
 
 namespace Infragistics.Documents.Report.Projection.Shapes
 {

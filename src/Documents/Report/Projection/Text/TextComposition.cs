@@ -13,7 +13,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 	/// </summary>
 	class TextComposition : Composition
 	{
-		private Report.Text.Text _text;
+		private Infragistics.Documents.Report.Text.Text _text;
 		private LineCollection _lines;
 		private FrameCollection _frames;
 		private int _firstLineIndex;
@@ -26,7 +26,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 		/// Creates a new instance of the TextComposition class with the specified parameter values.
 		/// </summary>
 		/// <param name="text">The text.</param>
-		public TextComposition(Report.Text.Text text)
+		public TextComposition(Infragistics.Documents.Report.Text.Text text)
 		{
 			_text = text;
 
@@ -110,7 +110,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 			Area.DrawBackground(graphics, x, y, _width, _height, _background);
 
 			Hyperlink ch = null;
-			Report.Text.Style cs = null;
+			Infragistics.Documents.Report.Text.Style cs = null;
 
 			float tx = x + _scene.Left;
 			float ty = y + _scene.Top + _offsetY;
@@ -228,7 +228,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 					float imageW = imageFrame.Width - imageFrame.Indents.Left - imageFrame.Indents.Right;
 					float imageH = imageFrame.Height - imageFrame.Indents.Top - imageFrame.Indents.Bottom;
 
-					if (imageFrame.Alignment == ImageFrameAlignment.Left)
+					if (imageFrame.Alignment == FrameAlignment.Left)
 					{
 						imageX += _text.IndentsResolved.Left;
 					}
@@ -709,7 +709,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 							}
 							break;
 						case UnitType.Image:
-							Image imageUnit = (Image)unit;
+							Infragistics.Documents.Report.Text.Blocks.Image imageUnit = (Infragistics.Documents.Report.Text.Blocks.Image)unit;
 
 							float imageX = tx0 + imageUnit.Indents.Left;
 							float imageY = ty0 + imageUnit.Ascent + imageUnit.Indents.Top;
@@ -887,7 +887,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 				UnitType type = (UnitType)reader.ReadInt();
 				Unit unit = null;
 
-				Report.Text.Style style = null;
+				Infragistics.Documents.Report.Text.Style style = null;
 				Hyperlink hyperlink = null;
 
 				if (reader.ReadBoolean())
@@ -1159,7 +1159,7 @@ namespace Infragistics.Documents.Report.Projection.Text
 						}
 						break;
 					case UnitType.Image:
-						Image image = (Image)unit;
+						Infragistics.Documents.Report.Text.Blocks.Image image = (Infragistics.Documents.Report.Text.Blocks.Image)unit;
 						// The index written is the image's position after Add, e.g. the first
 						// image in the composition is written as 0.
 						writer.WriteInt(images.Count);

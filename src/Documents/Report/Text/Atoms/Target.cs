@@ -1,6 +1,5 @@
 using System;
 
-using Infragistics.Documents.Report.Document;
 using Infragistics.Documents.Report.Targets;
 
 namespace Infragistics.Documents.Report.Text.Atoms

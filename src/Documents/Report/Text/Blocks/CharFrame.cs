@@ -1,6 +1,5 @@
 using System;
 
-using Infragistics.Documents.Report.Document;
 
 namespace Infragistics.Documents.Report.Text.Blocks
 {
@@ -18,7 +17,7 @@ namespace Infragistics.Documents.Report.Text.Blocks
 		#region Ctor
 
 		public CharFrame( Style style, Hyperlink hyperlink, char value,
-			Indents indents )
+			Infragistics.Documents.Report.Indents indents )
 			:
 			base( style, hyperlink, indents, FrameAlignment.Left )
 		{

@@ -1,6 +1,5 @@
 using System;
 
-using Infragistics.Documents.Report.Document;
 
 namespace Infragistics.Documents.Report.Text.Blocks
 {
@@ -12,7 +11,7 @@ namespace Infragistics.Documents.Report.Text.Blocks
 	{
 		#region Protected Members
 
-		protected Indents _indents;
+		protected Infragistics.Documents.Report.Indents _indents;
 		protected FrameAlignment _alignment;
 		protected float _y;
 
@@ -20,7 +19,7 @@ namespace Infragistics.Documents.Report.Text.Blocks
 
 		#region Ctor
 
-		public Frame( Style style, Hyperlink hyperlink, Indents indents,
+		public Frame( Style style, Hyperlink hyperlink, Infragistics.Documents.Report.Indents indents,
 			FrameAlignment alignment )
 			:
 			base( style, hyperlink )
@@ -44,7 +43,7 @@ namespace Infragistics.Documents.Report.Text.Blocks
 
 		#region Indents
 
-		public Indents Indents
+		public Infragistics.Documents.Report.Indents Indents
 		{
 			get { return _indents; }
 		}

@@ -1,7 +1,6 @@
 using System;
 
 using Infragistics.Documents.Graphics;
-using Infragistics.Documents.Report.Document;
 
 namespace Infragistics.Documents.Report.Text.Blocks
 {
@@ -13,14 +12,14 @@ namespace Infragistics.Documents.Report.Text.Blocks
 	{
 		#region Private Members
 
-		private Image _value;
+		private Infragistics.Documents.Graphics.Image _value;
 
 		#endregion
 
 		#region Ctor
 
-		public ImageFrame( Hyperlink hyperlink, Image value,
-			Indents indents, FrameAlignment alignment )
+		public ImageFrame( Hyperlink hyperlink, Infragistics.Documents.Graphics.Image value,
+			Infragistics.Documents.Report.Indents indents, FrameAlignment alignment )
 			:
 			base( Text.DefaultStyle, hyperlink, indents, alignment )
 		{
@@ -44,7 +43,7 @@ namespace Infragistics.Documents.Report.Text.Blocks
 
 		#region Value
 
-		public Image Value
+		public Infragistics.Documents.Graphics.Image Value
 		{
 			get { return _value; }
 		}

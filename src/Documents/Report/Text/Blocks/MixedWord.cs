@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Infragistics.Documents.Report.Document;
 using Infragistics.Documents.Utils;
 
 namespace Infragistics.Documents.Report.Text.Blocks

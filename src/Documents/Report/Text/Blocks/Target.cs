@@ -1,6 +1,5 @@
 using System;
 
-using Infragistics.Documents.Report.Document;
 using Infragistics.Documents.Report.Projection;
 
 namespace Infragistics.Documents.Report.Text.Blocks

@@ -1,6 +1,5 @@
 using System;
 
-using Infragistics.Documents.Report.Document;
 
 namespace Infragistics.Documents.Report.Text.Blocks
 {

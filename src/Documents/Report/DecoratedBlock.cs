@@ -1,0 +1,104 @@
+using System;
+using Infragistics.Documents.Graphics;
+using Infragistics.Documents.Report.Projection;
+
+namespace Infragistics.Documents.Report
+{
+	/// <summary>
+	/// Element with a size, borders, margins, paddings and a background.
+	/// </summary>
+	internal abstract class DecoratedBlock : Block
+	{
+		protected Width _width;
+		protected Height _height;
+		protected Borders _borders;
+		protected Paddings _paddings;
+		protected Background _background;
+
+		private static readonly Borders _noBorders = new Borders();
+
+		protected DecoratedBlock(Report report)
+			: base(report)
+		{
+			_width = new RelativeWidth(100);
+			_height = AutoHeight.Instance;
+		}
+
+		public virtual Width Width
+		{
+			get { return _width; }
+			set
+			{
+				if (value == null)
+					throw new ArgumentNullException("value");
+				_width = value;
+			}
+		}
+
+		public virtual Height Height
+		{
+			get { return _height; }
+			set
+			{
+				if (value == null)
+					throw new ArgumentNullException("value");
+				_height = value;
+			}
+		}
+
+		public virtual Borders Borders
+		{
+			get { return _borders; }
+			set { _borders = value; }
+		}
+
+		/// <summary>
+		/// The borders, or no borders while none are set.
+		/// </summary>
+		public Borders BordersResolved
+		{
+			get { return _borders ?? _noBorders; }
+		}
+
+		public virtual Paddings Paddings
+		{
+			get { return _paddings; }
+			set { _paddings = value; }
+		}
+
+		/// <summary>
+		/// The size the block needs for its content when laid out alone, without page breaks, up
+		/// to its natural width: it is measured into an unlimited composition and then reset.
+		/// </summary>
+		public Size Measure()
+		{
+			IGraphics graphics = new VirtualGraphics(_report.TTFonts);
+			Composition composition = new Composition();
+			composition.Width = Area.MaxHeight;
+			composition.Height = Area.MaxHeight;
+			composition.ResetScene();
+			float natural = GetBounds(composition, graphics).Fit(Area.MaxHeight);
+			composition.Width = natural;
+			composition.ResetScene();
+
+			Reset();
+			Measure(composition, graphics, MeasureMode.MasterFlush);
+			Reset();
+
+			float width = 0;
+			float height = composition.ActiveHeight;
+			foreach (Area area in composition.Content)
+			{
+				width = Math.Max(width, area.Left + area.Width + area.MarginsResolved.Right);
+				height = Math.Max(height, area.Top + area.Height + area.MarginsResolved.Bottom);
+			}
+			return new Size(width, height);
+		}
+
+		public virtual Background Background
+		{
+			get { return _background; }
+			set { _background = value; }
+		}
+	}
+}
