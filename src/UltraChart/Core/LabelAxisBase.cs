@@ -3,6 +3,7 @@
 using System;
 using System.Runtime.InteropServices;
 
+using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 

@@ -7,7 +7,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections;
-using Infragistics.UltraChart.Shared.Serializations;
 using System.Runtime.InteropServices;
 
 namespace Infragistics.UltraChart.Data

@@ -6,14 +6,11 @@ using System.Collections;
 using Infragistics.Shared;
 using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Data.Grids;
 using Infragistics.UltraChart.Data.Series;
-using Infragistics.UltraChart.Layout.Core;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Shared.Providers;
 using System.Runtime.InteropServices;
 
 #endregion // Using directives

@@ -10,11 +10,9 @@ namespace Infragistics.UltraChart.Data
 	using Infragistics.UltraChart.Shared.Events;
 	using Infragistics.UltraChart.Resources;
 	using Infragistics.UltraChart.Data.Series;
-	using Infragistics.UltraChart.Layout;
 	using Infragistics.UltraChart.Shared.Styles;
 	using Infragistics.UltraChart.Core.Primitives;
 	using System.ComponentModel;
-	using Infragistics.UltraChart.Core.Recording;
 
 	
 

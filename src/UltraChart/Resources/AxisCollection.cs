@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.Layers;
-using Infragistics.UltraChart.Core.Layout;
-using Infragistics.UltraChart.Core.Axis;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Resources.Appearance;

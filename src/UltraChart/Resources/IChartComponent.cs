@@ -17,8 +17,6 @@ namespace Infragistics.UltraChart.Resources
 	using Infragistics.UltraChart.Resources.Appearance;
 	using Infragistics.UltraChart.Shared.Events;
 	using Infragistics.UltraChart.Core.Primitives;
-	using Infragistics.UltraChart.Util.Meta;
-	using Infragistics.Win.DataVisualization.Util;
 
 	/// <summary>
 	/// Summary description for ChartPropertyProvider.

@@ -9,7 +9,6 @@ using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.UltraChart.Shared.Util;
 using Infragistics.UltraChart.Core;
 
 using System.Windows.Forms;

@@ -15,8 +15,6 @@ using Infragistics.UltraChart.Data.Series;
 using System.Collections;
 using Infragistics.Win.UltraWinChart.WinChartHelper;
 using Infragistics.Win.UltraWinChart.WinChartHelper.Shared;
-using Infragistics.Win.UltraWinChart.WinChartHelper.Serialization;
-using Infragistics.UltraChart.Resources.Serializers;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;

@@ -12,20 +12,13 @@ using System.Windows.Forms;
 using System.Xml;
 using System.ComponentModel.Design.Serialization;
 
-using Infragistics.UltraChart.Broker;
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Layout;
-using Infragistics.UltraChart.Layout.Graphics;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Resources.Editor;
-using Infragistics.UltraChart.Resources.Presets;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Shared.Providers;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Styles.Compatibility;
-using Infragistics.UltraChart.Shared.Templates;
 
 using Infragistics.Win.UltraWinChart.WinChartHelper;
 using Infragistics.Win.UltraWinChart.WinChartHelper.Shared;

@@ -14,7 +14,6 @@ namespace Infragistics.Win.UltraWinChart
 	using Infragistics.UltraChart.Resources;
 	using System.ComponentModel.Design.Serialization;
     using Infragistics.UltraChart.Resources.Appearance;
-	using Infragistics.UltraChart.Resources.Serialization;
 	using Infragistics.UltraChart.Shared.Styles;
 	using Infragistics.UltraChart.Shared.Events;
     

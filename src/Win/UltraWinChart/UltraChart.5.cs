@@ -12,13 +12,10 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Xml;
 
-using Infragistics.CodeDom.Configuration;
-using Infragistics.UltraChart.Core.Data;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.Win.UltraWinChart.ChartCodeDom;
 using Infragistics.Win.UltraWinChart.WinChartHelper;
 using Infragistics.Win.UltraWinChart.WinChartHelper.Shared;
 
@@ -790,8 +787,8 @@ namespace Infragistics.Win.UltraWinChart
 		protected void OnInvalidData( string info )
 		{
 			// Raises the old-style handler field rather than the Events list.
-			if (bcf != null)
-				bcf(this, info);
+			if (invalidDataHandler != null)
+				invalidDataHandler(this, info);
 		}
 
 		/// <summary>

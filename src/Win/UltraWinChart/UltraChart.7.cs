@@ -3,17 +3,14 @@ namespace Infragistics.Win.UltraWinChart
     using Infragistics.UltraChart.Core;
     using Infragistics.UltraChart.Core.Layers;
     using Infragistics.UltraChart.Core.Primitives;
-    using Infragistics.UltraChart.Core.Style;
     using Infragistics.UltraChart.Core.Util;
     using Infragistics.UltraChart.Data;
-    using Infragistics.UltraChart.Data.Events;
     using Infragistics.UltraChart.Data.Series;
     using Infragistics.UltraChart.Render;
     using Infragistics.UltraChart.Resources;
     using Infragistics.UltraChart.Resources.Appearance;
     using Infragistics.UltraChart.Resources.Editor;
     using Infragistics.UltraChart.Shared.Events;
-    using Infragistics.UltraChart.Shared.Providers;
     using Infragistics.UltraChart.Shared.Styles;
     using Infragistics.Win.UltraWinChart.WinChartHelper;
     using Infragistics.Win.UltraWinChart.WinChartHelper.Shared;

@@ -17,13 +17,9 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Render;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Events;
-using Infragistics.UltraChart.Core.Data;
 using Infragistics.UltraChart.Data;
-using Infragistics.UltraChart.Data.SpecializedDataModel;
 using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Shared;
-using Infragistics.Shared;
 using Styles = Infragistics.UltraChart.Shared.Styles;
 
 

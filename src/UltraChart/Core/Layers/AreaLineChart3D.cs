@@ -2,7 +2,6 @@
 
 using System;
 using System.Drawing;
-using Infragistics.UltraChart.Util;
 
 #endregion
 

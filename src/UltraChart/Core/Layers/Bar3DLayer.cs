@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Utility;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Data.Series;

@@ -323,7 +323,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 								PointSet set;
 
-								if (emptyApp.PointStyle.Icon == MarkerType.None)
+								if (emptyApp.PointStyle.Icon == SymbolIcon.None)
 								{
 									set = new PointSet(new DataPoint[]{dp},emptyApp.PointStyle.CharacterFont,emptyApp.PointStyle.Character);
 								}
@@ -731,7 +731,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 							PointSet set;
 
-							if (emptyApp.PointStyle.Icon == MarkerType.None)
+							if (emptyApp.PointStyle.Icon == SymbolIcon.None)
 							{
 								set = new PointSet(new DataPoint[]{dp},emptyApp.PointStyle.CharacterFont,emptyApp.PointStyle.Character);
 							}

@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Data;
-using Infragistics.UltraChart.Data.Internal;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;  
 using Infragistics.UltraChart.Data.Series;
@@ -923,7 +922,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					// can determine if its a character or a point icon by using the iconType
 					PointSet point;
-					if (emptyappearance.PointStyle.Icon == PointIcon.Character)
+					if (emptyappearance.PointStyle.Icon == SymbolIcon.Character)
 						point = new PointSet((DataPoint[])emptyMarkers.ToArray(typeof(DataPoint)), emptyappearance.PointStyle.CharacterFont, emptyappearance.PointStyle.Character);
 					else
 						point = new PointSet((DataPoint[])emptyMarkers.ToArray(typeof(DataPoint)), emptyappearance.PointStyle.Icon, emptyappearance.PointStyle.IconSize);

@@ -5,17 +5,13 @@ using System.Globalization;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Data.Series;
-using Infragistics.UltraChart.Graphics;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Core.Core2D;
-using Infragistics.UltraChart.Core.Layers2D;
 using Infragistics.UltraChart.Core.ColorModel;
 using System.Runtime.InteropServices;
 using Infragistics.UltraChart.Core.Util;
-using Infragistics.UltraChart.Core.Serializers.State;
 
 
 

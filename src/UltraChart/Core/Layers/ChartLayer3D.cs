@@ -8,10 +8,8 @@ namespace Infragistics.UltraChart.Core.Layers
 	using Infragistics.UltraChart.Resources.Appearance;
 	using Infragistics.UltraChart.Resources;
 	using Infragistics.UltraChart.Shared;
-	using Infragistics.UltraChart.Shared.Serializations;
 	using Infragistics.UltraChart.Data;
 	using Infragistics.UltraChart.Core.ColorModel;
-	using Infragistics.UltraChart.Core.PrimitiveCalculator;
 
 	using Infragistics.UltraChart.Shared.Styles;
 	using Infragistics.UltraChart.Data.Series;

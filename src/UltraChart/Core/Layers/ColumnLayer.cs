@@ -560,7 +560,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							int ypos = dp != null ? dp.Value >= 0 ? b.rect.Top : b.rect.Bottom : b.rect.Top;
 							Core.Primitives.DataPoint p = new Core.Primitives.DataPoint(b.rect.X + b.rect.Width / 2, ypos);
 							Core.Primitives.PointSet points;
-							if (emptyAppearance.PointStyle.Icon == UltraChart.Shared.Styles.MarkerType.None)
+							if (emptyAppearance.PointStyle.Icon == UltraChart.Shared.Styles.SymbolIcon.None)
 							{
 								points = new Core.Primitives.PointSet(new Core.Primitives.DataPoint[] { p }, emptyAppearance.PointStyle.CharacterFont, emptyAppearance.PointStyle.Character);
 							}
@@ -865,7 +865,7 @@ namespace Infragistics.UltraChart.Core.Layers
                                 int ypos = b.rect.Y >= Math.Floor(yAxis.Map(yAxis.Zero)) ? b.rect.Bottom : b.rect.Top;
                                 Core.Primitives.DataPoint dp = new Core.Primitives.DataPoint(b.rect.X + b.rect.Width / 2, ypos);
                                 Core.Primitives.PointSet points;
-                                if (emptyAppearance.PointStyle.Icon == UltraChart.Shared.Styles.MarkerType.None)
+                                if (emptyAppearance.PointStyle.Icon == UltraChart.Shared.Styles.SymbolIcon.None)
                                 {
                                     points = new Core.Primitives.PointSet(
                                         new Core.Primitives.DataPoint[] { dp },

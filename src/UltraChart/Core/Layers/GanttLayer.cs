@@ -18,7 +18,6 @@ using Infragistics.UltraChart.Resources.Appearance;
 
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Data.Series;
-using Infragistics.UltraChart.Data.Processing;
 #endregion // Using directives
 
 namespace Infragistics.UltraChart.Core.Layers

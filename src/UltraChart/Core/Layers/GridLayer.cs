@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 

@@ -7,9 +7,7 @@ using System.Data;
 using System.Globalization;
 
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Core.Navigation;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Render;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;

@@ -9,14 +9,10 @@ using System.Text;
 using Infragistics;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Core;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Core.ColorModel;
 using Infragistics.UltraChart.Data;
-using Infragistics.UltraChart.Data.Grid;
 using Infragistics.UltraChart.Data.Series;
-using Infragistics.UltraChart.Layout;
-using Infragistics.UltraChart.Core.Events;
 using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Resources;
@@ -210,7 +206,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 				Primitive p;
 				// Character
-				if ( sca.Icon == ScatterChartIcon.Character )
+				if ( sca.Icon == SymbolIcon.Character )
 				{
 					char character = scatter.GetSeriesCharacter( i , sca.Character );
 					p = new Text( 

@@ -13,15 +13,8 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Shared;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Util;
 using Infragistics.UltraChart.Core.Util;
-using Infragistics.UltraChart.Shared.Serializer;
-using Infragistics.UltraChart.Schema;
-using Infragistics.UltraChart.Schema.XSDIO;
-using Infragistics.UltraChart.Schema.XMLIO;
-using Infragistics.UltraChart.Schema.Serializer;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Data;
 
 namespace Infragistics.UltraChart.Core.Layers
 {

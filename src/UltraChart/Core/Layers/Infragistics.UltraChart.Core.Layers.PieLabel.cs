@@ -4,9 +4,7 @@ using System.Runtime.CompilerServices;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Core.Data;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Util;
 
 namespace Infragistics.UltraChart.Core.Layers
 {

@@ -5,7 +5,6 @@ using System.Collections;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Data;
-using Infragistics.UltraChart.Primitives;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Core.ColorModel;

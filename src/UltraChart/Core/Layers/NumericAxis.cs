@@ -3,7 +3,6 @@ using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Core.Shapes;
 
 using System;
 using System.Text.RegularExpressions;

@@ -5,16 +5,13 @@ using System.Drawing.Drawing2D;
 
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Core.Util;
-using Infragistics.UltraChart.Core.Services;
 
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Core.ColorModel;
-using Infragistics.UltraChart.Core.Util.Pie;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Core.Provider;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 

@@ -364,7 +364,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 						ChartCore.Environment[ "LABEL_RENDER_LOCATION" ] = LabelRenderLocation.ChartLayer; 
 
-						if ( pieApp.Labels.Format != PieLabelStyle.None )
+						if ( pieApp.Labels.Format != PieLabelFormat.None )
 						{
 							ChartCore.Environment["DATA_VALUE"] = point.Value;
 							// Percent is stored on the wedge and in the environment before the
@@ -489,7 +489,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 				ChartCore.Environment[ "LABEL_RENDER_LOCATION" ] = LabelRenderLocation.ChartLayer; 
 
-				if ( pieApp.Labels.Format != PieLabelStyle.None )
+				if ( pieApp.Labels.Format != PieLabelFormat.None )
 				{
 					this.ChartCore.Environment[ "ITEM_LABEL" ] = pieApp.OthersCategoryText;
 					ChartCore.Environment["DATA_VALUE"] = this.othersCumulativeTotal;

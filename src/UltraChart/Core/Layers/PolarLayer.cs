@@ -10,11 +10,9 @@ namespace Infragistics.UltraChart.Core.Layers
 	using Infragistics.UltraChart.Core.Primitives;
 	using Infragistics.UltraChart.Core.Util;
 	using Infragistics.UltraChart.Data;
-	using Infragistics.UltraChart.Data.Processing;
 	using Infragistics.UltraChart.Data.Series;
 	using Infragistics.UltraChart.Resources;
 	using Infragistics.UltraChart.Resources.Appearance;
-	using Infragistics.UltraChart.Resources.Serializer;
 	using Infragistics.UltraChart.Shared.Styles;
 
 	/// <summary>

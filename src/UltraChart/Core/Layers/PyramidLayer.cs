@@ -1,7 +1,6 @@
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Core.Render;
 using Infragistics.UltraChart.Core.Primitives;
 using System.Runtime.InteropServices;
 

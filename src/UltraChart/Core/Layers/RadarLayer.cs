@@ -13,7 +13,6 @@ namespace Infragistics.UltraChart.Core.Layers
 	using Infragistics.UltraChart.Resources;
 	using Infragistics.UltraChart.Shared;
 	using Infragistics.UltraChart.Shared.Styles;
-	using Infragistics.UltraChart.Layout.Core;
 	using Infragistics.UltraChart.Resources.Appearance;
 	using Infragistics.UltraChart.Data;
 	using Infragistics.UltraChart.Core.Util;

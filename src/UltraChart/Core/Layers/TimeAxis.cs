@@ -13,10 +13,7 @@ namespace Infragistics.UltraChart.Core.Layers
     using Infragistics.UltraChart.Data.Series;
     using Infragistics.UltraChart.Resources;
     using Infragistics.UltraChart.Resources.Appearance;
-    using Infragistics.UltraChart.Shared.Js;
-    using Infragistics.UltraChart.Shared.Localization;
     using Infragistics.UltraChart.Shared.Styles;
-    using Infragistics.UltraChart.Shared.Util;
     
     /// <summary>
     /// Date axis that hands all range, window and mapping work to a TimeRuler and draws ticks, grid

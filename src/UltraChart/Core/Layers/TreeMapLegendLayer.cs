@@ -8,7 +8,6 @@ namespace Infragistics.UltraChart.Core.Layers
 	using Infragistics.UltraChart.Resources;
 	using Infragistics.UltraChart.Resources.Appearance;
 	using Infragistics.UltraChart.Shared.Styles;
-	using Infragistics.UltraChart.Shared.Serializations;
 	using Infragistics.UltraChart.Core.Primitives;
 	using Infragistics.UltraChart.Core.Util;
 

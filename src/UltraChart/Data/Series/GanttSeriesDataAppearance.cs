@@ -6,16 +6,10 @@ using System.Security;
 using System.Security.Permissions;
 using System.Runtime.InteropServices;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Compatibility;
-using Infragistics.UltraChart.Core.Data;
-using Infragistics.UltraChart.Core.Layout;
-using Infragistics.UltraChart.Data.Procs;
 using Infragistics.UltraChart.Data.Series;
-using Infragistics.UltraChart.Layout.Core;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Shared.Serializations;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Data.Series 

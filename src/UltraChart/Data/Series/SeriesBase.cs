@@ -16,8 +16,6 @@ using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;	
 using Infragistics.UltraChart.Resources.Editor;
-using Infragistics.UltraChart.Resources.Serializer;
-using Infragistics.UltraChart.Resources.CodeGen;
 namespace Infragistics.UltraChart.Data.Series
 {
 	/// <summary>

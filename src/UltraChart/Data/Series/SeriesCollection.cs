@@ -828,7 +828,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// </summary>
 		/// <param name="dimension"></param>
 		/// <returns></returns>
-		public object GetMinimum( Infragistics.UltraChart.Data.DataDimension dimension )
+		public object GetMinimum( Infragistics.UltraChart.Data.Series.DataDimension dimension )
 		{
 			// When no XY or XYZ series exists, double.MaxValue is returned as is. Any other
 			// dimension gives null.

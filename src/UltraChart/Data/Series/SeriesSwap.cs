@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using Infragistics.Win;
 using Infragistics.UltraChart.Shared;
-using Infragistics.UltraChart.Shared.Providers;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Data.Series;

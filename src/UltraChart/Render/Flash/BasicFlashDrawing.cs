@@ -1,7 +1,6 @@
 namespace Infragistics.UltraChart.Render.Flash
 {
 	using System.Drawing;
-	using Infragistics.UltraChart.Core.Render;
 	using System.Drawing.Drawing2D;
 
 	/// <summary>

@@ -17,7 +17,6 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Resources.Editor;
 
 using Infragistics.UltraChart.Core;
-using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Core.Annotations;

@@ -18,7 +18,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		private AnnotationCollection _annotations;
 		private bool _visible = true;
 
-		public AnnotationsAppearance(Infragistics.UltraChart.Core.IChartComponent component):base(component)
+		public AnnotationsAppearance(Infragistics.UltraChart.Resources.IChartComponent component):base(component)
 		{
 		}
 

@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using Infragistics.UltraChart.Shared.Styles;
+using Infragistics.Win.UltraWinChart;
 using System.Runtime.InteropServices;
-using Infragistics.UltraChart.Layout.Core;
 using Infragistics.UltraChart.Core.Layers;
 
 namespace Infragistics.UltraChart.Resources.Appearance

@@ -9,10 +9,10 @@ using System.ComponentModel.Design.Serialization;
 using System.Runtime.InteropServices;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.UltraChart.Shared.Styles;
+using Infragistics.Win.UltraWinChart;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.UltraChart.Core.Layers;
-using Infragistics.UltraChart.Core.Serializer;
 
 namespace Infragistics.UltraChart.Resources.Appearance
 {

@@ -5,9 +5,9 @@ using System.ComponentModel.Design.Serialization;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Runtime.InteropServices;
-using Infragistics.UltraChart.Core.Serializer;
 using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.UltraChart.Shared.Styles;
+using Infragistics.Win.UltraWinChart;
 
 namespace Infragistics.UltraChart.Resources.Appearance
 {
@@ -352,22 +352,22 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			switch (this.axisNumber)
 			{
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.X_Axis:
-					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisXLabelStyle.HorizontalAlign;
+					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisXLabelStyle.HorizontalAlign;
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.Y_Axis:
-					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisYLabelStyle.HorizontalAlign;
+					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisYLabelStyle.HorizontalAlign;
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.Z_Axis:
-					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisZLabelStyle.HorizontalAlign;
+					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisZLabelStyle.HorizontalAlign;
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.X2_Axis:
-					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisX2LabelStyle.HorizontalAlign;
+					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisX2LabelStyle.HorizontalAlign;
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.Y2_Axis:
-					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisY2LabelStyle.HorizontalAlign;
+					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisY2LabelStyle.HorizontalAlign;
 					break;
 				default:
-					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisXLabelStyle.HorizontalAlign;
+					labelStyle.HorizontalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisXLabelStyle.HorizontalAlign;
 					break;
 			}
         }
@@ -401,22 +401,22 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			switch (this.axisNumber)
 			{
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.X_Axis:
-					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisXLabelStyle.VerticalAlign;
+					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisXLabelStyle.VerticalAlign;
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.Y_Axis:
-					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisYLabelStyle.VerticalAlign;
+					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisYLabelStyle.VerticalAlign;
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.Z_Axis:
-					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisZLabelStyle.VerticalAlign;
+					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisZLabelStyle.VerticalAlign;
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.X2_Axis:
-					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisX2LabelStyle.VerticalAlign;
+					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisX2LabelStyle.VerticalAlign;
 					break;
 				case Infragistics.UltraChart.Shared.Styles.AxisNumber.Y2_Axis:
-					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisY2LabelStyle.VerticalAlign;
+					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisY2LabelStyle.VerticalAlign;
 					break;
 				default:
-					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.Appearance.DefaultConstants.D_AxisXLabelStyle.VerticalAlign;
+					labelStyle.VerticalAlign = Infragistics.UltraChart.Resources.DefaultConstants.D_AxisXLabelStyle.VerticalAlign;
 					break;
 			}
         }

@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using Infragistics.Shared.Serialization;
-using Infragistics.UltraChart.Shared.Serializer;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Shared;
-using Infragistics.UltraChart.Util;
 using Infragistics.Win.UltraWinChart;
 
 namespace Infragistics.UltraChart.Resources.Appearance

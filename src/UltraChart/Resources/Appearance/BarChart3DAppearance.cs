@@ -4,11 +4,8 @@ using System.ComponentModel;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Shared.Styles;
 using System.Xml.Serialization;
-using Infragistics.UltraChart.Util;
 using Infragistics.Win.UltraWinChart;
-using Infragistics.UltraChart.Shared.Serializer;
 using Infragistics.Shared.Serialization;
-using Infragistics.UltraChart.Data.Internal;
 
 namespace Infragistics.UltraChart.Resources.Appearance
 {

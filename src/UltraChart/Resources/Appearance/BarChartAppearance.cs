@@ -4,9 +4,7 @@ using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using Infragistics.Shared.Serialization;
 using Infragistics.UltraChart.Data;
-using Infragistics.UltraChart.Shared.Serializer;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Util;
 using Infragistics.Win.UltraWinChart;
 
 namespace Infragistics.UltraChart.Resources.Appearance
@@ -15,7 +13,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	/// An BarChartAppearance is used to specify the column width and spacing (in pixels) between the bars or columns within a series in a Bar or Column Chart drawn by UltraChart. 
 	/// </summary>
 	[ComVisible(true)]
-	public class BarChartAppearance : BarChart3DAppearance, Infragistics.UltraChart.Data.IGroupSpacing
+	public class BarChartAppearance : BarChart3DAppearance, IGroupSpacing
 	{
         /// <summary>
         /// This field hides the base class's nullHandling. The NullHandling property below is a new
@@ -35,7 +33,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <summary>
 		/// IGroupSpacing.ItemSpacing is backed by BarSpacing, so both share the 0 to 20 range.
 		/// </summary>
-		int Infragistics.UltraChart.Data.IGroupSpacing.ItemSpacing
+		int IGroupSpacing.ItemSpacing
 		{
 			get
 			{
@@ -43,7 +41,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			}
 		}
 
-		int Infragistics.UltraChart.Data.IGroupSpacing.SeriesSpacing
+		int IGroupSpacing.SeriesSpacing
 		{
 			get
 			{

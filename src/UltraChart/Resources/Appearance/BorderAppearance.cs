@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using Infragistics.UltraChart.Shared.Styles;
 using System.Xml.Serialization;
-using Infragistics.UltraChart.Util;
 using Infragistics.Win.UltraWinChart;
-using Infragistics.UltraChart.Shared.Serializer;
 using Infragistics.Shared.Serialization;
 using System.Text;
 

@@ -2,7 +2,6 @@ using System;
 using Infragistics.UltraChart.Resources;
 using System.ComponentModel;
 using Infragistics.Win;
-using Infragistics.UltraChart.Util;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 

@@ -1,7 +1,6 @@
 using System;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinChart;
-using Infragistics.Win.UltraWinChart.Shared.Styles;
 using Infragistics.Shared;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Data.Series;

@@ -7,9 +7,7 @@ using System.Runtime.InteropServices;
 
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Core;
-using Infragistics.UltraChart.Core.Style;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Graphics;
 using Infragistics.UltraChart.Core.Layers;
 
 #endregion // Using directives

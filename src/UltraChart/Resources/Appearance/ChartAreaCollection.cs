@@ -5,10 +5,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
     using System.ComponentModel;
     using System.Runtime.InteropServices;
     using System.Security.Permissions;
-    using Infragistics.UltraChart.Resources.Serialization;
-    using Infragistics.UltraChart.Shared.Serializers;
     using Infragistics.UltraChart.Data;
-    using Infragistics.UltraChart.Data.Serializers;
 
     /// <summary>
     /// Collection of <see cref="ChartArea"/> instances.

@@ -14,9 +14,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
     using Infragistics.UltraChart.Resources.Editor;
     using Infragistics.UltraChart.Core;
     using Infragistics.UltraChart.Core.Layers;
-    using Infragistics.UltraChart.Ive;
 	using Infragistics.UltraChart.Shared.Styles;
-	using Infragistics.UltraChart.Shared.Serialization;
     using Infragistics.Win.UltraWinChart;
 
 	/// <summary>

@@ -27,7 +27,6 @@ using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.UltraChart.Core.Annotations;
-using Infragistics.UltraChart.ResourceManagement;
 #endregion Using directives
 
 namespace Infragistics.UltraChart.Resources.Appearance

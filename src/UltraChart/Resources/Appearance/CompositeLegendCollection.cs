@@ -41,12 +41,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// CompositeLegendCollection constructor.
 		/// </summary>
 		/// <param name="chartComponent"></param>
-		public CompositeLegendCollection (Infragistics.UltraChart.Core.IChartComponent chartComponent) : base(chartComponent){}
+		public CompositeLegendCollection (Infragistics.UltraChart.Resources.IChartComponent chartComponent) : base(chartComponent){}
 	
 		#endregion  Constructor [...]
 
 		#region IProvideChartComponent Members
-		Infragistics.UltraChart.Core.IChartComponent Infragistics.UltraChart.Core.IProvideChartComponent.ChartComponent
+		Infragistics.UltraChart.Resources.IChartComponent Infragistics.UltraChart.Resources.IProvideChartComponent.ChartComponent
 		{
 			get
 			{
@@ -134,7 +134,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// Sets the current component to be associated with the list.
 		/// </summary>
 		/// <param name="component"></param>
-		public override void SetComponent(Infragistics.UltraChart.Core.IChartComponent component) 
+		public override void SetComponent(Infragistics.UltraChart.Resources.IChartComponent component) 
 		{
 			base.SetComponent (component);
 			// Legends hold their own component reference, so each one must be re-pointed when the

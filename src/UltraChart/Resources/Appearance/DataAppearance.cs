@@ -8,9 +8,6 @@ using System.Runtime.InteropServices;
 
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Data.Series;
-using Infragistics.UltraChart.Data.BarChart;
-using Infragistics.UltraChart.Data.Primitives;
-using Infragistics.UltraChart.Data.PieChart;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Core.Primitives;
 

@@ -9,7 +9,6 @@ using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Core.Util;
 using Infragistics.Win.UltraWinChart;
-using Infragistics.UltraChart.Core.Util.LabelManagement;
 
 namespace Infragistics.UltraChart.Resources.Appearance
 {

@@ -5,7 +5,6 @@ using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Serializations;
 using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.Win.UltraWinChart;
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using Infragistics.UltraChart.Shared.Styles;
+using Infragistics.Win.UltraWinChart;
 using Infragistics.UltraChart.Resources.Effects;
 
 namespace Infragistics.UltraChart.Resources.Appearance

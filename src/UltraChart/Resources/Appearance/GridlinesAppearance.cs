@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Infrastructure;
-using Infragistics.UltraChart.Resources.Serialization;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Resources.Serialization;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;

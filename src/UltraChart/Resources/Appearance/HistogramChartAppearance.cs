@@ -1,7 +1,6 @@
 using System;
 using Infragistics.UltraChart.Shared.Styles;
 using System.ComponentModel;
-using Infragistics.UltraChart.Resources.Serialization;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;

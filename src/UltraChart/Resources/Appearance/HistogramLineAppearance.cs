@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Infragistics.UltraChart.Shared.Styles;
 using System.ComponentModel;
-using Infragistics.UltraChart.Resources.Serialization;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
@@ -52,7 +51,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		#region Private Member Variables
 		private System.Boolean _visible = DEFAULT_VISIBLE;
 		private bool _fillArea = DEFAULT_FILLAREA;
-		private Infragistics.UltraChart.Shared.Styles.PaintElement _pe;
+		private Infragistics.UltraChart.Resources.Appearance.PaintElement _pe;
 		private Infragistics.UltraChart.Shared.Styles.LineDrawStyle _drawStyle = DEFAULT_DRAWSTYLE;
 		private Infragistics.UltraChart.Shared.Styles.LineCapStyle _startStyle = DEFAULT_LINESTARTSTYLE;
 		private Infragistics.UltraChart.Shared.Styles.LineCapStyle _endStyle = DEFAULT_LINEENDSTYLE;
@@ -121,7 +120,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[NotifyParentProperty( true )]
 		[DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
 		[Infragistics.Win.UltraWinChart.PersistenceMode(Infragistics.Win.UltraWinChart.PersistenceMode.InnerProperty)]	
-		public Infragistics.UltraChart.Shared.Styles.PaintElement PE{			
+		public Infragistics.UltraChart.Resources.Appearance.PaintElement PE{			
 			get
 			{				
 				return this._pe;			

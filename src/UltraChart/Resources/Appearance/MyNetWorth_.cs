@@ -457,7 +457,7 @@ namespace Infragistics.UltraChart.Resources.Appearance {
         "traChart.v9.2.Design, Version=9.2.20092.1003, Culture=neutral, PublicKeyTo" +
         "ken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
     [System.Runtime.InteropServices.ComVisible(true)]
-    public class EmptyAppearanceCollection : Infragistics.UltraChart.Resources.Appearance.ChartCollectionBase {
+    public class EmptyAppearanceCollection : Infragistics.UltraChart.Resources.ChartCollectionBase {
         public EmptyAppearanceCollection() : 
                 this(null) {
         }

@@ -9,9 +9,6 @@ using System.ComponentModel;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Model.Style;
-using Infragistics.UltraChart.Model.Layout;
-using Infragistics.UltraChart.Model;
 using System.Data.SqlTypes;
 using System.Data;
 

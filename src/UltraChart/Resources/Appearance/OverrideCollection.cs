@@ -6,10 +6,8 @@ using System.Runtime.Serialization.Formatters.Soap;
 
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Renderer;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Resources.Serializers;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Resources.Appearance

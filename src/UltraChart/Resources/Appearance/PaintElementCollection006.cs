@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Data.Processing.Statistics;
 
 namespace Infragistics.UltraChart.Resources.Appearance
 {

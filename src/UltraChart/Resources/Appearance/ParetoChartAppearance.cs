@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using UltraChart = Infragistics.UltraChart.Data.Processing.Statistics;
 using Infragistics.UltraChart.Shared;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Procedures;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinChart;
 

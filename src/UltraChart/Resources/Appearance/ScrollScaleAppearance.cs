@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Infragistics.GraphicsCore;
 
 namespace Infragistics.UltraChart.Resources.Appearance 
 {

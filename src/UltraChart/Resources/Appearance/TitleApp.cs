@@ -10,7 +10,6 @@ using System.ComponentModel.Design.Serialization;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Serializations;
 using System.Runtime.InteropServices;
 
 namespace Infragistics.UltraChart.Resources.Appearance

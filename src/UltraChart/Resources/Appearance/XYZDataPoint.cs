@@ -2,14 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Infragistics.UltraChart.Core.Data;
-using Infragistics.UltraChart.Core.Layout;
-using Infragistics.UltraChart.Data.Procs;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Events;
-using Infragistics.UltraChart.Shared.Serializations;
 using Infragistics.UltraChart.Shared.Styles;
 namespace Infragistics.UltraChart.Resources.Appearance
 {

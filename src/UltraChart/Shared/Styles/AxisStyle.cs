@@ -113,6 +113,36 @@ namespace Infragistics.UltraChart.Shared.Styles
 		/// StripLine is visible on the axis
 		/// </summary>
 		public const int StripLineVisible				= 0x200000;
+		/// <summary>The axis runs vertically.</summary>
+		public const int VerticalAxis					= OrientationVertical;
+		/// <summary>The axis runs horizontally.</summary>
+		public const int HorizontalAxis					= OrientationHorizontal;
+		/// <summary>Major gridlines are drawn.</summary>
+		public const int MajorGridLines					= MajorGridLineVisible;
+		/// <summary>Minor gridlines are drawn.</summary>
+		public const int MinorGridLines					= MinorGridLineVisible;
+		/// <summary>Major tick marks are drawn.</summary>
+		public const int Tickmarks						= MajorTickVisible;
+		/// <summary>Minor tick marks are drawn.</summary>
+		public const int MinorTickmarks					= MinorTickVisible;
+		/// <summary>Item labels are drawn.</summary>
+		public const int ItemLabelsVisible				= MajorLabelVisible;
+		/// <summary>Strip lines are drawn.</summary>
+		public const int StripLines						= StripLineVisible;
+		/// <summary>The axis crosses the other axis at zero.</summary>
+		public const int ZeroAlign						= 0x4000;
+		/// <summary>Values grow downwards.</summary>
+		public const int IncreaseDownwards				= 0x400000;
+		/// <summary>Values grow leftwards.</summary>
+		public const int IncreaseLeftwards				= 0x800000;
+		/// <summary>The axis may be panned.</summary>
+		public const int AllowPan						= 0x1000000;
+		/// <summary>The axis may be panned backwards.</summary>
+		public const int AllowReversePan				= 0x2000000;
+		/// <summary>The axis may stretch its range to fit.</summary>
+		public const int AllowStretchToFit				= 0x4000000;
+		/// <summary>The scroll window is inverted.</summary>
+		public const int WindowInversion				= 0x8000000;
 		#endregion Constants
 
 		/// <summary>

@@ -1,0 +1,25 @@
+using Infragistics.UltraChart.Shared.Styles;
+
+namespace Infragistics.UltraChart.Core.Layers
+{
+	public abstract partial class Axis
+	{
+		/// <summary>
+		/// Drawing-style bits that place an axis: its direction and the side its labels are on.
+		/// </summary>
+		public sealed class Style
+		{
+			private Style() { }
+			/// <summary>A horizontal axis with its labels below it.</summary>
+			public const int HORZ_ANNOTATION = AxisStyle.OrientationHorizontal | AxisStyle.DockingStyleBottom;
+			/// <summary>A horizontal axis with its labels above it.</summary>
+			public const int HORZ_AXIS = AxisStyle.OrientationHorizontal | AxisStyle.DockingStyleTop;
+			/// <summary>A vertical axis with its labels on its left.</summary>
+			public const int VERT_ANNOTATION = AxisStyle.OrientationVertical | AxisStyle.DockingStyleLeft;
+			/// <summary>A vertical axis with its labels on its right.</summary>
+			public const int VERT_AXIS = AxisStyle.OrientationVertical | AxisStyle.DockingStyleRight;
+			/// <summary>Strip lines are drawn.</summary>
+			public const int STRIPLINE = AxisStyle.StripLineVisible;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+namespace Infragistics.Win.UltraWinChart
+{
+	using System;
+	using System.ComponentModel;
+
+	public partial class UltraChart
+	{
+		// Handler lists of the Control events the chart hides (UltraChart.6.cs). Subscribing
+		// through the chart type stores the handler here instead of on the base Control event.
+		private EventHandler bcg;
+		private EventHandler bch;
+		private EventHandler bci;
+		private EventHandler bcj;
+		private CancelEventHandler bck;
+		private EventHandler bcl;
+		private EventHandler bcm;
+		private EventHandler bcn;
+	}
+}
