@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using Infragistics.Shared;
+using Infragistics.Win.Design;
 
 
 namespace Infragistics.Win.UltraWinEditors

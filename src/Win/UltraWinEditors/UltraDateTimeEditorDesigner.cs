@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Shared;
+using Infragistics.Win.Design;
 
 namespace Infragistics.Win.UltraWinEditors
 {

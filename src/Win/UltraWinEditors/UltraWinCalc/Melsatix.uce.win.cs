@@ -7,6 +7,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
     using System.Windows.Forms;
     using System.Windows.Forms.Design;
     using System.Security.Permissions;
+    using Infragistics.Win.Design;
 
     /// <summary>
     /// Designer for the <see cref="UltraCalculator"/> control.

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 using System.Diagnostics.CodeAnalysis;
+using Infragistics.Win.Design;
 
 
 namespace Infragistics.Win.UltraWinTabControl.Design

@@ -1,0 +1,62 @@
+using System;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+using Xunit;
+
+namespace Tests.Win
+{
+	public class WinTests
+	{
+		static Form Host(params Control[] controls)
+		{
+			Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(500, 400) };
+			int y = 5;
+			foreach (Control c in controls) { c.Location = new Point(5, y); y += c.Height + 5; form.Controls.Add(c); }
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		// Types text into the editor's edit box and leaves the control, as a user tabbing away does.
+		static void TypeAndLeave(UltraNumericEditor editor, Control next, string text)
+		{
+			editor.Focus();
+			Application.DoEvents();
+			editor.Editor.TextBox.Text = text;
+			next.Focus();
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void NumberTypedIntoNumericEditorIsParsedAndKeptInRange()
+		{
+			UltraNumericEditor editor = new UltraNumericEditor { NumericType = NumericType.Double, MinValue = 0, MaxValue = 100 };
+			TextBox next = new TextBox();
+			using (Form form = Host(editor, next))
+			{
+				TypeAndLeave(editor, next, "42.5");
+				Assert.Equal(42.5, editor.Value);
+				TypeAndLeave(editor, next, "500");
+				Assert.Equal(42.5, editor.Value);
+				TypeAndLeave(editor, next, "abc");
+				Assert.Equal(42.5, editor.Value);
+			}
+		}
+
+		[Fact]
+		public void NumericEditorValueSetterRejectsOutOfRange()
+		{
+			UltraNumericEditor editor = new UltraNumericEditor { MinValue = 1, MaxValue = 10 };
+			editor.Value = "7";
+			Assert.Equal(7, editor.Value);
+			Assert.ThrowsAny<Exception>(() => editor.Value = 11);
+			Assert.Equal(7, editor.Value);
+		}
+	}
+}
