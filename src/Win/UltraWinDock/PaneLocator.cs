@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.Misc ;
-using Infragistics.Win.TextEditor ;
 using Infragistics.Win;
 using System.Drawing;
 

@@ -11,7 +11,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.Layout;
-using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabs;
 using System.Configuration;
 

@@ -23,7 +23,6 @@ using Infragistics.Win;
 using Infragistics.Win.Design;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinDock.Design;
-using DesignerCommon = Infragistics.Win.Design.DesignerCommon;
 namespace Infragistics.Win.UltraWinDock
 {
 	#region UltraDockManager

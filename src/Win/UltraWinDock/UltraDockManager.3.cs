@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Design;
-using Infragistics.Win.Design.TypeEditors;
 using Infragistics.Win.Layout;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinDock;
