@@ -6,6 +6,7 @@ namespace Examples
 		static partial void Register()
 		{
 			Parts["norvavio"] = NorvaVioExample;
+			Parts["documents"] = DocumentsExample;
 		}
 	}
 }

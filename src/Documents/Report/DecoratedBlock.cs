@@ -48,7 +48,13 @@ namespace Infragistics.Documents.Report
 
 		public virtual Borders Borders
 		{
-			get { return _borders; }
+			get
+			{
+				// Created on first read, as areas do, so callers can set single sides.
+				if (_borders == null)
+					_borders = new Borders();
+				return _borders;
+			}
 			set { _borders = value; }
 		}
 
@@ -62,7 +68,13 @@ namespace Infragistics.Documents.Report
 
 		public virtual Paddings Paddings
 		{
-			get { return _paddings; }
+			get
+			{
+				// Created on first read, as areas do, so callers can set single sides.
+				if (_paddings == null)
+					_paddings = new Paddings();
+				return _paddings;
+			}
 			set { _paddings = value; }
 		}
 
@@ -97,7 +109,13 @@ namespace Infragistics.Documents.Report
 
 		public virtual Background Background
 		{
-			get { return _background; }
+			get
+			{
+				// Created on first read, as areas do, so callers can set single sides.
+				if (_background == null)
+					_background = new Background();
+				return _background;
+			}
 			set { _background = value; }
 		}
 	}

@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
+using Infragistics.Documents.Report;
+using Infragistics.Documents.Report.Section;
+using Infragistics.Documents.Report.Table;
+using Infragistics.Documents.Report.Text;
+using Xunit;
+using G = Infragistics.Documents.Graphics;
+
+namespace Tests.Documents
+{
+	public class DocumentsTests
+	{
+		// A section with a heading, a paragraph, a table (header and rows) and an image.
+		static Report MakeReport(int rows)
+		{
+			Report report = new Report();
+			ISection section = report.AddSection();
+			IText heading = section.AddText();
+			heading.Style = new Style(new G.Font("Arial", 18, G.FontStyle.Bold), G.Brushes.Black);
+			heading.AddContent("Net worth summary");
+			IText paragraph = section.AddText();
+			paragraph.Style = new Style(new G.Font("Arial", 10), G.Brushes.Black);
+			paragraph.AddContent("Balances of all accounts.");
+			ITable table = section.AddTable();
+			table.Header.AddCell().AddQuickText("Account");
+			table.Header.AddCell().AddQuickText("Balance");
+			for (int i = 1; i <= rows; i++)
+			{
+				ITableRow row = table.AddRow();
+				row.AddCell().AddQuickText("Account " + i);
+				row.AddCell().AddQuickText((i * 100).ToString());
+			}
+			section.AddImage(new G.Image(new System.Drawing.Bitmap(20, 10)));
+			return report;
+		}
+
+		static byte[] Publish(Report report, FileFormat format)
+		{
+			MemoryStream stream = new MemoryStream();
+			report.Publish(stream, format);
+			return stream.ToArray();
+		}
+
+		static string Inflate(byte[] data, int start, int length)
+		{
+			using (DeflateStream inflate = new DeflateStream(new MemoryStream(data, start + 2, length - 2), CompressionMode.Decompress))
+			using (StreamReader reader = new StreamReader(inflate, Encoding.GetEncoding(28591)))
+				return reader.ReadToEnd();
+		}
+
+		[Fact]
+		public void PdfHoldsThePageWithTextTableAndImage()
+		{
+			byte[] pdf = Publish(MakeReport(3), FileFormat.PDF);
+			string raw = Encoding.GetEncoding(28591).GetString(pdf);
+			Assert.StartsWith("%PDF-1.4", raw);
+			Assert.Contains("/Type /Page", raw);
+			Assert.Contains("/Subtype /Image", raw);
+
+			StringBuilder content = new StringBuilder();
+			foreach (Match m in Regex.Matches(raw, "/FlateDecode\\s*>>\\s*stream\r\n"))
+			{
+				int start = m.Index + m.Length;
+				int end = raw.IndexOf("\r\nendstream", start, StringComparison.Ordinal);
+				try { content.Append(Inflate(pdf, start, end - start)); } catch (InvalidDataException) { }
+			}
+			string text = content.ToString();
+			Assert.Contains("(summary) Tj", text);
+			Assert.Contains("(Balance) Tj", text);
+			Assert.Contains("(300) Tj", text);
+			Assert.Contains(" Do", text);
+		}
+
+		[Fact]
+		public void XpsIsAPackageWithFixedDocumentAndPage()
+		{
+			byte[] xps = Publish(MakeReport(3), FileFormat.XPS);
+			using (ZipArchive zip = new ZipArchive(new MemoryStream(xps)))
+			{
+				Assert.NotNull(zip.GetEntry("FixedDocumentSequence.fdseq"));
+				Assert.NotNull(zip.GetEntry("Documents/1/FixedDocument.fdoc"));
+				string page = new StreamReader(zip.GetEntry("Documents/1/Pages/1.fpage").Open()).ReadToEnd();
+				Assert.Contains("UnicodeString=\"Net worth summary\"", page);
+				Assert.Contains("UnicodeString=\"Account 3\"", page);
+				Assert.Contains("ImageSource=", page);
+			}
+		}
+
+		[Fact]
+		public void PlainTextHoldsTheText()
+		{
+			string text = Encoding.UTF8.GetString(Publish(MakeReport(3), FileFormat.PlainText));
+			Assert.Contains("Net worth summary", text);
+			Assert.Contains("Balances of all accounts.", text);
+		}
+
+		[Fact]
+		public void LongTableBreaksAcrossPages()
+		{
+			Report report = MakeReport(150);
+			Assert.True(report.Generate().Count >= 3);
+			string raw = Encoding.GetEncoding(28591).GetString(Publish(MakeReport(150), FileFormat.PDF));
+			Assert.Matches("/Count [3-9]", raw);
+		}
+	}
+}
