@@ -34,6 +34,8 @@ namespace Infragistics.Win.AppStyling
 		public event EventHandler StyleChanged;
 		public void Dispose() { }
 		public ResolutionOrder ResolutionOrder { get { return ResolutionOrder.Default; } }
+		/// <summary>The resolution order of a role; without a role only the control's own values count.</summary>
+		public static ResolutionOrderInfo GetResolutionOrderInfo(ComponentRole role) { ResolutionOrderInfo i = new ResolutionOrderInfo(); i.UseControlInfo = true; return i; }
 		/// <summary>A component role used where a UI role is expected resolves nothing, as no style library is loaded.</summary>
 		public static implicit operator UIRole(ComponentRole role) { return null; }
 	}

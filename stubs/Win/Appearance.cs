@@ -28,6 +28,12 @@ namespace Infragistics.Win
 		AllRenderAndCursor = AllRender,
 	}
 
+	/// <summary>Hatch of the back colour: Default/None, then the GDI+ hatch styles.</summary>
+	public enum BackHatchStyle
+	{
+		Default = 0, None, Horizontal, Vertical, ForwardDiagonal, BackwardDiagonal, Cross, DiagonalCross, Percent05, Percent10, Percent20, Percent25, Percent30, Percent40, Percent50, Percent60, Percent70, Percent75, Percent80, Percent90, LightDownwardDiagonal, LightUpwardDiagonal, DarkDownwardDiagonal, DarkUpwardDiagonal, WideDownwardDiagonal, WideUpwardDiagonal, LightVertical, LightHorizontal, NarrowVertical, NarrowHorizontal, DarkVertical, DarkHorizontal, DashedDownwardDiagonal, DashedUpwardDiagonal, DashedHorizontal, DashedVertical, SmallConfetti, LargeConfetti, ZigZag, Wave, DiagonalBrick, HorizontalBrick, Weave, Plaid, Divot, DottedGrid, DottedDiamond, Shingle, Trellis, Sphere, SmallGrid, SmallCheckerBoard, LargeCheckerBoard, OutlinedDiamond, SolidDiamond,
+	}
+
 	public enum GradientAlignment { Default = 0, Element, Client, Container, Form }
 
 	public enum ImageBackgroundOrigin { Default = 0, Element, Container, Form }
@@ -38,7 +44,7 @@ namespace Infragistics.Win
 		private AppearancePropFlags set;
 		private Color backColor, backColor2, backColorDisabled, backColorDisabled2, borderColor, borderColor2, borderColor3DBase, foreColor, foreColorDisabled;
 		private GradientStyle backGradientStyle; private GradientAlignment backGradientAlignment; private ImageBackgroundOrigin imageBackgroundOrigin;
-		private HatchStyle backHatchStyle; private Alpha backColorAlpha, borderAlpha, imageAlpha, imageBackgroundAlpha, themedElementAlpha;
+		private BackHatchStyle backHatchStyle; private Alpha backColorAlpha, borderAlpha, imageAlpha, imageBackgroundAlpha, themedElementAlpha;
 		private object image; private Image imageBackground, imageBackgroundDisabled; private ImageBackgroundStyle imageBackgroundStyle;
 		
 		private HAlign imageHAlign, textHAlign; private VAlign imageVAlign, textVAlign; private TextTrimming textTrimming;
@@ -55,7 +61,7 @@ namespace Infragistics.Win
 		public Color BackColorDisabled2 { get { return backColorDisabled2; } set { backColorDisabled2 = value; Mark(AppearancePropFlags.BackColorDisabled2); } }
 		public GradientStyle BackGradientStyle { get { return backGradientStyle; } set { backGradientStyle = value; Mark(AppearancePropFlags.BackGradientStyle); } }
 		public GradientAlignment BackGradientAlignment { get { return backGradientAlignment; } set { backGradientAlignment = value; Mark(AppearancePropFlags.BackGradientAlignment); } }
-		public HatchStyle BackHatchStyle { get { return backHatchStyle; } set { backHatchStyle = value; Mark(AppearancePropFlags.BackHatchStyle); } }
+		public BackHatchStyle BackHatchStyle { get { return backHatchStyle; } set { backHatchStyle = value; Mark(AppearancePropFlags.BackHatchStyle); } }
 		public Alpha BackColorAlpha { get { return backColorAlpha; } set { backColorAlpha = value; Mark(AppearancePropFlags.BackColorAlpha); } }
 		public Color BorderColor { get { return borderColor; } set { borderColor = value; Mark(AppearancePropFlags.BorderColor); } }
 		public Color BorderColor2 { get { return borderColor2; } set { borderColor2 = value; Mark(AppearancePropFlags.BorderColor2); } }
@@ -81,6 +87,11 @@ namespace Infragistics.Win
 		public UIElementButtonStyle ButtonStyle { get { return buttonStyle; } set { buttonStyle = value; Mark(AppearancePropFlags.ButtonStyle); } }
 		public UIElementBorderStyle BorderStyle { get { return borderStyle; } set { borderStyle = value; Mark(AppearancePropFlags.BorderStyle); } }
 		public FontData FontData { get { if (fontData == null) fontData = new FontData(); return fontData; } set { fontData = value; } }
+		public bool HasFontData { get { return fontData != null && fontData.ShouldSerialize(); } }
+		public Image GetImageBackground(bool enabled) { return !enabled && imageBackgroundDisabled != null ? imageBackgroundDisabled : imageBackground; }
+		public Color GetForeColor(bool enabled) { return !enabled && HasPropertyBeenSet(AppearancePropFlags.ForeColorDisabled) ? foreColorDisabled : foreColor; }
+		public Color GetBackColor(bool enabled) { return !enabled && HasPropertyBeenSet(AppearancePropFlags.BackColorDisabled) ? backColorDisabled : backColor; }
+		public Color GetBackColor2(bool enabled) { return !enabled && HasPropertyBeenSet(AppearancePropFlags.BackColorDisabled2) ? backColorDisabled2 : backColor2; }
 
 		/// <summary>Returns the image as an Image (an index into the image list when one is given).</summary>
 		public Image GetImage(ImageList imageList)
@@ -157,6 +168,13 @@ namespace Infragistics.Win
 		public bool ShouldSerialize() { return name != null || sizeInPoints != 0 || bold != 0 || italic != 0 || underline != 0 || strikeout != 0; }
 		public void Reset() { name = null; sizeInPoints = 0; bold = italic = underline = strikeout = DefaultableBoolean.Default; }
 
+		/// <summary>True when the two fonts have the same family, size and style.</summary>
+		public static bool IsSameFont(Font baseFont, Font font)
+		{
+			if (baseFont == null || font == null) return baseFont == font;
+			return baseFont.Name == font.Name && baseFont.SizeInPoints == font.SizeInPoints && baseFont.Style == font.Style;
+		}
+
 		internal void MergeInto(FontData dest, ref AppearancePropFlags requested)
 		{
 			if ((requested & AppearancePropFlags.FontName) != 0 && !string.IsNullOrEmpty(name)) { dest.name = name; requested &= ~AppearancePropFlags.FontName; }
@@ -202,7 +220,7 @@ namespace Infragistics.Win
 		public Color BackColorDisabled2 { get { return data.BackColorDisabled2; } set { data.BackColorDisabled2 = value; Changed(AppearancePropFlags.BackColorDisabled2); } }
 		public GradientStyle BackGradientStyle { get { return data.BackGradientStyle; } set { data.BackGradientStyle = value; Changed(AppearancePropFlags.BackGradientStyle); } }
 		public GradientAlignment BackGradientAlignment { get { return data.BackGradientAlignment; } set { data.BackGradientAlignment = value; Changed(AppearancePropFlags.BackGradientAlignment); } }
-		public HatchStyle BackHatchStyle { get { return data.BackHatchStyle; } set { data.BackHatchStyle = value; Changed(AppearancePropFlags.BackHatchStyle); } }
+		public BackHatchStyle BackHatchStyle { get { return data.BackHatchStyle; } set { data.BackHatchStyle = value; Changed(AppearancePropFlags.BackHatchStyle); } }
 		public Alpha BackColorAlpha { get { return data.BackColorAlpha; } set { data.BackColorAlpha = value; Changed(AppearancePropFlags.BackColorAlpha); } }
 		public Color BorderColor { get { return data.BorderColor; } set { data.BorderColor = value; Changed(AppearancePropFlags.BorderColor); } }
 		public Color BorderColor2 { get { return data.BorderColor2; } set { data.BorderColor2 = value; Changed(AppearancePropFlags.BorderColor2); } }

@@ -16,15 +16,6 @@ namespace Infragistics.Win
 		protected override void DrawForeground(ref UIElementDrawParams drawParams) { drawParams.DrawString(this.TextArea, this.Text, false); }
 	}
 
-	/// <summary>Element that draws an image and a text.</summary>
-	public class ImageAndTextUIElementEx : UIElement
-	{
-		public ImageAndTextUIElementEx(UIElement parent) : base(parent) { }
-		public TextUIElementBase TextElement { get { return this.GetDescendant(typeof(TextUIElementBase)) as TextUIElementBase; } }
-		public string Text { get; set; }
-		public Image Image { get; set; }
-	}
-
 	/// <summary>The element of a text editor.</summary>
 	public class EditorWithTextUIElement : EmbeddableUIElementBase
 	{

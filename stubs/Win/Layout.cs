@@ -33,12 +33,30 @@ namespace Infragistics.Win.Layout
 	public enum FillType { None = 0, Horizontal, Vertical, Both }
 
 	/// <summary>A grid-bag constraint.</summary>
+	public enum AnchorType { Center = 0, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, TopLeft }
+
+	/// <summary>Space kept around an item inside its cell.</summary>
+	public class Insets
+	{
+		public Insets() { }
+		public Insets(int top, int left, int bottom, int right) { Top = top; Left = left; Bottom = bottom; Right = right; }
+		public int Top { get; set; }
+		public int Left { get; set; }
+		public int Bottom { get; set; }
+		public int Right { get; set; }
+	}
+
 	public interface IGridBagConstraint
 	{
 		int OriginX { get; }
 		int OriginY { get; }
 		int SpanX { get; }
 		int SpanY { get; }
+		float WeightX { get; }
+		float WeightY { get; }
+		AnchorType Anchor { get; }
+		FillType Fill { get; }
+		Insets Insets { get; }
 	}
 
 	/// <summary>Where an item sits in the grid: origin cell and span.</summary>
@@ -48,6 +66,10 @@ namespace Infragistics.Win.Layout
 		public const int Relative = -1;
 		public GridBagConstraint() { SpanX = 1; SpanY = 1; OriginX = Relative; OriginY = Relative; }
 		public GridBagConstraint(int originX, int originY, int spanX, int spanY) { OriginX = originX; OriginY = originY; SpanX = spanX; SpanY = spanY; }
+		public GridBagConstraint(int originX, int originY, int spanX, int spanY, float weightX, float weightY, AnchorType anchor, FillType fill, Insets insets)
+			: this(originX, originY, spanX, spanY) { WeightX = weightX; WeightY = weightY; Anchor = anchor; Fill = fill; Insets = insets ?? new Insets(); }
+		public AnchorType Anchor { get; set; }
+		public Insets Insets { get; set; } = new Insets();
 		public int OriginX { get; set; }
 		public int OriginY { get; set; }
 		public int SpanX { get; set; }

@@ -9,6 +9,9 @@ namespace Infragistics.Win.UltraWinScrollBar
 	/// <summary>Look of the scroll bars.</summary>
 	public class ScrollBarLook
 	{
+		private Infragistics.Win.AppearanceBase thumbAppearance;
+		public ScrollBarLook() { }
+		public Infragistics.Win.AppearanceBase ThumbAppearance { get { if (thumbAppearance == null) thumbAppearance = new Infragistics.Win.Appearance(); return thumbAppearance; } set { thumbAppearance = value; } }
 		public ScrollBarViewStyle ViewStyle { get; set; }
 		public bool ShouldSerialize() { return false; }
 		public void Reset() { }

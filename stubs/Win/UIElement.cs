@@ -26,6 +26,13 @@ namespace Infragistics.Win
 		public UIElementBorderWidths(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
 	}
 
+	/// <summary>How far an adjustable element (a splitter) may be dragged.</summary>
+	public struct UIElementAdjustmentRangeParams
+	{
+		public int maxDeltaLeft, maxDeltaRight, maxDeltaUp, maxDeltaDown;
+		public Rectangle leftRightAdjustmentBar, upDownAdjustmentBar;
+	}
+
 	/// <summary>Mouse message data handed to an element before the default handling.</summary>
 	public struct MouseMessageInfo
 	{
@@ -114,19 +121,14 @@ namespace Infragistics.Win
 				return new Rectangle(r.X + w.Left, r.Y + w.Top, Math.Max(0, r.Width - w.Left - w.Right), Math.Max(0, r.Height - w.Top - w.Bottom));
 			}
 		}
-		public virtual UIElementBorderWidths BorderWidths
-		{
-			get
-			{
-				int w = DrawUtilityStandIn.BorderWidth(this.BorderStyle);
-				Border3DSide s = this.BorderSides;
-				return new UIElementBorderWidths((s & Border3DSide.Left) != 0 ? w : 0, (s & Border3DSide.Top) != 0 ? w : 0, (s & Border3DSide.Right) != 0 ? w : 0, (s & Border3DSide.Bottom) != 0 ? w : 0);
-			}
-		}
+		public UIElementBorderWidths BorderWidths { get { return this.GetBorderWidths(this.BorderStyle, this.BorderSides); } }
 		public virtual UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.None; } set { } }
 		public virtual Border3DSide BorderSides { get { return Border3DSide.All; } }
 		public virtual bool Enabled { get { return enabled && (parent == null || parent.Enabled); } set { enabled = value; } }
-		public virtual bool ClipChildren { get { return false; } }
+		protected virtual bool ClipChildren { get { return false; } }
+		protected virtual bool ClipSelf { get { return false; } }
+		public virtual bool IsElementDrawn { get { return true; } }
+		public Rectangle ClipRectChildren { get { return this.RectInsideBorders; } }
 		/// <summary>The region the element covers (a new Region the caller disposes).</summary>
 		public virtual Region Region { get { return new Region(this.Rect); } }
 		public virtual bool IsPointActive(Point point) { return true; }
@@ -134,7 +136,7 @@ namespace Infragistics.Win
 		public virtual Cursor Cursor { get { return null; } }
 		public virtual IToolTipItem ToolTipItem { get { return null; } set { } }
 		public virtual UIElementButtonStyle ButtonStyle { get { return UIElementButtonStyle.Default; } }
-		public virtual bool WantsMouseHoverNotification { get { return false; } }
+		protected virtual bool WantsMouseHoverNotification { get { return false; } }
 		public bool Disposed { get { return disposed; } }
 		public bool IsDrawing { get; private set; }
 
@@ -192,6 +194,14 @@ namespace Infragistics.Win
 			return this;
 		}
 
+		public static UIElement ExtractExistingElement(UIElementsCollection elements, Type type, bool remove, object context)
+		{
+			if (elements == null) return null;
+			for (int i = 0; i < elements.Count; i++)
+				if (elements[i].GetType() == type && Equals(elements[i].PrimaryContext, context)) { UIElement e = elements[i]; if (remove) elements.RemoveAt(i); return e; }
+			return null;
+		}
+
 		public static UIElement ExtractExistingElement(UIElementsCollection elements, Type type, bool remove)
 		{
 			if (elements == null) return null;
@@ -206,11 +216,12 @@ namespace Infragistics.Win
 		public virtual void DirtyChildElements(bool invalidate) { childElementsDirty = true; if (invalidate) Invalidate(); }
 		public bool ChildElementsDirty { get { return childElementsDirty; } }
 		public void VerifyChildElements() { VerifyChildElements(false); }
-		public void VerifyChildElements(ControlUIElementBase controlElement, bool recursive) { VerifyChildElements(recursive); }
-		public virtual void VerifyChildElements(bool recursive)
+
+		public void VerifyChildElements(bool recursive) { VerifyChildElements(this.ControlElement, recursive); }
+		protected internal virtual void VerifyChildElements(ControlUIElementBase controlElement, bool recursive)
 		{
 			if (childElementsDirty) { childElementsDirty = false; PositionChildElements(); }
-			if (recursive && childElementsCollection != null) foreach (UIElement e in childElementsCollection) e.VerifyChildElements(true);
+			if (recursive && childElementsCollection != null) foreach (UIElement e in childElementsCollection) e.VerifyChildElements(controlElement, true);
 		}
 
 		public virtual void Invalidate() { Invalidate(true); }
@@ -306,11 +317,21 @@ namespace Infragistics.Win
 		protected internal virtual void OnMouseLeave() { }
 		protected internal virtual void OnMouseHover() { }
 		protected internal virtual void OnClick() { }
-		protected virtual bool OnDoubleClick(bool adjustableArea) { return false; }
-		internal bool CallDoubleClick() { return OnDoubleClick(false); }
+		protected internal virtual void OnDoubleClick(bool adjustableArea) { }
+		internal bool CallDoubleClick() { OnDoubleClick(false); return true; }
 		protected virtual void OnCaptureAborted() { }
 		internal void CallCaptureAborted() { OnCaptureAborted(); }
 		public virtual bool Adjustable { get { return false; } }
+		public virtual bool PointInAdjustableArea(Point point) { return this.Adjustable && this.Rect.Contains(point); }
+		public virtual Cursor GetAdjustableCursor(Point point) { return null; }
+		public virtual void GetAdjustmentRange(Point point, out UIElementAdjustmentRangeParams range) { range = new UIElementAdjustmentRangeParams(); }
+		public virtual void ApplyAdjustment(Point delta) { }
+		public virtual void OnElementAdjustmentAborted() { }
+		public virtual UIElementBorderWidths GetBorderWidths(UIElementBorderStyle style, Border3DSide sides)
+		{
+			int w = DrawUtilityStandIn.BorderWidth(style);
+			return new UIElementBorderWidths((sides & Border3DSide.Left) != 0 ? w : 0, (sides & Border3DSide.Top) != 0 ? w : 0, (sides & Border3DSide.Right) != 0 ? w : 0, (sides & Border3DSide.Bottom) != 0 ? w : 0);
+		}
 
 		/// <summary>The accessible object of the deepest element at the point (client coordinates of the control from screen x,y).</summary>
 		public AccessibleObject HitTest(int x, int y)
@@ -390,12 +411,12 @@ namespace Infragistics.Win
 			if ((requestedProps & AppearancePropFlags.ForeColor) != 0) { appearance.ForeColor = control.ForeColor; requestedProps &= ~AppearancePropFlags.ForeColor; }
 		}
 
-		public override void VerifyChildElements(bool recursive)
+		protected internal override void VerifyChildElements(ControlUIElementBase controlElement, bool recursive)
 		{
 			if (this.Rect != control.ClientRectangle) this.Rect = control.ClientRectangle;
 			IUIElementCreationFilter f = this.CreationFilter;
-			if (f != null && this.ChildElementsDirty) { if (!f.BeforeCreateChildElements(this)) { base.VerifyChildElements(recursive); f.AfterCreateChildElements(this); } }
-			else base.VerifyChildElements(recursive);
+			if (f != null && this.ChildElementsDirty) { if (!f.BeforeCreateChildElements(this)) { base.VerifyChildElements(controlElement, recursive); f.AfterCreateChildElements(this); } }
+			else base.VerifyChildElements(controlElement, recursive);
 		}
 
 		/// <summary>Paints the whole tree; a control calls it from OnPaint.</summary>
@@ -444,6 +465,9 @@ namespace Infragistics.Win
 		{
 			for (UIElement el = this.ElementFromPoint(point); el != null; el = el.Parent) if (el.CallDoubleClick()) return;
 		}
+		public void CaptureMouseForElement(UIElement element) { captureElement = element; if (control.IsHandleCreated) control.Capture = element != null; }
+		public void ProcessKeyDown(KeyEventArgs e) { }
+		public void ProcessKeyUp(KeyEventArgs e) { }
 		public void CancelCapture() { UIElement cap = captureElement; captureElement = null; if (cap != null) cap.CallCaptureAborted(); }
 	}
 }

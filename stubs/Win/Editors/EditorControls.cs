@@ -282,12 +282,6 @@ namespace Infragistics.Win.UltraWinEditors
 		}
 	}
 
-	/// <summary>The editor of a check box (no text box).</summary>
-	public class CheckEditor : EmbeddableEditorBase
-	{
-		public CheckEditor(EmbeddableEditorOwnerBase owner) : base(owner) { }
-		protected override bool UsesTextBox { get { return false; } }
-	}
 
 	/// <summary>A check box.</summary>
 	[ToolboxItem(true)]

@@ -326,23 +326,7 @@ namespace Infragistics.Win.Misc
 		protected override void DrawImage(ref UIElementDrawParams drawParams) { if (image != null) drawParams.Graphics.DrawImage(image, DrawUtilityStandIn.AlignImage(this.Rect, size, HAlign.Center, VAlign.Middle)); }
 	}
 
-	/// <summary>Base of the button elements: tracks the pressed state and clicks.</summary>
-	public abstract class ButtonUIElementBase : UIElement
-	{
-		protected ButtonUIElementBase(UIElement parent) : base(parent) { }
-		public UIElementButtonState ButtonState { get; set; }
-		public event UIElementEventHandler Click;
-		protected void RaiseClick(UIElementEventArgs e) { UIElementEventHandler h = Click; if (h != null) h(this, e); }
-		protected Rectangle RectInsideButtonBorders { get { return Rectangle.Inflate(this.RectInsideBorders, -1, -1); } }
-		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement) { ButtonState |= UIElementButtonState.MouseDown; captureMouseForElement = this; this.Invalidate(); return true; }
-		protected override bool OnMouseUp(MouseEventArgs e)
-		{
-			bool wasDown = (ButtonState & UIElementButtonState.MouseDown) != 0;
-			ButtonState &= ~UIElementButtonState.MouseDown; this.Invalidate();
-			if (wasDown && this.Rect.Contains(e.Location)) this.OnClick();
-			return wasDown;
-		}
-	}
+
 }
 
 namespace Infragistics.Win.Misc.UltraWinValidator
@@ -464,3 +448,13 @@ namespace Infragistics.Win.UltraWinSpellChecker
 }
 
 namespace Infragistics.Win.Design.Commands { internal static class CommandsNamespaceMarker { } }
+
+namespace Infragistics.Win.UltraWinEditors
+{
+	/// <summary>A value that is not in an editor's list.</summary>
+	public class ValidationErrorEventArgs : EventArgs
+	{
+		public bool RetainFocus { get; set; } = true;
+		public object InvalidValue { get; set; }
+	}
+}

@@ -540,7 +540,13 @@ namespace Infragistics.Win
 		private class Entry { public ToolStripDropDown DropDown; public EventHandler CloseUp; public Control Control; public Control OldParent; }
 		private static readonly System.Collections.Generic.Dictionary<Control, Entry> open = new System.Collections.Generic.Dictionary<Control, Entry>();
 
-		public delegate void ActivationChangedEventHandler(object sender, EventArgs e);
+		public enum ActivationChangeType { ActivateApp = 0, DeactivateApp, ActivateForm, DeactivateForm }
+		public class ActivationChangedEventArgs : EventArgs
+		{
+			public ActivationChangedEventArgs(ActivationChangeType type) { Type = type; }
+			public ActivationChangeType Type { get; private set; }
+		}
+		public delegate void ActivationChangedEventHandler(object sender, ActivationChangedEventArgs e);
 		public static event ActivationChangedEventHandler ActivationChanged;
 
 		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler, Rectangle exclusionRect, Size size, Point preferredLocation, bool alignRight, bool b1, bool b2, bool b3, DropDownPosition position, bool b4)

@@ -1,0 +1,218 @@
+// Stand-in for element base classes of the absent control framework that derived elements of the present
+// files build on: buttons (pressed state and click), image-and-text elements, image elements, scroll buttons
+// and splitters.
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	public enum ScaleImage { Never = 0, OnlyWhenNeeded, Always }
+
+	/// <summary>Base of the button elements: the mouse presses it, and a release over it clicks it.</summary>
+	public abstract class ButtonUIElementBase : UIElement
+	{
+		protected ButtonUIElementBase(UIElement parent) : base(parent) { }
+		protected ButtonUIElementBase(UIElement parent, object context) : base(parent, context) { }
+
+		public UIElementButtonState ButtonState { get; set; }
+		public event UIElementEventHandler Click;
+		protected internal virtual bool CanClickButton { get { return this.Enabled; } }
+		protected Rectangle RectInsideButtonBorders { get { return Rectangle.Inflate(this.RectInsideBorders, -1, -1); } }
+		protected virtual Color DefaultBackColor { get { return SystemColors.Control; } }
+
+		/// <summary>Called when the button is clicked; true when the click was handled.</summary>
+		protected virtual bool ButtonClick() { this.OnClick(); return true; }
+		protected virtual void InitializeDefaultAppearance(ref AppearanceData appearanceData, ref AppearancePropFlags requestedProps)
+		{
+			if ((requestedProps & AppearancePropFlags.BackColor) != 0 && !appearanceData.HasPropertyBeenSet(AppearancePropFlags.BackColor)) { appearanceData.BackColor = this.DefaultBackColor; requestedProps &= ~AppearancePropFlags.BackColor; }
+		}
+		protected virtual void OnControlFocus(ref ControlUIElementBase controlElement) { }
+
+		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			base.InitAppearance(ref appearance, ref requestedProps);
+			this.InitializeDefaultAppearance(ref appearance, ref requestedProps);
+		}
+
+		protected internal override void OnClick()
+		{
+			UIElementEventHandler h = Click; if (h != null) h(this, new UIElementEventArgs(this));
+		}
+
+		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		{
+			if (e.Button != MouseButtons.Left || !this.CanClickButton) return false;
+			ButtonState |= UIElementButtonState.MouseDown; captureMouseForElement = this; this.Invalidate();
+			return true;
+		}
+
+		protected override bool OnMouseUp(MouseEventArgs e)
+		{
+			bool wasDown = (ButtonState & UIElementButtonState.MouseDown) != 0;
+			ButtonState &= ~UIElementButtonState.MouseDown; this.Invalidate();
+			if (wasDown && this.Rect.Contains(e.Location)) this.ButtonClick();
+			return wasDown;
+		}
+
+		protected internal override void OnMouseEnter() { ButtonState |= UIElementButtonState.MouseOver; this.Invalidate(); }
+		protected internal override void OnMouseLeave() { ButtonState &= ~UIElementButtonState.MouseOver; this.Invalidate(); }
+	}
+
+	/// <summary>Element that draws an image next to a text.</summary>
+	public class ImageAndTextUIElement : UIElement
+	{
+		public ImageAndTextUIElement(UIElement parent) : base(parent) { }
+		public string Text { get; set; }
+		public virtual Image Image { get; set; }
+		public ScaleImage ScaleImage { get; set; }
+
+		/// <summary>Size an image is drawn at: scaled down to fit (or always scaled) to the given size, keeping its shape.</summary>
+		public static Size CalculateImageSize(Image image, ScaleImage scaleImage, Size size, bool b)
+		{
+			if (image == null) return Size.Empty;
+			Size s = image.Size;
+			bool scale = scaleImage == ScaleImage.Always || (scaleImage == ScaleImage.OnlyWhenNeeded && (s.Width > size.Width || s.Height > size.Height));
+			if (!scale || s.Width == 0 || s.Height == 0 || size.Width <= 0 || size.Height <= 0) return s;
+			double f = Math.Min((double)size.Width / s.Width, (double)size.Height / s.Height);
+			return new Size(Math.Max(1, (int)(s.Width * f)), Math.Max(1, (int)(s.Height * f)));
+		}
+
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			Rectangle r = this.RectInsideBorders;
+			Image img = this.Image ?? drawParams.AppearanceData.GetImage(null);
+			if (img != null)
+			{
+				Size s = CalculateImageSize(img, this.ScaleImage, new Size(r.Height, r.Height), false);
+				drawParams.Graphics.DrawImage(img, new Rectangle(r.X + 1, r.Y + (r.Height - s.Height) / 2, s.Width, s.Height));
+				r.X += s.Width + 3; r.Width -= s.Width + 3;
+			}
+			drawParams.DrawString(r, this.Text, false);
+		}
+	}
+
+	/// <summary>Image-and-text element with its own text element.</summary>
+	public class ImageAndTextUIElementEx : ImageAndTextUIElement
+	{
+		public ImageAndTextUIElementEx(UIElement parent) : base(parent) { }
+		public TextUIElementBase TextElement { get { return this.GetDescendant(typeof(TextUIElementBase)) as TextUIElementBase; } }
+	}
+
+	/// <summary>A button that shows an image and a text.</summary>
+	public class ImageAndTextButtonUIElement : ButtonUIElementBase
+	{
+		public ImageAndTextButtonUIElement(UIElement parent) : base(parent) { }
+		public string Text { get; set; }
+		public virtual Image Image { get; set; }
+		public ScaleImage ScaleImage { get; set; }
+		protected override void DrawForeground(ref UIElementDrawParams drawParams) { drawParams.DrawString(this.RectInsideBorders, this.Text, false); }
+	}
+
+	/// <summary>Image-and-text button with extended settings.</summary>
+	public class ImageAndTextButtonExUIElement : ImageAndTextButtonUIElement
+	{
+		public ImageAndTextButtonExUIElement(UIElement parent) : base(parent) { }
+	}
+
+	/// <summary>Element that draws one image.</summary>
+	public class ImageUIElementBase : UIElement
+	{
+		public ImageUIElementBase(UIElement parent) : base(parent) { }
+		public virtual Image Image { get; set; }
+		protected virtual bool CanRenderDisabled { get { return true; } }
+		protected virtual void AdjustImageDisplayRect(ref Rectangle displayRect) { }
+		protected internal virtual ImageAttributes GetImageAttributes(ref UIElementDrawParams drawParams) { return null; }
+		protected override void DrawImage(ref UIElementDrawParams drawParams)
+		{
+			Image img = this.Image;
+			if (img == null) return;
+			Rectangle r = DrawUtilityStandIn.AlignImage(this.Rect, img.Size, HAlign.Center, VAlign.Middle);
+			this.AdjustImageDisplayRect(ref r);
+			ImageAttributes a = this.GetImageAttributes(ref drawParams);
+			if (a == null) drawParams.Graphics.DrawImage(img, r);
+			else drawParams.Graphics.DrawImage(img, r, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel, a);
+		}
+	}
+
+	/// <summary>A scroll arrow button.</summary>
+	public class ScrollButtonUIElement : ButtonUIElementBase
+	{
+		public ScrollButtonUIElement(UIElement parent, ScrollButton scrollButton) : base(parent) { this.ScrollButton = scrollButton; }
+		public ScrollButton ScrollButton { get; private set; }
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			ControlPaint.DrawScrollButton(drawParams.Graphics, this.Rect, this.ScrollButton, (this.ButtonState & UIElementButtonState.MouseDown) != 0 ? System.Windows.Forms.ButtonState.Pushed : System.Windows.Forms.ButtonState.Normal);
+		}
+	}
+
+	/// <summary>A splitter bar that can be dragged.</summary>
+	public class SplitterUIElement : UIElement
+	{
+		public SplitterUIElement(UIElement parent, bool vertical) : base(parent) { this.Vertical = vertical; }
+		public bool Vertical { get; private set; }
+		public override bool Adjustable { get { return true; } }
+		public override Cursor GetAdjustableCursor(Point point) { return this.Vertical ? Cursors.VSplit : Cursors.HSplit; }
+	}
+}
+
+namespace Infragistics.Win
+{
+	/// <summary>Chooses how items are selected (no strategy is used here).</summary>
+	public abstract class SelectionStrategyBase { }
+
+	/// <summary>An object whose settings can be saved and loaded as presets.</summary>
+	public interface ISupportPresets { }
+
+	/// <summary>Shows a control inside a cell.</summary>
+	public class ControlContainerEditor : EmbeddableEditorBase
+	{
+		public Control RenderingControl { get; set; }
+		protected override bool UsesTextBox { get { return false; } }
+		/// <summary>A picture of the rendering control at the given size (null when there is none).</summary>
+		public Image GetRendererImage(Size size, EmbeddableEditorOwnerBase owner, object ownerContext, object reserved)
+		{
+			Control c = this.RenderingControl;
+			if (c == null || size.Width <= 0 || size.Height <= 0) return null;
+			Bitmap b = new Bitmap(size.Width, size.Height);
+			c.Size = size;
+			c.DrawToBitmap(b, new Rectangle(Point.Empty, size));
+			return b;
+		}
+	}
+
+	/// <summary>Shows an image value.</summary>
+	public class EmbeddableImageRenderer : EmbeddableEditorBase
+	{
+		public ScaleImage ScaleImage { get; set; }
+		public bool MaintainAspectRatio { get; set; } = true;
+		protected override bool UsesTextBox { get { return false; } }
+		/// <summary>The value as an image: an Image, or the bytes of one.</summary>
+		public Image GetImage(object value, EmbeddableEditorOwnerBase owner, object ownerContext, out System.IO.Stream stream, out bool isDefaultImage)
+		{
+			stream = null; isDefaultImage = false;
+			if (value is Image) return (Image)value;
+			byte[] bytes = value as byte[];
+			if (bytes == null) return null;
+			stream = new System.IO.MemoryStream(bytes);
+			try { return Image.FromStream(stream); } catch (ArgumentException) { return null; }
+		}
+	}
+
+	/// <summary>The editor of a check box (no text box); a value converts to a check state.</summary>
+	public class CheckEditor : EmbeddableEditorBase
+	{
+		public CheckEditor() { }
+		public CheckEditor(EmbeddableEditorOwnerBase owner) : base(owner) { }
+		public ContentAlignment CheckAlign { get; set; } = ContentAlignment.MiddleCenter;
+		protected override bool UsesTextBox { get { return false; } }
+		public CheckState GetOwnerCheckState(object value, EmbeddableEditorOwnerBase owner, object ownerContext)
+		{
+			if (value is CheckState) return (CheckState)value;
+			if (value is bool) return (bool)value ? CheckState.Checked : CheckState.Unchecked;
+			if (value == null || value == DBNull.Value) return CheckState.Indeterminate;
+			bool b; return bool.TryParse(value.ToString(), out b) && b ? CheckState.Checked : CheckState.Unchecked;
+		}
+	}
+}
