@@ -12,7 +12,6 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Appearance = Infragistics.Win.Appearance;
 
