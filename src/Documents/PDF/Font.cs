@@ -232,6 +232,13 @@ namespace Infragistics.Documents.PDF
 			get
 			{
 				StringBuilder name = new StringBuilder();
+				// An embedded subset is named with a six-letter tag and a plus sign.
+				if (_embed && _subset)
+				{
+					for (int i = 0, n = _index; i < 6; i++, n /= 26)
+						name.Append((char)('A' + n % 26));
+					name.Append('+');
+				}
 				foreach (char ch in InternalName)
 				{
 					if (ch > 0x20 && ch < 0x7f && "()<>[]{}/%# ".IndexOf(ch) < 0)
@@ -366,7 +373,9 @@ namespace Infragistics.Documents.PDF
 						char ch;
 						if (chars.TryGetValue(code, out ch))
 						{
-							differences.Add(new Name(_font.TrueType.AGLName(ch)));
+							// Names outside the glyph list are written as uniXXXX, which viewers map
+							// through the font's Unicode cmap.
+							differences.Add(new Name(TTF.Defs.AGLNames.ContainsKey(ch) ? _font.TrueType.AGLName(ch) : "uni" + ((int)ch).ToString("X4")));
 							widths.Add(new Integer(_font.TrueType.GlyphWidth(ch)));
 						}
 						else
