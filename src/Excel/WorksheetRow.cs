@@ -60,7 +60,7 @@ namespace Infragistics.Excel
 
             // The limit is a count, so the last valid index is one less. For example, a limit of
             // 65536 rows allows indexes up to 65535.
-            int maxRowIndex = this.Workbook.GetMaxRowCount(testFormat) - 1;
+            int maxRowIndex = Workbook.GetMaxRowCount(testFormat) - 1;
             if (maxRowIndex < this.Index)
                 limitErrors.AddError(string.Format(SR.GetString("LE_FormatLimitError_MaxRowIndex"), this.Index, maxRowIndex));
         }

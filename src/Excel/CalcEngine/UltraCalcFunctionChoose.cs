@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Infragistics.Excel.Shared;
 using Infragistics.Excel.FormulaUtilities;
 using Infragistics.Excel.FormulaUtilities.CalcEngine;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 
 
-using Infragistics.Documents.Excel;
 
 namespace Infragistics.Excel.CalcEngine
 {

@@ -1,4 +1,3 @@
-using Infragistics.Documents.Excel;
 
 namespace Infragistics.Excel.CalcEngine
 {

@@ -1,7 +1,6 @@
 using System;
 
 
-using Infragistics.Documents.Excel;
 
 namespace Infragistics.Excel.CalcEngine
 {

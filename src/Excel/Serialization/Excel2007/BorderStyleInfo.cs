@@ -1,5 +1,4 @@
 using Infragistics.Excel;
-using Infragistics.Excel.Shared;
 using Infragistics.Excel.Serialization.Excel2007.XLSX;
 
 namespace Infragistics.Excel.Serialization.Excel2007

@@ -3,7 +3,6 @@ using System.Drawing;
 
 using Infragistics.Excel;
 using Infragistics.Excel.Serialization.Excel2007.XLSX;
-using Infragistics.Excel.Shared;
 
 namespace Infragistics.Excel.Serialization.Excel2007
 {

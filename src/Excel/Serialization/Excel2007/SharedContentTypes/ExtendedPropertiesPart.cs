@@ -1,6 +1,5 @@
 using System.Xml;
 
-using Infragistics.Excel.Serialization.Excel2007.SharedRecords;
 using Infragistics.Excel.Serialization.Excel2007.XLSX;
 using Infragistics.Excel.Serialization.Excel2007.XLSX.ContentTypes;
 using Infragistics.IO;

@@ -1,6 +1,4 @@
-using Infragistics.Documents.Report.Serialization;
 using Infragistics.IO;
-using Infragistics.Excel.Serialization.Excel2007.SharedRecords;
 using Infragistics.Excel.Serialization.Excel2007.XLSB;
 
 namespace Infragistics.Excel.Serialization.Excel2007.XLSX.ContentTypes

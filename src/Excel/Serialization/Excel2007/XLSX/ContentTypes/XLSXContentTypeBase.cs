@@ -1,5 +1,4 @@
 using System;
-using Infragistics.Documents.Report.Serialization;
 using Infragistics.IO;
 using System.Xml;
 using Infragistics.Excel.Serialization.Excel2007.XLSB;

@@ -3,9 +3,7 @@ using System.Xml;
 using System.Security;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Infragistics.Excel.DrawingML;
 using Infragistics.Excel;
-using Infragistics.Excel.Shapes;
 using Infragistics.Shared;
 
 namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Infragistics.Documents.Excel;
 using Infragistics.Shared;
 
 namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements
