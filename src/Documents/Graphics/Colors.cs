@@ -83,6 +83,21 @@ namespace Infragistics.Documents.Graphics
 			get { return GetBrush("White"); }
 		}
 
+		public static SolidColorBrush Gray
+		{
+			get { return GetBrush("Gray"); }
+		}
+
+		public static SolidColorBrush LightGray
+		{
+			get { return GetBrush("LightGray"); }
+		}
+
+		public static SolidColorBrush DarkGray
+		{
+			get { return GetBrush("DarkGray"); }
+		}
+
 		/// <summary>
 		/// The sealed brush of the named colour, or null for an unknown name.
 		/// </summary>
@@ -108,23 +123,44 @@ namespace Infragistics.Documents.Graphics
 	}
 
 	/// <summary>
-	/// Shared, sealed pens.
+	/// Shared, sealed one-point pens of a few named colours.
 	/// </summary>
 	public static class Pens
 	{
-		private static Pen _black;
+		private static Dictionary<string, Pen> _pens = new Dictionary<string, Pen>();
 
 		public static Pen Black
 		{
-			get
+			get { return GetPen("Black"); }
+		}
+
+		public static Pen Gray
+		{
+			get { return GetPen("Gray"); }
+		}
+
+		public static Pen LightGray
+		{
+			get { return GetPen("LightGray"); }
+		}
+
+		public static Pen White
+		{
+			get { return GetPen("White"); }
+		}
+
+		private static Pen GetPen(string name)
+		{
+			lock (_pens)
 			{
-				if (_black == null)
+				Pen pen;
+				if (!_pens.TryGetValue(name, out pen))
 				{
-					Pen pen = new Pen(Colors.Black);
+					pen = new Pen(Colors.GetColor(name));
 					pen.Seal();
-					_black = pen;
+					_pens.Add(name, pen);
 				}
-				return _black;
+				return pen;
 			}
 		}
 	}

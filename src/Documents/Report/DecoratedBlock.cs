@@ -79,17 +79,26 @@ namespace Infragistics.Documents.Report
 		}
 
 		/// <summary>
-		/// The size the block needs for its content when laid out alone, without page breaks, up
-		/// to its natural width: it is measured into an unlimited composition and then reset.
+		/// The size the block needs for its content when laid out alone, without page breaks: it
+		/// is measured, in the width the report's last section leaves between its page margins
+		/// (no limit when there is no section yet), into an unlimited composition and then reset.
 		/// </summary>
 		public Size Measure()
 		{
+			float available = Area.MaxHeight;
+			if (_report.Sections.Count > 0)
+			{
+				Section.Section section = _report.Sections[_report.Sections.Count - 1];
+				available = section.PageOrientation == PageOrientation.Landscape ? section.PageSize.Height : section.PageSize.Width;
+				available -= section.PageMarginsResolved.Left + section.PageMarginsResolved.Right;
+			}
+
 			IGraphics graphics = new VirtualGraphics(_report.TTFonts);
 			Composition composition = new Composition();
-			composition.Width = Area.MaxHeight;
+			composition.Width = available;
 			composition.Height = Area.MaxHeight;
 			composition.ResetScene();
-			float natural = GetBounds(composition, graphics).Fit(Area.MaxHeight);
+			float natural = GetBounds(composition, graphics).Fit(available);
 			composition.Width = natural;
 			composition.ResetScene();
 

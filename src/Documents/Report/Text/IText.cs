@@ -20,6 +20,11 @@ namespace Infragistics.Documents.Report.Text
 		Margins Margins { get; set; }
 		Paddings Paddings { get; set; }
 		Background Background { get; set; }
+
+		/// <summary>
+		/// The size the text needs when laid out alone.
+		/// </summary>
+		Size Measure();
 		void AddContent(char ch);
 		void AddContent(char ch, Style style);
 		void AddContent(char ch, Hyperlink hyperlink);
