@@ -7,6 +7,8 @@ namespace Examples
 		{
 			Parts["norvavio"] = NorvaVioExample;
 			Parts["documents"] = DocumentsExample;
+			Parts["win"] = WinExample;
+			Parts["excel"] = ExcelExample;
 		}
 	}
 }

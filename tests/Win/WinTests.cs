@@ -58,5 +58,42 @@ namespace Tests.Win
 			Assert.ThrowsAny<Exception>(() => editor.Value = 11);
 			Assert.Equal(7, editor.Value);
 		}
+	
+		[Fact]
+		public void FontNameEditorListsTheInstalledFonts()
+		{
+			UltraFontNameEditor editor = new UltraFontNameEditor();
+			string[] installed;
+			using (InstalledFontCollection fonts = new InstalledFontCollection())
+				installed = fonts.Families.Select(f => f.Name).ToArray();
+			string[] listed = editor.Items.Cast<ValueListItem>().Select(i => i.DisplayText).ToArray();
+			Assert.NotEmpty(listed);
+			Assert.Equal(installed, listed);
+			Assert.Equal(Array.IndexOf(installed, installed[installed.Length - 1]), editor.FindStringExact(installed[installed.Length - 1]));
+		}
+
+		[Fact]
+		public void DropDownButtonOpensAndClosesItsPopupControl()
+		{
+			Panel popup = new Panel { Size = new Size(120, 80) };
+			UltraPopupControlContainer container = new UltraPopupControlContainer { PopupControl = popup };
+			UltraDropDownButton button = new UltraDropDownButton { PopupItem = container, Text = "Pick" };
+			using (Form form = Host(button))
+			{
+				int closedUp = 0;
+				button.ClosedUp += (s, e) => closedUp++;
+				button.DropDown();
+				Application.DoEvents();
+				Assert.True(button.IsDroppedDown);
+				Assert.True(container.IsDisplayed);
+				Assert.True(popup.Visible);
+				Assert.Same(container, UltraPopupControlContainer.FromControl(popup));
+				button.CloseUp();
+				Application.DoEvents();
+				Assert.False(button.IsDroppedDown);
+				Assert.False(container.IsDisplayed);
+				Assert.Equal(1, closedUp);
+			}
+		}
 	}
 }
