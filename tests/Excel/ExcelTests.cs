@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using Infragistics.Excel;
+using Xunit;
+
+namespace Tests.Excel
+{
+	public class ExcelTests
+	{
+		// Two worksheets: text, numbers, a date, a merged region, =SUM of a range and an IF.
+		private static Workbook CreateWorkbook( WorkbookFormat format )
+		{
+			Workbook workbook = new Workbook( format );
+			Worksheet data = workbook.Worksheets.Add( "Data" );
+			data.Rows[ 0 ].Cells[ 0 ].Value = "Name";
+			data.Rows[ 1 ].Cells[ 0 ].Value = "Alpha";
+			data.Rows[ 1 ].Cells[ 1 ].Value = 10.5;
+			data.Rows[ 2 ].Cells[ 1 ].Value = 20;
+			data.Rows[ 3 ].Cells[ 1 ].Value = 30.25;
+			data.Rows[ 4 ].Cells[ 1 ].ApplyFormula( "=SUM(B2:B4)" );
+			data.Rows[ 5 ].Cells[ 1 ].ApplyFormula( "=IF(B5>50,\"yes\",\"no\")" );
+			data.Rows[ 6 ].Cells[ 0 ].Value = new DateTime( 2024, 3, 15 );
+			data.Rows[ 7 ].Cells[ 0 ].Value = "merged";
+			data.MergedCellsRegions.Add( 7, 0, 7, 2 );
+			Worksheet second = workbook.Worksheets.Add( "Second" );
+			second.Rows[ 0 ].Cells[ 0 ].Value = 42;
+			return workbook;
+		}
+
+		private static Workbook SaveAndLoad( Workbook workbook, string extension )
+		{
+			string path = Path.Combine( Path.GetTempPath(), Guid.NewGuid().ToString( "N" ) + extension );
+			try
+			{
+				workbook.Save( path );
+				return Workbook.Load( path );
+			}
+			finally
+			{
+				File.Delete( path );
+			}
+		}
+
+		private static void AssertLoadedWorkbook( Workbook loaded )
+		{
+			Assert.Equal( 2, loaded.Worksheets.Count );
+			Worksheet data = loaded.Worksheets[ "Data" ];
+			Assert.Equal( "Alpha", data.Rows[ 1 ].Cells[ 0 ].Value );
+			Assert.Equal( 20.0, data.Rows[ 2 ].Cells[ 1 ].Value );
+			Assert.Equal( "=SUM(B2:B4)", data.Rows[ 4 ].Cells[ 1 ].Formula.ToString() );
+			Assert.Equal( 60.75, data.Rows[ 4 ].Cells[ 1 ].Value );
+			Assert.Equal( "yes", data.Rows[ 5 ].Cells[ 1 ].Value );
+			Assert.Equal( new DateTime( 2024, 3, 15 ), data.Rows[ 6 ].Cells[ 0 ].Value );
+			Assert.Equal( 1, data.MergedCellsRegions.Count );
+			Assert.Equal( 2, data.MergedCellsRegions[ 0 ].LastColumn );
+			Assert.Equal( "merged", data.MergedCellsRegions[ 0 ].Value );
+			Assert.Equal( 42.0, loaded.Worksheets[ "Second" ].Rows[ 0 ].Cells[ 0 ].Value );
+		}
+
+		[Fact]
+		public void XlsRoundTripKeepsValuesAndFormulas()
+		{
+			AssertLoadedWorkbook( SaveAndLoad( CreateWorkbook( WorkbookFormat.Excel97To2003 ), ".xls" ) );
+		}
+
+		[Fact]
+		public void XlsxRoundTripKeepsValuesAndFormulas()
+		{
+			AssertLoadedWorkbook( SaveAndLoad( CreateWorkbook( WorkbookFormat.Excel2007 ), ".xlsx" ) );
+		}
+
+		[Fact]
+		public void FormulaEvaluatesThroughWorksheetFunctionsAndFollowsChanges()
+		{
+			Workbook workbook = new Workbook();
+			Worksheet sheet = workbook.Worksheets.Add( "Sheet1" );
+			sheet.Rows[ 0 ].Cells[ 0 ].Value = 2;
+			sheet.Rows[ 1 ].Cells[ 0 ].Value = 3;
+			WorksheetCell result = sheet.Rows[ 2 ].Cells[ 0 ];
+			result.ApplyFormula( "=IF(SUM(A1:A2)>4,AVERAGE(A1:A2)*2,-1)" );
+			Assert.Equal( 5.0, result.Value );
+
+			sheet.Rows[ 1 ].Cells[ 0 ].Value = 1;
+			Assert.Equal( -1.0, result.Value );
+		}
+
+		[Fact]
+		public void DivisionByZeroGivesDivErrorValue()
+		{
+			Workbook workbook = new Workbook();
+			Worksheet sheet = workbook.Worksheets.Add( "Sheet1" );
+			sheet.Rows[ 0 ].Cells[ 0 ].Value = 7;
+			WorksheetCell cell = sheet.Rows[ 0 ].Cells[ 1 ];
+			cell.ApplyFormula( "=A1/0" );
+			Assert.Same( ErrorValue.DivisionByZero, cell.Value );
+			Assert.Equal( "#DIV/0!", cell.Value.ToString() );
+		}
+
+		[Fact]
+		public void LoadRejectsAStreamThatIsNoExcelFile()
+		{
+			using ( MemoryStream stream = new MemoryStream( new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 } ) )
+				Assert.Throws<ArgumentException>( () => Workbook.Load( stream ) );
+		}
+	}
+}
