@@ -20,6 +20,7 @@ namespace Infragistics.Win
 		void MouseDown(MouseEventArgs e);
 		void MouseMove(MouseEventArgs e);
 		void MouseUp(MouseEventArgs e);
+		void DoubleClick(MouseEventArgs e);
 	}
 
 	public interface IReceiveKeyMessage
@@ -32,7 +33,7 @@ namespace Infragistics.Win
 
 	public interface IDockingArea { int PriorityLevel { get; } }
 
-	public interface IDockingAreaEx : IDockingArea { DockingAreaPosition Position { get; } }
+	public interface IDockingAreaEx : IDockingArea, Infragistics.Win.Layout.ILayoutItem { DockingAreaPosition Position { get; } }
 
 	public enum BorderEdge { None = 0, Left, Top, Right, Bottom, TopLeft, TopRight, BottomLeft, BottomRight }
 
@@ -59,10 +60,40 @@ namespace Infragistics.Win
 		public KeyHookEventType EventType { get; private set; }
 	}
 
-	/// <summary>Office-like colours.</summary>
-	public static class MicrosoftColorTable
+	/// <summary>The colours of an Office / Visual Studio look; the base holds plain system-like colours.</summary>
+	public class MicrosoftColorTable
 	{
-		public static Color ControlBorder { get { return SystemColors.ControlDark; } }
+		public virtual Color ToolBorder { get { return SystemColors.ControlDark; } }
+		public virtual Color ToolbarGradientLight { get { return SystemColors.ControlLightLight; } }
+		public virtual Color ToolbarGradientDark { get { return SystemColors.Control; } }
+		public virtual Color HighlightMouseDownGradientLight { get { return Color.FromArgb(254, 128, 62); } }
+		public virtual Color HighlightMouseDownGradientDark { get { return Color.FromArgb(255, 223, 154); } }
+		public virtual Color HighlightNotPressedGradientLight { get { return Color.FromArgb(255, 255, 220); } }
+		public virtual Color HighlightNotPressedGradientDark { get { return Color.FromArgb(247, 192, 91); } }
+		public virtual Color OutlookNavPaneLabelItemGradientLight { get { return SystemColors.ControlLightLight; } }
+		public virtual Color OutlookNavPaneSelectedGroupHeaderGradientLight { get { return Color.FromArgb(255, 255, 220); } }
+		public virtual Color OutlookNavPaneSelectedGroupHeaderGradientDark { get { return Color.FromArgb(247, 192, 91); } }
+	}
+
+	/// <summary>Office 2003 colours.</summary>
+	public sealed class Office2003ColorTable : MicrosoftColorTable
+	{
+		private static Office2003ColorTable colors;
+		private Office2003ColorTable() { }
+		public static Office2003ColorTable Colors { get { if (colors == null) colors = new Office2003ColorTable(); return colors; } }
+		public override Color ToolbarGradientLight { get { return Color.FromArgb(221, 236, 254); } }
+		public override Color ToolbarGradientDark { get { return Color.FromArgb(129, 169, 226); } }
+		public override Color ToolBorder { get { return Color.FromArgb(59, 97, 156); } }
+	}
+
+	/// <summary>Visual Studio 2008 colours.</summary>
+	public sealed class VisualStudio2008ColorTable : MicrosoftColorTable
+	{
+		private static VisualStudio2008ColorTable colors;
+		private VisualStudio2008ColorTable() { }
+		public static VisualStudio2008ColorTable Colors { get { if (colors == null) colors = new VisualStudio2008ColorTable(); return colors; } }
+		public override Color ToolbarGradientLight { get { return Color.FromArgb(250, 250, 253); } }
+		public override Color ToolbarGradientDark { get { return Color.FromArgb(196, 203, 219); } }
 	}
 
 	/// <summary>Draws a drop shadow under a window (none here: the window shows without one).</summary>

@@ -34,7 +34,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>Base of the Visual Studio colour tables: picks a theme index per OS theme.</summary>
-	public abstract class VisualStudioBaseColorTable
+	public abstract class VisualStudioBaseColorTable : MicrosoftColorTable
 	{
 		internal virtual int GetThemeIndex(MsTheme theme) { return 0; }
 	}

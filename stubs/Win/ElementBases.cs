@@ -154,6 +154,9 @@ namespace Infragistics.Win
 		public bool Vertical { get; private set; }
 		public override bool Adjustable { get { return true; } }
 		public override Cursor GetAdjustableCursor(Point point) { return this.Vertical ? Cursors.VSplit : Cursors.HSplit; }
+		/// <summary>Draws the drag feedback over a rectangle (client coordinates).</summary>
+		protected virtual void InvertRect(Rectangle rect) { Control c = this.Control; if (c != null) ControlPaint.FillReversibleRectangle(c.RectangleToScreen(rect), Color.Black); }
+		protected virtual void InvertLine(Rectangle rect) { this.InvertRect(rect); }
 	}
 }
 

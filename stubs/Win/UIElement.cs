@@ -128,7 +128,7 @@ namespace Infragistics.Win
 		protected virtual bool ClipChildren { get { return false; } }
 		protected virtual bool ClipSelf { get { return false; } }
 		public virtual bool IsElementDrawn { get { return true; } }
-		public Rectangle ClipRectChildren { get { return this.RectInsideBorders; } }
+		protected virtual Rectangle ClipRectChildren { get { return this.RectInsideBorders; } }
 		/// <summary>The region the element covers (a new Region the caller disposes).</summary>
 		public virtual Region Region { get { return new Region(this.Rect); } }
 		public virtual bool IsPointActive(Point point) { return true; }
