@@ -18,6 +18,7 @@ namespace Infragistics.Win.UltraWinEditors
 
 	/// <summary>A text box: the text is edited in place when the control has the focus.</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(TextEditorControlBaseDesigner))]
 	public class UltraTextEditor : TextEditorControlBase
 	{
 		protected override ControlUIElementBase ControlUIElement
@@ -33,6 +34,7 @@ namespace Infragistics.Win.UltraWinEditors
 
 	/// <summary>A combo box whose list is a ValueList; picking an item sets the value and the text.</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(UltraComboEditorDesigner))]
 	public class UltraComboEditor : EditorWithTextDropDownControlBase
 	{
 		protected override EditorWithText CreateEditorWithText() { return new EditorWithCombo(this.OwnerInfo); }
@@ -74,6 +76,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>A colour box: shows its colour and opens a ColorDialog from its drop-down button.</summary>
 	[ToolboxItem(true)]
 	[DefaultEvent("ColorChanged")]
+	[Designer(typeof(UltraColorPickerDesigner))]
 	public class UltraColorPicker : UltraControlBase
 	{
 		private Color color = Color.Black;
@@ -219,6 +222,7 @@ namespace Infragistics.Win.UltraWinEditors
 	/// <summary>A set of option (radio) items of which one is checked.</summary>
 	[ToolboxItem(true)]
 	[DefaultEvent("ValueChanged")]
+	[Designer(typeof(UltraOptionSetControlDesigner))]
 	public class UltraOptionSet : UltraControlBase
 	{
 		private readonly ValueList valueList = new ValueList();
@@ -285,6 +289,7 @@ namespace Infragistics.Win.UltraWinEditors
 
 	/// <summary>A check box.</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(UltraCheckEditorDesigner))]
 	public class UltraCheckEditor : UltraControlBase
 	{
 		private CheckState checkState;
@@ -343,6 +348,7 @@ namespace Infragistics.Win.UltraWinEditors
 
 	/// <summary>A track bar holding an integer between MinValue and MaxValue.</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(UltraTrackBarDesigner))]
 	public class UltraTrackBar : UltraControlBase
 	{
 		private int value, minValue, maxValue = 10;
@@ -378,6 +384,7 @@ namespace Infragistics.Win.UltraWinEditors
 
 	/// <summary>A date editor: the text is parsed as a date when the control is left.</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(UltraDateTimeEditorDesigner))]
 	public class UltraDateTimeEditor : UltraWinEditorMaskedControlBase, IEditType
 	{
 		private object value = DateTime.Today;
@@ -407,6 +414,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 {
 	/// <summary>A calculator control (plain: its appearances only).</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(UltraCalculatorDesigner))]
 	public class UltraCalculator : UltraControlBase
 	{
 		private Infragistics.Win.Appearance editAppearance;

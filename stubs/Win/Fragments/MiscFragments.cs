@@ -42,6 +42,7 @@ namespace Infragistics.Win.Misc
 
 	/// <summary>A tile of a tile panel: a panel showing one control.</summary>
 	[ToolboxItem(false)]
+	[Designer(typeof(Infragistics.Win.Misc.Design.UltraTileDesigner))]
 	public class UltraTile : UltraPanel
 	{
 		public string Caption { get; set; }
@@ -100,6 +101,7 @@ namespace Infragistics.Win.Misc
 
 	/// <summary>A panel of tiles laid out in rows.</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(Infragistics.Win.Misc.Design.UltraTilePanelDesigner))]
 	public class UltraTilePanel : UltraControlBase, System.Runtime.Serialization.ISerializable
 	{
 		internal static readonly Size DefaultMinimumTileSize = new Size(50, 50);
@@ -164,6 +166,7 @@ namespace Infragistics.Win.Misc
 
 	/// <summary>A panel that lays its controls out on a grid-bag layout (cells by origin and span).</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(Infragistics.Win.Misc.Design.UltraGridBagLayoutPanelDesigner))]
 	public class UltraGridBagLayoutPanel : Panel, Infragistics.Win.Layout.ILayoutContainer
 	{
 		private readonly GridBagLayoutManagerComponent component;

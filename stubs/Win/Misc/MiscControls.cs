@@ -297,6 +297,7 @@ namespace Infragistics.Win.Misc
 
 	/// <summary>A group box whose contents can be collapsed; its controls live in its Panel.</summary>
 	[ToolboxItem(true)]
+	[Designer(typeof(Infragistics.Win.Misc.Design.UltraExpandableGroupBoxDesigner))]
 	public class UltraExpandableGroupBox : UltraGroupBox
 	{
 		private readonly UltraExpandableGroupBoxPanel panel = new UltraExpandableGroupBoxPanel();
@@ -308,6 +309,7 @@ namespace Infragistics.Win.Misc
 	}
 
 	/// <summary>The panel of an expandable group box.</summary>
+	[Designer(typeof(Infragistics.Win.Misc.Design.UltraExpandableGroupBoxPanelDesigner))]
 	public class UltraExpandableGroupBoxPanel : Panel { }
 
 	/// <summary>A panel whose controls live in its ClientArea, which scrolls when AutoScroll is set.</summary>
