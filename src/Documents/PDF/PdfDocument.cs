@@ -681,7 +681,7 @@ namespace Infragistics.Documents.PDF
                     break;
                 case GraphicsPdf.BrushType.Image:
                     break;
-                case GraphicsPdf.BrushType.LinearGradient:
+                case GraphicsPdf.BrushType.LinearGradientDirect:
                     GraphicsPdf.LinearGradientDirectBrush gbr = (GraphicsPdf.LinearGradientDirectBrush)brush;
                     // Height is 0 because the axial shading only needs the horizontal span; the
                     // brush transform and page transform place it.
@@ -697,7 +697,7 @@ namespace Infragistics.Documents.PDF
                     break;
                 case GraphicsPdf.BrushType.PathGradient:
                     break;
-                case GraphicsPdf.BrushType.RadialGradient:
+                case GraphicsPdf.BrushType.RadialGradientDirect:
                     GraphicsPdf.RadialGradientDirectBrush rgbr = (GraphicsPdf.RadialGradientDirectBrush)brush;
                     // The shading is drawn as a circle of the larger radius and then scaled by sx,
                     // sy to the ellipse; for radii 20 and 10, r is 20, sx 1 and sy 0.5.
@@ -724,7 +724,7 @@ namespace Infragistics.Documents.PDF
                     break;
                 case GraphicsPdf.BrushType.Solid:
                     break;
-                case GraphicsPdf.BrushType.Texture:
+                case GraphicsPdf.BrushType.TextureDirect:
                     GraphicsPdf.TextureDirectBrush tbr = (GraphicsPdf.TextureDirectBrush)brush;
                     GraphicsPdf.Matrix ttmat = new GraphicsPdf.Matrix();
                     ttmat.Multiply(tbr.Transform, GraphicsPdf.MatrixOrder.Prepend);
