@@ -145,7 +145,7 @@ namespace Infragistics.UltraChart.Core
 			DateTime internalMin =(DateTime)InternalMin;
 			// Numbers are tick offsets from the internal minimum, so 0 maps back to InternalMin.
 			// Util.ValidDateTime handles the sum.
-			return Util.ValidDateTime(internalMin.Ticks + (long)d_i);
+			return Infragistics.UltraChart.Data.Util.ValidDateTime(internalMin.Ticks + (long)d_i);
 		}
 
 		#endregion

@@ -53,6 +53,14 @@ namespace Infragistics.UltraChart.Data
         /// Returns the value unchanged if it is already a DateTime, otherwise parses its text; null
         /// or unparseable text gives DateTime.MinValue rather than throwing.
         /// </summary>
+        /// <summary>
+        /// The date of the given ticks, held inside the range DateTime can represent.
+        /// </summary>
+        static public DateTime ValidDateTime( long ticks )
+        {
+            return new DateTime( Math.Max( DateTime.MinValue.Ticks, Math.Min( DateTime.MaxValue.Ticks, ticks ) ) );
+        }
+
         static public DateTime DateTimeFromObject( object timeObject )
         {
             if ( timeObject is DateTime )

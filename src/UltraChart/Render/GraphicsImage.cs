@@ -206,6 +206,12 @@ namespace Infragistics.UltraChart.Render
 		}
 
 		/// <summary>Draws through <see cref="System.Drawing.Graphics.DrawImage"/>.</summary>
+		public virtual void DrawImage(Image image, RectangleF destRect, RectangleF srcRect, GraphicsUnit srcUnit)
+		{
+			this.graphics.DrawImage(image, destRect, srcRect, srcUnit);
+		}
+
+		/// <summary>Draws through <see cref="System.Drawing.Graphics.DrawImage"/>.</summary>
 		public virtual void DrawImage(Image image, Point[] destPoints)
 		{
 			this.graphics.DrawImage(image, destPoints);

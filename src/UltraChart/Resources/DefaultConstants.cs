@@ -112,6 +112,8 @@ namespace Infragistics.UltraChart.Resources
 		public static readonly Color D_TitleLayerBackgroundColor = Color.Transparent;
 		/// <summary>Margins of titles.</summary>
 		public static readonly Margins D_TitleMargins = new Margins(5, 5, 5, 5);
+		/// <summary>Time that navigation offsets on a time axis are measured from.</summary>
+		public static readonly DateTime DefTimeValue = DateTime.MinValue;
 		/// <summary>Background of tooltips, before their alpha is applied.</summary>
 		public static readonly Color D_TooltipBackColor = Color.White;
 		/// <summary>Fill of the highlight drawn under the mouse.</summary>

@@ -325,7 +325,7 @@ namespace Infragistics.Win.UltraWinChart
                 // another side is set to Top here. If one instance is assigned to two title
                 // properties, it is a single object, and the location from the last assignment
                 // wins.
-                this.titleAppearance[0].SetTitleLocation(Shared.Styles.TitleLocation.Top);
+                this.titleAppearance[0].SetTitleLocation(Infragistics.UltraChart.Shared.Styles.TitleLocation.Top);
                 ((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
             }
         }
@@ -398,7 +398,7 @@ namespace Infragistics.Win.UltraWinChart
                 this.titleAppearance[1].SetComponent(this);
                 // Forces the left location on whatever instance was assigned, as the other title
                 // setters do for their sides.
-                this.titleAppearance[1].SetTitleLocation(Shared.Styles.TitleLocation.Left);
+                this.titleAppearance[1].SetTitleLocation(Infragistics.UltraChart.Shared.Styles.TitleLocation.Left);
                 ((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
             }
         }
@@ -467,7 +467,7 @@ namespace Infragistics.Win.UltraWinChart
                 this.titleAppearance[2].SetComponent(this);
                 // Forces the right location on the assigned instance. A title shared with another
                 // slot ends up with the location of the last setter run.
-                this.titleAppearance[2].SetTitleLocation(Shared.Styles.TitleLocation.Right);
+                this.titleAppearance[2].SetTitleLocation(Infragistics.UltraChart.Shared.Styles.TitleLocation.Right);
                 ((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
             }
         }
@@ -538,7 +538,7 @@ namespace Infragistics.Win.UltraWinChart
                 this.titleAppearance[3].SetComponent(this);                
                 // Forces the bottom location on the assigned instance, as TitleTop does for slot
                 // 0.
-                this.titleAppearance[3].SetTitleLocation(Shared.Styles.TitleLocation.Bottom);
+                this.titleAppearance[3].SetTitleLocation(Infragistics.UltraChart.Shared.Styles.TitleLocation.Bottom);
                 ((IChartComponent)this).Invalidate(CacheLevel.LayerLevelCache);
             }
         }

@@ -15,5 +15,14 @@ namespace Infragistics.Win.UltraWinChart
 		private EventHandler bcl;
 		private EventHandler bcm;
 		private EventHandler bcn;
+
+		/// <summary>
+		/// Puts every appearance back to its default, as on a new chart; used when a preset is
+		/// loaded with reset.
+		/// </summary>
+		internal void ResetAppearance()
+		{
+			this.CreateAppearanceObjects();
+		}
 	}
 }

@@ -1456,8 +1456,8 @@ namespace Infragistics.UltraChart.Core.Layers
 					{
 						// Maps back from the 0 to 500 working range to data values, so the new
 						// segments hold values in the same units as the originals.
-						double fromY = ruler.MapInverse(resultPoints[j-1].Y);
-						double toY = ruler.MapInverse(resultPoints[j].Y);
+						double fromY = (double)ruler.MapInverse(resultPoints[j-1].Y);
+						double toY = (double)ruler.MapInverse(resultPoints[j].Y);
 						// The index stays below infoList.Count because at most newCount - 1
 						// increments of Count/newCount are added to 0.5, which keeps the
 						// subtracted value under Count.

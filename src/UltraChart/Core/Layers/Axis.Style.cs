@@ -1,9 +1,19 @@
+using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Core.Layers
 {
 	public abstract partial class Axis
 	{
+		/// <summary>
+		/// Draws what every axis draws: its line from startPoint to endPoint. The derived axes
+		/// draw their ticks, labels and gridlines in their own FillSceneGraph.
+		/// </summary>
+		private void WorkerFillSceneGraph(SceneGraph scene)
+		{
+			this.RenderAxisLine(scene, this.startPoint, this.endPoint);
+		}
+
 		/// <summary>
 		/// Drawing-style bits that place an axis: its direction and the side its labels are on.
 		/// </summary>

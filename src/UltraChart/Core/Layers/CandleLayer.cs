@@ -218,8 +218,8 @@ namespace Infragistics.UltraChart.Core.Layers
 						volume.Layer  = this;
 						volume.DataPoint = dataPoint;
 						volume.Series = candleSeries;
-                        byte alpha = Infragistics.UltraChart.Core.ChartColorModel.GetAlpha();
-                        Color outlineColor = Infragistics.UltraChart.Core.ChartColorModel.getOutlineColor(0, 0, 0);
+                        byte alpha = this.ChartColorModel.GetAlpha();
+                        Color outlineColor = this.ChartColorModel.getOutlineColor(0, 0, 0);
                         Color fillColor = Color.FromArgb(alpha, appearance.VolumeColor);
                         volume.PE.Stroke		 = outlineColor; 
 						volume.PE.StrokeOpacity  = outlineColor.A;
@@ -240,7 +240,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					// ***********************************************************************
 					if (appearance.OpenCloseVisible)
 					{
-                        byte alpha = Infragistics.UltraChart.Core.ChartColorModel.GetAlpha();
+                        byte alpha = this.ChartColorModel.GetAlpha();
 						Box openClose;
 
 						// Value: Falling	-> Close < Open.
@@ -262,7 +262,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						openClose.Series = candleSeries;
 
                         openClose.PE.FillOpacity = alpha;
-                        Color outlineColor = Infragistics.UltraChart.Core.ChartColorModel.getOutlineColor(0, 0, 0);
+                        Color outlineColor = this.ChartColorModel.getOutlineColor(0, 0, 0);
                         openClose.PE.Stroke			= outlineColor;
 						openClose.PE.StrokeOpacity	= outlineColor.A;
 
@@ -288,7 +288,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 						Line highLow = new Line(beginPoint, endPoint);
 						highLow.DataPoint = dataPoint;
-                        highLow.PE.StrokeOpacity = Infragistics.UltraChart.Core.ChartColorModel.GetAlpha();
+                        highLow.PE.StrokeOpacity = this.ChartColorModel.GetAlpha();
                         highLow.PE.Stroke		 = appearance.WickColor; 
 						highLow.PE.StrokeWidth	 = appearance.WickThickness;
 						highLow.Caps			 = PCaps.None;
@@ -358,7 +358,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				Point pnyo = Axis.dataToPointLinearVertical(min,max,p1,p2,open);
 				Point pnyc = Axis.dataToPointLinearVertical(min,max,p1,p2,close);
 				
-				byte alpha = Infragistics.UltraChart.Core.ChartColorModel.GetAlpha();
+				byte alpha = this.ChartColorModel.GetAlpha();
 				Box box;
 				// You have a 'rising' price interval....
 				if (close > open)
@@ -381,7 +381,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 
 				box.PE.FillOpacity		= alpha;
-				Color outlineColor = Infragistics.UltraChart.Core.ChartColorModel.getOutlineColor(0, 0, 0);
+				Color outlineColor = this.ChartColorModel.getOutlineColor(0, 0, 0);
 				box.PE.Stroke			= outlineColor;
 				box.PE.StrokeOpacity	= outlineColor.A;
 
@@ -434,7 +434,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						Point pnyl = Axis.dataToPointLinearVertical(min,max,p1,p2,low);
 					
 						Line hl = new Line(pnyh,pnyl);
-						hl.PE.StrokeOpacity	= Infragistics.UltraChart.Core.ChartColorModel.GetAlpha();
+						hl.PE.StrokeOpacity	= this.ChartColorModel.GetAlpha();
 						hl.PE.Stroke		= appearance.WickColor; 
 						hl.PE.StrokeWidth	= appearance.WickThickness;
 						hl.Caps				= PCaps.HitTest | PCaps.Skin | PCaps.Tooltip;

@@ -64,13 +64,13 @@ namespace Infragistics.UltraChart.Core.Layers
                         // four also take the exact-range branch.
                         if (this.Stacked == false && (this is Bar3DLayer || this is Column3DLayer || this is Line3DLayer || this is Heatmap3DLayer))
                         {
-                            max = advCore.RangeMax;
-                            min = advCore.RangeMin;
+                            max = (double)advCore.RangeMax;
+                            min = (double)advCore.RangeMin;
                         }
                         else
                         {
-                            max = Math.Max(advCore.RangeMax, worldMax);
-                            min = Math.Min(advCore.RangeMin, worldMin);
+                            max = Math.Max((double)advCore.RangeMax, worldMax);
+                            min = Math.Min((double)advCore.RangeMin, worldMin);
                         }
                         advCore.Maximum = max;
                         advCore.Minimum = min;

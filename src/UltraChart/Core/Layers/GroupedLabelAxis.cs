@@ -107,7 +107,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			
 
-			if (this.RangeType == RangeType.Auto)
+			if (this.RangeType == AxisRangeType.Auto)
 			{
 				// With zero series this term is negative (-seriesSpacing), so Maximum can fall
 				// below zero.
@@ -374,7 +374,7 @@ namespace Infragistics.UltraChart.Core.Layers
 		{
 			// Pixels per value unit across the visible window; labels are given one unit's worth
 			// of height.
-			get { return (int)(Math.Abs(this.MapRange) / this.WindowRange); }
+			get { return (int)(Math.Abs(this.MapRange) / (double)this.WindowRange); }
 		}
 
 		void AddStripLine(SceneGraph scene, StripLineAppearance stripLineApp, double mapStart, double mapEnd)

@@ -148,9 +148,9 @@ namespace Infragistics.UltraChart.Core.Layers
 					// The first row and column snap to X.Zero and Y.Zero so the grid lines up with
 					// the axis origin instead of with index 0.
 					if (i == 0)
-						xValue = X.Zero;
+						xValue = (double)X.Zero;
 					if (j == 0)
-						yValue = Y.Zero;
+						yValue = (double)Y.Zero;
 
 					PointF pt = new PointF( ( float ) X.Map( xValue ), ( float ) Y.Map( yValue ) );
 					// Adding 0.5 before the int cast rounds to the nearest pixel for non-negative

@@ -157,7 +157,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			int offsetX = 0;
 			int offsetY = 0;
 
-			string[] labels = scatter.GetSeriesLabels( );
+			string[] labels = Array.ConvertAll(scatter.GetSeriesLabels( ), label => label == null ? null : label.ToString());
             if ( bEmptyPoints )
             {
                 string text = ea.Text;

@@ -378,7 +378,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			if ( pointsForLineUnderConstruction.Count > 0 )
 			{
 				DataPoint[] pointsArray = ( DataPoint[] ) pointsForLineUnderConstruction.ToArray( typeof( DataPoint ) );
-				IAxis x2 = this.Grid[ "X" ];
+				IAdvanceAxis x2 = this.Grid[ "X" ] as IAdvanceAxis;
 				// Iin the loop below, build a series of lines, where each line is of
 				//  consecutive empty or nonempty points determined by the mapper.
 				//  Then, after determining each line, pass it off to a worker function.

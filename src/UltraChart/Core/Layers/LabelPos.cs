@@ -14,6 +14,10 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// posBeg takes the start point of the line, posMid its midpoint.
 		/// </summary>
 		posBeg,
-		posMid
+		posMid,
+		/// <summary>
+		/// On the tick marks.
+		/// </summary>
+		ticks
 	}
 }

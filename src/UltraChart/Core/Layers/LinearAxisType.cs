@@ -23,6 +23,10 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// <summary>
 		/// <para>Not implemented.</para>
 		/// </summary>
-		ItemColumnLabeling
+		ItemColumnLabeling,
+		/// <summary>
+		/// Discrete numeric values, one per item.
+		/// </summary>
+		DiscreteData
 	}
 }

@@ -243,7 +243,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			
 			// Rotations go from degrees to radians. The start angle is shifted by 90 degrees
 			// before the conversion.
-			PieChart3D pieChart = new PieChart3D(pieType, r, (float) (view.XRotation / 180 * Math.PI), (float)((startingAng + 90) / 180 * Math.PI), (float) (view.ZRotation / 180 * Math.PI), (int) view.Perspective, SeriesRange, piesApp.PieThickness, view.EdgeSize, (float) piesApp.BreakDistancePercentage, IncreaseByPercentage, view.Outline);
+			PieChart3D pieChart = new PieChart3D(pieType, r, (float) (view.XRotation / 180 * Math.PI), (float)((startingAng + 90) / 180 * Math.PI), (float) (view.ZRotation / 180 * Math.PI), (int) view.Perspective, SeriesRange, piesApp.PieThickness, view.EdgeSize, (int) piesApp.BreakDistancePercentage, IncreaseByPercentage, view.Outline);
 			
 			// Run through series
 			for (int ts = 0; ts < SeriesRange; ++ts)

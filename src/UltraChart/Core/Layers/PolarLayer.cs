@@ -36,8 +36,8 @@ namespace Infragistics.UltraChart.Core.Layers
         public PolarLayer(Infragistics.UltraChart.Resources.IChartComponent component, ChartCore core)
             : base(component, core)
         {
-            this.randomStartIcon = (SymbolIcon)ChartCore.RANDOM.Next((int)PolarLayer.firstIcon, (int)PolarLayer.lastIcon);
-            this.symbolIconCount = (int)PolarLayer.lastIcon - (int)PolarLayer.firstIcon + 1;
+            this.randomStartIcon = (SymbolIcon)ChartCore.RANDOM.Next((int)this.firstIcon, (int)this.lastIcon);
+            this.symbolIconCount = (int)this.lastIcon - (int)this.firstIcon + 1;
         }
 		#endregion //Constructor	
 
@@ -320,12 +320,12 @@ namespace Infragistics.UltraChart.Core.Layers
 			}
 
 			//Let's add an offset to the ranges if the ranges are equal.
-			if ( Math.Abs(Rad.TotalRange) < 1E-323 )
+			if ( Math.Abs((double)Rad.TotalRange) < 1E-323 )
 			{
 				Rad.Maximum = (double)Rad.Minimum + 1;
 			}
 
-			if ( Math.Abs(Mag.TotalRange) < 1E-323 )
+			if ( Math.Abs((double)Mag.TotalRange) < 1E-323 )
 			{
 				Mag.Maximum = (double)Mag.Minimum + 1;
 			}

@@ -797,7 +797,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						pLine.Layer = this;
 						pLine.splineTension = radarApp.SplineTension;
 
-						Polygon p = new Polygon((Primitive[])dataPoints);
+						Polygon p = new Polygon(dataPoints);
 						p.Series = series;
 
 						if (dataPoints[0] != null)

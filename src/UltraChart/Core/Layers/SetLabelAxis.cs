@@ -932,7 +932,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							// here.
 							if (this.HorzVertLabelOffset == true)
 							{
-								int oldHalf = Axis.setDataItemWidth((groupCount) * seriesCount,
+								int oldHalf = (int)Axis.setDataItemWidth((groupCount) * seriesCount,
 									seriesCount, interSeriesSpacing, interItemSpacing,
 									(int)MapRange) / 2;
 							}

@@ -176,7 +176,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				if (cylinder && p.Curve && p.BoundingRect.Width > 0 && p.BoundingRect.Height > 0)
 				{
 					LinearGradientBrush brush = new LinearGradientBrush(p.BoundingRect,
-						GradientPosition(p.FillColor, false, 0.2f), GradientPosition(p.FillColor, true, 0.4f), 0);
+						GradientPosition(p.FillColor, false, 0.2f), GradientPosition(p.FillColor, true, 0.4f), 0f);
 					brush.WrapMode = WrapMode.TileFlipX;
 					brush.TranslateTransform(p.BoundingRect.Width * 0.8f, 0);
 					p.Brush = brush;

@@ -42,7 +42,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					case "MainCurve":
 						LinearGradientBrush lb = new LinearGradientBrush(p.BoundingRect, 
-							ZOrder3D.GradientPosition(p.FillColor, false, 0.2f), ZOrder3D.GradientPosition(p.FillColor, true, 0.4f), 0);
+							ZOrder3D.GradientPosition(p.FillColor, false, 0.2f), ZOrder3D.GradientPosition(p.FillColor, true, 0.4f), 0f);
 						lb.WrapMode = WrapMode.TileFlipX;
 						Blend blend = new Blend(3);
 						blend.Factors[0] = 0;
@@ -109,7 +109,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				{
 					case "MainCurve":
 						LinearGradientBrush lb = new LinearGradientBrush(p.BoundingRect, 
-							ZOrder3D.GradientPosition(p.FillColor, false, 0.2f), ZOrder3D.GradientPosition(p.FillColor, true, 0.5f), 0);
+							ZOrder3D.GradientPosition(p.FillColor, false, 0.2f), ZOrder3D.GradientPosition(p.FillColor, true, 0.5f), 0f);
 						lb.WrapMode = WrapMode.TileFlipX;
 						lb.TranslateTransform(p.BoundingRect.Width * 0.8f, 0);
 						brush = lb;

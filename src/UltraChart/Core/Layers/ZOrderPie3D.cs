@@ -614,7 +614,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				if(primitive.Name == "MainCurve" || primitive.Name == "InnerCurve")
 				{
 					LinearGradientBrush fillBrush = new LinearGradientBrush(primitive.BoundingRect,
-						GradientPosition(primitive.FillColor,false,0.2f), GradientPosition(primitive.FillColor,true,0.5f), 0);
+						GradientPosition(primitive.FillColor,false,0.2f), GradientPosition(primitive.FillColor,true,0.5f), 0f);
 					fillBrush.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipX;
 					// Shifts the gradient by 80% of the width. With TileFlipX the light and dark
 					// bands move along, so the bright stripe is not at the left edge.
@@ -624,7 +624,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				else if(primitive.Name == "UpCurve" || primitive.Name == "DownCurve")
 				{
 					LinearGradientBrush fillBrush1 = new LinearGradientBrush(primitive.BoundingRect,
-						GradientPosition(primitive.FillColor,false,0.3f), GradientPosition(primitive.FillColor,true,0.4f), 0);
+						GradientPosition(primitive.FillColor,false,0.3f), GradientPosition(primitive.FillColor,true,0.4f), 0f);
 					fillBrush1.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipX;
 					fillBrush1.TranslateTransform(primitive.BoundingRect.Width * 0.8f, 0);
 					primitive.Brush = fillBrush1;
@@ -660,7 +660,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				if(primitive.Name == "MainCurve" || primitive.Name == "InnerCurve")
 				{
 					LinearGradientBrush fillBrush = new LinearGradientBrush(primitive.BoundingRect,
-						GradientPosition(primitive.FillColor,false,0.2f), GradientPosition(primitive.FillColor,true,0.4f), 0);
+						GradientPosition(primitive.FillColor,false,0.2f), GradientPosition(primitive.FillColor,true,0.4f), 0f);
 					fillBrush.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipX;
 					// The blend reaches 80% of the end color by 40% of the width, so most of the
 					// face sits near the lighter end. The up/down blend below reaches 90% by 20%.
@@ -678,7 +678,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				else if(primitive.Name == "UpCurve" || primitive.Name == "DownCurve")
 				{
 					LinearGradientBrush fillBrush1 = new LinearGradientBrush(primitive.BoundingRect,
-						GradientPosition(primitive.FillColor,false,0.5f), GradientPosition(primitive.FillColor,true,0.2f), 0);
+						GradientPosition(primitive.FillColor,false,0.5f), GradientPosition(primitive.FillColor,true,0.2f), 0f);
 					fillBrush1.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipX;
 					Blend fillBlend1 = new Blend(3);
 					fillBlend1.Factors[0] = 0f;

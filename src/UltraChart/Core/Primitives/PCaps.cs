@@ -19,6 +19,14 @@ namespace Infragistics.UltraChart.Core.Primitives
 		NoFill = 8,
 		SkinStrokeOnly = Skin | NoFill,
 		/// <summary>
+		/// The primitive draws a data value.
+		/// </summary>
+		Graphed = 16,
+		/// <summary>
+		/// The primitive groups other primitives.
+		/// </summary>
+		Container = 32,
+		/// <summary>
 		/// Kept well above the other bits so it never overlaps a combination of them.
 		/// </summary>
 		InteractionPrimitive = 1024,

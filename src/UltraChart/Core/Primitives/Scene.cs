@@ -22,7 +22,7 @@ namespace Infragistics.UltraChart.Core.Primitives {
 	/// The base class used to manage all objects in a Chart.
 	/// </summary>
     [ComVisible(true)]
-	public class Primitive {
+	public partial class Primitive {
 
 		private static PaintElement defaultPE = new PaintElement();
 		bool _empty;

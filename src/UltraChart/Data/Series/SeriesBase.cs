@@ -204,6 +204,14 @@ namespace Infragistics.UltraChart.Data.Series
 
 
 		#region ISeries Members
+		/// <summary>
+		/// The points of the series.
+		/// </summary>
+		public IProvideDataPoints GetPoints()
+		{
+			return this.ProvidePoints();
+		}
+
 		IProvideDataPoints ISeries.GetPoints()
 		{
 			return this.ProvidePoints();

@@ -20,6 +20,7 @@ namespace Infragistics.UltraChart.Render.Flash
 		RGB,
 		RGBA,
 		FBN,
-		FIXED
+		FIXED,
+		SI32
 	}
 }

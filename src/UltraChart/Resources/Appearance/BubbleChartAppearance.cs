@@ -20,7 +20,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		private int _ColumnZ = 2;
 		private int _ColorCueColumn = -1;
 		private NullHandling _NullHandling = NullHandling.Zero;
-		private bool _SortByRadius = true;
+		private ChartSortType _SortByRadius = ChartSortType.Descending;
 		private ChartTextCollection chartTextAppearance = new ChartTextCollection();
 
 		/// <summary>
@@ -234,7 +234,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// Whether smaller bubbles are drawn over larger ones.
 		/// </summary>
 		[NotifyParentProperty(true)]
-		public bool SortByRadius
+		public ChartSortType SortByRadius
 		{
 			get { return this._SortByRadius; }
 			set
@@ -250,7 +250,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeSortByRadius()
 		{
-			return !object.Equals(this._SortByRadius, true);
+			return !object.Equals(this._SortByRadius, ChartSortType.Descending);
 		}
 
 		/// <summary>
@@ -259,7 +259,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void ResetSortByRadius()
 		{
-			this._SortByRadius = true;
+			this._SortByRadius = ChartSortType.Descending;
 		}
 
 		/// <summary>

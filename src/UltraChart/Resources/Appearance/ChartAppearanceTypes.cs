@@ -20,6 +20,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		Spline, SplineArea, ColumnLine, ScatterLine, 
         Skin,  Drill, TimeAxis, Annotations, Effects, Override, Gantt,
 		Polar, Section508, Empty, Pareto, Series, Composite, BoxChart, Probability, Point3D, Funnel, Funnel3D,
-		Pyramid, Pyramid3D, Cone3D, SplineArea3D, Spline3D, Histogram, TreeMap	
+		Pyramid, Pyramid3D, Cone3D, SplineArea3D, Spline3D, Histogram, TreeMap, StepArea, StepLine	
 	}
 }

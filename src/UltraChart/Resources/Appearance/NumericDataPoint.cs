@@ -129,5 +129,46 @@ namespace Infragistics.UltraChart.Data.Series
 		{
 			return this[this.Add(new NumericDataPoint())];
 		}
+
+		/// <summary>
+		/// Adds every point of the array in order.
+		/// </summary>
+		public void AddRange(NumericDataPoint[] points)
+		{
+			foreach (NumericDataPoint point in points)
+				this.Add(point);
+		}
+
+		/// <summary>
+		/// The points in collection order.
+		/// </summary>
+		public NumericDataPoint[] ToArray()
+		{
+			return (NumericDataPoint[])this.List.ToArray(typeof(NumericDataPoint));
+		}
+
+		/// <summary>
+		/// Orders the points by ascending value.
+		/// </summary>
+		public void Sort()
+		{
+			this.List.Sort(new ValueComparer());
+		}
+
+		/// <summary>
+		/// Reverses the order of the points.
+		/// </summary>
+		public void Reverse()
+		{
+			this.List.Reverse();
+		}
+
+		private class ValueComparer : System.Collections.IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				return ((NumericDataPoint)x).Value.CompareTo(((NumericDataPoint)y).Value);
+			}
+		}
 	}
 }

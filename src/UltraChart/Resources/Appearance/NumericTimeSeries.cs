@@ -115,7 +115,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			series.Label = Label;
 			series.Visible = Visible;
 			
-			series.SetPEs((PointEntryCollection)PEs.Clone());
+			series.SetPEs((PaintElementCollection)PEs.Clone());
 
 			// clone data points
 			foreach( NumericTimeDataPoint Point in	this.Points)

@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Xml;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources;
+using Infragistics.UltraChart.Resources.Textures;
 using Infragistics.UltraChart.Resources.Editor;
 
 namespace Infragistics.UltraChart.Resources.Appearance

@@ -12,6 +12,14 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </summary>
 		Positive,
 		Negative,
-		PositiveAndNegative
+		PositiveAndNegative,
+		/// <summary>Labels sit at the zero end of the bar.</summary>
+		MaximumToZero,
+		/// <summary>Labels sit at the zero end of negative bars only.</summary>
+		AutomaticFromZero,
+		/// <summary>Labels sit past the end of the column.</summary>
+		Outside,
+		/// <summary>Labels sit past the end of negative columns only.</summary>
+		Dynamic
 	}
 }
