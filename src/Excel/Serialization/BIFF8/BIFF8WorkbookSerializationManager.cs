@@ -133,7 +133,6 @@ namespace Infragistics.Excel.Serialization.BIFF8
 				this.WriteRecord( BIFF8RecordType.WINDOW1 );
 				this.WriteRecord( BIFF8RecordType.DATEMODE );
 				this.WriteRecord( BIFF8RecordType.PRECISION );
-				this.WriteRecord( BIFF8RecordType.REFMODE );
 
 				for ( int i = 0; i < this.Fonts.Count; i++ )
 				{
@@ -146,6 +145,13 @@ namespace Infragistics.Excel.Serialization.BIFF8
 
 				foreach ( WorksheetCellFormatData format in this.Formats )
 					this.WriteRecord( BIFF8RecordType.XF, format );
+
+				// At least the built-in Normal style, on the first style format.
+				if ( this.Workbook.Styles.Count == 0 )
+					this.WriteRecord( BIFF8RecordType.STYLE, new WorkbookBuiltInStyle( this.Workbook, this.Formats[ 0 ], BuiltInStyleType.Normal, 0xFF, false ) );
+
+				foreach ( WorkbookStyle style in this.Workbook.Styles )
+					this.WriteRecord( BIFF8RecordType.STYLE, style );
 
 				List<long> boundSheetPositions = new List<long>();
 				foreach ( Worksheet worksheet in this.Workbook.Worksheets )
@@ -182,6 +188,7 @@ namespace Infragistics.Excel.Serialization.BIFF8
 		private void WriteWorksheet( Worksheet worksheet )
 		{
 			this.WriteRecord( BIFF8RecordType.BOF, BOFRecord.Worksheet );
+			this.WriteRecord( BIFF8RecordType.REFMODE );
 			this.WriteRecord( BIFF8RecordType.DEFAULTROWHEIGHT );
 
 			foreach ( WorksheetColumn column in worksheet.Columns )
@@ -342,6 +349,11 @@ namespace Infragistics.Excel.Serialization.BIFF8
 							try
 							{
 								record.Load( this );
+							}
+							catch ( NotSupportedException )
+							{
+								// Records holding parts this library does not read (such as formula
+								// tokens it has no class for) are skipped.
 							}
 							finally
 							{
