@@ -95,5 +95,13 @@ namespace Tests.Win
 				Assert.Equal(1, closedUp);
 			}
 		}
+	
+		[Fact]
+		public void EditorsCheckTheirLicenceWhichNeverSaysLicensed()
+		{
+			Infragistics.Shared.UltraLicense license = ((Infragistics.Shared.IUltraLicensedComponent)new UltraNumericEditor()).License;
+			Assert.NotNull(license);
+			Assert.NotEqual(Infragistics.Shared.LicenseStatus.Licensed, license.Status);
+		}
 	}
 }
