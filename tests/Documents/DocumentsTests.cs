@@ -99,6 +99,18 @@ namespace Tests.Documents
 		}
 
 		[Fact]
+		public void PdfFillsWithAGradientAsAShadingPattern()
+		{
+			Report report = new Report();
+			ICanvas canvas = report.AddSection().AddCanvas();
+			canvas.Brush = new G.LinearGradientBrush(new G.Color(255, 0, 0), new G.Color(0, 0, 255), 0);
+			canvas.DrawRectangle(10, 10, 200, 50, G.PaintMode.Fill);
+			string raw = Encoding.GetEncoding(28591).GetString(Publish(report, FileFormat.PDF));
+			Assert.Contains("/PatternType 2", raw);
+			Assert.Contains("/ShadingType 2", raw);
+		}
+
+		[Fact]
 		public void LongTableBreaksAcrossPages()
 		{
 			Report report = MakeReport(150);
