@@ -373,6 +373,23 @@ namespace Infragistics.Excel.Serialization.BIFF8
 				this.workbookStream = null;
 			}
 
+			// Numbers shown with a date format are dates, whichever cell record held them.
+			foreach ( Worksheet worksheet in this.Workbook.Worksheets )
+			{
+				foreach ( WorksheetRow row in worksheet.Rows )
+				{
+					if ( row.HasCells == false )
+						continue;
+
+					foreach ( WorksheetCell cell in row.Cells )
+					{
+						object value = cell.ValueInternal;
+						if ( value is double && cell.HasCellFormat && CellValueRecordBase.IsDateFormat( cell.CellFormatInternal.Element.FormatString ) )
+							cell.InternalSetValue( DateTime.FromOADate( (double)value ), false );
+					}
+				}
+			}
+
 			if ( this.selectedWorksheetIndex > 0 && this.selectedWorksheetIndex < this.Workbook.Worksheets.Count )
 				this.Workbook.WindowOptions.SelectedWorksheet = this.Workbook.Worksheets[ this.selectedWorksheetIndex ];
 		}

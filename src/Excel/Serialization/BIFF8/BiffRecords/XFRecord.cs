@@ -33,7 +33,7 @@ namespace Infragistics.Excel.Serialization.BIFF8.BiffRecords
 				format.FontInternal = manager.Fonts[ fontIndex ];
 
 			string formatString;
-			if ( numberFormatIndex != 0 && manager.NumberFormats.TryGetValue( numberFormatIndex, out formatString ) )
+			if ( numberFormatIndex != 0 && manager.NumberFormats.TryGetValue( numberFormatIndex, out formatString ) && formatString != "General" )
 				format.FormatString = formatString;
 
 			format.Style = ( protection & 0x0004 ) != 0;
