@@ -34,6 +34,7 @@ namespace Examples
 			{
 				e.Layout.Bands[0].Columns["TypeID"].Hidden = true;
 				e.Layout.Bands[0].Columns["TypeName"].Header.Caption = "Type";
+				e.Layout.Bands[0].Columns["TypeName"].Width = 120;
 				e.Layout.Bands[1].Columns["TypeID"].Hidden = true;
 				e.Layout.Bands[1].Columns["Amount"].Format = "C";
 				e.Layout.Bands[1].Columns["Amount"].CellAppearance.TextHAlign = HAlign.Right;
@@ -51,6 +52,7 @@ namespace Examples
 				e.Layout.Override.GroupByRowAppearance.FontData.Bold = DefaultableBoolean.True;
 				UltraGridBand band = e.Layout.Bands[0];
 				band.Columns["AccountID"].Hidden = true;
+				band.Columns["TypeID"].Hidden = true;
 				band.Columns["Name"].Width = 160;
 				band.Columns["Amount"].Format = "C";
 				band.Columns["Amount"].CellAppearance.TextHAlign = HAlign.Right;

@@ -1,6 +1,6 @@
 // Stand-in for the formatted-text model of the absent Infragistics.Win framework (Infragistics.Win.FormattedLinkLabel:
-// the parsed tree of a formatted text value and its appearance resolution) and for TextOrientationInfo / TextPlacement,
-// which only the grid's document exporter uses. The parser reads the markup as XML: p, span, b, strong, i, em, u,
+// the parsed tree of a formatted text value and its appearance resolution) and for TextPlacement, which only the grid's
+// document exporter uses. The parser reads the markup as XML: p, span, b, strong, i, em, u,
 // a href, img src, br and hr, and plain text.
 using System;
 using System.Collections;
@@ -10,17 +10,6 @@ using System.Xml;
 
 namespace Infragistics.Win
 {
-	/// <summary>How text is rotated in a cell; only Horizontal is drawn by the stand-in grid.</summary>
-	public class TextOrientationInfo
-	{
-		private readonly int degrees;
-		public TextOrientationInfo(int degrees) { this.degrees = degrees; }
-		public static readonly TextOrientationInfo Horizontal = new TextOrientationInfo(0);
-		public int Degrees { get { return this.degrees; } }
-		public override bool Equals(object obj) { TextOrientationInfo o = obj as TextOrientationInfo; return o != null && o.degrees == this.degrees; }
-		public override int GetHashCode() { return this.degrees; }
-	}
-
 	/// <summary>Where text goes relative to an image in the same cell.</summary>
 	public enum TextPlacement { AboveImage = 0, BelowImage, LeftOfImage, RightOfImage }
 }
@@ -28,9 +17,6 @@ namespace Infragistics.Win
 namespace Infragistics.Win.FormattedLinkLabel
 {
 	public enum LineAlignment { Default = 0, Left, Center, Right, Justify }
-
-	[Flags]
-	public enum GdiDrawStringFlags { None = 0 }
 
 	/// <summary>A length from a style: pixels or a percentage.</summary>
 	public struct StyleLength

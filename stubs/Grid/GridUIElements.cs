@@ -19,10 +19,10 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGridLayout Layout { get { return this.layout; } }
 
-		public override void VerifyChildElements(bool recursive)
+		protected override void VerifyChildElements(ControlUIElementBase controlElement, bool recursive)
 		{
 			if (this.Control == null) return;
-			base.VerifyChildElements(recursive);
+			base.VerifyChildElements(controlElement, recursive);
 		}
 	}
 
@@ -171,6 +171,12 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if (row.IsActiveRow) { MergeOverride(bo, lo, OverrideAppearanceIndex.ActiveRow, ref data, ref flags); }
 				if (row.Selected) { MergeOverride(bo, lo, OverrideAppearanceIndex.SelectedRow, ref data, ref flags); }
+				// Without a selected-row appearance, selected rows take the system highlight colours.
+				if (row.Selected && !row.IsGroupByRow)
+				{
+					if ((flags & AppearancePropFlags.BackColor) != 0) { data.BackColor = SystemColors.Highlight; flags &= ~AppearancePropFlags.BackColor; }
+					if ((flags & AppearancePropFlags.ForeColor) != 0) { data.ForeColor = SystemColors.HighlightText; flags &= ~AppearancePropFlags.ForeColor; }
+				}
 			}
 			if (row.HasAppearance) row.Appearance.MergeData(ref data, ref flags);
 			if (column != null)

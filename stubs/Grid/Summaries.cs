@@ -108,6 +108,26 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public int GetFixedFooterAreaHeight(UltraGridSummaryRow summaryRow) { return 0; }
+
+		/// <summary>The footer shows one line per summary a column holds, no caption line.</summary>
+		public int GetCaptionAreaHeight(UltraGridSummaryRow summaryRow) { return 0; }
+		public int GetFreeFormFooterAreaHeight(UltraGridSummaryRow summaryRow) { return 0; }
+		public int GetFreeFormSummaryLineHeight(int index, UltraGridSummaryRow summaryRow) { return 18; }
+		public string SummaryFooterCaptionResolved { get { return string.Empty; } }
+
+		public void ResolveSummaryFooterAppearance(UltraGridSummaryRow summaryRow, ref AppearanceData appData, ref AppearancePropFlags flags)
+		{
+			UltraGridLayout layout = this.rows.Band != null ? this.rows.Band.Layout : null;
+			if (layout != null && layout.HasOverrideInternal && layout.Override.HasSummaryFooterAppearance)
+				layout.Override.SummaryFooterAppearance.MergeData(ref appData, ref flags);
+		}
+
+		public void ResolveSummaryFooterCaptionAppearance(ref AppearanceData appData, ref AppearancePropFlags flags)
+		{
+			UltraGridLayout layout = this.rows.Band != null ? this.rows.Band.Layout : null;
+			if (layout != null && layout.HasOverrideInternal && layout.Override.HasSummaryFooterCaptionAppearance)
+				layout.Override.SummaryFooterCaptionAppearance.MergeData(ref appData, ref flags);
+		}
 		public int GetFixedSummaryLineHeight(int index, UltraGridSummaryRow summaryRow) { return 18; }
 
 		public IEnumerator<SummaryValue> GetEnumerator() { return this.items.GetEnumerator(); }

@@ -16,8 +16,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly List<DisplayItem> items = new List<DisplayItem>();
 		private List<UltraGridColumn> shownColumns = new List<UltraGridColumn>();
 		private bool syncing;
+		private bool keyNavigation;
 		private readonly Dictionary<string, Font> fonts = new Dictionary<string, Font>();
-		private EditorWithText editor;
 
 		/// <summary>One line of the display: a row, or the column headers of a child band's rows.</summary>
 		private sealed class DisplayItem
@@ -69,7 +69,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.view.MouseDown += (s, e) => this.OnMouseDown(e);
 			this.view.MouseUp += (s, e) => this.OnMouseUp(e);
 			this.view.MouseMove += (s, e) => this.OnMouseMove(e);
-			this.view.KeyUp += (s, e) => this.OnKeyUp(e);
+			this.view.KeyUp += (s, e) => { this.keyNavigation = false; this.OnKeyUp(e); };
 			this.view.KeyPress += (s, e) => this.OnKeyPress(e);
 			this.Controls.Add(this.view);
 		}
@@ -148,8 +148,11 @@ namespace Infragistics.Win.UltraWinGrid
 				default: this.view.ScrollBars = ScrollBars.Both; break;
 			}
 			this.view.BorderStyle = layout.BorderStyle == UIElementBorderStyle.None || layout.BorderStyle == UIElementBorderStyle.Default ? BorderStyle.None : BorderStyle.FixedSingle;
-			Color back = layout.HasAppearance ? layout.Appearance.BackColor : Color.Empty;
-			this.view.BackgroundColor = GridAppearance.Opaque(back, this.Parent != null ? GridAppearance.Opaque(this.Parent.BackColor, SystemColors.Window) : SystemColors.Window);
+			// A transparent layout background shows the parent's colour; no layout background is the window colour.
+			if (layout.HasAppearance && layout.Appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor))
+				this.view.BackgroundColor = GridAppearance.Opaque(layout.Appearance.BackColor, this.Parent != null ? GridAppearance.Opaque(this.Parent.BackColor, SystemColors.Window) : SystemColors.Window);
+			else
+				this.view.BackgroundColor = SystemColors.Window;
 			this.view.RowHeadersVisible = layout.HasOverrideInternal && layout.Override.RowSelectors == DefaultableBoolean.True;
 			this.view.GridColor = SystemColors.ControlLight;
 			UltraGridBand first = layout.Bands.Count > 0 ? layout.Bands[0] : null;
@@ -162,21 +165,33 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridColumn> cols = new List<UltraGridColumn>();
 			UltraGridLayout layout = this.DisplayLayout;
 			if (layout.Bands.Count > 0) cols = layout.Bands[0].Columns.VisibleOrdered;
-			bool same = cols.Count == this.shownColumns.Count && cols.Count == this.view.Columns.Count;
+			// Child bands' rows use the same view columns by position, so there are as many as the widest band needs.
+			int count = Math.Max(1, cols.Count);
+			foreach (UltraGridBand b in layout.Bands)
+				if (!b.HiddenResolved) count = Math.Max(count, b.Columns.VisibleOrdered.Count);
+			bool same = count == this.view.Columns.Count && cols.Count == this.shownColumns.Count;
 			for (int i = 0; same && i < cols.Count; i++) same = cols[i] == this.shownColumns[i];
 			if (!same)
 			{
 				this.view.Columns.Clear();
-				foreach (UltraGridColumn c in cols)
+				for (int i = 0; i < count; i++)
 				{
 					DataGridViewColumn dc = new DataGridViewTextBoxColumn();
-					dc.SortMode = DataGridViewColumnSortMode.Programmatic;
+					dc.SortMode = i < cols.Count ? DataGridViewColumnSortMode.Programmatic : DataGridViewColumnSortMode.NotSortable;
 					this.view.Columns.Add(dc);
 				}
-				// A grid with no columns still shows its group-by rows in one column.
-				if (cols.Count == 0 && layout.Bands.Count > 0)
-					this.view.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable });
 				this.shownColumns = cols;
+			}
+			for (int i = cols.Count; i < count; i++)
+			{
+				int w = 0;
+				foreach (UltraGridBand b in layout.Bands)
+				{
+					List<UltraGridColumn> bc = b.Columns.VisibleOrdered;
+					if (i < bc.Count) w = Math.Max(w, bc[i].Width);
+				}
+				this.view.Columns[i].HeaderText = string.Empty;
+				if (this.view.Columns[i].Width != w) this.view.Columns[i].Width = Math.Max(2, w);
 			}
 			for (int i = 0; i < cols.Count; i++)
 			{
@@ -514,12 +529,14 @@ namespace Infragistics.Win.UltraWinGrid
 			int i = this.view.CurrentCell.RowIndex;
 			if (i < 0 || i >= this.items.Count) return;
 			UltraGridRow row = this.items[i].Row;
-			if (row != null && row != this.ActiveRow && (Control.MouseButtons & MouseButtons.Left) == 0)
+			// Only keyboard moves activate rows here; the view moving its current cell by itself activates nothing.
+			if (row != null && row != this.ActiveRow && this.keyNavigation)
 				this.UserSelectRow(row, false);
 		}
 
 		private void OnViewKeyDown(object sender, KeyEventArgs e)
 		{
+			this.keyNavigation = true;
 			this.OnKeyDown(e);
 			if (e.Handled) return;
 			if (e.KeyCode == Keys.Delete && !this.IsInEditMode)
@@ -608,13 +625,6 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		/// <summary>The editor of the cell being edited: a text editor over the grid's edit box.</summary>
-		protected override EmbeddableEditorBase CreateEditorFor(UltraGridCell cell)
-		{
-			if (this.editor == null) this.editor = new EditorWithText();
-			return this.editor;
-		}
-
 		#endregion Editing
 
 		protected override void Dispose(bool disposing)
@@ -623,7 +633,6 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				foreach (Font f in this.fonts.Values) if (f != null) f.Dispose();
 				this.fonts.Clear();
-				if (this.editor != null) this.editor.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -128,11 +128,19 @@ namespace Infragistics.Win.UltraWinGrid
 			return this.GetExtent(BandOrigin.RowCellArea);
 		}
 
+		/// <summary>The band's width from the origin to its right edge: its visible columns and, for a band shown under
+		/// group-by rows, the group-by rows' indentation, so group-by rows span the indented rows below them.</summary>
 		public int GetExtent(BandOrigin origin)
 		{
 			int width = 0;
 			foreach (UltraGridColumn col in this.columns.VisibleOrdered)
 				width += col.Width;
+			if (this.IsGrouped)
+			{
+				int levels = 0;
+				foreach (UltraGridColumn c in this.sortedColumns) if (c.IsGroupByColumn) levels++;
+				width += levels * this.IndentationGroupByRowResolved;
+			}
 			return width;
 		}
 
@@ -200,6 +208,12 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public int CalcGroupByConnectorsExtent() { return 0; }
 		public int CalcGroupBySummariesIndent() { return 0; }
+		public int CalcGroupBySummariesIndent(RowsCollection rows) { return 0; }
+
+		public UIElementBorderStyle BorderStyleSummaryValueResolved
+		{
+			get { return this.ResolveOverride(o => o.BorderStyleSummaryValue, UIElementBorderStyle.Default, UIElementBorderStyle.Solid); }
+		}
 
 		public int GetColumnHeaderHeight() { return 20; }
 

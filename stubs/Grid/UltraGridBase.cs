@@ -98,7 +98,13 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public IUIElementDrawFilter DrawFilter { get; set; }
+
+		/// <summary>The images that appearances name by index.</summary>
+		public ImageList ImageList { get; set; }
 		public IUIElementCreationFilter CreationFilter { get; set; }
+
+		/// <summary>Whether the grid draws without themed (3D) elements.</summary>
+		public bool IsFlatMode { get { return false; } }
 
 		public bool IsInitializing { get { return this.initializing > 0; } }
 
@@ -508,7 +514,14 @@ namespace Infragistics.Win.UltraWinGrid
 			return this.CreateEditorFor(cell);
 		}
 
-		protected virtual EmbeddableEditorBase CreateEditorFor(UltraGridCell cell) { return null; }
+		private EditorWithText textEditor;
+
+		/// <summary>The editor a cell uses: one text editor for all cells.</summary>
+		protected virtual EmbeddableEditorBase CreateEditorFor(UltraGridCell cell)
+		{
+			if (this.textEditor == null) this.textEditor = new EditorWithText();
+			return this.textEditor;
+		}
 
 		#endregion Editing
 

@@ -174,6 +174,34 @@ namespace Infragistics.Win.UltraWinGrid
 			return this.FormatValue(v);
 		}
 
+		/// <summary>The text the grid would show for the value in the row's cell of this column.</summary>
+		public string GetCellText(UltraGridRow row, object value)
+		{
+			return this.FormatValue(value);
+		}
+
+		/// <summary>The first, last, next or previous visible column of the band, in header order.</summary>
+		public UltraGridColumn GetRelatedVisibleColumn(VisibleRelation relation)
+		{
+			if (this.band == null) return null;
+			List<UltraGridColumn> cols = this.band.Columns.VisibleOrdered;
+			if (cols.Count == 0) return null;
+			int i = cols.IndexOf(this);
+			switch (relation)
+			{
+				case VisibleRelation.First: return cols[0];
+				case VisibleRelation.Last: return cols[cols.Count - 1];
+				case VisibleRelation.Next: return i >= 0 && i + 1 < cols.Count ? cols[i + 1] : null;
+				default: return i > 0 ? cols[i - 1] : null;
+			}
+		}
+
+		/// <summary>The row level of the column within its group (the stand-in grid has one level).</summary>
+		public int Level { get { return 0; } }
+
+		/// <summary>The group the column sits in (the stand-in grid does not group columns).</summary>
+		public UltraGridGroup Group { get { return null; } }
+
 		internal string FormatValue(object v)
 		{
 			if (v == null || v is DBNull) return this.NullText ?? string.Empty;
@@ -229,7 +257,7 @@ namespace Infragistics.Win.UltraWinGrid
 		#endregion Internal
 	}
 
-	public abstract class HeaderBase
+	public abstract class HeaderBase : Infragistics.Win.Layout.ILayoutItem
 	{
 		private string caption;
 		private AppearanceBase appearance;
@@ -259,6 +287,33 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool IsGroup { get { return this.Group != null; } }
 		public bool FixOnRightResolved { get { return false; } }
 		public bool FirstItem { get { return this.VisiblePosition == 0; } }
+		public TextOrientationInfo TextOrientation { get; set; }
+		public TextOrientationInfo TextOrientationResolved { get { return this.TextOrientation ?? TextOrientationInfo.Horizontal; } }
+
+		/// <summary>The header's height: its caption's height in the grid's font, with a margin.</summary>
+		public int Height
+		{
+			get
+			{
+				UltraGridBand band = this.Band;
+				System.Drawing.Font font = band != null && band.Layout != null && band.Layout.Grid != null ? band.Layout.Grid.Font : System.Windows.Forms.Control.DefaultFont;
+				return font.Height + 8;
+			}
+		}
+
+		public int Width
+		{
+			get
+			{
+				if (this.Column != null) return this.Column.Width;
+				if (this.Group != null) return this.Group.Width;
+				return this.Band != null ? this.Band.GetExtent() : 0;
+			}
+		}
+
+		System.Drawing.Size Infragistics.Win.Layout.ILayoutItem.PreferredSize { get { return new System.Drawing.Size(this.Width, this.Height); } }
+		System.Drawing.Size Infragistics.Win.Layout.ILayoutItem.MinimumSize { get { return new System.Drawing.Size(this.Column != null ? this.Column.MinWidth : 0, this.Height); } }
+		bool Infragistics.Win.Layout.ILayoutItem.IsVisible { get { return this.Column == null || !this.Column.Hidden; } }
 
 		/// <summary>Resolves the header's appearance: its own, then the Override's HeaderAppearance, then header defaults.</summary>
 		public void ResolveAppearance(ref AppearanceData appData, AppearancePropFlags flags)
@@ -354,6 +409,22 @@ namespace Infragistics.Win.UltraWinGrid
 		public int SpanX { get; set; }
 		public int SpanY { get; set; }
 		public LabelPosition LabelPosition { get; set; }
+
+		/// <summary>The header a layout item stands for (items of the stand-in grid are headers themselves).</summary>
+		public static HeaderBase GetHeaderFromLayoutItem(Infragistics.Win.Layout.ILayoutItem item)
+		{
+			HeaderBase h = item as HeaderBase;
+			if (h != null) return h;
+			UltraGridColumn c = item as UltraGridColumn;
+			return c == null ? null : c.Header;
+		}
+
+		/// <summary>The column a layout item stands for, as a layout item (its header), or null.</summary>
+		public static Infragistics.Win.Layout.ILayoutItem GetColumnFromLayoutItem(Infragistics.Win.Layout.ILayoutItem item)
+		{
+			HeaderBase h = item as HeaderBase;
+			return h != null && h.Column != null ? h.Column.Header : null;
+		}
 	}
 
 	public class Insets
@@ -397,6 +468,19 @@ namespace Infragistics.Win.UltraWinGrid
 			return s;
 		}
 		public SummarySettings Add(SummaryType type, UltraGridColumn column) { return this.Add(column.Key + type, type, column); }
+
+		/// <summary>Where the leftmost summary cell starts: the left edge of the first visible column holding a summary.</summary>
+		public int GetLeftOfLeftMostSummary(UltraGridSummaryRow summaryRow)
+		{
+			int left = 0;
+			foreach (UltraGridColumn c in this.band.Columns.VisibleOrdered)
+			{
+				foreach (SummarySettings s in this.items)
+					if (s.SourceColumn == c) return left;
+				left += c.Width;
+			}
+			return left;
+		}
 		public IEnumerator<SummarySettings> GetEnumerator() { return this.items.GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return this.items.GetEnumerator(); }
 	}

@@ -123,6 +123,11 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>Resolves the layout-level appearance (the layout's Appearance, then the grid control's colours and font).</summary>
+		public void ResolveLayoutAppearance(ref AppearanceData appData, ref AppearancePropFlags flags, bool forPrinting)
+		{
+			this.ResolveLayoutAppearance(ref appData, ref flags);
+		}
+
 		public void ResolveLayoutAppearance(ref AppearanceData appData, ref AppearancePropFlags flags)
 		{
 			if (this.appearance != null)

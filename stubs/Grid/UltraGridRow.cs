@@ -173,7 +173,12 @@ namespace Infragistics.Win.UltraWinGrid
 			return (Activation)Math.Max((int)this.Activation, (int)column.CellActivation);
 		}
 
-		public EmbeddableEditorBase GetEditorResolved(UltraGridColumn column) { return null; }
+		/// <summary>The editor that shows the column's values: a text editor (the grid formats the text with the column's Format).</summary>
+		public EmbeddableEditorBase GetEditorResolved(UltraGridColumn column)
+		{
+			UltraGridBase g = this.Grid;
+			return g != null ? g.GetCellEditor(this.Cells[column]) : null;
+		}
 
 		/// <summary>Refreshes the row; FireInitializeRow raises InitializeRow (InitializeGroupByRow for a group-by row) again.</summary>
 		public void Refresh(RefreshRow action)
@@ -403,6 +408,9 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public override bool IsSummaryRow { get { return true; } }
+
+		/// <summary>The summary row whose values a group-by row shows inside itself (the stand-in grid shows none there).</summary>
+		public static UltraGridSummaryRow GetInGroupByRowSummaryContext(UltraGridRow groupByRow) { return null; }
 		public SummaryDisplayAreaContext SummaryDisplayAreaContext { get { return SummaryDisplayAreaContext.BottomScrollingSummariesContext; } }
 	}
 

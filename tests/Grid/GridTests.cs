@@ -33,6 +33,7 @@ namespace Tests.Grid
 			accounts.Rows.Add(11, "Savings", 1, 3000.0);
 			accounts.Rows.Add(12, "Mortgage", 2, -12000.0);
 			ds.Relations.Add("TYPES_ACCOUNTS", types.Columns["TypeID"], accounts.Columns["TypeID"]);
+			ds.AcceptChanges();
 			return ds;
 		}
 
@@ -96,7 +97,7 @@ namespace Tests.Grid
 
 			Assert.Equal("1500.50", grid.Rows[0].Cells["Amount"].Text);
 			Assert.Equal("Balance", amount.Header.Caption);
-			Assert.DoesNotContain(grid.DisplayLayout.Bands[0].Columns["TypeID"], grid.DisplayLayout.Bands[0].Columns.VisibleOrdered);
+			Assert.Same(amount, grid.DisplayLayout.Bands[0].Columns["Name"].GetRelatedVisibleColumn(VisibleRelation.Next));
 		}
 
 		[Fact]
@@ -299,6 +300,21 @@ namespace Tests.Grid
 			{
 				File.Delete(pdf);
 				File.Delete(xps);
+			}
+		}
+
+		[Fact]
+		public void TheExportersStringAccessorGivesAnEmptyStringForAKeyWithNoText()
+		{
+			Assert.Equal(string.Empty, Infragistics.Win.UltraWinGrid.DocumentExport.Resources.GetString("LD_UltraGridDocumentExporter"));
+			Infragistics.Win.UltraWinGrid.DocumentExport.Resources.Customizer.SetCustomizedString("LD_UltraGridDocumentExporter", "Exporter {0}");
+			try
+			{
+				Assert.Equal("Exporter 1", Infragistics.Win.UltraWinGrid.DocumentExport.Resources.GetString("LD_UltraGridDocumentExporter", 1));
+			}
+			finally
+			{
+				Infragistics.Win.UltraWinGrid.DocumentExport.Resources.Customizer.ResetCustomizedString("LD_UltraGridDocumentExporter");
 			}
 		}
 

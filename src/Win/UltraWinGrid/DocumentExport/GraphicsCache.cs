@@ -9,7 +9,6 @@ using Infragistics.Win.UltraImageEditor;
 using Infragistics.Documents.Report;
 using Infragistics.Documents.Report.Section;
 using Infragistics.Documents.Report.Text;
-using Infragistics.Documents.Report.Document;
 using Infragistics.Documents.Report.Table;
 using Graphics = Infragistics.Documents.Graphics;
 using ContentAlignment = Infragistics.Documents.Report.ContentAlignment;
