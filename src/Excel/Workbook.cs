@@ -286,27 +286,6 @@ namespace Infragistics.Excel
 			return this.CurrentWorkbookReference.GetWorksheetReferenceString( worksheetIndex, externalReferences );
 		}
 
-		/// <summary>
-		/// Evaluates every formula of the workbook again.
-		/// </summary>
-		public void Recalculate()
-		{
-			foreach ( Worksheet worksheet in this.worksheets )
-			{
-				foreach ( WorksheetRow row in worksheet.Rows )
-				{
-					if ( row.HasCells == false )
-						continue;
-
-					foreach ( WorksheetCell cell in row.Cells )
-					{
-						if ( cell.Formula != null )
-							cell.DirtyReference();
-					}
-				}
-			}
-		}
-
 		#region Save
 
 		/// <summary>

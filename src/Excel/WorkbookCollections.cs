@@ -47,14 +47,6 @@ namespace Infragistics.Excel
 			this.styles.Add( style );
 		}
 
-		/// <summary>Adds a user-defined style based on a format.</summary>
-		public WorkbookStyle AddUserDefinedStyle( IWorksheetCellFormat styleFormat, string name )
-		{
-			WorkbookStyle style = new WorkbookUserDefinedStyle( this.workbook, styleFormat, name );
-			this.styles.Add( style );
-			return style;
-		}
-
 		/// <summary>Gets the number of styles.</summary>
 		public int Count
 		{
@@ -65,16 +57,6 @@ namespace Infragistics.Excel
 		public WorkbookStyle this[ int index ]
 		{
 			get { return this.styles[ index ]; }
-		}
-
-		/// <summary>Removes a style.</summary>
-		public bool Remove( WorkbookStyle style )
-		{
-			if ( this.styles.Remove( style ) == false )
-				return false;
-
-			style.OnRemovedFromCollection();
-			return true;
 		}
 
 		/// <summary>Gets an enumerator over the styles.</summary>

@@ -505,8 +505,7 @@ namespace Infragistics.Excel
 			return this.worksheets.IndexOf( worksheet );
 		}
 
-		/// <summary>Removes a worksheet.</summary>
-		public bool Remove( Worksheet worksheet )
+		bool ICollection<Worksheet>.Remove( Worksheet worksheet )
 		{
 			return this.worksheets.Remove( worksheet );
 		}

@@ -451,16 +451,6 @@ namespace Infragistics.Excel
 			get { return this.worksheet.Rows[ this.firstRow ].Cells[ this.firstColumn ]; }
 		}
 
-		/// <summary>
-		/// Applies a formula to every cell of the region, shifting relative references.
-		/// </summary>
-		public void ApplyFormula( string formula )
-		{
-			Formula parsed = Formula.Parse( formula, this.worksheet.Workbook.CellReferenceMode );
-			IWorksheetCell first = null;
-			this.ApplyFormulaToRegion( parsed, ref first );
-		}
-
 		internal virtual void ApplyFormulaToRegion( Formula formula, ref IWorksheetCell firstAppliedToCell )
 		{
 			for ( int r = this.firstRow; r <= this.lastRow; r++ )
