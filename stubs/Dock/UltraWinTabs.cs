@@ -51,6 +51,9 @@ namespace Infragistics.Win.UltraWinTabs
 	public interface ITabbedMdiManager
 	{
 		bool Enabled { get; }
+		string GetFormText(Form form);
+		string GetFormToolTipText(Form form);
+		Image GetFormImage(Form form);
 	}
 
 	/// <summary>Finds the tabbed MDI manager of an MDI parent form; the tree holds none.</summary>
@@ -348,6 +351,12 @@ namespace Infragistics.Win.UltraWinTabs
 			manager.SelectedTabItem = this.tabItem;
 			return true;
 		}
+	}
+
+	/// <summary>A row of tabs in a tab strip.</summary>
+	public class TabRowUIElement : UIElement
+	{
+		public TabRowUIElement(UIElement parent) : base(parent) { }
 	}
 
 	/// <summary>A button on a tab strip.</summary>

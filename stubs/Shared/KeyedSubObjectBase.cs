@@ -45,6 +45,18 @@ namespace Infragistics.Shared
 			}
 		}
 
+		/// <summary>Whether the key is set, so it is serialized.</summary>
+		protected bool ShouldSerializeKey()
+		{
+			return this.key != null && this.key.Length > 0;
+		}
+
+		/// <summary>Clears the key.</summary>
+		protected void ResetKey()
+		{
+			this.Key = null;
+		}
+
 		/// <summary>The collection the object was last added to and is still in.</summary>
 		protected KeyedSubObjectsCollectionBase PrimaryCollection { get { return this.primaryCollection; } }
 

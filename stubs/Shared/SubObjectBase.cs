@@ -13,7 +13,10 @@ namespace Infragistics.Shared
 	{
 		[NonSerialized] private SubObjectPropChangeEventHandler subObjectPropChangeHandler;
 		[NonSerialized] private bool disposed;
-		private object tag;
+		/// <summary>The name the tag is serialized under.</summary>
+		protected const string TagSerializationName = "Tag";
+
+		protected object tagValue;
 
 		/// <summary>Raised after a property of this object, or of a child it listens to, changed.</summary>
 		public event SubObjectPropChangeEventHandler SubObjectPropChanged;
@@ -25,8 +28,8 @@ namespace Infragistics.Shared
 		[Browsable(false), DefaultValue(null)]
 		public object Tag
 		{
-			get { return this.tag; }
-			set { this.tag = value; }
+			get { return this.tagValue; }
+			set { this.tagValue = value; }
 		}
 
 		/// <summary>True once <see cref="Dispose()"/> ran.</summary>
@@ -72,15 +75,40 @@ namespace Infragistics.Shared
 		}
 
 		/// <summary>True when any property differs from its default.</summary>
+		/// <summary>Whether the tag holds a value to serialize.</summary>
+		protected bool ShouldSerializeTag()
+		{
+			return this.tagValue != null;
+		}
+
+		/// <summary>Clears the tag.</summary>
+		protected void ResetTag()
+		{
+			this.tagValue = null;
+		}
+
+		/// <summary>Writes the tag under TagSerializationName when it is set and can be serialized.</summary>
+		protected void SerializeTag(System.Runtime.Serialization.SerializationInfo info)
+		{
+			if (this.ShouldSerializeTag() && Serialization.Utils.IsSafelySerializable(this.tagValue))
+				info.AddValue(TagSerializationName, this.tagValue);
+		}
+
+		/// <summary>Reads the tag written by SerializeTag.</summary>
+		protected void DeserializeTag(System.Runtime.Serialization.SerializationEntry entry)
+		{
+			this.tagValue = entry.Value;
+		}
+
 		public virtual bool ShouldSerialize()
 		{
-			return this.tag != null;
+			return this.tagValue != null;
 		}
 
 		/// <summary>Resets the properties to their defaults.</summary>
 		public virtual void Reset()
 		{
-			this.tag = null;
+			this.tagValue = null;
 		}
 
 		/// <summary>Disposes the object and tells the listeners.</summary>

@@ -6,6 +6,7 @@ namespace Infragistics.Win.UltraWinDock
 	public enum DockedLocation
 	{
 		Floating,
+		DockedFloating = Floating,
 		DockedLeft,
 		DockedRight,
 		DockedTop,
@@ -26,6 +27,7 @@ namespace Infragistics.Win.UltraWinDock
 	{
 		Docked,
 		Floating,
+		Normal,
 	}
 
 	/// <summary>A side of the host control.</summary>
@@ -51,6 +53,10 @@ namespace Infragistics.Win.UltraWinDock
 		VisualStudio2005,
 		VisualStudio2008,
 		Window7,
+		TypeGuide,
+		ExplorerBar,
+		Dialog,
+		SimpleDialog,
 	}
 
 	/// <summary>The look of pane captions.</summary>

@@ -169,3 +169,15 @@ namespace Infragistics.Win.UltraWinDock.Design
 		public static string GetString(string name, params object[] args) { return Infragistics.Shared.SR.GetString(name, args); }
 	}
 }
+
+namespace Infragistics.Win.UltraWinDock
+{
+	/// <summary>The same lookup for the code of this part that names SR without a namespace
+	/// (inside this namespace the framework's own, inaccessible SR would be found first).</summary>
+	internal static class SR
+	{
+		public static string GetString(string name) { return Infragistics.Shared.SR.GetString(name); }
+		public static string GetString(string name, params object[] args) { return Infragistics.Shared.SR.GetString(name, args); }
+		public static object GetObject(string name) { return Infragistics.Shared.SR.GetObject(name); }
+	}
+}

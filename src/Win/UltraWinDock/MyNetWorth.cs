@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Configuration;
 using Infragistics.Win;
+using Infragistics.Shared;
 
 namespace Infragistics.Win.UltraWinDock
 {

@@ -731,7 +731,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// GetImageAttributes
 		/// </summary>
 		/// <param name="drawParams">UI element draw parameters.</param>
-		internal protected override System.Drawing.Imaging.ImageAttributes GetImageAttributes(ref UIElementDrawParams drawParams)
+		protected override System.Drawing.Imaging.ImageAttributes GetImageAttributes(ref UIElementDrawParams drawParams)
 		{
 			System.Drawing.Imaging.ImageAttributes attributes = base.GetImageAttributes(ref drawParams);
 

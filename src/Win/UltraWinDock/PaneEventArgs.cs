@@ -125,7 +125,7 @@ namespace Infragistics.Win.UltraWinDock
 	public class PaneButtonEventArgs : System.EventArgs
 	{
 		// a CustomButton object
-		private PaneButton button			= null;
+		private PaneButton button;
 
 		// The pane that holds the CustomButton collection
 		private DockablePaneBase pane		= null;
@@ -184,7 +184,7 @@ namespace Infragistics.Win.UltraWinDock
 	public class CancelablePaneButtonEventArgs : System.ComponentModel.CancelEventArgs
 	{		
 		// a CustomButton object
-		private PaneButton button			= null;
+		private PaneButton button;
 
 		// The pane that holds the CustomButton collection
 		private DockablePaneBase pane		= null;

@@ -555,7 +555,7 @@ namespace Infragistics.Win.UltraWinDock
 				return Infragistics.Win.DefaultableBoolean.False;
 
 			Infragistics.Win.UltraWinDock.DockableGroupPane parentGroup = (Infragistics.Win.UltraWinDock.DockableGroupPane)(this.pane);
-			Infragistics.Win.DefaultableBoolean settings = this.ResolveShowCaptionHelper(parentGroup);
+			Infragistics.Win.DefaultableBoolean settings = ResolveShowCaptionHelper(parentGroup);
 
 			// Tab groups return False and sliding groups return True here. Only split groups,
 			// which give Default, go on to the checks below.

@@ -221,7 +221,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>
 		/// Returns true if the button should be clicked when the mouse is pressed down.
 		/// </summary>
-		protected internal override bool CanClickButton
+		protected override bool CanClickButton
 		{
 			get
 			{

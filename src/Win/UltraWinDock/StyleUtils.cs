@@ -136,6 +136,12 @@ namespace Infragistics.Win.UltraWinDock
 			return GetRole(manager, SplitterToRole(role), out orderInfo);
 		}
 
+		/// <summary>The role of an unpinned tab area.</summary>
+		internal static UIRole GetRole(UnpinnedTabArea tabArea)
+		{
+			return GetRole(tabArea, Role.UnpinnedTabArea);
+		}
+
 		/// <summary>The role of an unpinned tab area and the resolution order.</summary>
 		internal static UIRole GetRole(UnpinnedTabArea tabArea, out ResolutionOrderInfo orderInfo)
 		{

@@ -565,7 +565,7 @@ namespace Infragistics.Win.UltraWinDock
 			this.tooltip.ToolTipText = tooltip;
 			this.tooltip.Show( );
 
-			this.ResetCursorPosition( );
+			ResetCursorPosition( );
 		}
 
 		internal void HideToolTip( )

@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinDock
 	/// UltraDockManager component.
 	/// </summary>
 	public partial class UltraDockManager : 
-		Infragistics.Win.UltraWinDock.UltraComponentControlManagerBase, 
+		Infragistics.Win.UltraComponentControlManagerBase, 
 		Infragistics.Shared.IUltraLicensedComponent,
 		ISupportInitialize,
 		System.Runtime.Serialization.ISerializable, 

@@ -759,7 +759,7 @@ namespace Infragistics.Win.UltraWinDock
 
 			if (this.ShouldSerializeDefaultPaneSettings())
 				Utils.SerializeProperty(info, "DefaultPaneSettings", this.defaultPaneSettings);
-			if (this.dragWindowStyle != GroupWindowStyle.ToolWindow)
+			if (this.dragWindowStyle != DragWindowStyleDefault)
 				Utils.SerializeProperty(info, "DragWindowStyle", this.dragWindowStyle);
 
 			if (this.ShouldSerializeCursor())
@@ -837,7 +837,7 @@ namespace Infragistics.Win.UltraWinDock
 			if (this.WindowStyle != WindowStyle.OfficeXP)
 				Utils.SerializeProperty(info, "WindowStyle", this.WindowStyle);
 
-			if (this.CaptionStyle != DockAreaCaptionStyle.Standard)
+			if (this.CaptionStyle != CaptionStyle.Default)
 				Utils.SerializeProperty(info, "CaptionStyle", this.CaptionStyle);			
 
 			if (this.ShouldSerializeImageTransparentColor())
@@ -849,7 +849,7 @@ namespace Infragistics.Win.UltraWinDock
 			if (this.AlphaBlendMode != AlphaBlendMode.Optimized)
 				Utils.SerializeProperty(info, "AlphaBlendMode", this.AlphaBlendMode);
 
-			if (this.UseOsThemes != UseOSThemes.Default)
+			if (this.UseOsThemes != DefaultableBoolean.Default)
 				Utils.SerializeProperty(info, "UseOsThemes", this.UseOsThemes);
 
 			if (this.UseFlatMode != DefaultableBoolean.Default)
@@ -858,13 +858,13 @@ namespace Infragistics.Win.UltraWinDock
 			if (this.CompressUnpinnedTabs != true)
 				Utils.SerializeProperty(info, "CompressUnpinnedTabs", this.CompressUnpinnedTabs);
             
-			if (this.UnpinnedTabStyle != UnpinnedTabStyle.Classic)
+			if (this.UnpinnedTabStyle != Infragistics.Win.UltraWinTabs.TabStyle.Default)
 				Utils.SerializeProperty(info, "UnpinnedTabStyle", this.UnpinnedTabStyle);            
 
 			if ( this.UnpinnedTabHoverAction != UnpinnedTabHoverAction.None )
 				Utils.SerializeProperty( info, "UnpinnedTabHoverAction", this.UnpinnedTabHoverAction );
 
-			if ( this.LayoutStyle != LayoutStyle.VS2005 )
+			if ( this.LayoutStyle != LayoutStyleDefault )
 				Utils.SerializeProperty( info, "LayoutStyle", this.LayoutStyle );
 
 
@@ -884,7 +884,7 @@ namespace Infragistics.Win.UltraWinDock
 				}
 			}
 
-			if ( this.ShowMenuButton != ShowMenuButton.Default )
+			if ( this.ShowMenuButton != DefaultableBoolean.Default )
 				Utils.SerializeProperty( info, "ShowMenuButton", this.ShowMenuButton );
 
 			if ( this.ShouldSerializeNavigatorSettings() )

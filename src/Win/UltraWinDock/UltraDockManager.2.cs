@@ -678,7 +678,7 @@ namespace Infragistics.Win.UltraWinDock
                 
                 // Both width and height must reach MinimumImageSize. A size that is large enough
                 // in only one dimension throws.
-                if ( value.Width < this.MinimumImageSize.Width || value.Height < this.MinimumImageSize.Height )
+                if ( value.Width < MinimumImageSize.Width || value.Height < MinimumImageSize.Height )
                     throw new ArgumentOutOfRangeException( string.Format( SR.GetString( "LE_V2_Exception_42" ), MinimumImageSize.ToString( ) ) );
 
                 this.imageSizeCaption = value;
@@ -699,7 +699,7 @@ namespace Infragistics.Win.UltraWinDock
         {
             // DefaultImageSize works as the "not set" marker. The resolved property replaces it
             // with DefaultImageSizeCaption, and only other sizes are written to designer code.
-            return this.imageSizeCaption != this.DefaultImageSize;
+            return this.imageSizeCaption != DefaultImageSize;
         }
 
         /// <summary>
@@ -711,7 +711,7 @@ namespace Infragistics.Win.UltraWinDock
             // The reset goes through the setter, so the minimum-size check, the invalidation and
             // the notification all run. If the two sizes are already equal, the setter returns
             // early and does nothing.
-            this.ImageSizeCaption = this.DefaultImageSize;
+            this.ImageSizeCaption = DefaultImageSize;
         }
 
         /// <summary>
@@ -733,7 +733,7 @@ namespace Infragistics.Win.UltraWinDock
             {
                 // Only the exact DefaultImageSize value maps to the caption default. Any other
                 // size that passed the minimum check is used as given.
-                return this.imageSizeCaption == this.DefaultImageSize ? this.DefaultImageSizeCaption : this.imageSizeCaption;
+                return this.imageSizeCaption == DefaultImageSize ? DefaultImageSizeCaption : this.imageSizeCaption;
             }
         }
 
@@ -762,7 +762,7 @@ namespace Infragistics.Win.UltraWinDock
                 if ( this.imageSizeTab == value )
                     return;
                 
-                if ( value.Width < this.MinimumImageSize.Width || value.Height < this.MinimumImageSize.Height )
+                if ( value.Width < MinimumImageSize.Width || value.Height < MinimumImageSize.Height )
                     throw new ArgumentOutOfRangeException( string.Format( SR.GetString( "LE_V2_Exception_43" ), MinimumImageSize.ToString( ) ) );
 
                 this.imageSizeTab = value;
@@ -791,7 +791,7 @@ namespace Infragistics.Win.UltraWinDock
         /// <returns>True if <b>ImageSizeTab</b> needs to be serialized; false if default.</returns>
         protected bool ShouldSerializeImageSizeTab()
         {
-            return this.imageSizeTab != this.DefaultImageSize;
+            return this.imageSizeTab != DefaultImageSize;
         }
 
         /// <summary>
@@ -800,7 +800,7 @@ namespace Infragistics.Win.UltraWinDock
         [ EditorBrowsable( EditorBrowsableState.Advanced ) ]
         public void ResetImageSizeTab()
         {
-            this.ImageSizeTab = this.DefaultImageSize;
+            this.ImageSizeTab = DefaultImageSize;
         }
 
         /// <summary>
@@ -822,7 +822,7 @@ namespace Infragistics.Win.UltraWinDock
             {
                 // The tab image falls back to DefaultResolvedImageSize, which is a different
                 // default from the one the caption uses.
-                return this.imageSizeTab == this.DefaultImageSize ? this.DefaultResolvedImageSize : this.imageSizeTab;
+                return this.imageSizeTab == DefaultImageSize ? DefaultResolvedImageSize : this.imageSizeTab;
             }
         }
 

@@ -825,7 +825,7 @@ namespace Infragistics.Win.UltraWinDock
             get { return this.isDisposing; }
         }
 
-        protected internal override void ManagedControlInitialized(Control control)
+        protected override void ManagedControlInitialized(Control control)
         {
             if (control == null)
                 return;

@@ -570,6 +570,95 @@ namespace Infragistics.Win.UltraWinDock
 
 		#endregion // FindForm
 
+		#region ScreenFromRectangle
+
+		/// <summary>The screen that holds the largest part of <paramref name="rect"/>.</summary>
+		internal static Screen ScreenFromRectangle( Rectangle rect )
+		{
+			return Screen.FromRectangle( rect );
+		}
+
+		#endregion // ScreenFromRectangle
+
+		#region Add/RemoveMessageFilter
+
+		/// <summary>Adds a message filter to the application's message pump.</summary>
+		internal static void AddMessageFilter( IMessageFilter filter )
+		{
+			Application.AddMessageFilter( filter );
+		}
+
+		/// <summary>Removes a message filter added by AddMessageFilter.</summary>
+		internal static void RemoveMessageFilter( IMessageFilter filter )
+		{
+			Application.RemoveMessageFilter( filter );
+		}
+
+		#endregion // Add/RemoveMessageFilter
+
+		#region CreateSolidBrush
+
+		/// <summary>A new brush of <paramref name="color"/>; the caller disposes it.</summary>
+		internal static SolidBrush CreateSolidBrush( Color color )
+		{
+			return new SolidBrush( color );
+		}
+
+		#endregion // CreateSolidBrush
+
+		#region StripMnemonics
+
+		/// <summary>The text without its mnemonic markers: a single '&amp;' is dropped, "&amp;&amp;" becomes '&amp;'.</summary>
+		internal static string StripMnemonics( string text )
+		{
+			if ( text == null || text.IndexOf( '&' ) < 0 )
+				return text;
+
+			System.Text.StringBuilder sb = new System.Text.StringBuilder( text.Length );
+			for ( int i = 0; i < text.Length; i++ )
+			{
+				if ( text[i] == '&' )
+				{
+					if ( i + 1 < text.Length && text[i + 1] == '&' )
+					{
+						sb.Append( '&' );
+						i++;
+					}
+					continue;
+				}
+				sb.Append( text[i] );
+			}
+			return sb.ToString( );
+		}
+
+		#endregion // StripMnemonics
+
+		#region IsFormOrOwnedFormActive
+
+		/// <summary>
+		/// Whether the active form is <paramref name="form"/>, a form it owns (at any depth), or
+		/// one of <paramref name="otherForms"/>.
+		/// </summary>
+		internal static bool IsFormOrOwnedFormActive( Form form, System.Collections.IList otherForms )
+		{
+			Form active = Utilities.ActiveForm;
+			if ( active == null )
+				return false;
+
+			if ( otherForms != null && otherForms.Contains( active ) )
+				return true;
+
+			for ( Form f = active; f != null; f = Utilities.GetOwner( f ) )
+			{
+				if ( f == form )
+					return true;
+			}
+
+			return false;
+		}
+
+		#endregion // IsFormOrOwnedFormActive
+
 		#region FocusControl
 
 		
