@@ -118,12 +118,12 @@ namespace Infragistics.Win
 		public bool UseAppStyling { get; set; } = true;
 		[DefaultValue(DefaultableBoolean.Default)]
 		public DefaultableBoolean UseOsThemes { get; set; }
-		[DefaultValue(false)]
-		public bool UseFlatMode { get; set; }
+		[DefaultValue(DefaultableBoolean.Default)]
+		public DefaultableBoolean UseFlatMode { get; set; }
 		[DefaultValue(TextRenderingMode.Default)]
 		public TextRenderingMode TextRenderingMode { get; set; }
 		public bool SupportThemes { get { return false; } }
-		public virtual bool IsFlatMode { get { return this.UseFlatMode; } }
+		public virtual bool IsFlatMode { get { return this.UseFlatMode == DefaultableBoolean.True; } }
 		internal static bool IsUpdatingHelper(Control control) { return false; }
 		public UIRole MainRole { get { return null; } }
 

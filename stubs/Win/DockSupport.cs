@@ -140,8 +140,8 @@ namespace Infragistics.Win
 
 		public IUIElementDrawFilter DrawFilter { get; set; }
 		public IUIElementCreationFilter CreationFilter { get; set; }
-		public bool UseFlatMode { get; set; }
-		public virtual bool IsFlatMode { get { return this.UseFlatMode; } }
+		public DefaultableBoolean UseFlatMode { get; set; }
+		public virtual bool IsFlatMode { get { return this.UseFlatMode == DefaultableBoolean.True; } }
 
 		protected virtual void ChangeControlsVisibleState() { }
 		protected virtual void ChangeControlsEnabledState() { }

@@ -126,8 +126,8 @@ namespace Infragistics.Win.Misc
 		public bool ShowFocusRect { get; set; } = true;
 		[DefaultValue(true)]
 		public bool ShowOutline { get; set; } = true;
-		[DefaultValue(true)]
-		public bool UseHotTracking { get; set; } = true;
+		[DefaultValue(DefaultableBoolean.Default)]
+		public DefaultableBoolean UseHotTracking { get; set; }
 		[DefaultValue(DialogResult.None)]
 		public DialogResult DialogResult { get; set; }
 
@@ -180,7 +180,7 @@ namespace Infragistics.Win.Misc
 			get
 			{
 				if (this.Button.IsPressed && this.Button.HasPressedAppearance) return this.Button.PressedAppearance;
-				if (this.Button.IsHot && this.Button.UseHotTracking && this.Button.HasHotTrackAppearance) return this.Button.HotTrackAppearance;
+				if (this.Button.IsHot && this.Button.UseHotTracking != DefaultableBoolean.False && this.Button.HasHotTrackAppearance) return this.Button.HotTrackAppearance;
 				return null;
 			}
 		}

@@ -43,7 +43,20 @@ namespace Infragistics.Win.UltraWinTabControl
 		public object Tag { get; set; }
 		public string ToolTipText { get; set; }
 		public Infragistics.Win.Appearance Appearance { get { if (appearance == null) appearance = new Infragistics.Win.Appearance(); return appearance; } set { appearance = value; } }
-		public UltraTabPageControl TabPage { get { return tabPage; } set { tabPage = value; if (value != null) value.Tab = this; Changed(); } }
+		private Infragistics.Win.Appearance activeAppearance, selectedAppearance, clientAreaAppearance;
+		/// <summary>Merged over Appearance while the tab is the selected one.</summary>
+		public Infragistics.Win.Appearance ActiveAppearance { get { if (activeAppearance == null) activeAppearance = new Infragistics.Win.Appearance(); return activeAppearance; } set { activeAppearance = value; } }
+		public Infragistics.Win.Appearance SelectedAppearance { get { if (selectedAppearance == null) selectedAppearance = new Infragistics.Win.Appearance(); return selectedAppearance; } set { selectedAppearance = value; } }
+		/// <summary>The page's background.</summary>
+		public Infragistics.Win.Appearance ClientAreaAppearance { get { if (clientAreaAppearance == null) clientAreaAppearance = new Infragistics.Win.Appearance(); return clientAreaAppearance; } set { clientAreaAppearance = value; if (tabPage != null && value != null && value.HasPropertyBeenSet(AppearancePropFlags.BackColor)) tabPage.BackColor = value.BackColor; } }
+		internal void MergeStateAppearance(ref AppearanceData data, ref AppearancePropFlags flags)
+		{
+			if (this.Selected) { if (activeAppearance != null) activeAppearance.MergeData(ref data, ref flags); if (selectedAppearance != null) selectedAppearance.MergeData(ref data, ref flags); }
+			if (appearance != null) appearance.MergeData(ref data, ref flags);
+		}
+		/// <summary>Header width in pixels; 0 sizes the header to its text.</summary>
+		public int FixedWidth { get; set; }
+		public UltraTabPageControl TabPage { get { return tabPage; } set { tabPage = value; if (value != null) { value.Tab = this; if (clientAreaAppearance != null && clientAreaAppearance.HasPropertyBeenSet(AppearancePropFlags.BackColor)) value.BackColor = clientAreaAppearance.BackColor; } Changed(); } }
 		public UltraTabControlBase TabControl { get; internal set; }
 		public int Index { get { return TabControl == null ? -1 : TabControl.Tabs.IndexOf(this); } }
 		public bool Selected { get { return TabControl != null && TabControl.SelectedTab == this; } set { if (value && TabControl != null) TabControl.SelectedTab = this; } }
@@ -215,7 +228,7 @@ namespace Infragistics.Win.UltraWinTabControl
 					foreach (UltraTab t in this.TabControl.Tabs)
 					{
 						if (!t.Visible) { t.HeaderRect = Rectangle.Empty; continue; }
-						int w = (int)Math.Ceiling(g.MeasureString(t.Text, this.Control.Font).Width) + 16;
+						int w = t.FixedWidth > 0 ? t.FixedWidth : (int)Math.Ceiling(g.MeasureString(t.Text, this.Control.Font).Width) + 16;
 						t.HeaderRect = new Rectangle(x, 2, w, HeaderHeight - 2);
 						TabHeaderUIElement h = new TabHeaderUIElement(this, t);
 						h.Rect = t.HeaderRect;
@@ -237,7 +250,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			private UltraTab Tab { get { return (UltraTab)this.PrimaryContext; } }
 			protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 			{
-				this.Tab.Appearance.MergeData(ref appearance, ref requestedProps);
+				this.Tab.MergeStateAppearance(ref appearance, ref requestedProps);
 				if ((requestedProps & AppearancePropFlags.BackColor) != 0) { appearance.BackColor = this.Tab.Selected ? SystemColors.Window : SystemColors.Control; requestedProps &= ~AppearancePropFlags.BackColor; }
 				base.InitAppearance(ref appearance, ref requestedProps);
 			}
