@@ -103,5 +103,22 @@ namespace Tests.Win
 			Assert.NotNull(license);
 			Assert.NotEqual(Infragistics.Shared.LicenseStatus.Licensed, license.Status);
 		}
+	
+		[Fact]
+		public void IntegerEditorRoundsTypedFractionsAndEmptyTextNeedsNullable()
+		{
+			UltraNumericEditor editor = new UltraNumericEditor { MinValue = 0, MaxValue = 100 };
+			TextBox next = new TextBox();
+			using (Form form = Host(editor, next))
+			{
+				TypeAndLeave(editor, next, "6.5");
+				Assert.Equal(6, editor.Value);
+				TypeAndLeave(editor, next, "");
+				Assert.Equal(6, editor.Value);
+				editor.Nullable = true;
+				TypeAndLeave(editor, next, "");
+				Assert.Null(editor.Value);
+			}
+		}
 	}
 }
