@@ -180,7 +180,8 @@ namespace Infragistics.Win
 		protected override void OnMouseUp(MouseEventArgs e) { ControlUIElementBase main = this.ControlUIElement; if (main != null) main.ProcessMouseUp(e); base.OnMouseUp(e); }
 		protected override void OnMouseClick(MouseEventArgs e) { ControlUIElementBase main = this.ControlUIElement; if (main != null) main.ProcessClick(e.Location); base.OnMouseClick(e); }
 		protected override void OnMouseDoubleClick(MouseEventArgs e) { ControlUIElementBase main = this.ControlUIElement; if (main != null) main.ProcessDoubleClick(e.Location); base.OnMouseDoubleClick(e); }
-		protected override void OnMouseCaptureChanged(EventArgs e) { base.OnMouseCaptureChanged(e); }
+		protected override void OnKeyDown(KeyEventArgs e) { ControlUIElementBase main = this.ControlUIElement; if (main != null) main.ProcessKeyDown(e); base.OnKeyDown(e); }
+		protected override void OnKeyUp(KeyEventArgs e) { ControlUIElementBase main = this.ControlUIElement; if (main != null) main.ProcessKeyUp(e); base.OnKeyUp(e); }
 
 		internal void AccessibilityNotifyClientsInternal(AccessibleEvents accEvent, int childID) { this.AccessibilityNotifyClients(accEvent, childID); }
 

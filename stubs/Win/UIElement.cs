@@ -320,6 +320,9 @@ namespace Infragistics.Win
 		protected internal virtual void OnDoubleClick(bool adjustableArea) { }
 		internal bool CallDoubleClick() { OnDoubleClick(false); return true; }
 		protected virtual void OnCaptureAborted() { }
+		/// <summary>A key pressed while the mouse rests on the element (or one of its children); true when handled.</summary>
+		protected internal virtual bool OnKeyDown(KeyEventArgs e) { return false; }
+		protected internal virtual bool OnKeyUp(KeyEventArgs e) { return false; }
 		internal void CallCaptureAborted() { OnCaptureAborted(); }
 		public virtual bool Adjustable { get { return false; } }
 		public virtual bool PointInAdjustableArea(Point point) { return this.Adjustable && this.Rect.Contains(point); }
@@ -466,8 +469,15 @@ namespace Infragistics.Win
 			for (UIElement el = this.ElementFromPoint(point); el != null; el = el.Parent) if (el.CallDoubleClick()) return;
 		}
 		public void CaptureMouseForElement(UIElement element) { captureElement = element; if (control.IsHandleCreated) control.Capture = element != null; }
-		public void ProcessKeyDown(KeyEventArgs e) { }
-		public void ProcessKeyUp(KeyEventArgs e) { }
+		/// <summary>Hands a key to the element under the mouse, then to its ancestors, until one handles it.</summary>
+		public void ProcessKeyDown(KeyEventArgs e)
+		{
+			for (UIElement el = lastElementEntered ?? this; el != null && !e.Handled; el = el.Parent) if (el.OnKeyDown(e)) e.Handled = true;
+		}
+		public void ProcessKeyUp(KeyEventArgs e)
+		{
+			for (UIElement el = lastElementEntered ?? this; el != null && !e.Handled; el = el.Parent) if (el.OnKeyUp(e)) e.Handled = true;
+		}
 		public void CancelCapture() { UIElement cap = captureElement; captureElement = null; if (cap != null) cap.CallCaptureAborted(); }
 	}
 }
