@@ -225,10 +225,24 @@ namespace Infragistics.Win.UltraWinGrid
 			if (this.layout.Bands.Count > 1) this.RowsDirty();
 		}
 
+		private bool refreshPosted;
+
+		/// <summary>The data changed: the rows are rebuilt when next used, and the display once the messages are through,
+		/// so a load of many data rows rebuilds them once.</summary>
 		private void RowsDirty()
 		{
+			this.layout.MarkRowsStale();
 			if (this.updating > 0) { this.rowsDirty = true; return; }
-			this.layout.RefreshRows();
+			if (this.IsHandleCreated && !this.IsDisposed)
+			{
+				if (this.refreshPosted) return;
+				this.refreshPosted = true;
+				this.BeginInvoke((MethodInvoker)delegate
+				{
+					this.refreshPosted = false;
+					if (this.layout.RowsStale) this.layout.RefreshRows();
+				});
+			}
 		}
 
 		internal void OnLayoutRowsChanged(UltraGridLayout source)

@@ -114,8 +114,21 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The rows of the first band, as the grid shows them (group-by rows when the band is grouped).</summary>
 		public RowsCollection Rows
 		{
-			get { if (this.rows == null) this.rows = new RowsCollection(this.bands.Count > 0 ? this.bands[0] : null, null); return this.rows; }
+			get
+			{
+				// Data changes only mark the rows stale; they are rebuilt once, when next asked for.
+				if (this.rowsStale && !this.refreshing) this.RefreshRows();
+				if (this.rows == null) this.rows = new RowsCollection(this.bands.Count > 0 ? this.bands[0] : null, null);
+				return this.rows;
+			}
 		}
+
+		private bool rowsStale;
+		private bool refreshing;
+
+		/// <summary>Marks the rows as out of date with the data; the next use of Rows rebuilds them.</summary>
+		internal void MarkRowsStale() { this.rowsStale = true; }
+		internal bool RowsStale { get { return this.rowsStale; } }
 
 		public UltraGridUIElement UIElement
 		{
@@ -220,6 +233,20 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (this.grid != null && this.grid.IsInitializing)
 				return;
+			this.rowsStale = false;
+			this.refreshing = true;
+			try
+			{
+				this.RefreshRowsCore();
+			}
+			finally
+			{
+				this.refreshing = false;
+			}
+		}
+
+		private void RefreshRowsCore()
+		{
 			if (this.bands.Count == 0 || this.boundList == null)
 			{
 				this.rows = new RowsCollection(this.bands.Count > 0 ? this.bands[0] : null, null);
