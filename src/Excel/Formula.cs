@@ -184,6 +184,20 @@ namespace Infragistics.Excel
 			}
 		}
 
+		/// <summary>
+		/// Whether every function of the formula has a class in the calculation engine.
+		/// </summary>
+		internal bool CanEvaluate( Workbook workbook )
+		{
+			foreach ( FormulaToken token in this.postfixTokenList )
+			{
+				FunctionOperator functionToken = token as FunctionOperator;
+				if ( functionToken != null && workbook.BuiltInFunctions.ContainsKey( functionToken.Function.Name ) == false )
+					return false;
+			}
+			return true;
+		}
+
 		private void EvaluateFunction( Workbook workbook, ExcelCalcNumberStack stack, string name, int argumentCount )
 		{
 			ExcelCalcFunction function;

@@ -61,6 +61,7 @@ namespace Infragistics.Excel
 		private object value;
 		private object calculatedValue;
 		private int calculatedVersion = -1;
+		private bool hasLoadedValue;
 		private bool isCalculating;
 		private WorksheetCellFormatProxy cellFormat;
 		private WorksheetMergedCellsRegion mergedRegion;
@@ -149,6 +150,10 @@ namespace Infragistics.Excel
 				if ( formula == null )
 					return this.value;
 
+				// A result read from a file stands when the formula uses a function the engine lacks.
+				if ( this.hasLoadedValue && formula.CanEvaluate( this.worksheet.Workbook ) == false )
+					return this.calculatedValue;
+
 				if ( this.calculatedVersion != this.worksheet.Workbook.CalcVersion && this.isCalculating == false )
 				{
 					this.isCalculating = true;
@@ -230,6 +235,7 @@ namespace Infragistics.Excel
 			{
 				this.calculatedValue = value;
 				this.calculatedVersion = this.worksheet.Workbook.CalcVersion;
+				this.hasLoadedValue = true;
 			}
 		}
 
@@ -295,6 +301,7 @@ namespace Infragistics.Excel
 			this.value = value;
 			this.calculatedVersion = -1;
 			this.calculatedValue = null;
+			this.hasLoadedValue = false;
 			this.worksheet.Workbook.OnCellValueChanged();
 		}
 

@@ -249,7 +249,7 @@ namespace Infragistics.Excel.CalcEngine
 		public override ExcelCalcValue Value
 		{
 			get { return new ExcelCalcValue( CalcUtilities.ToCalcValue( this.cell.Value ) ); }
-			set { this.cell.LastCalculatedValue = value == null ? null : value.Value; }
+			set { this.cell.LastCalculatedValue = CalcUtilities.FromCalcValue( value ); }
 		}
 
 		public override IExcelCalcReference CreateReference( string inReference )
