@@ -221,6 +221,12 @@ namespace Infragistics.Excel.Serialization.BIFF8
 
 			this.WriteRecord( BIFF8RecordType.WINDOW2 );
 
+			// Frozen panes, or a split window, follow the window record.
+			DisplayOptions options = worksheet.DisplayOptions;
+			PaneSettingsBase panes = options.PanesAreFrozen ? (PaneSettingsBase)options.FrozenPaneSettings : options.UnfrozenPaneSettings;
+			if ( panes.HasHorizontalSplit || panes.HasVerticalSplit )
+				this.WriteRecord( BIFF8RecordType.PANE );
+
 			if ( worksheet.MergedCellsRegions.Count > 0 )
 				this.WriteRecord( BIFF8RecordType.MERGEDCELLS );
 
