@@ -305,6 +305,15 @@ namespace Infragistics.Excel
 			this.worksheet.Workbook.OnCellValueChanged();
 		}
 
+		/// <summary>
+		/// Whether a value of a type the file formats have no cell type for is written as its text.
+		/// </summary>
+		internal static bool IsWrittenAsText( object value )
+		{
+			return value != null && ( value is string || value is FormattedString || value is bool || value is ErrorValue || value is Formula ||
+				Infragistics.Excel.Serialization.BIFF8.BiffRecords.CellValueRecordBase.IsNumeric( value ) ) == false;
+		}
+
 		internal void SetFormulaOnCalcReference( bool canClearPreviouslyCalculatedValue )
 		{
 			if ( canClearPreviouslyCalculatedValue )
@@ -344,6 +353,8 @@ namespace Infragistics.Excel
 				serializationManager.AddStringToSharedStringTable( formattedString );
 			else if ( this.value is string )
 				serializationManager.AddStringToSharedStringTable( new FormattedString( (string)this.value ) );
+			else if ( WorksheetCell.IsWrittenAsText( this.value ) )
+				serializationManager.AddStringToSharedStringTable( new FormattedString( this.value.ToString() ) );
 
 			if ( this.comment != null )
 				hasShapes = true;

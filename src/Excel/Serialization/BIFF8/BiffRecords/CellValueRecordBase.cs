@@ -72,6 +72,8 @@ namespace Infragistics.Excel.Serialization.BIFF8.BiffRecords
 				value = ( (DateTime)value ).ToOADate();
 			else if ( value is TimeSpan )
 				value = ( (TimeSpan)value ).TotalDays;
+			else if ( WorksheetCell.IsWrittenAsText( value ) )
+				value = new FormattedString( value.ToString() );
 
 			this.SaveCellValue( manager, value, cell.LastCalculatedValue );
 		}
