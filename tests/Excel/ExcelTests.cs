@@ -97,6 +97,29 @@ namespace Tests.Excel
 		}
 
 		[Fact]
+		public void XlsKeepsStringsSplitAcrossContinueRecords()
+		{
+			// About 200 KB of shared strings: the SST record runs over many CONTINUE records.
+			Workbook workbook = new Workbook();
+			Worksheet sheet = workbook.Worksheets.Add( "Strings" );
+			for ( int i = 0; i < 2000; i++ )
+				sheet.Rows[ i ].Cells[ 0 ].Value = "Account " + i + " with a long description ü中 " + new string( (char)( 'a' + i % 26 ), i % 40 );
+
+			Worksheet loaded = SaveAndLoad( workbook, ".xls" ).Worksheets[ 0 ];
+			for ( int i = 0; i < 2000; i++ )
+				Assert.Equal( sheet.Rows[ i ].Cells[ 0 ].Value, loaded.Rows[ i ].Cells[ 0 ].Value );
+		}
+
+		[Fact]
+		public void FormulaWithUnknownFunctionIsRejected()
+		{
+			Workbook workbook = new Workbook();
+			WorksheetCell cell = workbook.Worksheets.Add( "Sheet1" ).Rows[ 0 ].Cells[ 0 ];
+			Assert.Throws<Infragistics.Excel.FormulaUtilities.FormulaParseException>( () => cell.ApplyFormula( "=NOSUCHFUNCTION(A2)" ) );
+			Assert.Null( cell.Formula );
+		}
+
+		[Fact]
 		public void LoadRejectsAStreamThatIsNoExcelFile()
 		{
 			using ( MemoryStream stream = new MemoryStream( new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 } ) )
