@@ -45,13 +45,16 @@ namespace Infragistics.UltraChart.Resources
 		public Bitmap Image { get { return this.image; } }
 
 		/// <summary>
-		/// Cuts the piece out of the skin image, whose origin lies at the given offset.
+		/// Cuts the piece out of the skin image, whose origin lies at the given offset. Without a
+		/// skin image the piece stays blank.
 		/// </summary>
 		public void Load(Image skin, int offsetX, int offsetY)
 		{
 			if (this.image != null)
 				this.image.Dispose();
-			this.image = new Bitmap(this.bounds.Width, this.bounds.Height);
+			this.image = new Bitmap(Math.Max(1, this.bounds.Width), Math.Max(1, this.bounds.Height));
+			if (skin == null)
+				return;
 			using (Graphics g = Graphics.FromImage(this.image))
 			{
 				g.DrawImage(skin, new Rectangle(0, 0, this.bounds.Width, this.bounds.Height),

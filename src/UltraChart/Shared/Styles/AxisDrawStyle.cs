@@ -37,7 +37,7 @@ namespace Infragistics.UltraChart.Shared.Styles
 		public const int Horizontal = AxisStyle.OrientationHorizontal;
 		public const int Vertical = AxisStyle.OrientationVertical;
 		public const int MajorLabels = AxisStyle.MajorLabelVisible;
-		public const int ItemLabels = AxisStyle.MinorLabelVisible;
+		public const int ItemLabels = AxisStyle.MajorLabelVisible;
 	}
 }
 

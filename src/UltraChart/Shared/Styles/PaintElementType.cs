@@ -1,7 +1,7 @@
 namespace Infragistics.UltraChart.Shared.Styles
 {
 	/// <summary>
-	/// How a paint element fills an area.
+	/// How a paint element fills an area. Null is None: an element of that type is unset, and the series or color model supplies the paint.
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public enum PaintElementType
@@ -13,6 +13,6 @@ namespace Infragistics.UltraChart.Shared.Styles
 		Image,
 		Texture,
 		CustomBrush,
-		Null
+		Null = None
 	}
 }

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Shared.Styles;
+using Infragistics.Win.UltraWinChart;
+using Xunit;
+
+namespace Tests.Chart
+{
+	public class ChartTests
+	{
+		// Four months of two accounts, as the program's net-worth tables hold them.
+		static DataTable Table()
+		{
+			DataTable t = new DataTable();
+			t.Columns.Add("Month", typeof(string));
+			t.Columns.Add("Bank", typeof(double));
+			t.Columns.Add("Stocks", typeof(double));
+			t.Rows.Add("Jan", 10, 20);
+			t.Rows.Add("Feb", 30, 15);
+			t.Rows.Add("Mar", 25, 40);
+			t.Rows.Add("Apr", 50, 35);
+			return t;
+		}
+
+		// Draws the chart into a PNG and returns the image and the primitives of the scene.
+		static Bitmap Render(ChartType type, out List<Primitive> primitives)
+		{
+			UltraChart chart = new UltraChart();
+			chart.Width = 500;
+			chart.Height = 350;
+			chart.ChartType = type;
+			List<Primitive> seen = new List<Primitive>();
+			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.DataSource = Table();
+			chart.Data.DataBind();
+			MemoryStream png = new MemoryStream();
+			chart.SaveTo(png, ImageFormat.Png);
+			primitives = seen;
+			png.Position = 0;
+			return new Bitmap(png);
+		}
+
+		// Pixels painted with data colors: neither the white background and light gridlines nor
+		// the black axes, outlines and text. (The default color model picks random colors.)
+		static int ColoredPixels(Bitmap image)
+		{
+			int n = 0;
+			for (int y = 0; y < image.Height; y += 2)
+				for (int x = 0; x < image.Width; x += 2)
+				{
+					Color c = image.GetPixel(x, y);
+					int max = Math.Max(c.R, Math.Max(c.G, c.B));
+					int min = Math.Min(c.R, Math.Min(c.G, c.B));
+					if (min < 215 && max > 40)
+						n++;
+				}
+			return n;
+		}
+
+		static List<Primitive> OfLayer(List<Primitive> primitives, string layer)
+		{
+			return primitives.Where(p => p.Layer != null && p.Layer.GetType().Name == layer).ToList();
+		}
+
+		[Fact]
+		public void ColumnChartDrawsOneColoredBarPerValue()
+		{
+			List<Primitive> primitives;
+			using (Bitmap image = Render(ChartType.ColumnChart, out primitives))
+			{
+				List<Primitive> bars = OfLayer(primitives, "ColumnLayer").Where(p => p is Box).ToList();
+				Assert.Equal(8, bars.Count);
+				Assert.Equal(new double[] { 10, 15, 20, 25, 30, 35, 40, 50 }, bars.Select(b => Convert.ToDouble(b.Value)).OrderBy(v => v));
+				Assert.Equal(500, image.Width);
+				Assert.True(ColoredPixels(image) > 500);
+			}
+		}
+
+		[Fact]
+		public void SplineChartDrawsOneLinePerRow()
+		{
+			List<Primitive> primitives;
+			using (Bitmap image = Render(ChartType.SplineChart, out primitives))
+			{
+				List<Primitive> lines = OfLayer(primitives, "SplineLayer").Where(p => p is Polyline).ToList();
+				Assert.Equal(4, lines.Count);
+				Assert.True(ColoredPixels(image) > 100);
+			}
+		}
+
+		[Fact]
+		public void PieChart3DDrawsASliceForEveryRowOfTheFirstColumn()
+		{
+			List<Primitive> primitives;
+			using (Bitmap image = Render(ChartType.PieChart3D, out primitives))
+			{
+				List<Primitive> slices = OfLayer(primitives, "Pie3DLayer");
+				Assert.Equal(new[] { 0, 1, 2, 3 }, slices.Select(p => p.Row).Distinct().OrderBy(r => r));
+				Assert.Equal(new double[] { 10, 25, 30, 50 }, slices.Select(p => Convert.ToDouble(p.Value)).Distinct().OrderBy(v => v));
+				Assert.True(ColoredPixels(image) > 1000);
+			}
+		}
+
+		[Fact]
+		public void DoughnutChart3DDrawsASliceForEveryRowOfTheFirstColumn()
+		{
+			List<Primitive> primitives;
+			using (Bitmap image = Render(ChartType.DoughnutChart3D, out primitives))
+			{
+				List<Primitive> slices = OfLayer(primitives, "Doughnut3DLayer");
+				Assert.Equal(new[] { 0, 1, 2, 3 }, slices.Select(p => p.Row).Distinct().OrderBy(r => r));
+				Assert.True(ColoredPixels(image) > 1000);
+			}
+		}
+	}
+}
