@@ -136,7 +136,12 @@ namespace Infragistics.Win
 		/// <summary>The value being edited (edit mode) or last committed.</summary>
 		public virtual object Value
 		{
-			get { if (IsInEditMode && textBox != null) { object v; if (TryParse(textBox.Text, out v)) return v; } return value; }
+			get
+			{
+				if (IsInEditMode && textBox != null) { object v; if (TryParse(textBox.Text, out v)) return v; }
+				if (!IsInEditMode && defaultOwner != null) return defaultOwner.GetValue(null);
+				return value;
+			}
 			set { this.value = value; if (IsInEditMode && textBox != null) textBox.Text = DataValueToText(value, elementBeingEdited.Owner, elementBeingEdited.OwnerContext); OnValueChanged(); }
 		}
 		public virtual string CurrentEditText { get { return textBox != null ? textBox.Text : DataValueToText(value, null, null); } }

@@ -180,8 +180,10 @@ namespace Infragistics.Win.UltraWinEditors
 		}
 
 		public event EventHandler ValueChanged;
-		protected virtual void OnValueChanged(EventArgs args) { EventHandler h = ValueChanged; if (h != null) h(this, args); }
-		protected internal void FireValueChanged(EventArgs args) { this.OnValueChanged(args); }
+		/// <summary>Called when the value changed; raises ValueChanged.</summary>
+		protected virtual void OnValueChanged(EventArgs args) { this.FireValueChanged(args); }
+		/// <summary>Raises ValueChanged.</summary>
+		protected internal void FireValueChanged(EventArgs args) { EventHandler h = ValueChanged; if (h != null) h(this, args); }
 
 		protected override void Dispose(bool disposing)
 		{
@@ -212,7 +214,16 @@ namespace Infragistics.Win.UltraWinEditors
 
 		protected bool InternalGetValue(out object value) { value = null; return false; }
 		protected bool InternalSetValue(object value) { return false; }
-		protected void SetText(string text) { base.Text = text; }
+		/// <summary>Sets the text without raising ValueChanged.</summary>
+		protected void SetText(string text) { this.settingText = true; try { base.Text = text; } finally { this.settingText = false; } }
+		private bool settingText;
+
+		/// <summary>The text; setting a different text raises ValueChanged.</summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set { if (base.Text == (value ?? string.Empty)) return; this.SetText(value); this.OnValueChanged(EventArgs.Empty); }
+		}
 		public EmbeddableEditorOwnerBase Owner { get { return this.OwnerInfo; } }
 		internal static Form GetParentForm(Control control) { return control == null ? null : control.FindForm(); }
 
@@ -221,12 +232,11 @@ namespace Infragistics.Win.UltraWinEditors
 			this.textValue = base.Text;
 			if (this.ControlUIElement != null) this.ControlUIElement.DirtyChildElements(true);
 			base.OnTextChanged(e);
-			this.FireValueChanged(e);
 		}
 
 		internal void CommitEditText()
 		{
-			if (this.Editor.IsInEditMode) base.Text = this.Editor.CurrentEditText;
+			if (this.Editor.IsInEditMode) this.Text = this.Editor.CurrentEditText;
 		}
 
 		protected override void OnLeave(EventArgs e)
@@ -288,7 +298,8 @@ namespace Infragistics.Win.UltraWinEditors
 		public void ResetEditorSpinButtonDisplayStyle() { }
 		public object SpinIncrement { get; set; }
 
-		protected override EmbeddableEditorBase CreateEditor() { return new EditorWithMask(this.OwnerInfo); }
+		protected override EditorWithText CreateEditorWithText() { return new EditorWithMask(this.OwnerInfo); }
+		protected override EditorWithText CreateEditorWithText(EmbeddableEditorOwnerBase owner) { return new EditorWithMask(owner); }
 		public EditorWithMask EditorWithMask { get { return this.Editor as EditorWithMask; } }
 		public EditorWithMask EditorCopy { get { return this.ProvidedEditor as EditorWithMask; } }
 		public EditorWithMask GetEditor() { return this.ControlEditor as EditorWithMask; }

@@ -376,6 +376,9 @@ namespace Infragistics.Win.UltraWinEditors
 	public class DateTimeEditor : EditorWithText
 	{
 		public DateTimeEditor(EmbeddableEditorOwnerBase owner) : base(owner) { }
+		protected override Type ElementType { get { return typeof(DateTimeEditorUIElement); } }
+		protected override EmbeddableUIElementBase CreateElement(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawOuterBorders)
+		{ return new DateTimeEditorUIElement(parent, owner, this, ownerContext, includeEditElements, reserveSpaceForEditElements, drawOuterBorders, false); }
 		protected override bool TryParse(string text, out object result)
 		{
 			DateTime d; bool ok = DateTime.TryParse(text, out d); result = ok ? (object)d : null; return ok || text.Length == 0;
@@ -391,8 +394,8 @@ namespace Infragistics.Win.UltraWinEditors
 
 		protected override ControlUIElementBase ControlUIElement { get { if (this.mainElement == null || this.mainElement.Disposed) this.mainElement = new UltraDateTimeEditorUIElement(this); return this.mainElement; } }
 		public new UltraDateTimeEditorUIElement UIElement { get { return (UltraDateTimeEditorUIElement)this.ControlUIElement; } }
-		protected override EditorWithText CreateEditorWithText() { return new DateTimeEditor(this.OwnerInfo); }
-		protected override EditorWithText CreateEditorWithText(EmbeddableEditorOwnerBase owner) { return new DateTimeEditor(owner); }
+		// the date editor's owner reads the editor when it is made, so the editor is made first, without an owner
+		protected override EmbeddableEditorBase CreateEditor() { return new DateTimeEditor(null); }
 		protected override EmbeddableEditorOwnerBase CreateOwner() { return new DateTimeEditorOwner(this); }
 		public DateTimeEditor DateTimeEditor { get { return (DateTimeEditor)this.ControlEditor; } }
 		internal protected override object GetEditorValue() { return this.value; }
