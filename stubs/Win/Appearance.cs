@@ -168,11 +168,17 @@ namespace Infragistics.Win
 		public bool ShouldSerialize() { return name != null || sizeInPoints != 0 || bold != 0 || italic != 0 || underline != 0 || strikeout != 0; }
 		public void Reset() { name = null; sizeInPoints = 0; bold = italic = underline = strikeout = DefaultableBoolean.Default; }
 
-		/// <summary>True when the two fonts have the same family, size and style.</summary>
-		public static bool IsSameFont(Font baseFont, Font font)
+		/// <summary>True when these settings applied to <paramref name="baseFont"/> give a font with the family, size and style of <paramref name="font"/>.</summary>
+		public bool IsSameFont(Font baseFont, Font font)
 		{
-			if (baseFont == null || font == null) return baseFont == font;
-			return baseFont.Name == font.Name && baseFont.SizeInPoints == font.SizeInPoints && baseFont.Style == font.Style;
+			Font made = this.CreateFont(baseFont);
+			try
+			{
+				Font a = made ?? baseFont;
+				if (a == null || font == null) return a == font;
+				return a.Name == font.Name && a.SizeInPoints == font.SizeInPoints && a.Style == font.Style;
+			}
+			finally { if (made != null) made.Dispose(); }
 		}
 
 		internal void MergeInto(FontData dest, ref AppearancePropFlags requested)
