@@ -82,8 +82,3 @@ namespace Infragistics.Win.AppStyling.Definitions
 		public abstract ComponentRoleDefinition[] GetComponents();
 	}
 }
-
-namespace Infragistics.Win.AppStyling.Runtime
-{
-	public class AppStylingManagerStandIn { }
-}

@@ -207,12 +207,6 @@ namespace Infragistics.Win.Serialization
 	}
 }
 
-namespace Infragistics.Win.UltraWinTabbedMdi { internal static class TabbedMdiNamespaceMarker { } }
-
-namespace Infragistics.Win.Design.TypeEditors { internal static class TypeEditorsNamespaceMarker { } }
-
-namespace Infragistics.Win.Design.DesignerCommon { internal static class DesignerCommonNamespaceMarker { } }
-
 namespace Infragistics.Win.AppStyling
 {
 	/// <summary>Whether a style value comes before, with or after the control's own value.</summary>

@@ -5,7 +5,6 @@ using Infragistics.Win.AppStyling;
 using System.Runtime.InteropServices;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling.Definitions;
-using Infragistics.Win.AppStyling.Runtime;
 using System.Drawing.Imaging;
 using System.Collections;
 

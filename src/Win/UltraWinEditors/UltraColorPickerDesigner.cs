@@ -6,7 +6,6 @@ using System.ComponentModel.Design;
 using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.Design.Commands;
 using Infragistics.Win.Design;
 using Infragistics.Win;
 using System.Windows.Forms.Design;

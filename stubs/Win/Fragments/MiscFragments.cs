@@ -450,7 +450,6 @@ namespace Infragistics.Win.UltraWinSpellChecker
 	}
 }
 
-namespace Infragistics.Win.Design.Commands { internal static class CommandsNamespaceMarker { } }
 
 namespace Infragistics.Win.UltraWinEditors
 {
