@@ -9,6 +9,7 @@ namespace Examples
 			Parts["documents"] = DocumentsExample;
 			Parts["win"] = WinExample;
 			Parts["excel"] = ExcelExample;
+			Parts["grid"] = GridExample;
 		}
 	}
 }

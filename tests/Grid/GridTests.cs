@@ -253,6 +253,31 @@ namespace Tests.Grid
 			}
 		}
 
+		class FocusDrawFilter : IUIElementDrawFilter
+		{
+			public List<object> Cells = new List<object>();
+			public DrawPhase GetPhasesToFilter(ref UIElementDrawParams drawParams) { return DrawPhase.BeforeDrawFocus; }
+			public bool DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams)
+			{
+				Cells.Add(drawParams.Element.GetContext());
+				return true;
+			}
+		}
+
+		[Fact]
+		public void DrawFilterIsAskedAboutTheFocusOfTheCellsTheGridDraws()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			FocusDrawFilter filter = new FocusDrawFilter();
+			grid.DrawFilter = filter;
+			using (Host(grid))
+			using (Bitmap bmp = new Bitmap(500, 400))
+			{
+				grid.DrawToBitmap(bmp, new Rectangle(0, 0, 500, 400));
+				Assert.Contains(filter.Cells, c => c is UltraGridCell && ((UltraGridCell)c).Column.Key == "Name");
+			}
+		}
+
 		[Fact]
 		public void ExcelExportWritesHeadersValuesAndTheColumnFormat()
 		{
