@@ -102,7 +102,7 @@ namespace Infragistics.Win.UltraWinDock
 				// Unhook from the outgoing pane before replacing it so that pane stops notifying
 				// this window.
 				if (this.pane != null)
-					this.pane.SubObjectPropChanged -= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.pane.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 				this.pane = value;
 
@@ -116,7 +116,7 @@ namespace Infragistics.Win.UltraWinDock
 				// Hook only after the field is set, so the handler is attached to the new pane and
 				// not the old one.
 				if (this.ControlPane != null)
-					this.pane.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.pane.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 				// An element built earlier is re-pointed at the new pane; when none exists yet, it
 				// picks the pane up on creation.

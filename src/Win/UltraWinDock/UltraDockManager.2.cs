@@ -52,7 +52,7 @@ namespace Infragistics.Win.UltraWinDock
             {
                 // The handler is detached before the collection is dropped, so the discarded
                 // collection no longer raises change notifications on this manager.
-                this.appearances.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+                this.appearances.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
                 this.appearances = null;
                 this.NotifyPropChange( PropertyIds.Appearances );
             }
