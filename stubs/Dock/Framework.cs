@@ -49,7 +49,7 @@ namespace Infragistics.Win.IGControls
 	}
 }
 
-namespace Infragistics.Win.AppStyling
+namespace Infragistics.Win
 {
 	/// <summary>The kinds of spin buttons a component's roles may list.</summary>
 	public enum SpinButtonTypes
@@ -57,7 +57,10 @@ namespace Infragistics.Win.AppStyling
 		NextOrPreviousItem,
 		UpDown,
 	}
+}
 
+namespace Infragistics.Win.AppStyling
+{
 	/// <summary>The names of the framework's shared roles.</summary>
 	public static class UIRoleNames
 	{

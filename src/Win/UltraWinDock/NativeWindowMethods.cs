@@ -72,7 +72,7 @@ namespace Infragistics.Win.UltraWinDock
 		private static extern IntPtr GetWindowLongNative(IntPtr hWnd, int nIndex);
 
 		[DllImport("user32.dll", EntryPoint = "GetWindow")]
-		private static extern IntPtr GetWindowNative(IntPtr hWnd, int uCmd);
+		private static extern IntPtr GetWindowNative(IntPtr hWnd, uint uCmd);
 
 		[DllImport("user32.dll", EntryPoint = "GetParent")]
 		private static extern IntPtr GetParentNative(IntPtr hWnd);
@@ -100,7 +100,7 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		/// <summary>The window related to <paramref name="hwnd"/> (GW_* relation); zero when there is none or it can't be found.</summary>
-		internal static IntPtr GetWindow(IntPtr hwnd, int relation)
+		internal static IntPtr GetWindow(IntPtr hwnd, uint relation)
 		{
 			try { return GetWindowNative(hwnd, relation); }
 			catch (Exception e) when (IsMissingNative(e)) { return IntPtr.Zero; }
