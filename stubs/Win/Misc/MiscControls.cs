@@ -188,6 +188,8 @@ namespace Infragistics.Win.Misc
 		{
 			base.InitAppearance(ref appearance, ref requestedProps);
 			if ((requestedProps & AppearancePropFlags.BackColor) != 0 && this.Button.BackColor == Control.DefaultBackColor) { appearance.BackColor = SystemColors.Control; requestedProps &= ~AppearancePropFlags.BackColor; }
+			// a button centres its text and image unless its appearance says otherwise
+			if (!appearance.HasPropertyBeenSet(AppearancePropFlags.TextHAlign)) appearance.TextHAlign = HAlign.Center;
 		}
 		protected override void DrawBorders(ref UIElementDrawParams drawParams)
 		{
