@@ -118,5 +118,29 @@ namespace Tests.Documents
 			string raw = Encoding.GetEncoding(28591).GetString(Publish(MakeReport(150), FileFormat.PDF));
 			Assert.Matches("/Count [3-9]", raw);
 		}
+
+		// The laid-out first page of the report as XPS, without the font parts' random names.
+		static string XpsPage(Report report)
+		{
+			using (ZipArchive zip = new ZipArchive(new MemoryStream(Publish(report, FileFormat.XPS))))
+			{
+				string page = new StreamReader(zip.GetEntry("Documents/1/Pages/1.fpage").Open()).ReadToEnd();
+				return Regex.Replace(page, "Fonts/[^\"]*", "Fonts/");
+			}
+		}
+
+		[Fact]
+		public void SavedReportLoadsBackWithTheSameTextAndTable()
+		{
+			Report saved = MakeReport(3);
+			MemoryStream xml = new MemoryStream();
+			saved.Save(xml);
+			Report loaded = new Report();
+			loaded.Load(new MemoryStream(xml.ToArray()));
+			Assert.Equal(Encoding.UTF8.GetString(Publish(saved, FileFormat.PlainText)), Encoding.UTF8.GetString(Publish(loaded, FileFormat.PlainText)));
+			string page = XpsPage(loaded);
+			Assert.Contains("UnicodeString=\"Account 3\"", page);
+			Assert.Equal(XpsPage(saved), page);
+		}
 	}
 }

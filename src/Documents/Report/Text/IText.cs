@@ -20,6 +20,7 @@ namespace Infragistics.Documents.Report.Text
 		Margins Margins { get; set; }
 		Paddings Paddings { get; set; }
 		Background Background { get; set; }
+		Style StyleResolved { get; }
 
 		/// <summary>
 		/// The size the text needs when laid out alone.

@@ -9,6 +9,7 @@ using Infragistics.Documents.Report.Shapes;
 
 namespace Infragistics.Documents.Report.IO.XML
 {
+    using Image = Infragistics.Documents.Graphics.Image;
     using Converter = Infragistics.Documents.Utils.Converter;
     internal partial class Reader
     {
@@ -35,15 +36,15 @@ namespace Infragistics.Documents.Report.IO.XML
             // parts, and the second reads the prefixed attributes with the same name. The two
             // calls share one collection, so the second can add to or override what the first put
             // there.
-            this.LoadAlignment("Alignment", withAutoArea, Converter.Split(this.GetAttribute("Alignment", null)));
+            this.LoadAlignment("Alignment", withAutoArea, Converter.Split(this.GetAttribute("Alignment", (string)null)));
             this.LoadAlignment("Alignment", "Alignment", withAutoArea);
-            this.LoadBorders("Borders", withAutoArea, Converter.Split(this.GetAttribute("Borders", null)));
+            this.LoadBorders("Borders", withAutoArea, Converter.Split(this.GetAttribute("Borders", (string)null)));
             this.LoadBorders("Borders", "Borders", withAutoArea);
-            this.LoadMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", null)));
+            this.LoadMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", (string)null)));
             this.LoadMargins("Margins", "Margins", withAutoArea);
-            this.LoadPaddings("Paddings", withAutoArea, Converter.Split(this.GetAttribute("Paddings", null)));
+            this.LoadPaddings("Paddings", withAutoArea, Converter.Split(this.GetAttribute("Paddings", (string)null)));
             this.LoadPaddings("Paddings", "Paddings", withAutoArea);
-            this.LoadBackground("Background", withAutoArea, Converter.Split(this.GetAttribute("Background", null)));
+            this.LoadBackground("Background", withAutoArea, Converter.Split(this.GetAttribute("Background", (string)null)));
             this.LoadBackground("Background", "Background", withAutoArea);
             // An empty element such as <Rotator/> has no end tag. Reading children here would
             // consume the siblings of the element instead.
@@ -89,16 +90,16 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadBackground("Background", "", withAutoArea);
                                         break;
                                     case 7:
-                                        this.LoadQuickText(rotator.AddQuickText(this.GetAttribute("Content", null)));
+                                        this.LoadQuickText(rotator.AddQuickText(this.GetAttribute("Content", (string)null)));
                                         break;
                                     case 8:
                                         // The image element carries Source, Converter and
                                         // Compressor attributes. The image is built from them
                                         // before it is added. Cases 8 and 12 differ only in the
                                         // kind of shape added to the rotator.
-                                        string __ImageSource = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSource = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __Image = this.GetImage(__ImageSource, __ImageConverter, __ImageCompressor);
                                         this.LoadQuickImage(rotator.AddQuickImage(__Image));
                                         break;
@@ -112,14 +113,14 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadText(rotator.AddText());
                                         break;
                                     case 12:
-                                        string __ImageSourceX = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSourceX = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __ImageX = this.GetImage(__ImageSourceX, __ImageConverterX, __ImageCompressorX);
                                         this.LoadImage(rotator.AddImage(__ImageX));
                                         break;
                                     case 13:
-                                        this.LoadMetafile(rotator.AddMetafile(this.GetMetafile(this.GetAttribute("Source", null))));
+                                        this.LoadMetafile(rotator.AddMetafile(this.GetMetafile(this.GetAttribute("Source", (string)null))));
                                         break;
                                     case 14:
                                         this.LoadRule(rotator.AddRule());
@@ -152,13 +153,13 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadCanvas(rotator.AddCanvas());
                                         break;
                                     case 24:
-                                        this.LoadContainer(rotator.AddContainer(this.GetAttribute("Name", null)));
+                                        this.LoadContainer(rotator.AddContainer(this.GetAttribute("Name", (string)null)));
                                         break;
                                     case 25:
                                         // The Container attribute must name a container that was
                                         // loaded earlier in the document. The dictionary indexer
                                         // throws if the name has not been registered yet.
-                                        this.LoadCondition(rotator.AddCondition(this._containers[this.GetAttribute("Container", null)], this.GetAttribute("Fit", false)));
+                                        this.LoadCondition(rotator.AddCondition(this._containers[this.GetAttribute("Container", (string)null)], this.GetAttribute("Fit", false)));
                                         break;
                                     case 26:
                                         this.LoadStretcher(rotator.AddStretcher());
@@ -210,7 +211,7 @@ namespace Infragistics.Documents.Report.IO.XML
             PropertyCollection withAutoArea = new PropertyCollection();
 
             this.LoadPen("Pen", "", withAutoArea);
-            this.LoadVerticalMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", null)));
+            this.LoadVerticalMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", (string)null)));
             this.LoadVerticalMargins("Margins", "Margins", withAutoArea);
             if (_reader.IsEmptyElement == false)
             {
@@ -265,17 +266,17 @@ namespace Infragistics.Documents.Report.IO.XML
             // name that PageOrientation does not define.
             __Section.PageOrientation = (PageOrientation)System.Enum.Parse(typeof(PageOrientation), this.GetAttribute("PageOrientation", "Portrait"));
             PropertyCollection withAutoArea = new PropertyCollection();
-            this.LoadPageSize("PageSize", withAutoArea, Converter.Split(this.GetAttribute("PageSize", null)));
+            this.LoadPageSize("PageSize", withAutoArea, Converter.Split(this.GetAttribute("PageSize", (string)null)));
             this.LoadPageSize("PageSize", "PageSize", withAutoArea);
-            this.LoadAlignment("PageAlignment", withAutoArea, Converter.Split(this.GetAttribute("PageAlignment", null)));
+            this.LoadAlignment("PageAlignment", withAutoArea, Converter.Split(this.GetAttribute("PageAlignment", (string)null)));
             this.LoadAlignment("PageAlignment", "PageAlignment", withAutoArea);
-            this.LoadBorders("PageBorders", withAutoArea, Converter.Split(this.GetAttribute("PageBorders", null)));
+            this.LoadBorders("PageBorders", withAutoArea, Converter.Split(this.GetAttribute("PageBorders", (string)null)));
             this.LoadBorders("PageBorders", "PageBorders", withAutoArea);
-            this.LoadMargins("PageSpacings", withAutoArea, Converter.Split(this.GetAttribute("PageSpacings", null)));
+            this.LoadMargins("PageSpacings", withAutoArea, Converter.Split(this.GetAttribute("PageSpacings", (string)null)));
             this.LoadMargins("PageSpacings", "PageSpacings", withAutoArea);
-            this.LoadPaddings("PagePaddings", withAutoArea, Converter.Split(this.GetAttribute("PagePaddings", null)));
+            this.LoadPaddings("PagePaddings", withAutoArea, Converter.Split(this.GetAttribute("PagePaddings", (string)null)));
             this.LoadPaddings("PagePaddings", "PagePaddings", withAutoArea);
-            this.LoadBackground("PageBackground", withAutoArea, Converter.Split(this.GetAttribute("PageBackground", null)));
+            this.LoadBackground("PageBackground", withAutoArea, Converter.Split(this.GetAttribute("PageBackground", (string)null)));
             this.LoadBackground("PageBackground", "PageBackground", withAutoArea);
             // A self-closing section element still gets its page styles through the
             // UpdateProperties call at the end of this method.
@@ -345,12 +346,12 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadSegment(__Section.AddSegment());
                                         break;
                                     case 16:
-                                        this.LoadQuickText(__Section.AddQuickText(this.GetAttribute("Content", null)));
+                                        this.LoadQuickText(__Section.AddQuickText(this.GetAttribute("Content", (string)null)));
                                         break;
                                     case 17:
-                                        string __ImageSource = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSource = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __Image = this.GetImage(__ImageSource, __ImageConverter, __ImageCompressor);
                                         this.LoadQuickImage(__Section.AddQuickImage(__Image));
                                         break;
@@ -364,14 +365,14 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadText(__Section.AddText());
                                         break;
                                     case 21:
-                                        string __ImageSourceX = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSourceX = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __ImageX = this.GetImage(__ImageSourceX, __ImageConverterX, __ImageCompressorX);
                                         this.LoadImage(__Section.AddImage(__ImageX));
                                         break;
                                     case 22:
-                                        this.LoadMetafile(__Section.AddMetafile(this.GetMetafile(this.GetAttribute("Source", null))));
+                                        this.LoadMetafile(__Section.AddMetafile(this.GetMetafile(this.GetAttribute("Source", (string)null))));
                                         break;
                                     case 23:
                                         this.LoadRule(__Section.AddRule());
@@ -413,13 +414,13 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadRotator(__Section.AddRotator());
                                         break;
                                     case 36:
-                                        this.LoadContainer(__Section.AddContainer(this.GetAttribute("Name", null)));
+                                        this.LoadContainer(__Section.AddContainer(this.GetAttribute("Name", (string)null)));
                                         break;
                                     case 37:
                                         // The container named here must already have been loaded.
                                         // The indexer throws for a name that has not been
                                         // registered.
-                                        this.LoadCondition(__Section.AddCondition(this._containers[this.GetAttribute("Container", null)], this.GetAttribute("Fit", false)));
+                                        this.LoadCondition(__Section.AddCondition(this._containers[this.GetAttribute("Container", (string)null)], this.GetAttribute("Fit", false)));
                                         break;
                                     case 38:
                                         this.LoadStretcher(__Section.AddStretcher());
@@ -499,15 +500,15 @@ namespace Infragistics.Documents.Report.IO.XML
             segment.Stretch = this.GetAttribute("Stretch", segment.Stretch);
             PropertyCollection withAutoArea = new PropertyCollection();
 
-            this.LoadAlignment("Alignment", withAutoArea, Converter.Split(this.GetAttribute("Alignment", null)));
+            this.LoadAlignment("Alignment", withAutoArea, Converter.Split(this.GetAttribute("Alignment", (string)null)));
             this.LoadAlignment("Alignment", "Alignment", withAutoArea);
-            this.LoadBorders("Borders", withAutoArea, Converter.Split(this.GetAttribute("Borders", null)));
+            this.LoadBorders("Borders", withAutoArea, Converter.Split(this.GetAttribute("Borders", (string)null)));
             this.LoadBorders("Borders", "Borders", withAutoArea);
-            this.LoadMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", null)));
+            this.LoadMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", (string)null)));
             this.LoadMargins("Margins", "Margins", withAutoArea);
-            this.LoadPaddings("Paddings", withAutoArea, Converter.Split(this.GetAttribute("Paddings", null)));
+            this.LoadPaddings("Paddings", withAutoArea, Converter.Split(this.GetAttribute("Paddings", (string)null)));
             this.LoadPaddings("Paddings", "Paddings", withAutoArea);
-            this.LoadBackground("Background", withAutoArea, Converter.Split(this.GetAttribute("Background", null)));
+            this.LoadBackground("Background", withAutoArea, Converter.Split(this.GetAttribute("Background", (string)null)));
             this.LoadBackground("Background", "Background", withAutoArea);
             if (_reader.IsEmptyElement == false)
             {
@@ -553,12 +554,12 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadBackground("Background", "", withAutoArea);
                                         break;
                                     case 9:
-                                        this.LoadQuickText(segment.AddQuickText(this.GetAttribute("Content", null)));
+                                        this.LoadQuickText(segment.AddQuickText(this.GetAttribute("Content", (string)null)));
                                         break;
                                     case 10:
-                                        string __ImageSource = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSource = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __Image = this.GetImage(__ImageSource, __ImageConverter, __ImageCompressor);
                                         this.LoadQuickImage(segment.AddQuickImage(__Image));
                                         break;
@@ -572,14 +573,14 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadText(segment.AddText());
                                         break;
                                     case 14:
-                                        string __ImageSourceX = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSourceX = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __ImageX = this.GetImage(__ImageSourceX, __ImageConverterX, __ImageCompressorX);
                                         this.LoadImage(segment.AddImage(__ImageX));
                                         break;
                                     case 15:
-                                        this.LoadMetafile(segment.AddMetafile(this.GetMetafile(this.GetAttribute("Source", null))));
+                                        this.LoadMetafile(segment.AddMetafile(this.GetMetafile(this.GetAttribute("Source", (string)null))));
                                         break;
                                     case 16:
                                         this.LoadRule(segment.AddRule());
@@ -621,12 +622,12 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadRotator(segment.AddRotator());
                                         break;
                                     case 29:
-                                        this.LoadContainer(segment.AddContainer(this.GetAttribute("Name", null)));
+                                        this.LoadContainer(segment.AddContainer(this.GetAttribute("Name", (string)null)));
                                         break;
                                     case 30:
                                         // The Container attribute must name a container loaded
                                         // earlier, or the indexer throws.
-                                        this.LoadCondition(segment.AddCondition(this._containers[this.GetAttribute("Container", null)], this.GetAttribute("Fit", false)));
+                                        this.LoadCondition(segment.AddCondition(this._containers[this.GetAttribute("Container", (string)null)], this.GetAttribute("Fit", false)));
                                         break;
                                     case 31:
                                         this.LoadStretcher(segment.AddStretcher());
@@ -692,15 +693,15 @@ namespace Infragistics.Documents.Report.IO.XML
             footer.Height = this.LoadHeight(footer.Height);
             PropertyCollection withAutoArea = new PropertyCollection();
 
-            this.LoadAlignment("Alignment", withAutoArea, Converter.Split(this.GetAttribute("Alignment", null)));
+            this.LoadAlignment("Alignment", withAutoArea, Converter.Split(this.GetAttribute("Alignment", (string)null)));
             this.LoadAlignment("Alignment", "Alignment", withAutoArea);
-            this.LoadBorders("Borders", withAutoArea, Converter.Split(this.GetAttribute("Borders", null)));
+            this.LoadBorders("Borders", withAutoArea, Converter.Split(this.GetAttribute("Borders", (string)null)));
             this.LoadBorders("Borders", "Borders", withAutoArea);
-            this.LoadMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", null)));
+            this.LoadMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", (string)null)));
             this.LoadMargins("Margins", "Margins", withAutoArea);
-            this.LoadPaddings("Paddings", withAutoArea, Converter.Split(this.GetAttribute("Paddings", null)));
+            this.LoadPaddings("Paddings", withAutoArea, Converter.Split(this.GetAttribute("Paddings", (string)null)));
             this.LoadPaddings("Paddings", "Paddings", withAutoArea);
-            this.LoadBackground("Background", withAutoArea, Converter.Split(this.GetAttribute("Background", null)));
+            this.LoadBackground("Background", withAutoArea, Converter.Split(this.GetAttribute("Background", (string)null)));
             this.LoadBackground("Background", "Background", withAutoArea);
             if (_reader.IsEmptyElement == false)
             {
@@ -733,12 +734,12 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadBackground("Background", "", withAutoArea);
                                         break;
                                     case 7:
-                                        this.LoadQuickText(footer.AddQuickText(this.GetAttribute("Content", null)));
+                                        this.LoadQuickText(footer.AddQuickText(this.GetAttribute("Content", (string)null)));
                                         break;
                                     case 8:
-                                        string __ImageSource = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSource = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __Image = this.GetImage(__ImageSource, __ImageConverter, __ImageCompressor);
                                         this.LoadQuickImage(footer.AddQuickImage(__Image));
                                         break;
@@ -752,14 +753,14 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadText(footer.AddText());
                                         break;
                                     case 12:
-                                        string __ImageSourceX = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSourceX = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __ImageX = this.GetImage(__ImageSourceX, __ImageConverterX, __ImageCompressorX);
                                         this.LoadImage(footer.AddImage(__ImageX));
                                         break;
                                     case 13:
-                                        this.LoadMetafile(footer.AddMetafile(this.GetMetafile(this.GetAttribute("Source", null))));
+                                        this.LoadMetafile(footer.AddMetafile(this.GetMetafile(this.GetAttribute("Source", (string)null))));
                                         break;
                                     case 14:
                                         this.LoadRule(footer.AddRule());
@@ -798,7 +799,7 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadRotator(footer.AddRotator());
                                         break;
                                     case 26:
-                                        this.LoadContainer(footer.AddContainer(this.GetAttribute("Name", null)));
+                                        this.LoadContainer(footer.AddContainer(this.GetAttribute("Name", (string)null)));
                                         break;
                                     // A footer cannot hold conditions, stretchers, page breaks or
                                     // nested segments. Those names fall through to this branch or
@@ -848,15 +849,15 @@ namespace Infragistics.Documents.Report.IO.XML
             header.Height = this.LoadHeight(header.Height);
             PropertyCollection withAutoArea = new PropertyCollection();
 
-            this.LoadAlignment("Alignment", withAutoArea, Converter.Split(this.GetAttribute("Alignment", null)));
+            this.LoadAlignment("Alignment", withAutoArea, Converter.Split(this.GetAttribute("Alignment", (string)null)));
             this.LoadAlignment("Alignment", "Alignment", withAutoArea);
-            this.LoadBorders("Borders", withAutoArea, Converter.Split(this.GetAttribute("Borders", null)));
+            this.LoadBorders("Borders", withAutoArea, Converter.Split(this.GetAttribute("Borders", (string)null)));
             this.LoadBorders("Borders", "Borders", withAutoArea);
-            this.LoadMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", null)));
+            this.LoadMargins("Margins", withAutoArea, Converter.Split(this.GetAttribute("Margins", (string)null)));
             this.LoadMargins("Margins", "Margins", withAutoArea);
-            this.LoadPaddings("Paddings", withAutoArea, Converter.Split(this.GetAttribute("Paddings", null)));
+            this.LoadPaddings("Paddings", withAutoArea, Converter.Split(this.GetAttribute("Paddings", (string)null)));
             this.LoadPaddings("Paddings", "Paddings", withAutoArea);
-            this.LoadBackground("Background", withAutoArea, Converter.Split(this.GetAttribute("Background", null)));
+            this.LoadBackground("Background", withAutoArea, Converter.Split(this.GetAttribute("Background", (string)null)));
             this.LoadBackground("Background", "Background", withAutoArea);
             if (_reader.IsEmptyElement == false)
             {
@@ -889,12 +890,12 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadBackground("Background", "", withAutoArea);
                                         break;
                                     case 7:
-                                        this.LoadQuickText(header.AddQuickText(this.GetAttribute("Content", null)));
+                                        this.LoadQuickText(header.AddQuickText(this.GetAttribute("Content", (string)null)));
                                         break;
                                     case 8:
-                                        string __ImageSource = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSource = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __Image = this.GetImage(__ImageSource, __ImageConverter, __ImageCompressor);
                                         this.LoadQuickImage(header.AddQuickImage(__Image));
                                         break;
@@ -908,14 +909,14 @@ namespace Infragistics.Documents.Report.IO.XML
                                         this.LoadText(header.AddText());
                                         break;
                                     case 12:
-                                        string __ImageSourceX = this.GetAttribute("Source", null);
-                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+                                        string __ImageSourceX = this.GetAttribute("Source", (string)null);
+                                        ImageConverter __ImageConverterX = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+                                        ImageCompressor __ImageCompressorX = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
                                         Image __ImageX = this.GetImage(__ImageSourceX, __ImageConverterX, __ImageCompressorX);
                                         this.LoadImage(header.AddImage(__ImageX));
                                         break;
                                     case 13:
-                                        this.LoadMetafile(header.AddMetafile(this.GetMetafile(this.GetAttribute("Source", null))));
+                                        this.LoadMetafile(header.AddMetafile(this.GetMetafile(this.GetAttribute("Source", (string)null))));
                                         break;
                                     case 14:
                                         this.LoadRule(header.AddRule());
@@ -956,7 +957,7 @@ namespace Infragistics.Documents.Report.IO.XML
                                     case 26:
                                         // The container is registered under its Name attribute.
                                         // Conditions read later look it up by that same name.
-                                        this.LoadContainer(header.AddContainer(this.GetAttribute("Name", null)));
+                                        this.LoadContainer(header.AddContainer(this.GetAttribute("Name", (string)null)));
                                         break;
                                     default:
                                         continue;

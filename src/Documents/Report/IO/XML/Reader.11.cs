@@ -27,13 +27,13 @@ namespace Infragistics.Documents.Report.IO.XML
             site.Height = LoadHeight(site.Height);
 
             PropertyCollection properties = new PropertyCollection();
-            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             LoadBorders("Borders", "Borders", properties);
-            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             LoadMargins("Margins", "Margins", properties);
-            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             LoadPaddings("Paddings", "Paddings", properties);
-            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
             LoadBackground("Background", "Background", properties);
 
             if (!_reader.IsEmptyElement)
@@ -73,14 +73,14 @@ namespace Infragistics.Documents.Report.IO.XML
 
                                     case 7:
                                         {
-                                            string source = GetAttribute("Source", null);
-                                            Graphics.ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                            Graphics.ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                            string source = GetAttribute("Source", (string)null);
+                                            Graphics.ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                            Graphics.ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                             Graphics.Image image = GetImage(source, converter, compressor);
                                             LoadImage(site.AddImage(image, GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f)));
                                         }
                                         break;
-                                    case 8: LoadMetafile(site.AddMetafile(GetMetafile(GetAttribute("Source", null)), GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
+                                    case 8: LoadMetafile(site.AddMetafile(GetMetafile(GetAttribute("Source", (string)null)), GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
                                     case 9: LoadRule(site.AddRule(GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
                                     case 10: LoadGroup(site.AddGroup(GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
                                     case 11: LoadBand(site.AddBand(GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
@@ -195,7 +195,7 @@ namespace Infragistics.Documents.Report.IO.XML
         /// values are Left, Right, Top, Bottom in that order. Any other count, including three, is
         /// ignored, and so is a null or empty list.
         /// </summary>
-        private static void LoadMargins(string category, PropertyCollection properties, string[] values)
+        private void LoadMargins(string category, PropertyCollection properties, string[] values)
         {
             if (values == null || values.Length == 0)
                 return;
@@ -295,15 +295,15 @@ namespace Infragistics.Documents.Report.IO.XML
 
                                 case 3:
                                     {
-                                        string source = GetAttribute("Source", null);
-                                        Graphics.ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                        Graphics.ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                        string source = GetAttribute("Source", (string)null);
+                                        Graphics.ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                        Graphics.ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                         Graphics.Image image = GetImage(source, converter, compressor);
                                         LoadImage(stationery.AddImage(image, GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f)));
                                     }
                                     break;
 
-                                case 4: LoadMetafile(stationery.AddMetafile(GetMetafile(GetAttribute("Source", null)), GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
+                                case 4: LoadMetafile(stationery.AddMetafile(GetMetafile(GetAttribute("Source", (string)null)), GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
                                 case 5: LoadRule(stationery.AddRule(GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
                                 case 6: LoadGroup(stationery.AddGroup(GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
                                 case 7: LoadBand(stationery.AddBand(GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f))); break;
@@ -350,7 +350,7 @@ namespace Infragistics.Documents.Report.IO.XML
         /// </summary>
         private void LoadStyle()
         {
-            string id = GetAttribute("Id", null);
+            string id = GetAttribute("Id", (string)null);
             if (String.IsNullOrEmpty(id) || _styles.ContainsKey(id))
                 throw new ArgumentException("Id");
 
@@ -361,11 +361,11 @@ namespace Infragistics.Documents.Report.IO.XML
             properties.SetValue("CharSpacing", GetAttribute("CharSpacing", 0.0f));
             properties.SetValue("WordSpacing", GetAttribute("WordSpacing", 0.0f));
 
-            LoadFont("Font", properties, Converter.Split(GetAttribute("Font", null)));
+            LoadFont("Font", properties, Converter.Split(GetAttribute("Font", (string)null)));
             LoadFont("Font", "Font", properties);
-            LoadBrush("Brush", properties, Converter.Split(GetAttribute("Brush", null)));
+            LoadBrush("Brush", properties, Converter.Split(GetAttribute("Brush", (string)null)));
             LoadBrush("Brush", "Brush", properties);
-            LoadBrush("Highlight", properties, Converter.Split(GetAttribute("Highlight", null)));
+            LoadBrush("Highlight", properties, Converter.Split(GetAttribute("Highlight", (string)null)));
             LoadBrush("Highlight", "Highlight", properties);
 
             if (!_reader.IsEmptyElement)
@@ -487,7 +487,7 @@ namespace Infragistics.Documents.Report.IO.XML
         /// </summary>
         private void LoadTable(ITable table)
         {
-            string pattern = GetAttribute("Pattern", null);
+            string pattern = GetAttribute("Pattern", (string)null);
             if (pattern != null && _tablePatterns.ContainsKey(pattern))
                 table.ApplyPattern(_tablePatterns[pattern]);
 
@@ -505,13 +505,13 @@ namespace Infragistics.Documents.Report.IO.XML
             if (ContainsAttribute("Borders", "Default"))
                 table.Borders = new Borders();
             else
-                LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+                LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             if (!ContainsAttribute("Margins", "Default"))
-                LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+                LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             if (!ContainsAttribute("Paddings", "Default"))
-                LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+                LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             if (!ContainsAttribute("Background", "Default"))
-                LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+                LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
 
             // Dotted attributes and child elements are still read even when the shorthand was
             // "Default", so they can set individual sides on top of the reset.
@@ -598,16 +598,16 @@ namespace Infragistics.Documents.Report.IO.XML
 
             // Alignment has no "Default" check: the shorthand and the dotted attributes are always
             // read.
-            LoadAlignment("Alignment", properties, Converter.Split(GetAttribute("Alignment", null)));
+            LoadAlignment("Alignment", properties, Converter.Split(GetAttribute("Alignment", (string)null)));
             LoadAlignment("Alignment", "Alignment", properties);
             if (!ContainsAttribute("Borders", "Default"))
-                LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+                LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             if (!ContainsAttribute("Margins", "Default"))
-                LoadHorizontalMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+                LoadHorizontalMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             if (!ContainsAttribute("Paddings", "Default"))
-                LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+                LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             if (!ContainsAttribute("Background", "Default"))
-                LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+                LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
 
             LoadBorders("Borders", "Borders", properties);
             LoadHorizontalMargins("Margins", "Margins", properties);
@@ -641,13 +641,13 @@ namespace Infragistics.Documents.Report.IO.XML
 
                                     // Content children are added to the cell in document order,
                                     // and that order is the order they are placed in the cell.
-                                    case 7: LoadQuickText(cell.AddQuickText(GetAttribute("Content", null))); break;
+                                    case 7: LoadQuickText(cell.AddQuickText(GetAttribute("Content", (string)null))); break;
 
                                     case 8:
                                         {
-                                            string source = GetAttribute("Source", null);
-                                            Graphics.ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                            Graphics.ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                            string source = GetAttribute("Source", (string)null);
+                                            Graphics.ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                            Graphics.ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                             Graphics.Image image = GetImage(source, converter, compressor);
                                             LoadQuickImage(cell.AddQuickImage(image));
                                         }
@@ -659,15 +659,15 @@ namespace Infragistics.Documents.Report.IO.XML
 
                                     case 12:
                                         {
-                                            string source = GetAttribute("Source", null);
-                                            Graphics.ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                            Graphics.ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                            string source = GetAttribute("Source", (string)null);
+                                            Graphics.ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                            Graphics.ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                             Graphics.Image image = GetImage(source, converter, compressor);
                                             LoadImage(cell.AddImage(image));
                                         }
                                         break;
 
-                                    case 13: LoadMetafile(cell.AddMetafile(GetMetafile(GetAttribute("Source", null)))); break;
+                                    case 13: LoadMetafile(cell.AddMetafile(GetMetafile(GetAttribute("Source", (string)null)))); break;
                                     case 14: LoadRule(cell.AddRule()); break;
                                     case 15: LoadGap(cell.AddGap()); break;
                                     case 16: LoadGroup(cell.AddGroup()); break;
@@ -681,11 +681,11 @@ namespace Infragistics.Documents.Report.IO.XML
                                     case 24: LoadSite(cell.AddSite()); break;
                                     case 25: LoadCanvas(cell.AddCanvas()); break;
                                     case 26: LoadRotator(cell.AddRotator()); break;
-                                    case 27: LoadContainer(cell.AddContainer(GetAttribute("Name", null))); break;
+                                    case 27: LoadContainer(cell.AddContainer(GetAttribute("Name", (string)null))); break;
                                     // The Container attribute is looked up in _containers, so it
                                     // must name a container already loaded from an earlier
                                     // element.
-                                    case 28: LoadCondition(cell.AddCondition(_containers[GetAttribute("Container", null)], GetAttribute("Fit", false))); break;
+                                    case 28: LoadCondition(cell.AddCondition(_containers[GetAttribute("Container", (string)null)], GetAttribute("Fit", false))); break;
                                     case 29: LoadStretcher(cell.AddStretcher()); break;
                                     // Dummy and page-break elements carry no attributes or
                                     // children, so nothing further is read for them.
@@ -735,15 +735,15 @@ namespace Infragistics.Documents.Report.IO.XML
         {
             PropertyCollection properties = new PropertyCollection();
 
-            LoadAlignment("Alignment", properties, Converter.Split(GetAttribute("Alignment", null)));
+            LoadAlignment("Alignment", properties, Converter.Split(GetAttribute("Alignment", (string)null)));
             LoadAlignment("Alignment", "Alignment", properties);
-            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             LoadBorders("Borders", "Borders", properties);
-            LoadHorizontalMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+            LoadHorizontalMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             LoadHorizontalMargins("Margins", "Margins", properties);
-            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             LoadPaddings("Paddings", "Paddings", properties);
-            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
             LoadBackground("Background", "Background", properties);
 
             if (!_reader.IsEmptyElement)

@@ -12,6 +12,7 @@ using Infragistics.Documents.Graphics;
 
 namespace Infragistics.Documents.Report.IO.XML
 {	
+	using Image = Infragistics.Documents.Graphics.Image;
 	/// <summary>
 	/// Reads an XML report layout through one XmlTextReader, walking it forward once; each Load
 	/// method starts on the current element and stops on its end tag.
@@ -76,7 +77,7 @@ namespace Infragistics.Documents.Report.IO.XML
             }
             else
             {
-                LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+                LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             }
 
             // Margins from nested attributes are merged into the same collection as the attribute
@@ -148,7 +149,7 @@ namespace Infragistics.Documents.Report.IO.XML
             
             PropertyCollection properties = new PropertyCollection();
 
-            LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+            LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             this.LoadVerticalMargins( "Margins", "Margins", properties );
 
 			if ( _reader.IsEmptyElement == false )
@@ -219,7 +220,7 @@ namespace Infragistics.Documents.Report.IO.XML
             }
             else
             {
-                LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+                LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             }
 
             this.LoadVerticalMargins( "Margins", "Margins", properties );
@@ -282,7 +283,7 @@ namespace Infragistics.Documents.Report.IO.XML
 
             PropertyCollection properties = new PropertyCollection();
 
-            LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+            LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             this.LoadVerticalMargins( "Margins", "Margins", properties );
 
 			if ( _reader.IsEmptyElement == false )
@@ -350,7 +351,7 @@ namespace Infragistics.Documents.Report.IO.XML
             }
             else
             {
-                LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+                LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             }
 
             this.LoadVerticalMargins( "Margins", "Margins", properties );
@@ -412,7 +413,7 @@ namespace Infragistics.Documents.Report.IO.XML
 
             PropertyCollection properties = new PropertyCollection();
 
-            LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+            LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             this.LoadVerticalMargins( "Margins", "Margins", properties );
 
 			if ( _reader.IsEmptyElement == false )
@@ -468,22 +469,22 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// </summary>
 		private void LoadTablePattern()
 		{
-            string id = GetAttribute( "Id", null );
+            string id = GetAttribute( "Id", (string)null );
 			
             TablePattern tablePattern = new TablePattern();
 
             PropertyCollection properties = new PropertyCollection();
             
-            LoadBorders( "Borders", properties, Converter.Split( GetAttribute( "Borders", null ) ) );
+            LoadBorders( "Borders", properties, Converter.Split( GetAttribute( "Borders", (string)null ) ) );
             LoadBorders( "Borders", "Borders", properties );
 
-            LoadMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+            LoadMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             this.LoadMargins( "Margins", "Margins", properties );
 
-            LoadPaddings( "Paddings", properties, Converter.Split( GetAttribute( "Paddings", null ) ) );
+            LoadPaddings( "Paddings", properties, Converter.Split( GetAttribute( "Paddings", (string)null ) ) );
             this.LoadPaddings( "Paddings", "Paddings", properties );
 
-            LoadBackground( "Background", properties, Converter.Split( GetAttribute( "Background", null ) ) );
+            LoadBackground( "Background", properties, Converter.Split( GetAttribute( "Background", (string)null ) ) );
             LoadBackground( "Background", "Background", properties );
 
 			if ( _reader.IsEmptyElement == false )
@@ -584,7 +585,7 @@ namespace Infragistics.Documents.Report.IO.XML
 
             if ( !ContainsAttribute( "Margins", "Default" ) )
             {
-                LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+                LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             }
 
             this.LoadVerticalMargins( "Margins", "Margins", properties );
@@ -645,7 +646,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		{            
             PropertyCollection properties = new PropertyCollection();
 
-            LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+            LoadVerticalMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             this.LoadVerticalMargins( "Margins", "Margins", properties );
 
 			if ( _reader.IsEmptyElement == false )
@@ -698,7 +699,7 @@ namespace Infragistics.Documents.Report.IO.XML
 
 		private void LoadText( IText text )
 		{
-            string pattern = GetAttribute( "Pattern", null );
+            string pattern = GetAttribute( "Pattern", (string)null );
 
             // A pattern name that is not registered is ignored silently, so the text keeps its own
             // settings instead of failing.
@@ -725,13 +726,13 @@ namespace Infragistics.Documents.Report.IO.XML
 
                 if ( ContainsAttribute( "Font" ) )
                 {
-                    LoadFont( "Font", properties, Converter.Split( GetAttribute( "Font", null ) ) );
+                    LoadFont( "Font", properties, Converter.Split( GetAttribute( "Font", (string)null ) ) );
                     font = GetFont( "Font", properties );
                 }
 
                 if ( ContainsAttribute( "Brush" ) )
                 {
-                    LoadBrush( "Brush", properties, Converter.Split( GetAttribute( "Brush", null ) ) );
+                    LoadBrush( "Brush", properties, Converter.Split( GetAttribute( "Brush", (string)null ) ) );
                     brush = GetBrush( "Brush", properties );
                 }
 
@@ -757,15 +758,15 @@ namespace Infragistics.Documents.Report.IO.XML
             
             if ( !ContainsAttribute( "Alignment", "Default" ) )
             {
-                LoadAlignment( "Alignment", properties, Converter.Split( GetAttribute( "Alignment", null ) ) );
+                LoadAlignment( "Alignment", properties, Converter.Split( GetAttribute( "Alignment", (string)null ) ) );
             }
             if ( !ContainsAttribute( "Indents", "Default" ) )
             {
-                LoadTextIndents( "Indents", properties, Converter.Split( GetAttribute( "Indents", null ) ) );
+                LoadTextIndents( "Indents", properties, Converter.Split( GetAttribute( "Indents", (string)null ) ) );
             }
             if ( !ContainsAttribute( "Tabs", "Default" ) )
             {
-                LoadTextTabs( "Tabs", properties, Converter.Split( GetAttribute( "Tabs", null ) ) );
+                LoadTextTabs( "Tabs", properties, Converter.Split( GetAttribute( "Tabs", (string)null ) ) );
             }
             // Borders="Default" resets to fresh Borders at once; the other properties given as
             // "Default" are just not loaded, so they keep the pattern or current values.
@@ -775,19 +776,19 @@ namespace Infragistics.Documents.Report.IO.XML
             }
             else
             {
-                LoadBorders( "Borders", properties, Converter.Split( GetAttribute( "Borders", null ) ) );
+                LoadBorders( "Borders", properties, Converter.Split( GetAttribute( "Borders", (string)null ) ) );
             }
             if ( !ContainsAttribute( "Margins", "Default" ) )
             {
-                LoadMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", null ) ) );
+                LoadMargins( "Margins", properties, Converter.Split( GetAttribute( "Margins", (string)null ) ) );
             }
             if ( !ContainsAttribute( "Paddings", "Default" ) )
             {
-                LoadPaddings( "Paddings", properties, Converter.Split( GetAttribute( "Paddings", null ) ) );
+                LoadPaddings( "Paddings", properties, Converter.Split( GetAttribute( "Paddings", (string)null ) ) );
             }
             if ( !ContainsAttribute( "Background", "Default" ) )
             {
-                LoadBackground( "Background", properties, Converter.Split( GetAttribute( "Background", null ) ) );
+                LoadBackground( "Background", properties, Converter.Split( GetAttribute( "Background", (string)null ) ) );
             }
 
             // Each property is read twice: first from the attribute string, then from a nested
@@ -1024,13 +1025,13 @@ namespace Infragistics.Documents.Report.IO.XML
 
                 if ( ContainsAttribute( "Font" ) )
                 {
-                    LoadFont( "Font", properties, Converter.Split( GetAttribute( "Font", null ) ) );
+                    LoadFont( "Font", properties, Converter.Split( GetAttribute( "Font", (string)null ) ) );
                     font = GetFont( "Font", properties );
                 }
 
                 if ( ContainsAttribute( "Brush" ) )
                 {
-                    LoadBrush( "Brush", properties, Converter.Split( GetAttribute( "Brush", null ) ) );
+                    LoadBrush( "Brush", properties, Converter.Split( GetAttribute( "Brush", (string)null ) ) );
                     brush = GetBrush( "Brush", properties );
                 }
 
@@ -1231,7 +1232,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// </summary>
 		private void LoadTextDateTime( IText text, Style style, Hyperlink hyperlink )
 		{
-			string format = GetAttribute( "Format", null );
+			string format = GetAttribute( "Format", (string)null );
 
 			style = this.LoadStyle( style );
 
@@ -1254,7 +1255,7 @@ namespace Infragistics.Documents.Report.IO.XML
 
             PropertyCollection properties = new PropertyCollection();
 
-            LoadIndents( "Indents", properties, Converter.Split( GetAttribute( "Indents", null ) ) );
+            LoadIndents( "Indents", properties, Converter.Split( GetAttribute( "Indents", (string)null ) ) );
             this.LoadIndents( "Indents", "Indents", properties );
 
 			if ( _reader.IsEmptyElement == false )
@@ -1312,9 +1313,9 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// </summary>
 		private void LoadTextImage( IText text, Hyperlink hyperlink )
 		{
-			string source		= this.GetAttribute( "Source", null );
-			ImageConverter imageConverter	= LoadImageConverter( Converter.Split( GetAttribute( "Converter", null ) ) );
-			ImageCompressor imageCompressor	= LoadImageCompressor( Converter.Split( GetAttribute( "Compressor", null ) ) );
+			string source		= this.GetAttribute( "Source", (string)null );
+			ImageConverter imageConverter	= LoadImageConverter( Converter.Split( GetAttribute( "Converter", (string)null ) ) );
+			ImageCompressor imageCompressor	= LoadImageCompressor( Converter.Split( GetAttribute( "Compressor", (string)null ) ) );
 			
             Image image			= this.GetImage( source, imageConverter, imageCompressor );
 			// Without Width or Height the pixel size is converted to points, so an image keeps its
@@ -1324,7 +1325,7 @@ namespace Infragistics.Documents.Report.IO.XML
 
             PropertyCollection properties = new PropertyCollection();
 
-            LoadIndents( "Indents", properties, Converter.Split( GetAttribute( "Indents", null ) ) );
+            LoadIndents( "Indents", properties, Converter.Split( GetAttribute( "Indents", (string)null ) ) );
             this.LoadIndents( "Indents", "Indents", properties );
 
             Indents indents = GetIndents( "Indents", properties );

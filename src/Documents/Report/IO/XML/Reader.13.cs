@@ -5,7 +5,6 @@ using Infragistics.Documents.Report.Section;
 using Infragistics.Documents.Report.TOC;
 using Infragistics.Documents.Report.Text;
 using Infragistics.Documents.Report.Tree;
-using Image = Infragistics.Documents.Graphics.Image;
 using ImageCompressor = Infragistics.Documents.Graphics.ImageCompressor;
 using ImageConverter = Infragistics.Documents.Graphics.ImageConverter;
 using Infragistics.Documents.Graphics;
@@ -15,6 +14,7 @@ using System.Drawing.Imaging;
 
 namespace Infragistics.Documents.Report.IO.XML
 {
+    using Image = Infragistics.Documents.Graphics.Image;
     internal partial class Reader
     {
         /// <summary>
@@ -90,7 +90,7 @@ namespace Infragistics.Documents.Report.IO.XML
         /// </summary>
         private void LoadTextInjector(IText text, Infragistics.Documents.Report.Text.Style style, Hyperlink hyperlink)
         {
-            string name = GetAttribute("Name", null);
+            string name = GetAttribute("Name", (string)null);
             if(_report.Callback != null)
                 _report.Callback.OnInjector(name, text, style, hyperlink);
         }
@@ -124,7 +124,7 @@ namespace Infragistics.Documents.Report.IO.XML
         /// </summary>
         private void LoadTextLink(IText text, Infragistics.Documents.Report.Text.Style style)
         {
-            Hyperlink link = new Hyperlink(GetAttribute("Reference", null));
+            Hyperlink link = new Hyperlink(GetAttribute("Reference", (string)null));
             style = LoadStyle(style);
             // An empty element has no end tag, so reading on would consume the siblings after it.
             if (_reader.IsEmptyElement)
@@ -219,7 +219,7 @@ namespace Infragistics.Documents.Report.IO.XML
 
         private void LoadTextMergeCode(IText text, Infragistics.Documents.Report.Text.Style style, Hyperlink hyperlink)
         {
-            string code = GetAttribute("Name", null);
+            string code = GetAttribute("Name", (string)null);
             style = LoadStyle(style);
             text.AddMergeCode(code, style, hyperlink);
         }
@@ -238,7 +238,7 @@ namespace Infragistics.Documents.Report.IO.XML
         /// </summary>
         private void LoadTextPattern()
         {
-            string id = GetAttribute("Id", null);
+            string id = GetAttribute("Id", (string)null);
             TextPattern pattern = new TextPattern();
             pattern.Style = LoadStyle(pattern.Style);
             pattern.Heading = (TextHeading)Enum.Parse(typeof(TextHeading), GetAttribute("Heading", TextHeading.Normal.ToString()));
@@ -247,19 +247,19 @@ namespace Infragistics.Documents.Report.IO.XML
             // the shorthand list attribute, the dotted attributes such as "Indents.Left", then
             // child elements; later sources overwrite earlier ones key by key.
             PropertyCollection attributes = new PropertyCollection();
-            LoadAlignment("Alignment", attributes, Converter.Split(GetAttribute("Alignment", null)));
+            LoadAlignment("Alignment", attributes, Converter.Split(GetAttribute("Alignment", (string)null)));
             LoadAlignment("Alignment", "Alignment", attributes);
-            LoadTextIndents("Indents", attributes, Converter.Split(GetAttribute("Indents", null)));
+            LoadTextIndents("Indents", attributes, Converter.Split(GetAttribute("Indents", (string)null)));
             LoadTextIndents("Indents", "Indents", attributes);
-            LoadTextTabs("Tabs", attributes, Converter.Split(GetAttribute("Tabs", null)));
+            LoadTextTabs("Tabs", attributes, Converter.Split(GetAttribute("Tabs", (string)null)));
             LoadTextTabs("Tabs", "Tabs", attributes);
-            LoadBorders("Borders", attributes, Converter.Split(GetAttribute("Borders", null)));
+            LoadBorders("Borders", attributes, Converter.Split(GetAttribute("Borders", (string)null)));
             LoadBorders("Borders", "Borders", attributes);
-            LoadMargins("Margins", attributes, Converter.Split(GetAttribute("Margins", null)));
+            LoadMargins("Margins", attributes, Converter.Split(GetAttribute("Margins", (string)null)));
             LoadMargins("Margins", "Margins", attributes);
-            LoadPaddings("Paddings", attributes, Converter.Split(GetAttribute("Paddings", null)));
+            LoadPaddings("Paddings", attributes, Converter.Split(GetAttribute("Paddings", (string)null)));
             LoadPaddings("Paddings", "Paddings", attributes);
-            LoadBackground("Background", attributes, Converter.Split(GetAttribute("Background", null)));
+            LoadBackground("Background", attributes, Converter.Split(GetAttribute("Background", (string)null)));
             LoadBackground("Background", "Background", attributes);
             if (!_reader.IsEmptyElement)
             {
@@ -383,7 +383,7 @@ namespace Infragistics.Documents.Report.IO.XML
             {
                 // An existing tabs object in the collection is reused so earlier settings are kept
                 // and only the given fields change.
-                Infragistics.Documents.Report.Text.Tabs @object = (Infragistics.Documents.Report.Text.Tabs)properties.GetValue(category, null);
+                Infragistics.Documents.Report.Text.Tabs @object = (Infragistics.Documents.Report.Text.Tabs)properties.GetValue(category, (object)null);
                 if (@object == null)
                 {
                     @object = new Infragistics.Documents.Report.Text.Tabs();
@@ -407,7 +407,7 @@ namespace Infragistics.Documents.Report.IO.XML
             {
                 path = path + ".";
             }
-            Infragistics.Documents.Report.Text.Tabs @object = (Infragistics.Documents.Report.Text.Tabs)properties.GetValue(category, null);
+            Infragistics.Documents.Report.Text.Tabs @object = (Infragistics.Documents.Report.Text.Tabs)properties.GetValue(category, (object)null);
             if (@object == null)
             {
                 @object = new Infragistics.Documents.Report.Text.Tabs();
@@ -467,8 +467,8 @@ namespace Infragistics.Documents.Report.IO.XML
 
         private void LoadTextTarget(IText text)
         {
-            string name = GetAttribute("Name", null);
-            string caption = GetAttribute("Caption", null);
+            string name = GetAttribute("Name", (string)null);
+            string caption = GetAttribute("Caption", (string)null);
             text.AddTarget(name, caption);
         }
 
@@ -520,7 +520,7 @@ namespace Infragistics.Documents.Report.IO.XML
             level.Style = LoadStyle(level.Style);
             level.Leader = (LeaderFormat)Enum.Parse(typeof(LeaderFormat), GetAttribute("Leader", LeaderFormat.Dots.ToString()));
             PropertyCollection properties = new PropertyCollection();
-            LoadIndents("Indents", properties, Converter.Split(GetAttribute("Indents", null)));
+            LoadIndents("Indents", properties, Converter.Split(GetAttribute("Indents", (string)null)));
             LoadIndents("Indents", "Indents", properties);
             // Running out of input in the loop below returns before the indents are applied.
             if (!_reader.IsEmptyElement)
@@ -569,7 +569,7 @@ namespace Infragistics.Documents.Report.IO.XML
         /// </summary>
         private void LoadTree(ITree tree)
         {
-            string attribute = GetAttribute("Pattern", null);
+            string attribute = GetAttribute("Pattern", (string)null);
             if ((attribute != null) && _treePatterns.ContainsKey(attribute))
             {
                 tree.ApplyPattern(_treePatterns[attribute]);
@@ -587,19 +587,19 @@ namespace Infragistics.Documents.Report.IO.XML
             }
             else
             {
-                LoadBorders("Borders", attributes, Converter.Split(GetAttribute("Borders", null)));
+                LoadBorders("Borders", attributes, Converter.Split(GetAttribute("Borders", (string)null)));
             }
             if (!ContainsAttribute("Margins", "Default"))
             {
-                LoadMargins("Margins", attributes, Converter.Split(GetAttribute("Margins", null)));
+                LoadMargins("Margins", attributes, Converter.Split(GetAttribute("Margins", (string)null)));
             }
             if (!ContainsAttribute("Paddings", "Default"))
             {
-                LoadPaddings("Paddings", attributes, Converter.Split(GetAttribute("Paddings", null)));
+                LoadPaddings("Paddings", attributes, Converter.Split(GetAttribute("Paddings", (string)null)));
             }
             if (!ContainsAttribute("Background", "Default"))
             {
-                LoadBackground("Background", attributes, Converter.Split(GetAttribute("Background", null)));
+                LoadBackground("Background", attributes, Converter.Split(GetAttribute("Background", (string)null)));
             }
             LoadBorders("Borders", "Borders", attributes);
             LoadMargins("Margins", "Margins", attributes);
@@ -691,7 +691,7 @@ namespace Infragistics.Documents.Report.IO.XML
             caption.Height = LoadHeight(caption.Height);
             caption.KeepSolid = GetAttribute("KeepSolid", caption.KeepSolid);
             PropertyCollection attributes = new PropertyCollection();
-            LoadAlignment("Alignment", attributes, Converter.Split(GetAttribute("Alignment", null)));
+            LoadAlignment("Alignment", attributes, Converter.Split(GetAttribute("Alignment", (string)null)));
             LoadAlignment("Alignment", "Alignment", attributes);
             if (ContainsAttribute("Borders", "Default"))
             {
@@ -699,19 +699,19 @@ namespace Infragistics.Documents.Report.IO.XML
             }
             else
             {
-                LoadBorders("Borders", attributes, Converter.Split(GetAttribute("Borders", null)));
+                LoadBorders("Borders", attributes, Converter.Split(GetAttribute("Borders", (string)null)));
             }
             if (!ContainsAttribute("Margins", "Default"))
             {
-                LoadMargins("Margins", attributes, Converter.Split(GetAttribute("Margins", null)));
+                LoadMargins("Margins", attributes, Converter.Split(GetAttribute("Margins", (string)null)));
             }
             if (!ContainsAttribute("Paddings", "Default"))
             {
-                LoadPaddings("Paddings", attributes, Converter.Split(GetAttribute("Paddings", null)));
+                LoadPaddings("Paddings", attributes, Converter.Split(GetAttribute("Paddings", (string)null)));
             }
             if (!ContainsAttribute("Background", "Default"))
             {
-                LoadBackground("Background", attributes, Converter.Split(GetAttribute("Background", null)));
+                LoadBackground("Background", attributes, Converter.Split(GetAttribute("Background", (string)null)));
             }
             LoadBorders("Borders", "Borders", attributes);
             LoadMargins("Margins", "Margins", attributes);
@@ -757,14 +757,14 @@ namespace Infragistics.Documents.Report.IO.XML
                                             continue;
                                         case 7:
                                             {
-                                                LoadQuickText(caption.AddQuickText(GetAttribute("Content", null)));
+                                                LoadQuickText(caption.AddQuickText(GetAttribute("Content", (string)null)));
                                                 continue;
                                             }
                                         case 8:
                                             {
-                                                string path = GetAttribute("Source", null);
-                                                ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                                ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                                string path = GetAttribute("Source", (string)null);
+                                                ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                                ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                                 Image image = GetImage(path, converter, compressor);
                                                 LoadQuickImage(caption.AddQuickImage(image));
                                                 continue;
@@ -786,16 +786,16 @@ namespace Infragistics.Documents.Report.IO.XML
                                             }
                                         case 12:
                                             {
-                                                string path = GetAttribute("Source", null);
-                                                ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                                ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                                string path = GetAttribute("Source", (string)null);
+                                                ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                                ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                                 Image image = GetImage(path, converter, compressor);
                                                 LoadImage(caption.AddImage(image));
                                                 continue;
                                             }
                                         case 13:
                                             {
-                                                LoadMetafile(caption.AddMetafile(GetMetafile(GetAttribute("Source", null))));
+                                                LoadMetafile(caption.AddMetafile(GetMetafile(GetAttribute("Source", (string)null))));
                                                 continue;
                                             }
                                         case 14:
@@ -873,7 +873,7 @@ namespace Infragistics.Documents.Report.IO.XML
                                             }
                                         case 27:
                                             {
-                                                LoadContainer(caption.AddContainer(GetAttribute("Name", null)));
+                                                LoadContainer(caption.AddContainer(GetAttribute("Name", (string)null)));
 
                                                 continue;
                                             }
@@ -883,7 +883,7 @@ namespace Infragistics.Documents.Report.IO.XML
                                                 // in the document under the same name; an unknown or
                                                 // missing Container name makes the dictionary lookup
                                                 // throw.
-                                                LoadCondition(caption.AddCondition(_containers[GetAttribute("Container", null)], GetAttribute("Fit", false)));
+                                                LoadCondition(caption.AddCondition(_containers[GetAttribute("Container", (string)null)], GetAttribute("Fit", false)));
 
                                                 continue;
                                             }
@@ -963,15 +963,15 @@ namespace Infragistics.Documents.Report.IO.XML
             // A caption pattern without Layout is vertical.
             caption.Layout = (Layout)Enum.Parse(typeof(Layout), GetAttribute("Layout", Layout.Vertical.ToString()));
             PropertyCollection attributes = new PropertyCollection();
-            LoadAlignment("Alignment", attributes, Converter.Split(GetAttribute("Alignment", null)));
+            LoadAlignment("Alignment", attributes, Converter.Split(GetAttribute("Alignment", (string)null)));
             LoadAlignment("Alignment", "Alignment", attributes);
-            LoadBorders("Borders", attributes, Converter.Split(GetAttribute("Borders", null)));
+            LoadBorders("Borders", attributes, Converter.Split(GetAttribute("Borders", (string)null)));
             LoadBorders("Borders", "Borders", attributes);
-            LoadMargins("Margins", attributes, Converter.Split(GetAttribute("Margins", null)));
+            LoadMargins("Margins", attributes, Converter.Split(GetAttribute("Margins", (string)null)));
             LoadMargins("Margins", "Margins", attributes);
-            LoadPaddings("Paddings", attributes, Converter.Split(GetAttribute("Paddings", null)));
+            LoadPaddings("Paddings", attributes, Converter.Split(GetAttribute("Paddings", (string)null)));
             LoadPaddings("Paddings", "Paddings", attributes);
-            LoadBackground("Background", attributes, Converter.Split(GetAttribute("Background", null)));
+            LoadBackground("Background", attributes, Converter.Split(GetAttribute("Background", (string)null)));
             LoadBackground("Background", "Background", attributes);
             if (!_reader.IsEmptyElement)
             {
@@ -1076,7 +1076,7 @@ namespace Infragistics.Documents.Report.IO.XML
             }
             else
             {
-                LoadTreeLines("Lines", properties, Converter.Split(GetAttribute("Lines", null)));
+                LoadTreeLines("Lines", properties, Converter.Split(GetAttribute("Lines", (string)null)));
             }
             LoadTreeLines("Lines", "Lines", properties);
             if (!_reader.IsEmptyElement)
@@ -1146,7 +1146,7 @@ namespace Infragistics.Documents.Report.IO.XML
             node.Indent = GetAttribute("Indent", 10f);
             node.Interval = GetAttribute("Interval", 5f);
             PropertyCollection properties = new PropertyCollection();
-            LoadTreeLines("Lines", properties, Converter.Split(GetAttribute("Lines", null)));
+            LoadTreeLines("Lines", properties, Converter.Split(GetAttribute("Lines", (string)null)));
             LoadTreeLines("Lines", "Lines", properties);
             if (!_reader.IsEmptyElement)
             {

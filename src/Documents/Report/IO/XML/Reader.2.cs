@@ -5,7 +5,7 @@ namespace Infragistics.Documents.Report.IO.XML
 {
     internal partial class Reader
     {
-        private static VerticalMargins GetVerticalMargins(string category, PropertyCollection properties)
+        private VerticalMargins GetVerticalMargins(string category, PropertyCollection properties)
         {
             category = category + ".";
             // Null tells the caller that neither edge was given, so an existing margin can be
@@ -21,7 +21,7 @@ namespace Infragistics.Documents.Report.IO.XML
             return new VerticalMargins(top, bottom);
         }
 
-        private static void LoadAlignment(string category, PropertyCollection properties, string[] values)
+        private void LoadAlignment(string category, PropertyCollection properties, string[] values)
         {
             if (values == null || values.Length == 0)
             {

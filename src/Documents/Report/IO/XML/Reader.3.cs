@@ -17,6 +17,7 @@ using Infragistics.Documents.Utils;
 
 namespace Infragistics.Documents.Report.IO.XML
 {
+    using Image = Infragistics.Documents.Graphics.Image;
     #region Reader
 
 	internal partial class Reader
@@ -46,15 +47,15 @@ namespace Infragistics.Documents.Report.IO.XML
                                     break;
                                 case 3:
                                     {
-                                        string source = GetAttribute("Source", null);
-                                        ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                        ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                        string source = GetAttribute("Source", (string)null);
+                                        ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                        ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                         Image image = GetImage(source, converter, compressor);
                                         LoadImage(_container.AddImage(image));
                                         break;
                                     }
                                 case 4:
-                                    LoadMetafile(_container.AddMetafile(GetMetafile(GetAttribute("Source", null))));
+                                    LoadMetafile(_container.AddMetafile(GetMetafile(GetAttribute("Source", (string)null))));
                                     break;
                                 case 5:
                                     LoadRule(_container.AddRule());
@@ -96,10 +97,10 @@ namespace Infragistics.Documents.Report.IO.XML
                                     LoadRotator(_container.AddRotator());
                                     break;
                                 case 18:
-                                    LoadContainer(_container.AddContainer(GetAttribute("Name", null)));
+                                    LoadContainer(_container.AddContainer(GetAttribute("Name", (string)null)));
                                     break;
                                 case 19:
-                                    LoadCondition(_container.AddCondition(_containers[GetAttribute("Container", null)], GetAttribute("Fit", false)));
+                                    LoadCondition(_container.AddCondition(_containers[GetAttribute("Container", (string)null)], GetAttribute("Fit", false)));
                                     break;
                                 case 20:
                                     LoadStretcher(_container.AddStretcher());
@@ -235,19 +236,19 @@ namespace Infragistics.Documents.Report.IO.XML
             LoadBorder(category + "Bottom", path, properties);
             if (path.Length > 0)
                 path += ".";
-            LoadHorizontalBorders(category, properties, Converter.Split(GetAttribute(path + "Horizontal", null)));
+            LoadHorizontalBorders(category, properties, Converter.Split(GetAttribute(path + "Horizontal", (string)null)));
             LoadHorizontalBorders(category, path + "Horizontal", properties);
-            LoadVerticalBorders(category, properties, Converter.Split(GetAttribute(path + "Vertical", null)));
+            LoadVerticalBorders(category, properties, Converter.Split(GetAttribute(path + "Vertical", (string)null)));
             LoadVerticalBorders(category, path + "Vertical", properties);
-            LoadBorder(category + "Left", properties, Converter.Split(GetAttribute(path + "Left", null)));
+            LoadBorder(category + "Left", properties, Converter.Split(GetAttribute(path + "Left", (string)null)));
             LoadBorder(category + "Left", path + "Left", properties);
-            LoadBorder(category + "Right", properties, Converter.Split(GetAttribute(path + "Right", null)));
+            LoadBorder(category + "Right", properties, Converter.Split(GetAttribute(path + "Right", (string)null)));
             LoadBorder(category + "Right", path + "Right", properties);
-            LoadBorder(category + "Top", properties, Converter.Split(GetAttribute(path + "Top", null)));
+            LoadBorder(category + "Top", properties, Converter.Split(GetAttribute(path + "Top", (string)null)));
             LoadBorder(category + "Top", path + "Top", properties);
-            LoadBorder(category + "Bottom", properties, Converter.Split(GetAttribute(path + "Bottom", null)));
+            LoadBorder(category + "Bottom", properties, Converter.Split(GetAttribute(path + "Bottom", (string)null)));
             LoadBorder(category + "Bottom", path + "Bottom", properties);
-            LoadCorners(category + "Corners", properties, Converter.Split(GetAttribute(path + "Corners", null)));
+            LoadCorners(category + "Corners", properties, Converter.Split(GetAttribute(path + "Corners", (string)null)));
             LoadCorners(category + "Corners", path + "Corners", properties);
             if (_reader.IsEmptyElement == false && path.Length == 0)
                 while (Next())
@@ -294,7 +295,7 @@ namespace Infragistics.Documents.Report.IO.XML
 
         private void LoadBrush()
         {
-            string id = GetAttribute("Id", null);
+            string id = GetAttribute("Id", (string)null);
             if (id == null || id.Length == 0 || _linkedBrushes.ContainsKey(id))
                 throw new ArgumentException("Id");
             PropertyCollection properties = new PropertyCollection();
@@ -362,7 +363,7 @@ namespace Infragistics.Documents.Report.IO.XML
                 path += ".";
             if (properties.ContainsKey(category + "Id") == false)
             {
-                string id = GetAttribute(path + "Reference", null);
+                string id = GetAttribute(path + "Reference", (string)null);
                 if (id != null)
                 {
                     id = id.Substring(1);
@@ -395,9 +396,9 @@ namespace Infragistics.Documents.Report.IO.XML
                             properties.SetValue(category + "Sealed", GetAttribute(path + "Sealed", properties.GetValue(category + "Sealed", false)));
                             break;
                         case BrushType.LinearGradientDirect:
-                            LoadRectangle(category + "Rectangle", properties, Converter.Split(GetAttribute(path + "Rectangle", null)));
+                            LoadRectangle(category + "Rectangle", properties, Converter.Split(GetAttribute(path + "Rectangle", (string)null)));
                             LoadRectangle(category + "Rectangle", path + "Rectangle", properties);
-                            LoadMatrix(category + "Transform", properties, Converter.Split(GetAttribute(path + "Transform", null)));
+                            LoadMatrix(category + "Transform", properties, Converter.Split(GetAttribute(path + "Transform", (string)null)));
                             LoadMatrix(category + "Transform", path + "Transform", properties);
                             properties.SetValue(category + "Sealed", GetAttribute(path + "Sealed", properties.GetValue(category + "Sealed", false)));
                             break;
@@ -406,34 +407,34 @@ namespace Infragistics.Documents.Report.IO.XML
                             properties.SetValue(category + "EndColor", GetAttribute(path + "EndColor", properties.GetValue(category + "EndColor", Colors.Black)));
                             properties.SetValue(category + "Angle", GetAttribute(path + "Angle", properties.GetValue(category + "Angle", 0.0f)));
                             SetPoint(category + "Center", properties, 0.5f, 0.5f);
-                            LoadPoint(category + "Center", properties, Converter.Split(GetAttribute(path + "Center", null)));
+                            LoadPoint(category + "Center", properties, Converter.Split(GetAttribute(path + "Center", (string)null)));
                             LoadPoint(category + "Center", path + "Center", properties);
                             properties.SetValue(category + "RadiusX", GetAttribute(path + "RadiusX", properties.GetValue(category + "RadiusX", 0.5f)));
                             properties.SetValue(category + "RadiusY", GetAttribute(path + "RadiusY", properties.GetValue(category + "RadiusY", 0.5f)));
                             SetPoint(category + "Focus", properties, 0.5f, 0.5f);
-                            LoadPoint(category + "Focus", properties, Converter.Split(GetAttribute(path + "Focus", null)));
+                            LoadPoint(category + "Focus", properties, Converter.Split(GetAttribute(path + "Focus", (string)null)));
                             LoadPoint(category + "Focus", path + "Focus", properties);
                             properties.SetValue(category + "Sealed", GetAttribute(path + "Sealed", properties.GetValue(category + "Sealed", false)));
                             properties.SetValue(category + "Circular", GetAttribute(path + "Circular", properties.GetValue(category + "Circular", false)));
                             break;
                         case BrushType.RadialGradientDirect:
                             SetPoint(category + "Center", properties, 0.5f, 0.5f);
-                            LoadPoint(category + "Center", properties, Converter.Split(GetAttribute(path + "Center", null)));
+                            LoadPoint(category + "Center", properties, Converter.Split(GetAttribute(path + "Center", (string)null)));
                             LoadPoint(category + "Center", path + "Center", properties);
                             properties.SetValue(category + "RadiusX", GetAttribute(path + "RadiusX", properties.GetValue(category + "RadiusX", 0.5f)));
                             properties.SetValue(category + "RadiusY", GetAttribute(path + "RadiusY", properties.GetValue(category + "RadiusY", 0.5f)));
                             SetPoint(category + "Focus", properties, 0.5f, 0.5f);
-                            LoadPoint(category + "Focus", properties, Converter.Split(GetAttribute(path + "Focus", null)));
+                            LoadPoint(category + "Focus", properties, Converter.Split(GetAttribute(path + "Focus", (string)null)));
                             LoadPoint(category + "Focus", path + "Focus", properties);
-                            LoadMatrix(category + "Transform", properties, Converter.Split(GetAttribute(path + "Transform", null)));
+                            LoadMatrix(category + "Transform", properties, Converter.Split(GetAttribute(path + "Transform", (string)null)));
                             LoadMatrix(category + "Transform", path + "Transform", properties);
                             properties.SetValue(category + "Sealed", GetAttribute(path + "Sealed", properties.GetValue(category + "Sealed", false)));
                             properties.SetValue(category + "Circular", GetAttribute(path + "Circular", properties.GetValue(category + "Circular", false)));
                             break;
                         case BrushType.Texture:
-                            properties.SetValue(category + "Source", GetAttribute(path + "Source", properties.GetValue(category + "Source", null)));
-                            properties.SetValue(category + "Converter", GetAttribute(path + "Converter", properties.GetValue(category + "Converter", null)));
-                            properties.SetValue(category + "Compressor", GetAttribute(path + "Compressor", properties.GetValue(category + "Compressor", null)));
+                            properties.SetValue(category + "Source", GetAttribute(path + "Source", properties.GetValue(category + "Source", (string)null)));
+                            properties.SetValue(category + "Converter", GetAttribute(path + "Converter", properties.GetValue(category + "Converter", (string)null)));
+                            properties.SetValue(category + "Compressor", GetAttribute(path + "Compressor", properties.GetValue(category + "Compressor", (string)null)));
                             properties.SetValue(category + "Angle", GetAttribute(path + "Angle", properties.GetValue(category + "Angle", 0.0f)));
                             properties.SetValue(category + "ScaleX", GetAttribute(path + "ScaleX", properties.GetValue(category + "ScaleX", 1.0f)));
                             properties.SetValue(category + "ScaleY", GetAttribute(path + "ScaleY", properties.GetValue(category + "ScaleY", 1.0f)));
@@ -442,10 +443,10 @@ namespace Infragistics.Documents.Report.IO.XML
                             properties.SetValue(category + "Sealed", GetAttribute(path + "Sealed", properties.GetValue(category + "Sealed", false)));
                             break;
                         case BrushType.TextureDirect:
-                            properties.SetValue(category + "Source", GetAttribute(path + "Source", properties.GetValue(category + "Source", null)));
-                            properties.SetValue(category + "Converter", GetAttribute(path + "Converter", properties.GetValue(category + "Converter", null)));
-                            properties.SetValue(category + "Compressor", GetAttribute(path + "Compressor", properties.GetValue(category + "Compressor", null)));
-                            LoadMatrix(category + "Transform", properties, Converter.Split(GetAttribute(path + "Transform", null)));
+                            properties.SetValue(category + "Source", GetAttribute(path + "Source", properties.GetValue(category + "Source", (string)null)));
+                            properties.SetValue(category + "Converter", GetAttribute(path + "Converter", properties.GetValue(category + "Converter", (string)null)));
+                            properties.SetValue(category + "Compressor", GetAttribute(path + "Compressor", properties.GetValue(category + "Compressor", (string)null)));
+                            LoadMatrix(category + "Transform", properties, Converter.Split(GetAttribute(path + "Transform", (string)null)));
                             LoadMatrix(category + "Transform", path + "Transform", properties);
                             properties.SetValue(category + "Sealed", GetAttribute(path + "Sealed", properties.GetValue(category + "Sealed", false)));
                             break;

@@ -8,6 +8,7 @@ using Infragistics.Documents.Graphics;
 
 namespace Infragistics.Documents.Report.IO.XML
 {
+	using Image = Infragistics.Documents.Graphics.Image;
 	#region Symbols
 
 	#region Colors
@@ -212,19 +213,19 @@ namespace Infragistics.Documents.Report.IO.XML
 
 			// Frameworks
 
-			LoadBorders("Borders", framework, Converter.Split(GetAttribute("Borders", null)));
+			LoadBorders("Borders", framework, Converter.Split(GetAttribute("Borders", (string)null)));
 			// The short form comes first and the prefixed attribute form second, so a prefixed
 			// attribute written after it in this sequence can override the same key from the short
 			// form.
 			LoadBorders("Borders", "Borders", framework);
 
-			LoadMargins("Margins", framework, Converter.Split(GetAttribute("Margins", null)));
+			LoadMargins("Margins", framework, Converter.Split(GetAttribute("Margins", (string)null)));
 			LoadMargins("Margins", "Margins", framework);
 
-			LoadPaddings("Paddings", framework, Converter.Split(GetAttribute("Paddings", null)));
+			LoadPaddings("Paddings", framework, Converter.Split(GetAttribute("Paddings", (string)null)));
 			LoadPaddings("Paddings", "Paddings", framework);
 
-			LoadBackground("Background", framework, Converter.Split(GetAttribute("Background", null)));
+			LoadBackground("Background", framework, Converter.Split(GetAttribute("Background", (string)null)));
 			LoadBackground("Background", "Background", framework);
 
 			// Contents
@@ -285,7 +286,7 @@ namespace Infragistics.Documents.Report.IO.XML
 											{
 												// A Reference attribute takes precedence; PageIndex,
 												// X and Y are read only when it is absent.
-												string l1 = GetAttribute("Reference", null);
+												string l1 = GetAttribute("Reference", (string)null);
 												int l2;
 												if (l1 != null)
 												{
@@ -307,7 +308,7 @@ namespace Infragistics.Documents.Report.IO.XML
 										case (short)CanvasSymbols.DrawString:
 											// Overloads
 											{
-												string l3 = GetAttribute("Text", null);
+												string l3 = GetAttribute("Text", (string)null);
 												// Both X and Y must be present to draw at a fixed
 												// point; if either is missing, the text is drawn at
 												// the current text position and the other coordinate
@@ -346,11 +347,11 @@ namespace Infragistics.Documents.Report.IO.XML
 											{
 												// The same Points parsing feeds every polyline,
 												// polygon, curve and Bezier command below.
-												PointCollection l1 = PointCollection.Parse(GetAttribute("Points", null));
+												PointCollection l1 = PointCollection.Parse(GetAttribute("Points", (string)null));
 												canvas.DrawLines(l1.ToArray());
 											}
 											break;
-										case (short)CanvasSymbols.DrawPolygon: { PointCollection l1 = PointCollection.Parse(GetAttribute("Points", null)); PaintMode l2 = (PaintMode)Enum.Parse(typeof(PaintMode), GetAttribute("Mode", "Stroke")); ((IGraphics)canvas).DrawPolygon(l1.ToArray(), l2); } break;
+										case (short)CanvasSymbols.DrawPolygon: { PointCollection l1 = PointCollection.Parse(GetAttribute("Points", (string)null)); PaintMode l2 = (PaintMode)Enum.Parse(typeof(PaintMode), GetAttribute("Mode", "Stroke")); ((IGraphics)canvas).DrawPolygon(l1.ToArray(), l2); } break;
 										case (short)CanvasSymbols.DrawEllipse: { float l1 = GetAttribute("X", 0f); float l2 = GetAttribute("Y", 0f); float l3 = GetAttribute("Width", 0f); float l4 = GetAttribute("Height", 0f); PaintMode l5 = (PaintMode)Enum.Parse(typeof(PaintMode), GetAttribute("Mode", "Stroke")); ((IGraphics)canvas).DrawEllipse(l1, l2, l3, l4, l5); } break;
 										case (short)CanvasSymbols.DrawArc: { float l1 = GetAttribute("X", 0f); float l2 = GetAttribute("Y", 0f); float l3 = GetAttribute("Width", 0f); float l4 = GetAttribute("Height", 0f); float l5 = GetAttribute("StartAngle", 0f); float l6 = GetAttribute("EndAngle", 0f); PaintMode l7 = (PaintMode)Enum.Parse(typeof(PaintMode), GetAttribute("Mode", "Stroke")); ((IGraphics)canvas).DrawArc(l1, l2, l3, l4, l5, l6, l7); } break;
 										case (short)CanvasSymbols.DrawPie: { float l1 = GetAttribute("X", 0f); float l2 = GetAttribute("Y", 0f); float l3 = GetAttribute("Width", 0f); float l4 = GetAttribute("Height", 0f); float l5 = GetAttribute("StartAngle", 0f); float l6 = GetAttribute("EndAngle", 0f); PaintMode l7 = (PaintMode)Enum.Parse(typeof(PaintMode), GetAttribute("Mode", "Stroke")); ((IGraphics)canvas).DrawPie(l1, l2, l3, l4, l5, l6, l7); } break;
@@ -359,7 +360,7 @@ namespace Infragistics.Documents.Report.IO.XML
 											// Overloads
 											{
 												// Curve
-												PointCollection l1 = PointCollection.Parse(GetAttribute("Points", null));
+												PointCollection l1 = PointCollection.Parse(GetAttribute("Points", (string)null));
 												// A missing Tension reads as zero.
 												float l2 = GetAttribute("Tension", 0f);
 												canvas.DrawCurve(l1.ToArray(), l2);
@@ -367,7 +368,7 @@ namespace Infragistics.Documents.Report.IO.XML
 											break;
 										case (short)CanvasSymbols.DrawClosedCurve:
 											{
-												PointCollection l1 = PointCollection.Parse(GetAttribute("Points", null));
+												PointCollection l1 = PointCollection.Parse(GetAttribute("Points", (string)null));
 												float l2 = GetAttribute("Tension", 0f);
 												PaintMode l3 = (PaintMode)Enum.Parse(typeof(PaintMode), GetAttribute("Mode", "Stroke"));
 												((IGraphics)canvas).DrawClosedCurve(l1.ToArray(), l2, l3);
@@ -388,7 +389,7 @@ namespace Infragistics.Documents.Report.IO.XML
 												canvas.DrawBezier(l1, l2, l3, l4, l5, l6, l7, l8);
 											}
 											break;
-										case (short)CanvasSymbols.DrawBeziers: { PointCollection l1 = PointCollection.Parse(GetAttribute("Points", null)); PaintMode l2 = (PaintMode)Enum.Parse(typeof(PaintMode), GetAttribute("Mode", "Stroke")); ((IGraphics)canvas).DrawBeziers(l1.ToArray(), l2); } break;
+										case (short)CanvasSymbols.DrawBeziers: { PointCollection l1 = PointCollection.Parse(GetAttribute("Points", (string)null)); PaintMode l2 = (PaintMode)Enum.Parse(typeof(PaintMode), GetAttribute("Mode", "Stroke")); ((IGraphics)canvas).DrawBeziers(l1.ToArray(), l2); } break;
 										// The shape commands that follow (MoveTo, LineTo, CurveTo,
 										// ClosePath) are replayed in document order, so the
 										// element order in the file is the drawing order.
@@ -424,12 +425,12 @@ namespace Infragistics.Documents.Report.IO.XML
 										case (short)CanvasSymbols.DrawImage:
 											{
 												// Image
-												string source = GetAttribute("Source", null);
+												string source = GetAttribute("Source", (string)null);
 												// The image is loaded before its size is read
 												// because the default width and height come from its
 												// pixel dimensions.
-												ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-												ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+												ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+												ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 												Image image = GetImage(source, converter, compressor);
 												// Parameters
 												float x = GetAttribute("X", 0f);
@@ -528,13 +529,13 @@ namespace Infragistics.Documents.Report.IO.XML
 								// Chain
 
 								case (short)ChainSymbols.QuickText:
-									LoadQuickText(chain.AddQuickText(GetAttribute("Content", null)));
+									LoadQuickText(chain.AddQuickText(GetAttribute("Content", (string)null)));
 									break;
 								case (short)ChainSymbols.QuickImage:
 									{
-										string source = GetAttribute("Source", null);
-										ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-										ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+										string source = GetAttribute("Source", (string)null);
+										ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+										ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 
 										Image image = GetImage(source, converter, compressor);
 										LoadQuickImage(chain.AddQuickImage(image));
@@ -551,16 +552,16 @@ namespace Infragistics.Documents.Report.IO.XML
 									break;
 								case (short)ChainSymbols.Image:
 									{
-										string source = GetAttribute("Source", null);
-										ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-										ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+										string source = GetAttribute("Source", (string)null);
+										ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+										ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 
 										Image image = GetImage(source, converter, compressor);
 										LoadImage(chain.AddImage(image));
 									}
 									break;
 								case (short)ChainSymbols.Metafile:
-									LoadMetafile(chain.AddMetafile(GetMetafile(GetAttribute("Source", null))));
+									LoadMetafile(chain.AddMetafile(GetMetafile(GetAttribute("Source", (string)null))));
 									break;
 								case (short)ChainSymbols.Rule:
 									LoadRule(chain.AddRule());
@@ -596,14 +597,14 @@ namespace Infragistics.Documents.Report.IO.XML
 									LoadCanvas(chain.AddCanvas());
 									break;
 								case (short)ChainSymbols.Container:
-									LoadContainer(chain.AddContainer(GetAttribute("Name", null)));
+									LoadContainer(chain.AddContainer(GetAttribute("Name", (string)null)));
 									break;
 								case (short)ChainSymbols.Condition:
 									// The named container must already be registered by an earlier
 									// or enclosing Container element; a missing Container
 									// attribute or an unknown name makes the dictionary lookup
 									// throw.
-									LoadCondition(chain.AddCondition(_containers[GetAttribute("Container", null)], GetAttribute("Fit", false)));
+									LoadCondition(chain.AddCondition(_containers[GetAttribute("Container", (string)null)], GetAttribute("Fit", false)));
 									break;
 								case (short)ChainSymbols.Stretcher:
 									LoadStretcher(chain.AddStretcher());
@@ -637,7 +638,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// </summary>
 		void LoadColor()
 		{
-			string id = GetAttribute("Id", null);
+			string id = GetAttribute("Id", (string)null);
 			// An empty or repeated Id is rejected, so each name maps to exactly one colour.
 			if (string.IsNullOrEmpty(id) || _linkedColors.ContainsKey(id)) throw new ArgumentException("Id");
 			// A Color element without a Value defaults to black.
@@ -717,16 +718,16 @@ namespace Infragistics.Documents.Report.IO.XML
 								case (short)ConditionSymbols.Condition:
 									// A nested Condition returns only after its own end tag, so
 									// that tag never ends this loop early.
-									LoadCondition(condition.AddCondition(_containers[GetAttribute("Container", null)], GetAttribute("Fit", false)));
+									LoadCondition(condition.AddCondition(_containers[GetAttribute("Container", (string)null)], GetAttribute("Fit", false)));
 									break;
 								case (short)ConditionSymbols.QuickText:
-									LoadQuickText(condition.AddQuickText(GetAttribute("Content", null)));
+									LoadQuickText(condition.AddQuickText(GetAttribute("Content", (string)null)));
 									break;
 								case (short)ConditionSymbols.QuickImage:
 									{
-										string source = GetAttribute("Source", null);
-										ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-										ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+										string source = GetAttribute("Source", (string)null);
+										ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+										ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 
 										Image image = GetImage(source, converter, compressor);
 										LoadQuickImage(condition.AddQuickImage(image));
@@ -743,16 +744,16 @@ namespace Infragistics.Documents.Report.IO.XML
 									break;
 								case (short)ConditionSymbols.Image:
 									{
-										string source = GetAttribute("Source", null);
-										ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-										ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+										string source = GetAttribute("Source", (string)null);
+										ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+										ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 
 										Image image = GetImage(source, converter, compressor);
 										LoadImage(condition.AddImage(image));
 									}
 									break;
 								case (short)ConditionSymbols.Metafile:
-									LoadMetafile(condition.AddMetafile(GetMetafile(GetAttribute("Source", null))));
+									LoadMetafile(condition.AddMetafile(GetMetafile(GetAttribute("Source", (string)null))));
 									break;
 								case (short)ConditionSymbols.Rule:
 									LoadRule(condition.AddRule());
@@ -794,7 +795,7 @@ namespace Infragistics.Documents.Report.IO.XML
 									LoadRotator(condition.AddRotator());
 									break;
 								case (short)ConditionSymbols.Container:
-									LoadContainer(condition.AddContainer(GetAttribute("Name", null)));
+									LoadContainer(condition.AddContainer(GetAttribute("Name", (string)null)));
 									break;
 								case (short)ConditionSymbols.Stretcher:
 									LoadStretcher(condition.AddStretcher());
@@ -858,19 +859,19 @@ namespace Infragistics.Documents.Report.IO.XML
 
 			// Frameworks
 
-			LoadAlignment("Alignment", framework, Converter.Split(GetAttribute("Alignment", null)));
+			LoadAlignment("Alignment", framework, Converter.Split(GetAttribute("Alignment", (string)null)));
 			LoadAlignment("Alignment", "Alignment", framework);
 
-			LoadBorders("Borders", framework, Converter.Split(GetAttribute("Borders", null)));
+			LoadBorders("Borders", framework, Converter.Split(GetAttribute("Borders", (string)null)));
 			LoadBorders("Borders", "Borders", framework);
 
-			LoadMargins("Margins", framework, Converter.Split(GetAttribute("Margins", null)));
+			LoadMargins("Margins", framework, Converter.Split(GetAttribute("Margins", (string)null)));
 			LoadMargins("Margins", "Margins", framework);
 
-			LoadPaddings("Paddings", framework, Converter.Split(GetAttribute("Paddings", null)));
+			LoadPaddings("Paddings", framework, Converter.Split(GetAttribute("Paddings", (string)null)));
 			LoadPaddings("Paddings", "Paddings", framework);
 
-			LoadBackground("Background", framework, Converter.Split(GetAttribute("Background", null)));
+			LoadBackground("Background", framework, Converter.Split(GetAttribute("Background", (string)null)));
 			LoadBackground("Background", "Background", framework);
 
 			// Contents
@@ -897,7 +898,7 @@ namespace Infragistics.Documents.Report.IO.XML
 										case (short)ContainerSymbols.Container:
 											// Nested containers recurse; each is also registered
 											// in the shared container table.
-											LoadContainer(container.AddContainer(GetAttribute("Name", null)));
+											LoadContainer(container.AddContainer(GetAttribute("Name", (string)null)));
 											break;
 										case (short)ContainerSymbols.Alignment: LoadAlignment("Alignment", "", framework); break;
 										case (short)ContainerSymbols.Borders: LoadBorders("Borders", "", framework); break;
@@ -905,13 +906,13 @@ namespace Infragistics.Documents.Report.IO.XML
 										case (short)ContainerSymbols.Paddings: LoadPaddings("Paddings", "", framework); break;
 										case (short)ContainerSymbols.Background: LoadBackground("Background", "", framework); break;
 										case (short)ContainerSymbols.QuickText:
-											LoadQuickText(container.AddQuickText(GetAttribute("Content", null)));
+											LoadQuickText(container.AddQuickText(GetAttribute("Content", (string)null)));
 											break;
 										case (short)ContainerSymbols.QuickImage:
 											{
-												string source = GetAttribute("Source", null);
-												ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-												ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+												string source = GetAttribute("Source", (string)null);
+												ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+												ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 
 												Image image = GetImage(source, converter, compressor);
 												LoadQuickImage(container.AddQuickImage(image));
@@ -928,16 +929,16 @@ namespace Infragistics.Documents.Report.IO.XML
 											break;
 										case (short)ContainerSymbols.Image:
 											{
-												string source = GetAttribute("Source", null);
-												ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-												ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+												string source = GetAttribute("Source", (string)null);
+												ImageConverter converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+												ImageCompressor compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 
 												Image image = GetImage(source, converter, compressor);
 												LoadImage(container.AddImage(image));
 											}
 											break;
 										case (short)ContainerSymbols.Metafile:
-											LoadMetafile(container.AddMetafile(GetMetafile(GetAttribute("Source", null))));
+											LoadMetafile(container.AddMetafile(GetMetafile(GetAttribute("Source", (string)null))));
 											break;
 										case (short)ContainerSymbols.Rule:
 											LoadRule(container.AddRule());
@@ -982,7 +983,7 @@ namespace Infragistics.Documents.Report.IO.XML
 											// The condition's container is looked up when this
 											// element is reached, so the container it names must
 											// appear earlier in the document.
-											LoadCondition(container.AddCondition(_containers[GetAttribute("Container", null)], GetAttribute("Fit", false)));
+											LoadCondition(container.AddCondition(_containers[GetAttribute("Container", (string)null)], GetAttribute("Fit", false)));
 											break;
 										case (short)ContainerSymbols.Stretcher:
 											LoadStretcher(container.AddStretcher());

@@ -25,6 +25,8 @@ using Infragistics.Documents.Report.Preferences.PDF;
 
 namespace Infragistics.Documents.Report.IO.XML
 {
+	using Font = Infragistics.Documents.Graphics.Font;
+	using Image = Infragistics.Documents.Graphics.Image;
 	internal partial class Reader
 	{
 		/// <summary>
@@ -64,13 +66,13 @@ namespace Infragistics.Documents.Report.IO.XML
 			if (path.Length > 0)
 				path += ".";
 
-			this.LoadCorner(category + "TopLeft", properties, Converter.Split(this.GetAttribute(path + "TopLeft", null)));
+			this.LoadCorner(category + "TopLeft", properties, Converter.Split(this.GetAttribute(path + "TopLeft", (string)null)));
 			this.LoadCorner(category + "TopLeft", path + "TopLeft", properties);
-			this.LoadCorner(category + "TopRight", properties, Converter.Split(this.GetAttribute(path + "TopRight", null)));
+			this.LoadCorner(category + "TopRight", properties, Converter.Split(this.GetAttribute(path + "TopRight", (string)null)));
 			this.LoadCorner(category + "TopRight", path + "TopRight", properties);
-			this.LoadCorner(category + "BottomLeft", properties, Converter.Split(this.GetAttribute(path + "BottomLeft", null)));
+			this.LoadCorner(category + "BottomLeft", properties, Converter.Split(this.GetAttribute(path + "BottomLeft", (string)null)));
 			this.LoadCorner(category + "BottomLeft", path + "BottomLeft", properties);
-			this.LoadCorner(category + "BottomRight", properties, Converter.Split(this.GetAttribute(path + "BottomRight", null)));
+			this.LoadCorner(category + "BottomRight", properties, Converter.Split(this.GetAttribute(path + "BottomRight", (string)null)));
 			this.LoadCorner(category + "BottomRight", path + "BottomRight", properties);
 
 			// Child elements are scanned only when reading the element's own attributes (empty
@@ -150,18 +152,18 @@ namespace Infragistics.Documents.Report.IO.XML
 							break;
 						case 4:
 							{
-							string source = this.GetAttribute("Source", null);
+							string source = this.GetAttribute("Source", (string)null);
 							// Converter and Compressor are shorthand lists. Both are resolved
 							// before the image is fetched because GetImage takes them as
 							// arguments.
-							ImageConverter converter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-							ImageCompressor compressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+							ImageConverter converter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+							ImageCompressor compressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
 							Image image = this.GetImage(source, converter, compressor);
 							this.LoadImage(decoration.AddImage(image, this.GetAttribute("Left", 0f),
 								this.GetAttribute("Top", 0f), this.GetAttribute("Angle", 0f)));
 							}break;
 						case 5:
-							this.LoadMetafile(decoration.AddMetafile(this.GetMetafile(this.GetAttribute("Source", null)),
+							this.LoadMetafile(decoration.AddMetafile(this.GetMetafile(this.GetAttribute("Source", (string)null)),
 								this.GetAttribute("Left", 0f), this.GetAttribute("Top", 0f), this.GetAttribute("Angle", 0f)));
 							break;
 						case 6:
@@ -259,9 +261,9 @@ namespace Infragistics.Documents.Report.IO.XML
 			// Pen and brush are collected first and built only after the children are read. The
 			// shorthand attribute is applied before the dotted "Pen." attributes, which in turn
 			// are overridden by child Pen and Brush elements.
-			this.LoadPen("Pen", properties, Converter.Split(this.GetAttribute("Pen", null)));
+			this.LoadPen("Pen", properties, Converter.Split(this.GetAttribute("Pen", (string)null)));
 			this.LoadPen("Pen", "Pen", properties);
-			this.LoadBrush("Brush", properties, Converter.Split(this.GetAttribute("Brush", null)));
+			this.LoadBrush("Brush", properties, Converter.Split(this.GetAttribute("Brush", (string)null)));
 			this.LoadBrush("Brush", "Brush", properties);
 
 			if (!_reader.IsEmptyElement)
@@ -352,7 +354,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// </summary>
 		private void LoadFlow(IFlow flow)
 		{
-			string id = this.GetAttribute("Pattern", null);
+			string id = this.GetAttribute("Pattern", (string)null);
 			if (id != null && _flowPatterns.ContainsKey(id))
 				flow.ApplyPattern(_flowPatterns[id]);
 
@@ -364,7 +366,7 @@ namespace Infragistics.Documents.Report.IO.XML
 			flow.KeepSolid = this.GetAttribute("KeepSolid", flow.KeepSolid);
 
 			PropertyCollection properties = new PropertyCollection();
-			this.LoadAlignment("Alignment", properties, Converter.Split(this.GetAttribute("Alignment", null)));
+			this.LoadAlignment("Alignment", properties, Converter.Split(this.GetAttribute("Alignment", (string)null)));
 			this.LoadAlignment("Alignment", "Alignment", properties);
 			// Borders="Default" replaces any pattern borders with a fresh Borders object and skips
 			// the shorthand. Dotted "Borders." attributes and child Borders elements can still set
@@ -372,18 +374,18 @@ namespace Infragistics.Documents.Report.IO.XML
 			if (this.ContainsAttribute("Borders", "Default")) {
 				flow.Borders = new Borders();
 			} else {
-				this.LoadBorders("Borders", properties, Converter.Split(this.GetAttribute("Borders", null)));
+				this.LoadBorders("Borders", properties, Converter.Split(this.GetAttribute("Borders", (string)null)));
 			}
 			// For Margins, Paddings and Background, "Default" only skips the shorthand. Whatever
 			// the pattern set stays unless dotted attributes or children supply values.
 			if (!this.ContainsAttribute("Margins", "Default")) {
-				this.LoadMargins("Margins", properties, Converter.Split(this.GetAttribute("Margins", null)));
+				this.LoadMargins("Margins", properties, Converter.Split(this.GetAttribute("Margins", (string)null)));
 			}
 			if (!this.ContainsAttribute("Paddings", "Default")) {
-				this.LoadPaddings("Paddings", properties, Converter.Split(this.GetAttribute("Paddings", null)));
+				this.LoadPaddings("Paddings", properties, Converter.Split(this.GetAttribute("Paddings", (string)null)));
 			}
 			if (!this.ContainsAttribute("Background", "Default")) {
-				this.LoadBackground("Background", properties, Converter.Split(this.GetAttribute("Background", null)));
+				this.LoadBackground("Background", properties, Converter.Split(this.GetAttribute("Background", (string)null)));
 			}
 			this.LoadBorders("Borders", "Borders", properties);
 			this.LoadMargins("Margins", "Margins", properties);
@@ -445,12 +447,12 @@ namespace Infragistics.Documents.Report.IO.XML
 							case 10:
 								// Quick text takes its content from the Content attribute. A
 								// missing attribute passes null.
-								this.LoadQuickText(flow.AddQuickText(this.GetAttribute("Content", null)));
+								this.LoadQuickText(flow.AddQuickText(this.GetAttribute("Content", (string)null)));
 								break;
 							case 11:
-								id2 = this.GetAttribute("Source", null);
-								converter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null)));
-								compressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null)));
+								id2 = this.GetAttribute("Source", (string)null);
+								converter = this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null)));
+								compressor = this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null)));
 								image = this.GetImage(id2, converter, compressor);
 								this.LoadQuickImage(flow.AddQuickImage(image));
 								break;
@@ -465,13 +467,13 @@ namespace Infragistics.Documents.Report.IO.XML
 								break;
 							case 15:
 								this.LoadImage(flow.AddImage(
-									this.GetImage(this.GetAttribute("Source", null),
-									this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", null))),
-									this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", null))))));
+									this.GetImage(this.GetAttribute("Source", (string)null),
+									this.LoadImageConverter(Converter.Split(this.GetAttribute("Converter", (string)null))),
+									this.LoadImageCompressor(Converter.Split(this.GetAttribute("Compressor", (string)null))))));
 								break;
 							case 16:
 								this.LoadMetafile(flow.AddMetafile(
-									this.GetMetafile(this.GetAttribute("Source", null))));
+									this.GetMetafile(this.GetAttribute("Source", (string)null))));
 								break;
 							case 17:
 								this.LoadRule(flow.AddRule());
@@ -510,7 +512,7 @@ namespace Infragistics.Documents.Report.IO.XML
 								this.LoadRotator(flow.AddRotator());
 								break;
 							case 29:
-								this.LoadContainer(flow.AddContainer(this.GetAttribute("Name", null)));
+								this.LoadContainer(flow.AddContainer(this.GetAttribute("Name", (string)null)));
 								break;
 							case 30:
 								// The Container attribute must name a container added earlier by a
@@ -518,7 +520,7 @@ namespace Infragistics.Documents.Report.IO.XML
 								// looked up in _containers at this point.
 								this.LoadCondition(
 									flow.AddCondition(
-										_containers[this.GetAttribute("Container", null)],
+										_containers[this.GetAttribute("Container", (string)null)],
 										this.GetAttribute("Fit", false)));
 								break;
 							case 31:
@@ -580,19 +582,19 @@ namespace Infragistics.Documents.Report.IO.XML
 			column.Width = this.LoadWidth(column.Width);
 
 			PropertyCollection properties = new PropertyCollection();
-			this.LoadAlignment("Alignment", properties, Converter.Split(this.GetAttribute("Alignment", null)));
+			this.LoadAlignment("Alignment", properties, Converter.Split(this.GetAttribute("Alignment", (string)null)));
 			this.LoadAlignment("Alignment", "Alignment", properties);
 			if (!this.ContainsAttribute("Borders", "Default")) {
-				this.LoadBorders("Borders", properties, Converter.Split(this.GetAttribute("Borders", null)));
+				this.LoadBorders("Borders", properties, Converter.Split(this.GetAttribute("Borders", (string)null)));
 			}
 			if (!this.ContainsAttribute("Margins", "Default")) {
-				this.LoadMargins("Margins", properties, Converter.Split(this.GetAttribute("Margins", null)));
+				this.LoadMargins("Margins", properties, Converter.Split(this.GetAttribute("Margins", (string)null)));
 			}
 			if (!this.ContainsAttribute("Paddings", "Default")) {
-				this.LoadPaddings("Paddings", properties, Converter.Split(this.GetAttribute("Paddings", null)));
+				this.LoadPaddings("Paddings", properties, Converter.Split(this.GetAttribute("Paddings", (string)null)));
 			}
 			if (!this.ContainsAttribute("Background", "Default")) {
-				this.LoadBackground("Background", properties, Converter.Split(this.GetAttribute("Background", null)));
+				this.LoadBackground("Background", properties, Converter.Split(this.GetAttribute("Background", (string)null)));
 			}
 			this.LoadBorders("Borders", "Borders", properties);
 			this.LoadMargins("Margins", "Margins", properties);
@@ -667,15 +669,15 @@ namespace Infragistics.Documents.Report.IO.XML
 		private void LoadFlowColumnPattern(ColumnPattern column)
 		{
 			PropertyCollection properties = new PropertyCollection();
-			this.LoadAlignment("Alignment", properties, Converter.Split(this.GetAttribute("Alignment", null)));
+			this.LoadAlignment("Alignment", properties, Converter.Split(this.GetAttribute("Alignment", (string)null)));
 			this.LoadAlignment("Alignment", "Alignment", properties);
-			this.LoadBorders("Borders", properties, Converter.Split(this.GetAttribute("Borders", null)));
+			this.LoadBorders("Borders", properties, Converter.Split(this.GetAttribute("Borders", (string)null)));
 			this.LoadBorders("Borders", "Borders", properties);
-			this.LoadMargins("Margins", properties, Converter.Split(this.GetAttribute("Margins", null)));
+			this.LoadMargins("Margins", properties, Converter.Split(this.GetAttribute("Margins", (string)null)));
 			this.LoadMargins("Margins", "Margins", properties);
-			this.LoadPaddings("Paddings", properties, Converter.Split(this.GetAttribute("Paddings", null)));
+			this.LoadPaddings("Paddings", properties, Converter.Split(this.GetAttribute("Paddings", (string)null)));
 			this.LoadPaddings("Paddings", "Paddings", properties);
-			this.LoadBackground("Background", properties, Converter.Split(this.GetAttribute("Background", null)));
+			this.LoadBackground("Background", properties, Converter.Split(this.GetAttribute("Background", (string)null)));
 			this.LoadBackground("Background", "Background", properties);
 
 			if (!_reader.IsEmptyElement)
@@ -742,19 +744,19 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// </summary>
 		private void LoadFlowPattern()
 		{
-			string id = this.GetAttribute("Id", null);
+			string id = this.GetAttribute("Id", (string)null);
 
 			FlowPattern pattern = new FlowPattern();
 			PropertyCollection properties = new PropertyCollection();
-			this.LoadAlignment("Alignment", properties, Converter.Split(this.GetAttribute("Alignment", null)));
+			this.LoadAlignment("Alignment", properties, Converter.Split(this.GetAttribute("Alignment", (string)null)));
 			this.LoadAlignment("Alignment", "Alignment", properties);
-			this.LoadBorders("Borders", properties, Converter.Split(this.GetAttribute("Borders", null)));
+			this.LoadBorders("Borders", properties, Converter.Split(this.GetAttribute("Borders", (string)null)));
 			this.LoadBorders("Borders", "Borders", properties);
-			this.LoadMargins("Margins", properties, Converter.Split(this.GetAttribute("Margins", null)));
+			this.LoadMargins("Margins", properties, Converter.Split(this.GetAttribute("Margins", (string)null)));
 			this.LoadMargins("Margins", "Margins", properties);
-			this.LoadPaddings("Paddings", properties, Converter.Split(this.GetAttribute("Paddings", null)));
+			this.LoadPaddings("Paddings", properties, Converter.Split(this.GetAttribute("Paddings", (string)null)));
 			this.LoadPaddings("Paddings", "Paddings", properties);
-			this.LoadBackground("Background", properties, Converter.Split(this.GetAttribute("Background", null)));
+			this.LoadBackground("Background", properties, Converter.Split(this.GetAttribute("Background", (string)null)));
 			this.LoadBackground("Background", "Background", properties);
 
 			if (!_reader.IsEmptyElement)
@@ -828,7 +830,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// </summary>
 		private void LoadFont()
 		{
-			string id = this.GetAttribute("Id", null);
+			string id = this.GetAttribute("Id", (string)null);
 			if (String.IsNullOrEmpty(id) || _linkedFonts.ContainsKey(id))
 				throw new System.ArgumentException("Id");
 
@@ -900,7 +902,7 @@ namespace Infragistics.Documents.Report.IO.XML
 				// Reference is expected as "#Id", and its first character is dropped. Even when
 				// the id is unknown the method returns, so other attributes on this element are
 				// not read.
-				string refer = this.GetAttribute(path + "Reference", null);
+				string refer = this.GetAttribute(path + "Reference", (string)null);
 				if (refer != null)
 				{
 					string id = refer.Substring(1);
@@ -911,8 +913,8 @@ namespace Infragistics.Documents.Report.IO.XML
 
 				// Style tokens are applied before the individual flags, so an explicit
 				// Bold="false" overrides "Bold" given in Style.
-				LoadFontStyle(category, properties, Converter.Split(this.GetAttribute(path + "Style", null)));
-				properties.SetValue(category + "Source",			this.GetAttribute(path + "Source",			properties.GetValue(category + "Source", null)));
+				LoadFontStyle(category, properties, Converter.Split(this.GetAttribute(path + "Style", (string)null)));
+				properties.SetValue(category + "Source",			this.GetAttribute(path + "Source",			properties.GetValue(category + "Source", (string)null)));
 				properties.SetValue(category + "Name",				this.GetAttribute(path + "Name",			properties.GetValue(category + "Name", "Arial")));
 				properties.SetValue(category + "Size",				this.GetAttribute(path + "Size",			properties.GetValue(category + "Size", 12f)));
 				properties.SetValue(category + "Bold",				this.GetAttribute(path + "Bold",			properties.GetValue(category + "Bold", false)));

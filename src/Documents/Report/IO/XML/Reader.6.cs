@@ -15,6 +15,7 @@ using Infragistics.Documents.Report.Index;
 
 namespace Infragistics.Documents.Report.IO.XML
 {
+	using Image = Infragistics.Documents.Graphics.Image;
 	/// <summary>
 	/// <b>Reader</b> object for reading document data in XML format.
 	/// </summary>
@@ -24,23 +25,23 @@ namespace Infragistics.Documents.Report.IO.XML
 
         private void LoadGridPattern()
         {
-            string key = this.GetAttribute("Id", null);
+            string key = this.GetAttribute("Id", (string)null);
             GridPattern gridPattern = new GridPattern();
             PropertyCollection properties = new PropertyCollection();
             // Each box property is read in up to three passes into one collection: first the
             // shorthand list attribute, then dotted attributes such as "Borders.Left", then child
             // elements inside the loop. A later pass overwrites an earlier one for the same key,
             // so the most specific form wins.
-            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             LoadBorders("Borders", "Borders", properties);
 
-            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             this.LoadMargins("Margins", "Margins", properties);
 
-            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             this.LoadPaddings("Paddings", "Paddings", properties);
 
-            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
             LoadBackground("Background", "Background", properties);
 
             // A self-closing element has no end tag, so the loop is skipped. Otherwise it would
@@ -143,7 +144,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		private void LoadGridRowPattern(GridRowPattern row)
 		{
 			PropertyCollection properties = new PropertyCollection();
-            LoadVerticalMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+            LoadVerticalMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             this.LoadVerticalMargins("Margins", "Margins", properties);
 
             if (!(_reader.IsEmptyElement))
@@ -212,7 +213,7 @@ namespace Infragistics.Documents.Report.IO.XML
 			}
 			else
 			{
-                LoadVerticalMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+                LoadVerticalMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
 			}
             this.LoadVerticalMargins("Margins", "Margins", properties);
 
@@ -278,19 +279,19 @@ namespace Infragistics.Documents.Report.IO.XML
             group.KeepSolid = GetAttribute("KeepSolid", group.KeepSolid);
 
             PropertyCollection properties = new PropertyCollection();
-            LoadAlignment("Alignment", properties, Converter.Split(GetAttribute("Alignment", null)));
+            LoadAlignment("Alignment", properties, Converter.Split(GetAttribute("Alignment", (string)null)));
             this.LoadAlignment("Alignment", "Alignment", properties);
 
-            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             LoadBorders("Borders", "Borders", properties);
 
-            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             this.LoadMargins("Margins", "Margins", properties);
 
-            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             this.LoadPaddings("Paddings", "Paddings", properties);
 
-            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
             LoadBackground("Background", "Background", properties);
 
             if (!(_reader.IsEmptyElement))
@@ -333,15 +334,15 @@ namespace Infragistics.Documents.Report.IO.XML
 									LoadBackground("Background", "", properties);
 									continue;
 								case 7: 
-									LoadQuickText(group.AddQuickText(GetAttribute("Content", null)));
+									LoadQuickText(group.AddQuickText(GetAttribute("Content", (string)null)));
 									continue;
 								case 8: 
 									// Image source, converter and compressor are read from this
 									// element's attributes before the child loader runs, since the
 									// loader moves the reader on.
-									string imageSource = GetAttribute("Source", null);
-									ImageConverter imageConverter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-		                            ImageCompressor imageCompressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+									string imageSource = GetAttribute("Source", (string)null);
+									ImageConverter imageConverter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+		                            ImageCompressor imageCompressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 		                            Image quickImage = GetImage(imageSource, imageConverter, imageCompressor);
 									LoadQuickImage(group.AddQuickImage(quickImage));
 									continue;
@@ -355,14 +356,14 @@ namespace Infragistics.Documents.Report.IO.XML
 									LoadText(group.AddText());
 									continue;
 								case 12: 
-									string imageSource2 = GetAttribute("Source", null);
-									ImageConverter imageConverter2 = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-		                            ImageCompressor imageCompressor2 = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+									string imageSource2 = GetAttribute("Source", (string)null);
+									ImageConverter imageConverter2 = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+		                            ImageCompressor imageCompressor2 = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 		                            Image image = GetImage(imageSource2, imageConverter2, imageCompressor2);
 									LoadImage(group.AddImage(image));
 									continue;
 								case 13: 
-									LoadMetafile(group.AddMetafile(GetMetafile(GetAttribute("Source", null))));
+									LoadMetafile(group.AddMetafile(GetMetafile(GetAttribute("Source", (string)null))));
 									continue;
 								case 14: 
 									LoadRule(group.AddRule());
@@ -401,13 +402,13 @@ namespace Infragistics.Documents.Report.IO.XML
 									LoadRotator(group.AddRotator());
 									continue;
 								case 26: 
-									LoadContainer(group.AddContainer(GetAttribute("Name", null)));
+									LoadContainer(group.AddContainer(GetAttribute("Name", (string)null)));
 									continue;
 								case 27: 
 									// The container must already have been defined earlier in the
 									// document by a Container element. An unknown name throws from
 									// the dictionary lookup.
-									LoadCondition(group.AddCondition(_containers[GetAttribute("Container", null)], GetAttribute("Fit", false))); 
+									LoadCondition(group.AddCondition(_containers[GetAttribute("Container", (string)null)], GetAttribute("Fit", false))); 
 									continue;
 								case 28: 
 									LoadStretcher(group.AddStretcher());
@@ -508,14 +509,14 @@ namespace Infragistics.Documents.Report.IO.XML
 									LoadText(header.AddText(GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f)));
 									continue;
 								case 3: 
-									string imageSource = GetAttribute("Source", null);
-									ImageConverter imageConverter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-									ImageCompressor imageCompressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+									string imageSource = GetAttribute("Source", (string)null);
+									ImageConverter imageConverter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+									ImageCompressor imageCompressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
 									Image image = GetImage(imageSource, imageConverter, imageCompressor);
 									LoadImage(header.AddImage(image, GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f)));
 									continue;
 								case 4: 
-									LoadMetafile(header.AddMetafile(GetMetafile(GetAttribute("Source", null)), GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f)));
+									LoadMetafile(header.AddMetafile(GetMetafile(GetAttribute("Source", (string)null)), GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f)));
 									continue;
 								case 5: 
 									LoadRule(header.AddRule(GetAttribute("Left", 0f), GetAttribute("Top", 0f), GetAttribute("Angle", 0f)));
@@ -657,7 +658,7 @@ namespace Infragistics.Documents.Report.IO.XML
         {
             // A transparent color is applied only when the attribute is present, so the image's
             // own setting stays otherwise.
-            string transparentColor = GetAttribute("TransparentColor", null);
+            string transparentColor = GetAttribute("TransparentColor", (string)null);
             if (transparentColor != null)
             {
                 image.SetTransparentColor(transparentColor);
@@ -667,16 +668,16 @@ namespace Infragistics.Documents.Report.IO.XML
 	        image.Width = LoadWidth(image.Width);
 	        image.Height = LoadHeight(image.Height);	
 	        PropertyCollection properties = new PropertyCollection();
-	        LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+	        LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
 	        LoadBorders("Borders", "Borders", properties);
 
-	        LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+	        LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
 	        this.LoadMargins("Margins", "Margins", properties);	            
 
-	        LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+	        LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
 	        this.LoadPaddings("Paddings", "Paddings", properties);	            
 
-	        LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+	        LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
 	        LoadBackground("Background", "Background", properties);	            
             if (!(_reader.IsEmptyElement))
             {
@@ -779,7 +780,7 @@ namespace Infragistics.Documents.Report.IO.XML
         /// One value sets both sides, and two values set Left then Right. For "5 10" Left is 5 pt
         /// and Right is 10 pt. Any other count is ignored silently.
         /// </summary>
-        private static void LoadHorizontalMargins(string category, PropertyCollection properties, string[] values)
+        private void LoadHorizontalMargins(string category, PropertyCollection properties, string[] values)
         {
             if (values == null || values.Length == 0)
             {
@@ -833,7 +834,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// Without a compressor attribute, JPEG is used. A second value gives the JPEG parameter as
 		/// an integer, for example "JPEG, 80". An unknown type name throws from Enum.Parse.
 		/// </summary>
-		private static ImageCompressor LoadImageCompressor(string[] values)
+		private ImageCompressor LoadImageCompressor(string[] values)
 		{
 			if (values == null || values.Length == 0)
 			{
@@ -863,7 +864,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// Without a converter attribute, RGB is used. BW takes an optional integer and an optional
 		/// boolean. Four or more values for BW fall through to RGB.
 		/// </summary>
-		private static ImageConverter LoadImageConverter(string[] values)
+		private ImageConverter LoadImageConverter(string[] values)
 		{
 			if (values == null || values.Length == 0)
 			{
@@ -1036,7 +1037,7 @@ namespace Infragistics.Documents.Report.IO.XML
             alphabet.Alignment = (AlphabetAlignment)Enum.Parse(typeof(AlphabetAlignment), GetAttribute("Alignment", alphabet.Alignment.ToString()));
 
             PropertyCollection properties = new PropertyCollection();
-            LoadIndents("Indents", properties, Converter.Split(GetAttribute("Indents", null)));
+            LoadIndents("Indents", properties, Converter.Split(GetAttribute("Indents", (string)null)));
             this.LoadIndents("Indents", "Indents", properties);            
             if (!(_reader.IsEmptyElement))
 			{
@@ -1086,7 +1087,7 @@ namespace Infragistics.Documents.Report.IO.XML
 			level.Style = LoadStyle(level.Style);
 
             PropertyCollection properties = new PropertyCollection();
-            LoadIndents("Indents", properties, Converter.Split(GetAttribute("Indents", null)));
+            LoadIndents("Indents", properties, Converter.Split(GetAttribute("Indents", (string)null)));
             this.LoadIndents("Indents", "Indents", properties);
 
             if (!(_reader.IsEmptyElement))

@@ -127,13 +127,13 @@ namespace Infragistics.Documents.Report.IO.XML {
         private void LoadLabel(Shapes.ILabel label) {
             label.X = GetAttribute("X", 0f);
             label.Y = GetAttribute("Y", 0f);
-            label.Text = GetAttribute("Text", null);
+            label.Text = GetAttribute("Text", (string)null);
             label.Angle = GetAttribute("Angle", 0f);
 
             var properties = new PropertyCollection();
-            LoadFont("Font", properties, Converter.Split(GetAttribute("Font", null)));
+            LoadFont("Font", properties, Converter.Split(GetAttribute("Font", (string)null)));
             LoadFont("Font", "Font", properties);
-            LoadBrush("Brush", properties, Converter.Split(GetAttribute("Brush", null)));
+            LoadBrush("Brush", properties, Converter.Split(GetAttribute("Brush", (string)null)));
             LoadBrush("Brush", "Brush", properties);
 
             if (!_reader.IsEmptyElement) {
@@ -176,7 +176,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             line.Y2 = GetAttribute("Y2", 0f);
 
             var properties = new PropertyCollection();
-            LoadPen("Pen", properties, Converter.Split(GetAttribute("Pen", null)));
+            LoadPen("Pen", properties, Converter.Split(GetAttribute("Pen", (string)null)));
 
             if (!_reader.IsEmptyElement) {
                 bool flag = true;
@@ -220,7 +220,7 @@ namespace Infragistics.Documents.Report.IO.XML {
         /// which means patterns must be defined earlier in the document.
         /// </summary>
         private void LoadList(List.IList list) {
-            string patternId = GetAttribute("Pattern", null);
+            string patternId = GetAttribute("Pattern", (string)null);
             if (patternId != null && _listPatterns.ContainsKey(patternId))
                 list.ApplyPattern(_listPatterns[patternId]);
             list.StartNumber = GetAttribute("StartNumber", list.StartNumber);
@@ -234,18 +234,18 @@ namespace Infragistics.Documents.Report.IO.XML {
             // then skipped, but dotted attributes and child elements can still override the reset.
             if (ContainsAttribute("Bullets", "Default"))
                 list.Bullets = new List.Bullets();
-            else LoadListBullets("Bullets", properties, Converter.Split(GetAttribute("Bullets", null)));
+            else LoadListBullets("Bullets", properties, Converter.Split(GetAttribute("Bullets", (string)null)));
             if (ContainsAttribute("Borders", "Default"))
                 list.Borders = new Borders();
-            else LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+            else LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             // For margins, paddings and background, "Default" only skips the packed value. Nothing
             // is reset here.
             if (!ContainsAttribute("Margins", "Default"))
-                LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+                LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             if (!ContainsAttribute("Paddings", "Default"))
-                LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+                LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             if (!ContainsAttribute("Background", "Default"))
-                LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+                LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
             LoadListBullets("Bullets", "Bullets", properties);
             LoadBorders("Borders", "Borders", properties);
             LoadMargins("Margins", "Margins", properties);
@@ -327,9 +327,9 @@ namespace Infragistics.Documents.Report.IO.XML {
             if (ContainsAttribute(path + "Type"))
                 properties.SetValue(category + "Type", GetAttribute(path + "Type", "BlackCircle"));
             if (ContainsAttribute(path + "Style"))
-                properties.SetValue(category + "Style", GetAttribute(path + "Style", null));
+                properties.SetValue(category + "Style", GetAttribute(path + "Style", (string)null));
             if (ContainsAttribute(path + "Template"))
-                properties.SetValue(category + "Template", GetAttribute(path + "Template", null));
+                properties.SetValue(category + "Template", GetAttribute(path + "Template", (string)null));
             if (ContainsAttribute(path + "Glyph"))
                 properties.SetValue(category + "Glyph", GetAttribute(path + "Glyph", 0));
             if (ContainsAttribute(path + "Indent"))
@@ -351,13 +351,13 @@ namespace Infragistics.Documents.Report.IO.XML {
                 switch (_reader.NodeType) {
                     case XmlNodeType.Element:
                         switch (symbol) {
-                            case 2: LoadQuickText(item.AddQuickText(GetAttribute("Content", null))); break;
+                            case 2: LoadQuickText(item.AddQuickText(GetAttribute("Content", (string)null))); break;
                             // Both image cases resolve the source, the converter and the
                             // compressor before the item is created.
                             case 3: {
-                                    string source = GetAttribute("Source", null);
-                                    var converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                    var compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                    string source = GetAttribute("Source", (string)null);
+                                    var converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                    var compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                     var image = GetImage(source, converter, compressor);
                                     LoadQuickImage(item.AddQuickImage(image));
                                     break;
@@ -366,14 +366,14 @@ namespace Infragistics.Documents.Report.IO.XML {
                             case 5: LoadQuickTable(item.AddQuickTable()); break;
                             case 6: LoadText(item.AddText()); break;
                             case 7: {
-                                    string source = GetAttribute("Source", null);
-                                    var converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", null)));
-                                    var compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", null)));
+                                    string source = GetAttribute("Source", (string)null);
+                                    var converter = LoadImageConverter(Converter.Split(GetAttribute("Converter", (string)null)));
+                                    var compressor = LoadImageCompressor(Converter.Split(GetAttribute("Compressor", (string)null)));
                                     var image = GetImage(source, converter, compressor);
                                     LoadImage(item.AddImage(image));
                                     break;
                                 }
-                            case 8: LoadMetafile(item.AddMetafile(GetMetafile(GetAttribute("Source", null)))); break;
+                            case 8: LoadMetafile(item.AddMetafile(GetMetafile(GetAttribute("Source", (string)null)))); break;
                             case 9: LoadRule(item.AddRule()); break;
                             case 10: LoadGap(item.AddGap()); break;
                             case 11: LoadGroup(item.AddGroup()); break;
@@ -387,11 +387,11 @@ namespace Infragistics.Documents.Report.IO.XML {
                             case 19: LoadSite(item.AddSite()); break;
                             case 20: LoadCanvas(item.AddCanvas()); break;
                             case 21: LoadRotator(item.AddRotator()); break;
-                            case 22: LoadContainer(item.AddContainer(GetAttribute("Name", null))); break;
+                            case 22: LoadContainer(item.AddContainer(GetAttribute("Name", (string)null))); break;
                             // The indexer throws if the named container has not been defined
                             // earlier in the document, or if the Container attribute is absent,
                             // because the key is then null.
-                            case 23:LoadCondition(item.AddCondition(_containers[GetAttribute("Container", null)], GetAttribute("Fit", false))); break;
+                            case 23:LoadCondition(item.AddCondition(_containers[GetAttribute("Container", (string)null)], GetAttribute("Fit", false))); break;
                             case 24: LoadStretcher(item.AddStretcher()); break;
                             case 25: item.AddDummy(); break;
                             case 26: item.AddPageBreak(); break;
@@ -414,7 +414,7 @@ namespace Infragistics.Documents.Report.IO.XML {
         /// before storing, so that pattern is lost.
         /// </summary>
         private void LoadListPattern() {
-            string id = GetAttribute("Id", null);
+            string id = GetAttribute("Id", (string)null);
             var pattern = new List.ListPattern();
             pattern.StartNumber = GetAttribute("StartNumber", 1);
             // These defaults are fixed values and do not come from an existing object: the
@@ -422,15 +422,15 @@ namespace Infragistics.Documents.Report.IO.XML {
             pattern.Interval = GetAttribute("Interval", 5f);
 
             var properties = new PropertyCollection();
-            LoadListBullets("Bullets", properties, Converter.Split(GetAttribute("Bullets", null)));
+            LoadListBullets("Bullets", properties, Converter.Split(GetAttribute("Bullets", (string)null)));
             LoadListBullets("Bullets", "Bullets", properties);
-            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             LoadBorders("Borders", "Borders", properties);
-            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             LoadMargins("Margins", "Margins", properties);
-            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             LoadPaddings("Paddings", "Paddings", properties);
-            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
             LoadBackground("Background", "Background", properties);
 
             if (!_reader.IsEmptyElement) {
@@ -509,13 +509,13 @@ namespace Infragistics.Documents.Report.IO.XML {
             metafile.Width = LoadWidth(metafile.Width);
 
             var properties = new PropertyCollection();
-            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", null)));
+            LoadBorders("Borders", properties, Converter.Split(GetAttribute("Borders", (string)null)));
             LoadBorders("Borders", "Borders", properties);
-            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", null)));
+            LoadMargins("Margins", properties, Converter.Split(GetAttribute("Margins", (string)null)));
             LoadMargins("Margins", "Margins", properties);
-            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", null)));
+            LoadPaddings("Paddings", properties, Converter.Split(GetAttribute("Paddings", (string)null)));
             LoadPaddings("Paddings", "Paddings", properties);
-            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", null)));
+            LoadBackground("Background", properties, Converter.Split(GetAttribute("Background", (string)null)));
             LoadBackground("Background", "Background", properties);
 
             if (!_reader.IsEmptyElement) {
@@ -557,7 +557,7 @@ namespace Infragistics.Documents.Report.IO.XML {
         /// four values set left, right, top, bottom. For example, "4 8" gives left = right = 4 and
         /// top = bottom = 8. A count of 3, or more than 4, is ignored.
         /// </summary>
-        private static void LoadPaddings(string category, PropertyCollection properties, string[] values) {
+        private void LoadPaddings(string category, PropertyCollection properties, string[] values) {
             if (values == null || values.Length == 0) return;
             category += ".";
             switch (values.Length) {

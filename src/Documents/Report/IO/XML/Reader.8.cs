@@ -253,7 +253,7 @@ namespace Infragistics.Documents.Report.IO.XML
             return pageNumbering;
         }
 
-        private static void LoadPageSize(string category, PropertyCollection properties, string[] values)
+        private void LoadPageSize(string category, PropertyCollection properties, string[] values)
         {
             if (values == null || values.Length == 0)
                 return;

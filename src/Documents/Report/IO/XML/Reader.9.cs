@@ -9,6 +9,7 @@ using Infragistics.Documents.Utils;
 using Infragistics.Documents.Graphics;
 namespace Infragistics.Documents.Report.IO.XML
 {
+	using Image = Infragistics.Documents.Graphics.Image;
 	internal partial class Reader
 	{
 		/// <summary>
@@ -795,7 +796,7 @@ namespace Infragistics.Documents.Report.IO.XML
 				// Writing left the position at the end, so it is reset before inflating, or the
 				// inflater would see no data.
 				stream.Position = 0;
-				stream = FlateCompressor.Inflate(stream);
+				stream = Utils.FlateCompressor.Inflate(stream);
 			}
 
 			// ToArray copies the whole stream regardless of its position.

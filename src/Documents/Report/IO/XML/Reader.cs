@@ -13,6 +13,7 @@ using Infragistics.Documents.Graphics;
 namespace Infragistics.Documents.Report.IO.XML
 {
 	using Image = Infragistics.Documents.Graphics.Image;
+	using Metafile = Infragistics.Documents.Graphics.Metafile;
 	partial class Reader
 	{
 		/// <summary>
@@ -482,7 +483,7 @@ namespace Infragistics.Documents.Report.IO.XML
 		/// Returns null unless Horizontal or Vertical is given. When only one is given, the other
 		/// defaults to Left or Top.
 		/// </summary>
-		static ContentAlignment GetContentAlignment( string category, PropertyCollection properties )
+		ContentAlignment GetContentAlignment( string category, PropertyCollection properties )
 		{
 			category = category + ".";
 
@@ -650,7 +651,7 @@ namespace Infragistics.Documents.Report.IO.XML
 			return result;
 		}
 
-		static HorizontalMargins GetHorizontalMargins( string category, PropertyCollection properties )
+		HorizontalMargins GetHorizontalMargins( string category, PropertyCollection properties )
 		{
 			category = category + ".";
 
@@ -813,7 +814,7 @@ namespace Infragistics.Documents.Report.IO.XML
 			return result;
 		}
 
-		static Paddings GetPaddings( string category, PropertyCollection properties )
+		Paddings GetPaddings( string category, PropertyCollection properties )
 		{
 			category = category + ".";
 
@@ -951,7 +952,7 @@ namespace Infragistics.Documents.Report.IO.XML
 			return new Rectangle( x, y, width, height );
 		}
 
-		static Margins GetMargins( string category, PropertyCollection properties )
+		Margins GetMargins( string category, PropertyCollection properties )
 		{
 			category = category + ".";
 
