@@ -10,6 +10,7 @@ namespace Examples
 			Parts["win"] = WinExample;
 			Parts["excel"] = ExcelExample;
 			Parts["grid"] = GridExample;
+			Parts["chart"] = ChartExample;
 		}
 	}
 }

@@ -113,10 +113,10 @@ namespace Infragistics.UltraChart.Shared.Styles
 		/// StripLine is visible on the axis
 		/// </summary>
 		public const int StripLineVisible				= 0x200000;
-		/// <summary>The axis runs vertically.</summary>
-		public const int VerticalAxis					= OrientationVertical;
-		/// <summary>The axis runs horizontally.</summary>
-		public const int HorizontalAxis					= OrientationHorizontal;
+		/// <summary>The axis draws vertical tick marks and gridlines: it runs horizontally.</summary>
+		public const int VerticalAxis					= OrientationHorizontal;
+		/// <summary>The axis draws horizontal tick marks and gridlines: it runs vertically.</summary>
+		public const int HorizontalAxis					= OrientationVertical;
 		/// <summary>Major gridlines are drawn.</summary>
 		public const int MajorGridLines					= MajorGridLineVisible;
 		/// <summary>Minor gridlines are drawn.</summary>
