@@ -31,10 +31,17 @@ namespace Tests.Chart
 		// Draws the chart into a PNG and returns the image and the primitives of the scene.
 		static Bitmap Render(ChartType type, out List<Primitive> primitives)
 		{
+			return Render(type, null, out primitives);
+		}
+
+		static Bitmap Render(ChartType type, Action<UltraChart> setUp, out List<Primitive> primitives)
+		{
 			UltraChart chart = new UltraChart();
 			chart.Width = 500;
 			chart.Height = 350;
 			chart.ChartType = type;
+			if (setUp != null)
+				setUp(chart);
 			List<Primitive> seen = new List<Primitive>();
 			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
 			chart.Data.DataSource = Table();
@@ -117,6 +124,51 @@ namespace Tests.Chart
 				Assert.Equal(new[] { 0, 1, 2, 3 }, slices.Select(p => p.Row).Distinct().OrderBy(r => r));
 				Assert.True(ColoredPixels(image) > 1000);
 			}
+		}
+
+		// A label renderer as the program registers in LabelHash: shows values in thousands.
+		class Thousands : Infragistics.UltraChart.Resources.IRenderLabel
+		{
+			public string ToString(System.Collections.Hashtable context)
+			{
+				return ((double)context["DATA_VALUE"] / 1000).ToString("0.##") + "K";
+			}
+		}
+
+		static List<string> AxisLabels(List<Primitive> primitives, string axis)
+		{
+			return primitives.OfType<Text>().Where(t => t.Path != null && t.Path.EndsWith("Grid." + axis)).Select(t => t.GetTextString()).ToList();
+		}
+
+		[Fact]
+		public void LabelHashRendererFormatsTheValueAxisLabels()
+		{
+			List<Primitive> primitives;
+			Render(ChartType.SplineChart, chart =>
+			{
+				chart.LabelHash = new System.Collections.Hashtable { { "MY_VALUE", new Thousands() } };
+				chart.Axis.Y.Labels.ItemFormat = AxisItemLabelFormat.Custom;
+				chart.Axis.Y.Labels.ItemFormatString = "<MY_VALUE>";
+			}, out primitives).Dispose();
+			List<string> labels = AxisLabels(primitives, "Y");
+			Assert.NotEmpty(labels);
+			Assert.All(labels, l => Assert.EndsWith("K", l));
+			Assert.Contains("0.01K", labels);
+		}
+
+		[Fact]
+		public void CustomRangeSetsTheEndsOfTheValueAxis()
+		{
+			List<Primitive> primitives;
+			Render(ChartType.ColumnChart, chart =>
+			{
+				chart.Axis.Y.RangeType = AxisRangeType.Custom;
+				chart.Axis.Y.RangeMin = 0;
+				chart.Axis.Y.RangeMax = 100;
+			}, out primitives).Dispose();
+			List<string> labels = AxisLabels(primitives, "Y");
+			Assert.Equal("00", labels.First());
+			Assert.Equal("100", labels.Last());
 		}
 	}
 }

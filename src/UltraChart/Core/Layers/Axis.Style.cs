@@ -1,4 +1,5 @@
 using Infragistics.UltraChart.Core;
+using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 
 namespace Infragistics.UltraChart.Core.Layers
@@ -6,12 +7,22 @@ namespace Infragistics.UltraChart.Core.Layers
 	public abstract partial class Axis
 	{
 		/// <summary>
-		/// Draws what every axis draws: its line from startPoint to endPoint. The derived axes
-		/// draw their ticks, labels and gridlines in their own FillSceneGraph.
+		/// The part of every axis fill that the derived axes build on: the axis takes its line,
+		/// gridline, label and tick settings from its appearance and, unless range assignment is
+		/// shut off, its range type and custom range. The derived axes then draw their ticks,
+		/// labels and gridlines and render the axis line themselves.
 		/// </summary>
 		private void WorkerFillSceneGraph(SceneGraph scene)
 		{
-			this.RenderAxisLine(scene, this.startPoint, this.endPoint);
+			this.RetrieveAppearanceProperties();
+			if (this.ShutOffRangeAssignment)
+				return;
+			AxisAppearance axisApp = this.GetAppearance() as AxisAppearance;
+			if (axisApp == null)
+				return;
+			this.RangeType = axisApp.RangeType;
+			this.RangeMin = axisApp.RangeMin;
+			this.RangeMax = axisApp.RangeMax;
 		}
 
 		/// <summary>
