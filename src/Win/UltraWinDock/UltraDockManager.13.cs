@@ -810,7 +810,7 @@ namespace Infragistics.Win.UltraWinDock
 			if (this.showUnpinnedTabAreas != DefaultableBoolean.Default)
 				Utils.SerializeProperty(info, "ShowUnpinnedTabAreas", this.showUnpinnedTabAreas);
             
-			if (this.captionButtonStyle != CaptionButtonStyle.Office2003)
+			if (this.captionButtonStyle != UIElementButtonStyle.Default)
 				Utils.SerializeProperty(info, "CaptionButtonStyle", this.captionButtonStyle);
             
 			if (hotTracking != true)
