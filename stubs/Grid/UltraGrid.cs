@@ -98,7 +98,7 @@ namespace Infragistics.Win.UltraWinGrid
 				for (int i = 0; i < this.items.Count; i++)
 				{
 					DisplayItem it = this.items[i];
-					int h = it.Row != null ? it.Row.Height : this.view.ColumnHeadersHeight;
+					int h = it.Row != null ? Math.Max(it.Row.Height, this.RowFontHeight(it.Row) + 6) : this.view.ColumnHeadersHeight;
 					if (it.Row != null && it.Row.IsGroupByRow)
 					{
 						UltraGridBand b = it.Row.Band;
@@ -158,6 +158,14 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridBand first = layout.Bands.Count > 0 ? layout.Bands[0] : null;
 			this.view.ColumnHeadersVisible = first != null && first.ColHeadersVisible && first.HeaderPlacementResolved != HeaderPlacement.OncePerGroupedRowIsland;
 			this.view.Font = this.Font;
+			if (first != null && first.Columns.Count > 0)
+			{
+				AppearanceData hd = new AppearanceData();
+				AppearancePropFlags hf = AppearancePropFlags.FontData;
+				first.Columns[0].Header.ResolveAppearance(ref hd, hf);
+				Font f = this.GetFont(hd.FontData) ?? this.Font;
+				this.view.ColumnHeadersHeight = Math.Max(this.Font.Height + 8, f.Height + 8);
+			}
 		}
 
 		private void BuildColumns()
@@ -346,6 +354,16 @@ namespace Infragistics.Win.UltraWinGrid
 				e.CellStyle.Padding = new Padding(this.IndentOf(it) + (this.ShowsIndicator(it.Row) ? 16 : 0), 0, 0, 0);
 		}
 
+		/// <summary>The height of the font a row's appearance gives it (rows grow to fit a larger font).</summary>
+		private int RowFontHeight(UltraGridRow row)
+		{
+			AppearanceData app = new AppearanceData();
+			AppearancePropFlags flags = AppearancePropFlags.FontData;
+			GridAppearance.ResolveRow(row, null, ref app, ref flags, false);
+			Font f = this.GetFont(app.FontData);
+			return (f ?? this.Font).Height;
+		}
+
 		private Font GetFont(FontData fd)
 		{
 			if (fd == null || !fd.ShouldSerialize()) return null;
@@ -421,6 +439,11 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Images, expansion indicators and the focus of data cells (which the draw filter may suppress).</summary>
 		private void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
 		{
+			if (e.RowIndex == -1 && e.ColumnIndex >= 0)
+			{
+				this.PaintColumnHeader(e);
+				return;
+			}
 			if (e.RowIndex < 0 || e.RowIndex >= this.items.Count || e.ColumnIndex < 0) return;
 			DisplayItem it = this.items[e.RowIndex];
 			if (it.Row == null || it.Row.IsGroupByRow) return;
@@ -456,6 +479,43 @@ namespace Infragistics.Win.UltraWinGrid
 					if (w > 0 && h > 0)
 						e.Graphics.DrawImage(img, new Rectangle(cb.X + (cb.Width - w) / 2, cb.Y + (cb.Height - h) / 2, w, h));
 				}
+			}
+			e.Handled = true;
+		}
+
+		/// <summary>Column headers in the header appearance: back colour (a vertical gradient to BackColor2), fore colour, font and alignment.</summary>
+		private void PaintColumnHeader(DataGridViewCellPaintingEventArgs e)
+		{
+			AppearanceData app = new AppearanceData();
+			AppearancePropFlags flags = AppearancePropFlags.AllRender;
+			UltraGridColumn col = e.ColumnIndex < this.shownColumns.Count ? this.shownColumns[e.ColumnIndex] : null;
+			if (col != null) col.Header.ResolveAppearance(ref app, flags);
+			else GridAppearance.MergeHeaderDefaults(ref app, ref flags, this);
+			Rectangle r = e.CellBounds;
+			if (r.Width <= 0 || r.Height <= 0) return;
+			Color back = GridAppearance.Opaque(app.BackColor, SystemColors.Control);
+			Color back2 = app.HasPropertyBeenSet(AppearancePropFlags.BackColor2) ? GridAppearance.Opaque(app.BackColor2, back) : back;
+			if (back2 != back && app.BackGradientStyle != GradientStyle.None && app.BackGradientStyle != GradientStyle.Default)
+				using (System.Drawing.Drawing2D.LinearGradientBrush b = new System.Drawing.Drawing2D.LinearGradientBrush(r, back, back2, app.BackGradientStyle == GradientStyle.Horizontal ? 0f : 90f))
+					e.Graphics.FillRectangle(b, r);
+			else
+				using (SolidBrush b = new SolidBrush(back))
+					e.Graphics.FillRectangle(b, r);
+			using (Pen p = new Pen(GridAppearance.Opaque(app.BorderColor, SystemColors.ControlDark)))
+				e.Graphics.DrawLine(p, r.Right - 1, r.Top, r.Right - 1, r.Bottom - 1);
+			Font f = this.GetFont(app.FontData) ?? this.Font;
+			TextFormatFlags tf = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix
+				| (app.TextHAlign == HAlign.Right ? TextFormatFlags.Right : app.TextHAlign == HAlign.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
+			Rectangle tr = Rectangle.Inflate(r, -3, 0);
+			TextRenderer.DrawText(e.Graphics, col != null ? col.Header.Caption : string.Empty, f, tr, GridAppearance.Opaque(app.ForeColor, SystemColors.ControlText), tf);
+			if (col != null && col.SortIndicator != SortIndicator.None && col.SortIndicator != SortIndicator.Disabled && !col.IsGroupByColumn)
+			{
+				int x = r.Right - 12, y = r.Top + r.Height / 2;
+				Point[] tri = col.SortIndicator == SortIndicator.Ascending
+					? new[] { new Point(x, y + 2), new Point(x + 8, y + 2), new Point(x + 4, y - 3) }
+					: new[] { new Point(x, y - 2), new Point(x + 8, y - 2), new Point(x + 4, y + 3) };
+				using (SolidBrush b = new SolidBrush(GridAppearance.Opaque(app.ForeColor, SystemColors.ControlText)))
+					e.Graphics.FillPolygon(b, tri);
 			}
 			e.Handled = true;
 		}

@@ -379,8 +379,11 @@ namespace Infragistics.Win.UltraWinGrid
 			get
 			{
 				List<UltraGridColumn> list = new List<UltraGridColumn>();
+				// The columns a band is grouped by are not shown in its rows unless GroupByColumnsHidden says False.
+				bool hideGroupBy = this.band.IsGrouped
+					&& this.band.ResolveOverride(o => o.GroupByColumnsHidden, DefaultableBoolean.Default, DefaultableBoolean.True) != DefaultableBoolean.False;
 				foreach (UltraGridColumn c in this.items)
-					if (!c.Hidden) list.Add(c);
+					if (!c.Hidden && !(hideGroupBy && c.IsGroupByColumn)) list.Add(c);
 				// Stable: equal positions keep the collection order.
 				List<UltraGridColumn> sorted = new List<UltraGridColumn>(list);
 				sorted.Sort((a, b) =>

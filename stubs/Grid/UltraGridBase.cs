@@ -161,6 +161,13 @@ namespace Infragistics.Win.UltraWinGrid
 		/// InitializeGroupByRow for the rows.</summary>
 		private void Bind()
 		{
+			this.Bind(true);
+		}
+
+		/// <summary>Binds to the data source; a BindingSource that changes its own source rebinds without InitializeLayout,
+		/// keeping the bands (they are matched by key).</summary>
+		private void Bind(bool raiseInitializeLayout)
+		{
 			if (this.initializing > 0) return;
 			this.UnhookList();
 			this.activeRow = null;
@@ -171,7 +178,7 @@ namespace Infragistics.Win.UltraWinGrid
 			try
 			{
 				this.layout.Bind(this.dataSource, this.dataMember);
-				if (this.layout.Bands.Count > 0)
+				if (this.layout.Bands.Count > 0 && raiseInitializeLayout)
 					this.OnInitializeLayout(new InitializeLayoutEventArgs(this.layout));
 			}
 			finally
@@ -183,8 +190,19 @@ namespace Infragistics.Win.UltraWinGrid
 			this.OnLayoutRowsChanged(this.layout);
 		}
 
+		private BindingSource hookedSource;
+
 		private void HookList(IBindingList list)
 		{
+			// Through a BindingSource the grid follows the source's list, and rebinds when the source is switched.
+			this.hookedSource = this.dataSource as BindingSource;
+			if (this.hookedSource != null)
+			{
+				this.hookedSource.ListChanged += this.OnSourceListChanged;
+				this.hookedSource.DataSourceChanged += this.OnSourceChanged;
+				this.hookedSource.DataMemberChanged += this.OnSourceChanged;
+				list = null;
+			}
 			this.hookedList = list;
 			if (list != null) list.ListChanged += this.OnListChanged;
 			DataTable t = this.layout.BoundTable;
@@ -195,6 +213,13 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void UnhookList()
 		{
+			if (this.hookedSource != null)
+			{
+				this.hookedSource.ListChanged -= this.OnSourceListChanged;
+				this.hookedSource.DataSourceChanged -= this.OnSourceChanged;
+				this.hookedSource.DataMemberChanged -= this.OnSourceChanged;
+				this.hookedSource = null;
+			}
 			if (this.hookedList != null) this.hookedList.ListChanged -= this.OnListChanged;
 			DataTable t = this.layout.BoundTable;
 			if (t != null && t.DataSet != null)
@@ -213,6 +238,26 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 			}
 			this.RowsDirty();
+		}
+
+		private void OnSourceChanged(object sender, EventArgs e)
+		{
+			this.Bind(false);
+		}
+
+		private void OnSourceListChanged(object sender, ListChangedEventArgs e)
+		{
+			DataTable table;
+			if (e.ListChangedType == ListChangedType.Reset && UltraGridLayout.ResolveList(this.dataSource, this.dataMember, out table) != this.layout.BoundList)
+			{
+				this.Bind(false);
+				return;
+			}
+			UltraGridRow row = null;
+			if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < this.hookedSource.Count)
+				row = this.layout.FindRow(this.hookedSource[e.NewIndex]);
+			this.RowsDirty();
+			if (row != null) row.FireInitializeRow(true);
 		}
 
 		private void OnChildTableChanged(object sender, DataRowChangeEventArgs e)

@@ -152,6 +152,19 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public bool IsActiveRow { get { UltraGridBase g = this.Grid; return g != null && g.ActiveRow == this; } }
 
+		/// <summary>Whether the row is the grid's active row; setting it activates the row, clearing it leaves no row active.</summary>
+		public bool Activated
+		{
+			get { return this.IsActiveRow; }
+			set
+			{
+				UltraGridBase g = this.Grid;
+				if (g == null) return;
+				if (value) g.ActiveRow = this;
+				else if (g.ActiveRow == this) g.ActiveRow = null;
+			}
+		}
+
 		/// <summary>The value of a column in this row (bound: from the data row; unbound: the value the program stored).</summary>
 		public object GetCellValue(UltraGridColumn column)
 		{
