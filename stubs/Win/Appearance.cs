@@ -88,6 +88,13 @@ namespace Infragistics.Win
 		public UIElementBorderStyle BorderStyle { get { return borderStyle; } set { borderStyle = value; Mark(AppearancePropFlags.BorderStyle); } }
 		public FontData FontData { get { if (fontData == null) fontData = new FontData(); return fontData; } set { fontData = value; } }
 		public bool HasFontData { get { return fontData != null && fontData.ShouldSerialize(); } }
+
+		/// <summary>The ContentAlignment of a horizontal and vertical alignment (Default counts as left/top).</summary>
+		public static System.Drawing.ContentAlignment ContentAlignmentFromHVAlign(HAlign h, VAlign v)
+		{
+			int col = h == HAlign.Center ? 1 : h == HAlign.Right ? 2 : 0, row = v == VAlign.Middle ? 1 : v == VAlign.Bottom ? 2 : 0;
+			return (System.Drawing.ContentAlignment)(1 << (row * 4 + col));
+		}
 		public Image GetImageBackground(bool enabled) { return !enabled && imageBackgroundDisabled != null ? imageBackgroundDisabled : imageBackground; }
 		public Color GetForeColor(bool enabled) { return !enabled && HasPropertyBeenSet(AppearancePropFlags.ForeColorDisabled) ? foreColorDisabled : foreColor; }
 		public Color GetBackColor(bool enabled) { return !enabled && HasPropertyBeenSet(AppearancePropFlags.BackColorDisabled) ? backColorDisabled : backColor; }
@@ -276,13 +283,18 @@ namespace Infragistics.Win
 		private void Changed(AppearancePropFlags which) { this.NotifyPropChange(AppearancePropIds.Appearance); }
 	}
 
-	public enum AppearancePropIds { Appearance, FontData }
+	public enum AppearancePropIds
+	{
+		Appearance, FontData, BackColor, BackColor2, BackGradientStyle, BorderColor, ForeColor, Image, ImageAlpha, ImageBackground,
+		ImageBackgroundAlpha, ImageBackgroundStyle, ImageHAlign, ImageVAlign, TextHAlign, TextVAlign, Cursor,
+	}
 
 	public enum FontDataPropIds { Name, SizeInPoints, Bold, Italic, Underline, Strikeout }
 
 	/// <summary>An appearance with its own values.</summary>
 	public class Appearance : AppearanceBase
 	{
+		internal void SetData(AppearanceData d) { this.data = d; }
 		public Appearance() { }
 		public Appearance(string key) : base(key) { }
 
@@ -293,6 +305,19 @@ namespace Infragistics.Win
 	public class AppearanceHolder
 	{
 		private AppearanceBase appearance;
+		/// <summary>The appearance itself (the holder's value), or null when none was made.</summary>
+		public AppearanceBase RootAppearance { get { return appearance; } }
+		/// <summary>Takes a copy of the other holder's appearance.</summary>
+		public void InitializeFrom(AppearanceHolder source)
+		{
+			if (source == null || source.appearance == null) { appearance = null; return; }
+			Appearance copy = new Appearance();
+			AppearancePropFlags all = AppearancePropFlags.AllRender | AppearancePropFlags.FontData;
+			AppearanceData d = new AppearanceData();
+			source.appearance.MergeData(ref d, ref all);
+			copy.SetData(d);
+			appearance = copy;
+		}
 		public AppearanceBase Appearance { get { if (appearance == null) appearance = new Infragistics.Win.Appearance(); return appearance; } set { appearance = value; } }
 		public bool HasAppearance { get { return appearance != null; } }
 		public bool ShouldSerialize() { return appearance != null && appearance.ShouldSerialize(); }
@@ -301,9 +326,20 @@ namespace Infragistics.Win
 		public event SubObjectPropChangeEventHandler SubObjectPropChanged;
 	}
 
-	/// <summary>A keyed list of appearances.</summary>
-	public class AppearancesCollection : System.Collections.CollectionBase
+	/// <summary>A keyed list of appearances; a change of one of them is passed on.</summary>
+	public class AppearancesCollection : System.Collections.CollectionBase, IDisposable
 	{
+		public AppearancesCollection() { }
+		public AppearancesCollection(IImageListProvider imageListProvider) { this.ImageListProvider = imageListProvider; }
+		public IImageListProvider ImageListProvider { get; private set; }
+		public object Owner { get; private set; }
+		public void Initialize(object owner) { this.Owner = owner; }
+		public event SubObjectPropChangeEventHandler SubObjectPropChanged;
+		private void OnItemChanged(PropChangeInfo p) { SubObjectPropChangeEventHandler h = SubObjectPropChanged; if (h != null) h(p); }
+		protected override void OnInsertComplete(int index, object value) { AppearanceBase a = value as AppearanceBase; if (a != null) a.SubObjectPropChanged += this.OnItemChanged; }
+		protected override void OnRemoveComplete(int index, object value) { AppearanceBase a = value as AppearanceBase; if (a != null) a.SubObjectPropChanged -= this.OnItemChanged; }
+		public bool Disposed { get; private set; }
+		public void Dispose() { this.Disposed = true; this.Clear(); }
 		public AppearanceBase this[int index] { get { return (AppearanceBase)this.List[index]; } }
 		public int Add(AppearanceBase appearance) { return this.List.Add(appearance); }
 		public AppearanceBase Add(string key) { Appearance a = new Appearance(key); this.List.Add(a); return a; }

@@ -31,6 +31,12 @@ namespace Infragistics.Win.Design
 	/// <summary>Designer of a component that manages controls.</summary>
 	public class UltraComponentManagerDesigner : ComponentDesigner
 	{
+		/// <summary>Shows a dialog through the designer's UI service when there is one, else on its own.</summary>
+		protected DialogResult ShowDialog(Form dialog)
+		{
+			System.Windows.Forms.Design.IUIService ui = this.GetService(typeof(System.Windows.Forms.Design.IUIService)) as System.Windows.Forms.Design.IUIService;
+			return ui != null ? ui.ShowDialog(dialog) : dialog.ShowDialog();
+		}
 	}
 
 	/// <summary>Smart-tag list of a product: items are added in CreateActionItems and read/write the product's properties by name.</summary>

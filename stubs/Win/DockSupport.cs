@@ -51,13 +51,69 @@ namespace Infragistics.Win
 		}
 	}
 
-	public enum KeyHookEventType { KeyDown = 0, KeyUp }
+	/// <summary>The window message of a hooked key.</summary>
+	public enum KeyEventType { WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_SYSKEYDOWN = 0x104, WM_SYSKEYUP = 0x105 }
+
+	/// <summary>The key messages by their plain names.</summary>
+	public static class KeyHookEventType
+	{
+		public const KeyEventType KeyDown = KeyEventType.WM_KEYDOWN;
+		public const KeyEventType KeyUp = KeyEventType.WM_KEYUP;
+	}
+
+	public enum KeyHookCode { HC_ACTION = 0, HC_NOREMOVE = 3 }
 
 	/// <summary>A key message seen by a keyboard hook.</summary>
 	public class KeyHookEventArgs : KeyEventArgs
 	{
-		public KeyHookEventArgs(Keys keyData, KeyHookEventType eventType) : base(keyData) { EventType = eventType; }
-		public KeyHookEventType EventType { get; private set; }
+		public KeyHookEventArgs(Keys keyData, KeyEventType eventType) : base(keyData) { EventType = eventType; HookCode = KeyHookCode.HC_ACTION; }
+		public KeyEventType EventType { get; private set; }
+		public KeyHookCode HookCode { get; private set; }
+	}
+
+	public delegate void KeyHookEventHandler(object sender, KeyHookEventArgs e);
+
+	/// <summary>
+	/// Reports the keys pressed in this application's windows: a message filter turns key messages into
+	/// KeyHook events while someone listens.
+	/// </summary>
+	public static class KeyboardHookManager
+	{
+		private static KeyHookEventHandler keyHook;
+		private static readonly Filter filter = new Filter();
+		public static event KeyHookEventHandler KeyHook
+		{
+			add { bool first = keyHook == null; keyHook += value; if (first && keyHook != null) Application.AddMessageFilter(filter); }
+			remove { keyHook -= value; if (keyHook == null) Application.RemoveMessageFilter(filter); }
+		}
+		private class Filter : IMessageFilter
+		{
+			public bool PreFilterMessage(ref Message m)
+			{
+				KeyHookEventHandler h = keyHook;
+				if (h == null || (m.Msg != 0x100 && m.Msg != 0x101 && m.Msg != 0x104 && m.Msg != 0x105)) return false;
+				KeyHookEventArgs e = new KeyHookEventArgs((Keys)(int)m.WParam | Control.ModifierKeys, (KeyEventType)m.Msg);
+				h(null, e);
+				return e.Handled;
+			}
+		}
+	}
+
+	/// <summary>A control a dock manager can dock, and whether it allows it.</summary>
+	public interface IDockableControl { bool AllowDocking { get; } }
+
+	/// <summary>A tooltip window for a control.</summary>
+	public class ToolTip : IDisposable
+	{
+		private readonly Control control;
+		private readonly System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
+		public ToolTip(Control control) : this(control, null) { }
+		public ToolTip(Control control, ComponentRole componentRole) { this.control = control; }
+		public string ToolTipText { get; set; }
+		public string ToolTipTitle { get; set; }
+		public void Show() { if (control != null && control.IsHandleCreated) { Point p = control.PointToClient(Control.MousePosition); tip.Show(this.ToolTipText ?? string.Empty, control, p.X, p.Y + 20, 5000); } }
+		public void Hide() { if (control != null && control.IsHandleCreated) tip.Hide(control); }
+		public void Dispose() { tip.Dispose(); }
 	}
 
 	/// <summary>The colours of an Office / Visual Studio look; the base holds plain system-like colours.</summary>
@@ -73,6 +129,26 @@ namespace Infragistics.Win
 		public virtual Color OutlookNavPaneLabelItemGradientLight { get { return SystemColors.ControlLightLight; } }
 		public virtual Color OutlookNavPaneSelectedGroupHeaderGradientLight { get { return Color.FromArgb(255, 255, 220); } }
 		public virtual Color OutlookNavPaneSelectedGroupHeaderGradientDark { get { return Color.FromArgb(247, 192, 91); } }
+		public virtual Color HighlightPopupMenuItem { get { return Color.FromArgb(193, 210, 238); } }
+		public virtual Color ToolboxItemHotTrackingBackColor { get { return Color.FromArgb(193, 210, 238); } }
+		public virtual Color ToolboxItemHotTrackingAndCheckedBackColor { get { return Color.FromArgb(152, 181, 226); } }
+		public virtual Color DockManagerTabAreaGradientLight { get { return SystemColors.ControlLightLight; } }
+		public virtual Color DockManagerTabAreaGradientDark { get { return SystemColors.Control; } }
+		public virtual Color DockManagerTabGradientLight { get { return SystemColors.ControlLightLight; } }
+		public virtual Color DockManagerTabGradientDark { get { return SystemColors.Control; } }
+		public virtual Color DockManagerTabBorder { get { return SystemColors.ControlDark; } }
+		public virtual Color DockManagerCaptionActiveGradientLight { get { return SystemColors.GradientActiveCaption; } }
+		public virtual Color DockManagerCaptionActiveGradientDark { get { return SystemColors.ActiveCaption; } }
+		public virtual Color DockManagerCaptionInactiveGradientLight { get { return SystemColors.GradientInactiveCaption; } }
+		public virtual Color DockManagerCaptionInactiveGradientDark { get { return SystemColors.InactiveCaption; } }
+		public virtual Color DockManagerCaptionTextActive { get { return SystemColors.ActiveCaptionText; } }
+		public virtual Color DockManagerCaptionTextInactive { get { return SystemColors.InactiveCaptionText; } }
+		public virtual Color DockManagerCaptionButtonActive { get { return Color.FromArgb(193, 210, 238); } }
+		public virtual Color DockManagerCaptionButtonActiveBorder { get { return Color.FromArgb(49, 106, 197); } }
+		public virtual Color DockManagerActiveCaptionButtonActive { get { return Color.FromArgb(193, 210, 238); } }
+		public virtual Color DockManagerActiveCaptionButtonActiveBorder { get { return Color.FromArgb(49, 106, 197); } }
+		public virtual Color DockManagerActiveCaptionButtonPressed { get { return Color.FromArgb(152, 181, 226); } }
+		public virtual Color DockManagerActiveCaptionButtonPressedBorder { get { return Color.FromArgb(49, 106, 197); } }
 	}
 
 	/// <summary>Office 2003 colours.</summary>
@@ -101,6 +177,7 @@ namespace Infragistics.Win
 	{
 		public ShadowManager(Control owner, Rectangle bounds) { }
 		public void Show(Rectangle bounds) { }
+		public void Show() { }
 		public void Hide() { }
 		public void Dispose() { }
 	}
@@ -132,8 +209,59 @@ namespace Infragistics.Win
 
 		protected SubObjectPropChangeEventHandler SubObjectPropChangeHandler { get; private set; }
 
+		/// <summary>The form or container the managed controls sit on; managed controls added to it get this manager as their Owner.</summary>
 		[DefaultValue(null)]
-		public virtual ContainerControl HostControl { get { return hostControl; } set { hostControl = value; } }
+		public virtual ContainerControl HostControl
+		{
+			get { return hostControl; }
+			set
+			{
+				if (hostControl == value) return;
+				if (hostControl != null) hostControl.ControlAdded -= this.OnHostControlAdded;
+				hostControl = value;
+				if (hostControl != null)
+				{
+					hostControl.ControlAdded += this.OnHostControlAdded;
+					foreach (Control c in hostControl.Controls) this.AdoptControl(c);
+				}
+			}
+		}
+		private void OnHostControlAdded(object sender, ControlEventArgs e) { this.AdoptControl(e.Control); }
+		internal void AdoptControl(Control c)
+		{
+			ManagedContainerControlBase m = c as ManagedContainerControlBase;
+			if (m == null || m.Owner != null) return;
+			m.Owner = this;
+			this.ManagedControlInitialized(c);
+		}
+
+		private bool visible = true, enabled = true;
+		private int updating;
+		private Cursor cursor;
+		/// <summary>Shows or hides the managed controls.</summary>
+		[DefaultValue(true)]
+		public bool Visible { get { return visible; } set { if (visible == value) return; visible = value; this.ChangeControlsVisibleState(); } }
+		/// <summary>Enables or disables the managed controls.</summary>
+		[DefaultValue(true)]
+		public bool Enabled { get { return enabled; } set { if (enabled == value) return; enabled = value; this.ChangeControlsEnabledState(); } }
+		public bool IsUpdating { get { return updating > 0; } }
+		public void BeginUpdate() { updating++; }
+		public void EndUpdate() { if (updating > 0 && --updating == 0) { this.DirtyChildElements(); this.InvalidateControls(); } }
+		public AlphaBlendMode AlphaBlendMode { get; set; }
+		public Cursor Cursor { get { return cursor; } set { cursor = value; this.InvalidateControls(); } }
+		public bool ShouldSerializeCursor() { return cursor != null; }
+		public void ResetCursor() { cursor = null; }
+		[DefaultValue(DefaultableBoolean.Default)]
+		public DefaultableBoolean UseOsThemes { get; set; }
+		public bool UseOsThemesResolved { get { return this.UseOsThemes != DefaultableBoolean.False; } }
+		public bool UseFlatModeResolved { get { return this.UseFlatMode == DefaultableBoolean.True; } }
+		/// <summary>Tells the designer the component changed (no designer host here, so nothing to tell).</summary>
+		protected void NotifyDesignEnvironmentOfChange()
+		{
+			System.ComponentModel.Design.IComponentChangeService svc = this.Site == null ? null : this.Site.GetService(typeof(System.ComponentModel.Design.IComponentChangeService)) as System.ComponentModel.Design.IComponentChangeService;
+			if (svc != null) svc.OnComponentChanged(this, null, null, null);
+		}
+		protected virtual void OnHostFormTextChanged(object sender, EventArgs e) { }
 		public bool IsInitialized { get { return initialized; } }
 		public override void EndInit() { base.EndInit(); if (!this.IsInitializing) initialized = true; }
 		public bool IsDesignMode { get { return this.DesignMode; } }
@@ -163,11 +291,31 @@ namespace Infragistics.Win
 
 	/// <summary>Base of the container controls a manager owns: it paints its main element and routes the mouse to it.</summary>
 	[ToolboxItem(false)]
-	public abstract class ManagedContainerControlBase : ContainerControl
+	public abstract class ManagedContainerControlBase : ContainerControl, IUltraControlElement
 	{
+		private UltraComponentControlManagerBase owner;
+
 		protected ManagedContainerControlBase()
 		{
 			this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+			this.SubObjectPropChangeHandler = new SubObjectPropChangeEventHandler(this.OnSubObjectPropChanged);
+		}
+
+		/// <summary>The manager of this control: set when it lands on the manager's host, or taken from a managed parent.</summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public UltraComponentControlManagerBase Owner { get { return owner; } set { if (owner == value) return; owner = value; this.OwnerChanged(); } }
+		protected SubObjectPropChangeEventHandler SubObjectPropChangeHandler { get; private set; }
+		ControlUIElementBase IUltraControlElement.MainUIElement { get { return this.ControlUIElement; } }
+
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			if (owner != null) return;
+			for (Control p = this.Parent; p != null; p = p.Parent)
+			{
+				ManagedContainerControlBase m = p as ManagedContainerControlBase;
+				if (m != null && m.Owner != null) { m.Owner.AdoptControl(this); return; }
+			}
 		}
 
 		protected virtual ControlUIElementBase ControlUIElement { get { return null; } }
@@ -186,7 +334,7 @@ namespace Infragistics.Win
 
 namespace Infragistics.Win.IGControls
 {
-	public enum MenuStyle { Default = 0, Office2003, VisualStudio2005, Office2007 }
+	public enum MenuStyle { Default = 0, OfficeXP, Office2003, VisualStudio2005, Office2007, VisualStudio2008 }
 
 	/// <summary>A context menu with a style.</summary>
 	public class IGContextMenu : ContextMenu
@@ -213,6 +361,12 @@ namespace Infragistics.Win.AppStyling
 	public struct ResolutionOrderInfo
 	{
 		public bool UseStyleBefore, UseControlInfo, UseStyleAfter;
+		public ResolutionOrderInfo(ResolutionOrder order)
+		{
+			UseControlInfo = order != ResolutionOrder.ApplicationOnly;
+			UseStyleBefore = order == ResolutionOrder.ApplicationOnly || order == ResolutionOrder.ApplicationThenControl || order == ResolutionOrder.Default;
+			UseStyleAfter = order == ResolutionOrder.ControlThenApplication;
+		}
 	}
 
 	/// <summary>Resolves a value from the style and the control.</summary>

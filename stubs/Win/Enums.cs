@@ -34,7 +34,7 @@ namespace Infragistics.Win
 		Default = 0, Button, Button3D, Button3DOldStyle, ButtonSoft, ButtonSoftExtended, Flat, FlatBorderless, Borderless,
 		Popup, PopupBorderless, PopupSoft, PopupSoftBorderless, Office2003ToolbarButton, Office2007RibbonButton,
 		Office2007ScrollbarButton, OfficeXPToolbarButton, VisualStudio2005Button, WindowsVistaButton, WindowsVistaToolbarButton,
-		WindowsXPCommandButton,
+		WindowsXPCommandButton, Office2003,
 	}
 
 	[Flags]

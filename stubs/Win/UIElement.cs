@@ -42,8 +42,19 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>The child elements of an element.</summary>
-	public class UIElementsCollection : IEnumerable
+	public class UIElementsCollection : IList
 	{
+		int IList.Add(object value) { Add((UIElement)value); return list.Count - 1; }
+		bool IList.Contains(object value) { return list.Contains(value as UIElement); }
+		int IList.IndexOf(object value) { return list.IndexOf(value as UIElement); }
+		void IList.Insert(int index, object value) { list.Insert(index, (UIElement)value); }
+		void IList.Remove(object value) { list.Remove(value as UIElement); }
+		bool IList.IsFixedSize { get { return false; } }
+		bool IList.IsReadOnly { get { return false; } }
+		object IList.this[int index] { get { return list[index]; } set { list[index] = (UIElement)value; } }
+		void ICollection.CopyTo(Array array, int index) { ((ICollection)list).CopyTo(array, index); }
+		bool ICollection.IsSynchronized { get { return false; } }
+		object ICollection.SyncRoot { get { return this; } }
 		private readonly List<UIElement> list = new List<UIElement>();
 		public int Count { get { return list.Count; } }
 		public UIElement this[int index] { get { return list[index]; } }
@@ -71,6 +82,16 @@ namespace Infragistics.Win
 		public Color ForeColor { get { return AppearanceData.ForeColor; } }
 		public Color BorderColor { get { return AppearanceData.BorderColor; } }
 		public Font Font { get { return Element == null ? Control.DefaultFont : Element.Font; } }
+		public bool UsesThemes { get { return false; } }
+		public Color GetAlphaBlendColor(Color color) { return color; }
+		public Brush CreateSolidBrush(Color color) { return new SolidBrush(color); }
+		public DrawCache DrawCache;
+
+		public UIElementDrawParams(UIElement element, DrawCache drawCache, Rectangle invalidRect, ref AppearanceData appearance, bool b1, bool b2, bool b3)
+		{
+			this.Element = element; this.DrawCache = drawCache; this.Graphics = drawCache == null ? null : drawCache.Graphics;
+			this.AppearanceData = appearance; this.InvalidRect = invalidRect; this.ElementDrawingRect = element == null ? invalidRect : element.Rect;
+		}
 		public AlphaBlendMode AlphaBlendMode { get { return AlphaBlendMode.Standard; } }
 
 		public void DrawBorders(UIElementBorderStyle style, Border3DSide sides) { DrawBorders(style, sides, ElementDrawingRect); }
@@ -194,21 +215,43 @@ namespace Infragistics.Win
 			return this;
 		}
 
-		public static UIElement ExtractExistingElement(UIElementsCollection elements, Type type, bool remove, object context)
+		public static UIElement ExtractExistingElement(IList elements, Type type, bool remove, object context)
 		{
 			if (elements == null) return null;
 			for (int i = 0; i < elements.Count; i++)
-				if (elements[i].GetType() == type && Equals(elements[i].PrimaryContext, context)) { UIElement e = elements[i]; if (remove) elements.RemoveAt(i); return e; }
+			{
+				UIElement e = elements[i] as UIElement;
+				if (e != null && e.GetType() == type && Equals(e.PrimaryContext, context)) { if (remove) elements.RemoveAt(i); return e; }
+			}
 			return null;
 		}
 
-		public static UIElement ExtractExistingElement(UIElementsCollection elements, Type type, bool remove)
+		public static UIElement ExtractExistingElement(IList elements, Type type, bool remove)
 		{
 			if (elements == null) return null;
 			for (int i = 0; i < elements.Count; i++)
-				if (elements[i].GetType() == type) { UIElement e = elements[i]; if (remove) elements.RemoveAt(i); return e; }
+			{
+				UIElement e = elements[i] as UIElement;
+				if (e != null && e.GetType() == type) { if (remove) elements.RemoveAt(i); return e; }
+			}
 			return null;
 		}
+
+		public bool HasContext(object context, bool checkParentElementContexts)
+		{
+			for (UIElement e = this; e != null; e = checkParentElementContexts ? e.parent : null)
+				if (Equals(e.primaryContext, context)) return true;
+			return false;
+		}
+
+		/// <summary>The working area of the screen that holds the rectangle.</summary>
+		public static Rectangle GetDeskTopWorkArea(Rectangle rect) { return Screen.FromRectangle(rect).WorkingArea; }
+
+		/// <summary>The deepest element at the point; with ignoreDisabled false, disabled elements count too.</summary>
+		public UIElement ElementFromPoint(Point point, bool ignoreDisabled) { return this.ElementFromPoint(point); }
+
+		/// <summary>Moves the element under another parent.</summary>
+		public void SetParent(UIElement newParent) { this.parent = newParent; }
 
 		protected virtual void PositionChildElements() { }
 
@@ -347,6 +390,9 @@ namespace Infragistics.Win
 		public virtual AccessibleObject AccessibilityInstance { get { Control c = this.Control; return c == null ? null : c.AccessibilityObject; } }
 		public ComponentRole GetComponentRole() { ControlUIElementBase ce = this.ControlElement; UltraControlBase u = ce == null ? null : ce.Control as UltraControlBase; return u == null ? null : u.ComponentRole; }
 
+		/// <summary>True while this element has the mouse captured.</summary>
+		protected bool HasCapture { get { ControlUIElementBase c = this.ControlElement; return c != null && c.ElementWithMouseCapture == this; } }
+
 		public bool IsMouseOver { get { ControlUIElementBase c = this.ControlElement; return c != null && c.LastElementEntered != null && (c.LastElementEntered == this || c.LastElementEntered.IsDescendantOf(this)); } }
 		public bool IsDescendantOf(UIElement ancestor) { for (UIElement e = parent; e != null; e = e.parent) if (e == ancestor) return true; return false; }
 
@@ -355,17 +401,9 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>Element that paints an image.</summary>
-	public class ImageUIElement : UIElement
+	public class ImageUIElement : ImageUIElementBase
 	{
-		private Image image;
-		public ImageUIElement(UIElement parent, Image image) : base(parent) { this.image = image; }
-		public Image Image { get { return image; } set { image = value; } }
-		protected override void DrawImage(ref UIElementDrawParams drawParams)
-		{
-			if (image == null) return;
-			Rectangle r = this.Rect;
-			drawParams.Graphics.DrawImage(image, new Rectangle(r.X + (r.Width - Math.Min(r.Width, image.Width)) / 2, r.Y + (r.Height - Math.Min(r.Height, image.Height)) / 2, Math.Min(r.Width, image.Width), Math.Min(r.Height, image.Height)));
-		}
+		public ImageUIElement(UIElement parent, Image image) : base(parent) { this.Image = image; }
 	}
 
 	/// <summary>Element that paints a text with the resolved fore colour and alignment.</summary>
@@ -403,6 +441,9 @@ namespace Infragistics.Win
 		public override ControlUIElementBase ControlElement { get { return this; } }
 		public UIElement LastElementEntered { get { return lastElementEntered; } }
 		public UIElement ElementWithMouseCapture { get { return captureElement; } }
+		public bool ElementsChanged { get { return this.ChildElementsDirty; } }
+		public Cursor CurrentCursor { get { UIElement e = lastElementEntered; while (e != null) { Cursor c = e.Cursor; if (c != null) return c; e = e.Parent; } return null; } }
+		public void TerminateCapture() { this.CancelCapture(); }
 		public virtual bool IsPrint { get { return false; } }
 		public IUIElementDrawFilter DrawFilter { get { IUltraControl u = UltraControl; return u == null ? null : u.DrawFilter; } }
 		public IUIElementCreationFilter CreationFilter { get { IUltraControl u = UltraControl; return u == null ? null : u.CreationFilter; } }

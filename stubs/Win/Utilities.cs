@@ -14,6 +14,29 @@ namespace Infragistics.Win
 			return TextRenderer.MeasureText("Xg", font ?? (control == null ? Control.DefaultFont : control.Font)).Height;
 		}
 
+		public static Timer CreateTimer() { return new Timer(); }
+		public static bool FocusControl(Control control) { return control != null && control.CanFocus && control.Focus(); }
+		public static bool IsHighContrast { get { return SystemInformation.HighContrast; } }
+		public static Screen ScreenFromRectangle(Rectangle rect) { return Screen.FromRectangle(rect); }
+		public static Form FindForm(Control control) { return control == null ? null : control as Form ?? control.FindForm(); }
+		public static System.ComponentModel.InheritanceAttribute GetInheritanceAttribute(System.ComponentModel.IComponent component)
+		{
+			return System.ComponentModel.TypeDescriptor.GetAttributes(component)[typeof(System.ComponentModel.InheritanceAttribute)] as System.ComponentModel.InheritanceAttribute ?? System.ComponentModel.InheritanceAttribute.NotInherited;
+		}
+		/// <summary>The base font made as large as the largest font the appearances ask for.</summary>
+		public static Font CreateLargestFont(AppearanceData[] appearances, Font baseFont, GdiDrawStringFlags flags)
+		{
+			Font best = null;
+			if (appearances != null)
+				foreach (AppearanceData a in appearances)
+				{
+					Font f = a.CreateFont(baseFont);
+					if (f == null) continue;
+					if (best == null || f.Height > best.Height) { if (best != null) best.Dispose(); best = f; } else f.Dispose();
+				}
+			return best ?? (Font)baseFont.Clone();
+		}
+
 		/// <summary>True when the control's form is the active form.</summary>
 		public static bool IsControlOnActiveForm(Control control)
 		{

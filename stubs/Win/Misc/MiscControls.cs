@@ -548,7 +548,10 @@ namespace Infragistics.Win
 		public class ActivationChangedEventArgs : EventArgs
 		{
 			public ActivationChangedEventArgs(ActivationChangeType type) { Type = type; }
+			public ActivationChangedEventArgs(ActivationChangeType type, IntPtr activated, IntPtr deactivated) { Type = type; HwndActivated = activated; HwndDeactivated = deactivated; }
 			public ActivationChangeType Type { get; private set; }
+			public IntPtr HwndActivated { get; private set; }
+			public IntPtr HwndDeactivated { get; private set; }
 		}
 		public delegate void ActivationChangedEventHandler(object sender, ActivationChangedEventArgs e);
 		public static event ActivationChangedEventHandler ActivationChanged;

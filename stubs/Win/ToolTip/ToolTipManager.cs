@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinToolTip
 	public class UltraToolTipManager : Component, IExtenderProvider
 	{
 		private readonly Dictionary<Control, UltraToolTipInfo> infos = new Dictionary<Control, UltraToolTipInfo>();
-		private readonly ToolTip toolTip = new ToolTip();
+		private readonly System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
 		private Infragistics.Win.Appearance appearance, titleAppearance;
 
 		public UltraToolTipManager() { toolTip.ShowAlways = true; }
