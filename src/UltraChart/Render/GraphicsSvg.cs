@@ -214,5 +214,30 @@ namespace Infragistics.UltraChart.Render
 			w.WriteString(s);
 			w.WriteEndElement();
 		}
+
+		public override void DrawString(string s, Font font, Brush brush, PointF point)
+		{
+			this.DrawString(s, font, brush, new RectangleF(point, SizeF.Empty), null);
+		}
+
+		public override void DrawString(string s, Font font, Brush brush, float x, float y)
+		{
+			this.DrawString(s, font, brush, new RectangleF(x, y, 0, 0), null);
+		}
+
+		public override void DrawString(string s, Font font, Brush brush, RectangleF layoutRectangle)
+		{
+			this.DrawString(s, font, brush, layoutRectangle, null);
+		}
+
+		public override void DrawString(string s, Font font, Brush brush, PointF point, StringFormat format)
+		{
+			this.DrawString(s, font, brush, new RectangleF(point, SizeF.Empty), format);
+		}
+
+		public override void DrawString(string s, Font font, Brush brush, float x, float y, StringFormat format)
+		{
+			this.DrawString(s, font, brush, new RectangleF(x, y, 0, 0), format);
+		}
 	}
 }
