@@ -73,8 +73,10 @@ namespace Infragistics.Win
 	public class ImageAndTextUIElement : UIElement
 	{
 		private ImageUIElement imageElement;
+		private TextUIElementBase textElement;
+		private string text;
 		public ImageAndTextUIElement(UIElement parent) : base(parent) { }
-		public string Text { get; set; }
+		public string Text { get { return text; } set { text = value; if (textElement != null) textElement.Text = value; } }
 		public virtual Image Image { get; set; }
 		public ScaleImage ScaleImage { get; set; }
 		public Size ScaledImageSize { get; set; }
@@ -93,7 +95,8 @@ namespace Infragistics.Win
 		public bool DrawsBackColor { get; set; }
 		/// <summary>The element holding the image.</summary>
 		public ImageUIElement ImageElement { get { if (imageElement == null) imageElement = new ImageUIElement(this, null); return imageElement; } }
-		public TextUIElementBase TextElement { get { return this.GetDescendant(typeof(TextUIElementBase)) as TextUIElementBase; } }
+		/// <summary>The element holding the text (made on first use; it follows Text).</summary>
+		public TextUIElementBase TextElement { get { if (textElement == null) textElement = new TextUIElementBase(this, text); return textElement; } }
 
 		/// <summary>Size an image is drawn at: scaled down to fit (or always scaled) to the given size, keeping its shape.</summary>
 		public static Size CalculateImageSize(Image image, ScaleImage scaleImage, Size size, bool b)
