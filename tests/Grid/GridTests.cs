@@ -87,6 +87,23 @@ namespace Tests.Grid
 		}
 
 		[Fact]
+		public void SwitchingTheBindingSourcesDataSetRebindsTheGridAndKeepsItsBands()
+		{
+			BindingSource source = new BindingSource(Data(), "ACCOUNTS");
+			UltraGrid grid = Grid(source, null);
+			UltraGridBand band = grid.DisplayLayout.Bands[0];
+			band.Columns["Name"].Header.Caption = "Account";
+			DataSet other = Data();
+			other.Tables["ACCOUNTS"].Rows[0]["Name"] = "Current";
+
+			source.DataSource = other;
+
+			Assert.Same(band, grid.DisplayLayout.Bands[0]);
+			Assert.Equal("Account", grid.DisplayLayout.Bands[0].Columns["Name"].Header.Caption);
+			Assert.Equal("Current", grid.Rows[0].Cells["Name"].Value);
+		}
+
+		[Fact]
 		public void ColumnFormatCaptionAndHiddenShapeWhatTheGridShowsAndExports()
 		{
 			UltraGrid grid = Grid(Data(), "ACCOUNTS");
