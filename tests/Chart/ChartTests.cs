@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinChart;
 using Xunit;
@@ -169,6 +170,62 @@ namespace Tests.Chart
 			List<string> labels = AxisLabels(primitives, "Y");
 			Assert.Equal("00", labels.First());
 			Assert.Equal("100", labels.Last());
+		}
+	
+		// A tooltip renderer as the program registers in LabelHash for <MyTooltip>.
+		class TipRenderer : Infragistics.UltraChart.Resources.IRenderLabel
+		{
+			public string ToString(System.Collections.Hashtable context)
+			{
+				return context["ITEM_LABEL"] + " = " + context["DATA_VALUE"];
+			}
+		}
+
+		[Fact]
+		public void CustomTooltipOfABarComesFromTheLabelHashRenderer()
+		{
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			chart.LabelHash = new System.Collections.Hashtable { { "MyTooltip", new TipRenderer() } };
+			chart.Tooltips.Format = TooltipStyle.Custom;
+			chart.Tooltips.FormatString = "<MyTooltip>";
+			List<Primitive> seen = new List<Primitive>();
+			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.DataSource = Table();
+			chart.Data.DataBind();
+			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(600, 450) })
+			{
+				form.Controls.Add(chart);
+				form.Show();
+				System.Windows.Forms.Application.DoEvents();
+				chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+				Primitive bar = OfLayer(seen, "ColumnLayer").First(p => Convert.ToDouble(p.Value) == 40);
+				System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+				typeof(UltraChart).GetMethod("ProcessTooltip", flags).Invoke(chart, new object[] { bar, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 10, 10, 0) });
+				object layer = typeof(UltraChart).GetField("ttplayer", flags).GetValue(chart);
+				Assert.Equal("Stocks = 40", (string)layer.GetType().GetProperty("Text").GetValue(layer));
+			}
+		}
+	
+		[Fact]
+		public void SplineLineAppearancesSetIconsAndDashStylePerSeries()
+		{
+			List<Primitive> primitives;
+			Render(ChartType.SplineChart, chart =>
+			{
+				SplineChartAppearance spline = new SplineChartAppearance();
+				foreach (LineDrawStyle style in new[] { LineDrawStyle.Solid, LineDrawStyle.Dot, LineDrawStyle.Dash, LineDrawStyle.Solid })
+				{
+					LineAppearance line = new LineAppearance();
+					line.IconAppearance.Icon = SymbolIcon.Circle;
+					line.LineStyle = new LineStyle();
+					line.LineStyle.DrawStyle = style;
+					spline.LineAppearances.Add(line);
+				}
+				chart.SplineChart = spline;
+			}, out primitives).Dispose();
+			List<Polyline> lines = OfLayer(primitives, "SplineLayer").OfType<Polyline>().OrderBy(p => p.Row).ToList();
+			Assert.Equal(new[] { LineDrawStyle.Solid, LineDrawStyle.Dot, LineDrawStyle.Dash, LineDrawStyle.Solid }, lines.Select(l => l.lineStyle.DrawStyle).ToArray());
+			Assert.Equal(4, primitives.OfType<PointSet>().Count(p => p.icon == SymbolIcon.Circle));
 		}
 	}
 }
