@@ -71,6 +71,9 @@ namespace Examples
 				}
 			}
 
+			// As in designer code, each manager is disposed before its form.
+			form.FormClosing += (s, e) => manager.Dispose();
+			copy.FormClosing += (s, e) => loaded.Dispose();
 			if (exit)
 			{
 				copy.Close();

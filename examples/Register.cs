@@ -11,6 +11,7 @@ namespace Examples
 			Parts["excel"] = ExcelExample;
 			Parts["grid"] = GridExample;
 			Parts["chart"] = ChartExample;
+			Parts["dock"] = DockExample;
 		}
 	}
 }

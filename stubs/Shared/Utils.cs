@@ -10,10 +10,17 @@ namespace Infragistics.Shared.Serialization
 {
 	public static class Utils
 	{
-		/// <summary>Adds <paramref name="value"/> to <paramref name="info"/> under <paramref name="name"/>.</summary>
+		/// <summary>
+		/// Adds <paramref name="value"/> to <paramref name="info"/> under <paramref name="name"/>.
+		/// An enum value is written as its name (DeserializeProperty parses it back), since Mono's
+		/// SOAP formatter reads every enum value of a SerializationInfo back as zero.
+		/// </summary>
 		public static void SerializeProperty(SerializationInfo info, string name, object value)
 		{
-			info.AddValue(name, value);
+			if (value is Enum)
+				info.AddValue(name, value.ToString());
+			else
+				info.AddValue(name, value);
 		}
 
 		/// <summary>Adds an untyped property (one whose type is only known at run time).</summary>

@@ -9,7 +9,8 @@ namespace Tests.Dock
 {
 	public class DockManagerTests
 	{
-		// A shown form with a tree, a log and a list, and a dock manager hosted on it.
+		// A shown form with a tree, a log and a list, and a dock manager hosted on it. As in
+		// designer code, the tests dispose the manager before its form.
 		static UltraDockManager Host(out Form form, out Control[] controls)
 		{
 			form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), ClientSize = new Size(500, 380) };
@@ -28,6 +29,7 @@ namespace Tests.Dock
 			Form form; Control[] controls;
 			UltraDockManager manager = Host(out form, out controls);
 			using (form)
+			using (manager)
 			{
 				DockAreaPane area = manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
 				Application.DoEvents();
@@ -47,6 +49,7 @@ namespace Tests.Dock
 			Form form; Control[] controls;
 			UltraDockManager manager = Host(out form, out controls);
 			using (form)
+			using (manager)
 			{
 				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
 				DockableControlPane pane = manager.PaneFromControl(controls[2]);
@@ -65,6 +68,7 @@ namespace Tests.Dock
 			Form form; Control[] controls;
 			UltraDockManager manager = Host(out form, out controls);
 			using (form)
+			using (manager)
 			{
 				manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
 				DockableControlPane pane = manager.PaneFromControl(controls[0]);
@@ -88,6 +92,8 @@ namespace Tests.Dock
 			UltraDockManager loaded = Host(out copy, out copied);
 			using (form)
 			using (copy)
+			using (manager)
+			using (loaded)
 			{
 				manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
 				manager.DockControls(new[] { controls[1] }, DockedLocation.DockedBottom, ChildPaneStyle.TabGroup);
@@ -119,6 +125,7 @@ namespace Tests.Dock
 			Form form; Control[] controls;
 			UltraDockManager manager = Host(out form, out controls);
 			using (form)
+			using (manager)
 			{
 				manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
 
@@ -140,6 +147,7 @@ namespace Tests.Dock
 			Form form; Control[] controls;
 			UltraDockManager manager = Host(out form, out controls);
 			using (form)
+			using (manager)
 			{
 				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
 				DockableControlPane pane = manager.PaneFromControl(controls[2]);
