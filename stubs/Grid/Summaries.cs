@@ -70,6 +70,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridLayout layout = this.settings.Band.Layout;
 			if (layout != null && layout.HasOverrideInternal && layout.Override.HasSummaryValueAppearance)
 				layout.Override.SummaryValueAppearance.MergeData(ref appData, ref flags);
+			GridAppearance.MergeHeaderDefaults(ref appData, ref flags, layout == null ? null : layout.Grid);
 		}
 	}
 
@@ -107,7 +108,22 @@ namespace Infragistics.Win.UltraWinGrid
 			return null;
 		}
 
-		public int GetFixedFooterAreaHeight(UltraGridSummaryRow summaryRow) { return 0; }
+		/// <summary>The height of the footer's summary lines: one line per summary, as many as the column holding most.</summary>
+		public int GetFixedFooterAreaHeight(UltraGridSummaryRow summaryRow)
+		{
+			Dictionary<UltraGridColumn, int> perColumn = new Dictionary<UltraGridColumn, int>();
+			int lines = 0;
+			foreach (SummaryValue v in this.items)
+			{
+				UltraGridColumn c = v.SummarySettings.SourceColumn;
+				if (c == null) continue;
+				int n;
+				perColumn.TryGetValue(c, out n);
+				perColumn[c] = ++n;
+				lines = Math.Max(lines, n);
+			}
+			return lines * this.GetFixedSummaryLineHeight(0, summaryRow);
+		}
 
 		/// <summary>The footer shows one line per summary a column holds, no caption line.</summary>
 		public int GetCaptionAreaHeight(UltraGridSummaryRow summaryRow) { return 0; }
@@ -120,6 +136,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridLayout layout = this.rows.Band != null ? this.rows.Band.Layout : null;
 			if (layout != null && layout.HasOverrideInternal && layout.Override.HasSummaryFooterAppearance)
 				layout.Override.SummaryFooterAppearance.MergeData(ref appData, ref flags);
+			GridAppearance.MergeHeaderDefaults(ref appData, ref flags, layout == null ? null : layout.Grid);
 		}
 
 		public void ResolveSummaryFooterCaptionAppearance(ref AppearanceData appData, ref AppearancePropFlags flags)
@@ -127,6 +144,7 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridLayout layout = this.rows.Band != null ? this.rows.Band.Layout : null;
 			if (layout != null && layout.HasOverrideInternal && layout.Override.HasSummaryFooterCaptionAppearance)
 				layout.Override.SummaryFooterCaptionAppearance.MergeData(ref appData, ref flags);
+			GridAppearance.MergeHeaderDefaults(ref appData, ref flags, layout == null ? null : layout.Grid);
 		}
 		public int GetFixedSummaryLineHeight(int index, UltraGridSummaryRow summaryRow) { return 18; }
 

@@ -238,6 +238,13 @@ namespace Infragistics.Win.UltraWinGrid
 				b.columns.AddInternal(col.CloneSettings());
 			foreach (UltraGridColumn col in this.sortedColumns)
 				b.sortedColumns.AddInternal(b.columns[col.Key], col.SortIndicator == SortIndicator.Descending, col.IsGroupByColumn);
+			if (this.summaries != null)
+				foreach (SummarySettings ss in this.summaries)
+				{
+					SummarySettings copy = b.Summaries.AddInternal(ss.Key, ss.SummaryType, ss.SourceColumn == null ? null : b.columns[ss.SourceColumn.Key]);
+					copy.DisplayFormat = ss.DisplayFormat;
+					copy.Appearance = ss.Appearance;
+				}
 			return b;
 		}
 

@@ -462,9 +462,15 @@ namespace Infragistics.Win.UltraWinGrid
 		public SummarySettings this[int index] { get { return this.items[index]; } }
 		public SummarySettings Add(string key, SummaryType type, UltraGridColumn column)
 		{
+			SummarySettings s = this.AddInternal(key, type, column);
+			if (this.band.Layout != null) this.band.Layout.RefreshRows();
+			return s;
+		}
+
+		internal SummarySettings AddInternal(string key, SummaryType type, UltraGridColumn column)
+		{
 			SummarySettings s = new SummarySettings(this.band, key, type, column);
 			this.items.Add(s);
-			if (this.band.Layout != null) this.band.Layout.RefreshRows();
 			return s;
 		}
 		public SummarySettings Add(SummaryType type, UltraGridColumn column) { return this.Add(column.Key + type, type, column); }

@@ -361,6 +361,19 @@ namespace Tests.Grid
 		}
 
 		[Fact]
+		public void DocumentExportWritesTheBandsSummaries()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			grid.DisplayLayout.Bands[0].Summaries.Add(SummaryType.Sum, grid.DisplayLayout.Bands[0].Columns["Amount"]);
+			UltraGridDocumentExporter exporter = new UltraGridDocumentExporter();
+			List<string> summaries = new List<string>();
+			exporter.SummaryCellExporting += (s, e) => summaries.Add(e.Summary.SummaryText);
+			exporter.Export(grid, new MemoryStream(), GridExportFileFormat.PDF);
+
+			Assert.Equal(new[] { (-7499.5m).ToString() }, summaries.ToArray());
+		}
+
+		[Fact]
 		public void DocumentExportRaisesRowEventsForGroupByAndDataRows()
 		{
 			UltraGrid grid = Grid(Data(), "ACCOUNTS");

@@ -1040,9 +1040,10 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			UltraGridBand band = summaryRow.Band;
 
-			// ColumnLayout bands share one summaries info per band. Other bands are built lazily,
-			// keyed by display-area context while ignoring GroupByRowContext.
-			if (band.RowLayoutStyle == RowLayoutStyle.ColumnLayout)
+			// Bands without a row layout share one summaries info per band (as GridExportCache.2.cs
+			// has it). Row layout bands are built lazily, keyed by display-area context while ignoring
+			// GroupByRowContext.
+			if (band.RowLayoutStyle == RowLayoutStyle.None)
 			{
 				return this.GetDocumentBandInfo(band, PlaceholderType.Summaries);
 			}
