@@ -338,7 +338,36 @@ namespace Infragistics.Win.UltraWinTabs
 
 		protected override void DrawForeground(ref UIElementDrawParams drawParams)
 		{
-			drawParams.DrawString(this.RectInsideBorders, this.tabItem.Text, false);
+			TabManager manager = this.Manager;
+			bool vertical = manager != null && (manager.TabLocation == TabLocation.Left || manager.TabLocation == TabLocation.Right);
+			if (!vertical)
+			{
+				drawParams.DrawString(this.RectInsideBorders, this.tabItem.Text, false);
+				return;
+			}
+
+			// Tabs along a left or right strip read from top to bottom: the text is drawn turned a
+			// quarter turn clockwise about the tab's centre.
+			Rectangle rect = this.RectInsideBorders;
+			Graphics g = drawParams.Graphics;
+			System.Drawing.Drawing2D.GraphicsState state = g.Save();
+			try
+			{
+				g.TranslateTransform(rect.X + rect.Width / 2f, rect.Y + rect.Height / 2f);
+				g.RotateTransform(90f);
+				RectangleF turned = new RectangleF(-rect.Height / 2f, -rect.Width / 2f, rect.Height, rect.Width);
+				using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+				using (Brush brush = new SolidBrush(drawParams.ForeColor.IsEmpty ? SystemColors.ControlText : drawParams.ForeColor))
+				{
+					format.Alignment = StringAlignment.Center;
+					format.LineAlignment = StringAlignment.Center;
+					g.DrawString(this.tabItem.Text ?? string.Empty, drawParams.Font, brush, turned, format);
+				}
+			}
+			finally
+			{
+				g.Restore(state);
+			}
 		}
 
 		public override UIElementBorderStyle BorderStyle { get { return UIElementBorderStyle.Solid; } set { } }
