@@ -61,8 +61,12 @@ namespace Infragistics.Win.UltraWinGrid
 				col.BindInternal(dc);
 				pos++;
 			}
+			// A column named after a child relation stands for the child rows (a chaptered column), not for a value.
 			foreach (UltraGridColumn col in this.columns)
+			{
 				col.AttachInternal(this);
+				if (!col.IsBound && table.ChildRelations.Contains(col.Key)) col.IsChapteredInternal = true;
+			}
 		}
 
 		#region Public
@@ -390,7 +394,7 @@ namespace Infragistics.Win.UltraWinGrid
 				bool hideGroupBy = this.band.IsGrouped
 					&& this.band.ResolveOverride(o => o.GroupByColumnsHidden, DefaultableBoolean.Default, DefaultableBoolean.True) != DefaultableBoolean.False;
 				foreach (UltraGridColumn c in this.items)
-					if (!c.Hidden && !(hideGroupBy && c.IsGroupByColumn)) list.Add(c);
+					if (!c.Hidden && !c.IsChaptered && !(hideGroupBy && c.IsGroupByColumn)) list.Add(c);
 				// Stable: equal positions keep the collection order.
 				List<UltraGridColumn> sorted = new List<UltraGridColumn>(list);
 				sorted.Sort((a, b) =>

@@ -142,7 +142,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public bool IsGroupByColumn { get { return this.IsGroupByColumnInternal; } }
 		public bool IsBound { get { return this.dataColumn != null; } }
-		public bool IsChaptered { get { return false; } }
+		/// <summary>True for a column that stands for a child band's rows rather than a value.</summary>
+		public bool IsChaptered { get { return this.IsChapteredInternal; } }
 		public DefaultableBoolean CellMultiLineResolved { get { return this.CellMultiLine == DefaultableBoolean.True ? DefaultableBoolean.True : DefaultableBoolean.False; } }
 		public RowLayoutColumnInfo RowLayoutColumnInfo { get { if (this.rowLayoutColumnInfo == null) this.rowLayoutColumnInfo = new RowLayoutColumnInfo(this); return this.rowLayoutColumnInfo; } }
 
@@ -224,6 +225,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal SortIndicator SortIndicatorInternal;
 		internal bool IsGroupByColumnInternal;
+		internal bool IsChapteredInternal;
 		internal int SortedIndexSerialized { get { return this.sortedIndexSerialized; } }
 		internal DataColumn DataColumn { get { return this.dataColumn; } }
 
