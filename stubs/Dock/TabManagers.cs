@@ -79,6 +79,22 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		public override TabStyle Style { get { return this.Group.GroupSettingsResolved.TabStyle; } }
+
+		/// <summary>A tab selected in the strip becomes the group's selected pane.</summary>
+		protected override void OnSelectedTabItemChanged(ITabItem previous)
+		{
+			DockablePaneBase pane = this.SelectedTabItem as DockablePaneBase;
+			if (pane != null && this.Group.HasChildPanes() && this.Group.Panes.Contains(pane))
+				this.Group.SelectedTabIndex = pane.Index;
+		}
+
+		/// <summary>A clicked tab's control pane is activated.</summary>
+		protected internal override void OnTabItemClick(ITabItem tabItem)
+		{
+			DockableControlPane pane = tabItem as DockableControlPane;
+			if (pane != null)
+				pane.Activate();
+		}
 	}
 
 	/// <summary>The tabs of a group's unpinned panes in an unpinned tab strip, along the strip's side.</summary>
@@ -104,6 +120,23 @@ namespace Infragistics.Win.UltraWinDock
 				}
 				return TabLocation.Top;
 			}
+		}
+
+		/// <summary>A clicked tab slides its pane out.</summary>
+		protected internal override void OnTabItemClick(ITabItem tabItem)
+		{
+			DockableControlPane pane = tabItem as DockableControlPane;
+			if (pane != null)
+				pane.Flyout();
+		}
+
+		/// <summary>A tab the mouse rests on slides its pane out when the manager's UnpinnedTabHoverAction says so.</summary>
+		protected internal override void OnTabItemHover(ITabItem tabItem)
+		{
+			DockableControlPane pane = tabItem as DockableControlPane;
+			UltraDockManager manager = this.Group.Manager;
+			if (pane != null && manager != null && manager.UnpinnedTabHoverAction == UnpinnedTabHoverAction.Flyout)
+				pane.Flyout();
 		}
 	}
 }

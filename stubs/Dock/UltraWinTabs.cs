@@ -131,6 +131,7 @@ namespace Infragistics.Win.UltraWinTabs
 				ITabItem previous = this.selectedTabItem;
 				this.selectedTabItem = value;
 				this.Dirty(false, false, true);
+				this.OnSelectedTabItemChanged(previous);
 				if (this.SelectedTabItemChanged != null)
 					this.SelectedTabItemChanged(this, new SelectedTabItemChangedEventArgs(value, previous));
 			}
@@ -146,6 +147,21 @@ namespace Infragistics.Win.UltraWinTabs
 				return this.FirstVisibleTabItem;
 			}
 			set { this.firstDisplayedTabItem = value; }
+		}
+
+		/// <summary>Called when the selected tab changed, before SelectedTabItemChanged is raised.</summary>
+		protected virtual void OnSelectedTabItemChanged(ITabItem previous)
+		{
+		}
+
+		/// <summary>Called when a tab is clicked (after it was selected).</summary>
+		protected internal virtual void OnTabItemClick(ITabItem tabItem)
+		{
+		}
+
+		/// <summary>Called when the mouse rests over a tab.</summary>
+		protected internal virtual void OnTabItemHover(ITabItem tabItem)
+		{
 		}
 
 		/// <summary>The first tab that is visible, or null.</summary>
@@ -296,19 +312,27 @@ namespace Infragistics.Win.UltraWinTabs
 
 		protected override void PositionChildElements()
 		{
+			// One row holds the tabs.
+			TabRowUIElement row = UIElement.ExtractExistingElement(this.ChildElements, typeof(TabRowUIElement), true) as TabRowUIElement;
+			this.ChildElements.DisposeElements();
+			if (row == null)
+				row = new TabRowUIElement(this);
+			row.Rect = this.Rect;
+			this.ChildElements.Add(row);
+
 			UIElementsCollection old = new UIElementsCollection();
-			foreach (UIElement child in this.ChildElements)
+			foreach (UIElement child in row.ChildElements)
 				old.Add(child);
-			this.ChildElements.Clear();
+			row.ChildElements.Clear();
 			ITabItem[] items;
 			Rectangle[] rects = this.tabManager.GetTabRects(this.Rect, out items);
 			for (int i = 0; i < items.Length; i++)
 			{
 				TabItemUIElement element = UIElement.ExtractExistingElement(old, typeof(TabItemUIElement), true, items[i]) as TabItemUIElement;
 				if (element == null)
-					element = new TabItemUIElement(this, items[i]);
+					element = new TabItemUIElement(row, items[i]);
 				element.Rect = rects[i];
-				this.ChildElements.Add(element);
+				row.ChildElements.Add(element);
 			}
 			old.DisposeElements();
 		}
@@ -326,7 +350,7 @@ namespace Infragistics.Win.UltraWinTabs
 
 		public ITabItem TabItem { get { return this.tabItem; } }
 
-		private TabManager Manager { get { TabGroupUIElement g = this.Parent as TabGroupUIElement; return g == null ? null : g.TabManager; } }
+		private TabManager Manager { get { TabGroupUIElement g = this.GetAncestor(typeof(TabGroupUIElement)) as TabGroupUIElement; return g == null ? null : g.TabManager; } }
 
 		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
@@ -378,7 +402,17 @@ namespace Infragistics.Win.UltraWinTabs
 			if (manager == null || e.Button != MouseButtons.Left || !this.tabItem.Enabled)
 				return false;
 			manager.SelectedTabItem = this.tabItem;
+			manager.OnTabItemClick(this.tabItem);
 			return true;
+		}
+
+		protected override bool WantsMouseHoverNotification { get { return true; } }
+
+		protected override void OnMouseHover()
+		{
+			TabManager manager = this.Manager;
+			if (manager != null)
+				manager.OnTabItemHover(this.tabItem);
 		}
 	}
 
