@@ -43,6 +43,10 @@ namespace NWApp
             GRID = new UltraGrid();
             SuspendLayout();
 
+            // EmptyForm paints its own frame and title and cuts its window shape to its size when
+            // it loads, so the window has no system border and keeps its size.
+            AutoScale = false;
+            FormBorderStyle = FormBorderStyle.None;
             ClientSize = new Size(720, 600);
             StartPosition = FormStartPosition.CenterParent;
 

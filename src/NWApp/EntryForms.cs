@@ -43,6 +43,10 @@ namespace NWApp
             okBtn = new UltraButton();
             SuspendLayout();
 
+            // EmptyForm paints its own frame and title and cuts its window shape to its size when
+            // it loads, so the window has no system border and keeps its size.
+            AutoScale = false;
+            FormBorderStyle = FormBorderStyle.None;
             ClientSize = new Size(419, 150);
             StartPosition = FormStartPosition.CenterParent;
 
@@ -159,6 +163,10 @@ namespace NWApp
             okBtn = new UltraButton();
             SuspendLayout();
 
+            // EmptyForm paints its own frame and title and cuts its window shape to its size when
+            // it loads, so the window has no system border and keeps its size.
+            AutoScale = false;
+            FormBorderStyle = FormBorderStyle.None;
             ClientSize = new Size(419, 200);
             StartPosition = FormStartPosition.CenterParent;
 
@@ -289,6 +297,10 @@ namespace NWApp
             okBtn = new UltraButton();
             SuspendLayout();
 
+            // EmptyForm paints its own frame and title and cuts its window shape to its size when
+            // it loads, so the window has no system border and keeps its size.
+            AutoScale = false;
+            FormBorderStyle = FormBorderStyle.None;
             ClientSize = new Size(419, 180);
             StartPosition = FormStartPosition.CenterScreen;
 

@@ -244,6 +244,10 @@ namespace NWApp{
 
             startTimer.Interval = 750;
             startTimer.Start();
+
+            // The views are built and the licence checked after start even where the window is
+            // never activated (no window manager).
+            MainForm_Activated(this, EventArgs.Empty);
         }
 
         private void MainForm_Layout(object sender, LayoutEventArgs e)

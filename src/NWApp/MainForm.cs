@@ -218,6 +218,8 @@ namespace NWApp{
             if (guiCreateTimer != null)
                 guiCreateTimer.Start();
 
+            // Hooked once, however often the window is activated.
+            Application.Idle -= new EventHandler(this.Application_Idle);
             Application.Idle += new EventHandler(this.Application_Idle);
         }
 

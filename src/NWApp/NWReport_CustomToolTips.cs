@@ -1,8 +1,6 @@
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Core.Layout;
-using Infragistics.UltraChart.Core.Axis;
 using Infragistics.UltraChart.Resources.Appearance;
 using NWApp.DataDef;
 using System;

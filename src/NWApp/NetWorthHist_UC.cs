@@ -86,9 +86,9 @@ namespace NWApp
             historyBindingSource.DataMember = "NWHISTORY";
             GRID.Dock = DockStyle.Fill;
             GRID.Name = "GRID";
-            GRID.DataSource = historyBindingSource;
             GRID.InitializeLayout += new InitializeLayoutEventHandler(GRID_InitializeLayout);
             GRID.DoubleClickRow += new DoubleClickRowEventHandler(GRID_DoubleClickRow);
+            GRID.DataSource = historyBindingSource;
 
             backgroundPanel.Dock = DockStyle.Fill;
             backgroundPanel.Padding = new Padding(10);

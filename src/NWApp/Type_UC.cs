@@ -93,10 +93,10 @@ namespace NWApp
             accountsBindingSource.DataMember = "ACCOUNTS";
             GRID.Dock = DockStyle.Fill;
             GRID.Name = "GRID";
-            GRID.DataSource = accountsBindingSource;
             GRID.InitializeLayout += new InitializeLayoutEventHandler(GRID_InitializeLayout);
             GRID.InitializeRow += new InitializeRowEventHandler(GRID_InitializeRow);
             GRID.DoubleClickRow += new DoubleClickRowEventHandler(GRID_DoubleClickRow);
+            GRID.DataSource = accountsBindingSource;
 
             backgroundPanel.Dock = DockStyle.Fill;
             backgroundPanel.Padding = new Padding(10);

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using NWApp.DataDef;
+using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 
 
@@ -338,11 +339,11 @@ namespace NWApp.Forms.Preferences
                     int typeID = (int) e.Row.Cells["TypeID"].Value;
 
 
-                    AccountDefs2.TYPESRow tRow = DataStore.AccountSettings2.TYPES.FindByTypeID(typeID);
+                    AccountDefs2.TYPESRow typeRow = DataStore.AccountSettings2.TYPES.FindByTypeID(typeID);
 
-                    if (tRow != null)
+                    if (typeRow != null)
                     {
-                        e.Row.Cells["AccountType"].Value = tRow.TypeName;
+                        e.Row.Cells["AccountType"].Value = typeRow.TypeName;
                     }
                     else
                     {
