@@ -574,10 +574,24 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		private EditorWithText textEditor;
+		private CheckEditor checkEditor;
+		private EmbeddableImageRenderer imageRenderer;
 
-		/// <summary>The editor a cell uses: one text editor for all cells.</summary>
+		/// <summary>The editor a cell uses: an image renderer for image columns, a check editor for check box and
+		/// boolean columns, else a text editor (one of each for all cells).</summary>
 		protected virtual EmbeddableEditorBase CreateEditorFor(UltraGridCell cell)
 		{
+			UltraGridColumn col = cell.Column;
+			if (typeof(Image).IsAssignableFrom(col.DataType) || col.Style == ColumnStyle.Image)
+			{
+				if (this.imageRenderer == null) this.imageRenderer = new EmbeddableImageRenderer();
+				return this.imageRenderer;
+			}
+			if (col.Style == ColumnStyle.CheckBox || col.DataType == typeof(bool))
+			{
+				if (this.checkEditor == null) this.checkEditor = new CheckEditor();
+				return this.checkEditor;
+			}
 			if (this.textEditor == null) this.textEditor = new EditorWithText();
 			return this.textEditor;
 		}
