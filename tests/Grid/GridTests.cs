@@ -118,6 +118,26 @@ namespace Tests.Grid
 		}
 
 		[Fact]
+		public void CellColumnAndOverrideAppearancesLayerInThatOrder()
+		{
+			UltraGrid grid = Grid(Data(), "ACCOUNTS");
+			grid.DisplayLayout.Override.RowAppearance.ForeColor = Color.Red;
+			grid.DisplayLayout.Override.RowAppearance.BackColor = Color.Beige;
+			grid.DisplayLayout.Bands[0].Columns["Amount"].CellAppearance.TextHAlign = HAlign.Right;
+			grid.Rows[2].Cells["Amount"].Appearance.ForeColor = Color.Blue;
+
+			AppearanceData amount = new AppearanceData();
+			grid.Rows[2].ResolveCellAppearance(grid.DisplayLayout.Bands[0].Columns["Amount"], ref amount);
+			AppearanceData name = new AppearanceData();
+			grid.Rows[2].ResolveCellAppearance(grid.DisplayLayout.Bands[0].Columns["Name"], ref name);
+
+			Assert.Equal(Color.Blue, amount.ForeColor);
+			Assert.Equal(HAlign.Right, amount.TextHAlign);
+			Assert.Equal(Color.Red, name.ForeColor);
+			Assert.Equal(Color.Beige, name.BackColor);
+		}
+
+		[Fact]
 		public void InitializeLayoutComesBeforeInitializeRowSoUnboundColumnsCanBeFilled()
 		{
 			UltraGrid grid = new UltraGrid();
