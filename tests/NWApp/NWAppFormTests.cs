@@ -1,0 +1,231 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using NWApp;
+using NWApp.DataDef;
+using NWApp.Properties;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using Xunit;
+
+namespace Tests.NWApp
+{
+	// Dialogs, the PIN form and the main window's licence check, driven through their own handlers.
+	[Collection("NWApp")]
+	public class NWAppFormTests : IDisposable
+	{
+		readonly string dir = Path.Combine(Path.GetTempPath(), "nwapp-forms-" + Guid.NewGuid().ToString("N"));
+		readonly string savedPath = Settings.Default.LastDocumentPath;
+		readonly bool savedNoPass = Settings.Default.NoPass;
+		readonly string savedPin = Settings.Default.FormPositions;
+		readonly string path;
+
+		public NWAppFormTests()
+		{
+			Directory.CreateDirectory(dir);
+			path = Path.Combine(dir, "DemoDB.nwc");
+			File.WriteAllBytes(path, Resources.DemoDB);
+			Settings.Default.LastDocumentPath = path;
+			Settings.Default.NoPass = false;
+			DataStore.Read(path);
+		}
+
+		public void Dispose()
+		{
+			Settings.Default.LastDocumentPath = savedPath;
+			Settings.Default.NoPass = savedNoPass;
+			Settings.Default.FormPositions = savedPin;
+			Settings.Default.Save();
+			try { Directory.Delete(dir, true); } catch { }
+		}
+
+		static object Call(object target, string method, params object[] args)
+		{
+			return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+		}
+
+		static T Field<T>(object target, string field)
+		{
+			return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+		}
+
+		static void SetField(object target, string field, object value)
+		{
+			target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+		}
+
+		static FieldInfo Static(Type type, string field)
+		{
+			return type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static);
+		}
+
+		static void Keys(PinForm form, params int[] digits)
+		{
+			foreach (int d in digits)
+				Call(form, "handlePinKeyPress", d);
+		}
+
+		static void SetPin(params int[] digits)
+		{
+			Settings.Default.FormPositions = "";
+			using (PinForm form = new PinForm())
+			{
+				form.SetSource(PINSource.CHANGE);
+				Call(form, "PinForm_Load", null, EventArgs.Empty);
+				Keys(form, digits);
+				Keys(form, digits);
+			}
+		}
+
+		// Job 2: a new PIN entered twice is stored encrypted; 1234 is refused.
+		[Fact]
+		public void SettingAPinStoresItEncryptedAndRefuses1234()
+		{
+			SetPin(1, 2, 3, 4);
+			Assert.Equal("", Settings.Default.FormPositions);
+			SetPin(2, 4, 6, 8);
+			Assert.True(PinForm.HaveToUsePIN());
+			byte[] stored = Convert.FromBase64String(new SimpleAES().Decrypt(Convert.FromBase64String(Settings.Default.FormPositions)));
+			Assert.Equal(new byte[] { 2, 4, 6, 8 }, new[] { stored[2], stored[4], stored[7], stored[10] });
+		}
+
+		// Job 1: at start a wrong PIN is refused and the stored one is accepted.
+		[Fact]
+		public void PinUnlockRefusesAWrongPinAndAcceptsTheStoredOne()
+		{
+			SetPin(5, 7, 1, 3);
+			using (PinForm form = new PinForm())
+			{
+				form.SetSource(PINSource.OPEN);
+				Call(form, "PinForm_Load", null, EventArgs.Empty);
+				Keys(form, 5, 7, 1, 4);
+				Assert.Equal("Wrong passcode. Try again.", Field<UltraLabel>(form, "msgLbl").Text);
+				SetField(form, "digits", new[] { 5, 7, 1, 3 });
+				Assert.True((bool)Call(form, "checkPIN"));
+			}
+		}
+
+		// Job 3: the check runs once after start, finds no registration, shows the registration
+		// form, and an unregistered copy can't save financial-state records.
+		[Fact]
+		public void LicenceCheckRunsOnceAfterStartAndKeepsRecordsLocked()
+		{
+			if (File.Exists(LInfo.StorePath))
+				return;
+			MainForm.IsRegistered = false;
+			bool shown = false;
+			EventHandler closer = (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is RegisterForm) { shown = true; f.Close(); break; }
+			};
+			Application.Idle += closer;
+			FieldInfo didCheck = Static(typeof(MainForm), "didCheck");
+			didCheck.SetValue(null, false);
+			try
+			{
+				using (MainForm main = new MainForm())
+				{
+					SetField(main, "backgroundGUIInstantiationInProgress", false);
+					Call(main, "guiCreateTimer_Tick", null, EventArgs.Empty);
+					Assert.True((bool)didCheck.GetValue(null));
+				}
+			}
+			finally
+			{
+				Application.Idle -= closer;
+			}
+			Assert.True(shown);
+			Assert.False(MainForm.IsRegistered);
+			using (StateInputForm form = new StateInputForm("New financial state record"))
+			{
+				Assert.False(Field<UltraButton>(form, "okBtn").Enabled);
+				Assert.Contains("registered copy", Field<Label>(form, "unregLabel").Text);
+			}
+		}
+
+		// Job 21b: a new type is saved into the document.
+		[Fact]
+		public void AccountTypeDialogAddsAndRenamesATypeAndSavesTheDocument()
+		{
+			using (AccountType2EntryForm form = new AccountType2EntryForm("New Account Type"))
+			{
+				Field<TextBox>(form, "nameCtl").Text = "Property";
+				Call(form, "okBtn_Click", null, EventArgs.Empty);
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			}
+			int id = ((AccountDefs2.TYPESRow)DataStore.AccountSettings2.TYPES.Select("TypeName = 'Property'")[0]).TypeID;
+			using (AccountType2EntryForm form = new AccountType2EntryForm("Edit Account Type", id))
+			{
+				Assert.Equal("Property", Field<TextBox>(form, "nameCtl").Text);
+				Field<TextBox>(form, "nameCtl").Text = "cash";
+				Call(form, "okBtn_Click", null, EventArgs.Empty);
+				Assert.NotEqual(DialogResult.OK, form.DialogResult);
+				Field<TextBox>(form, "nameCtl").Text = "Real estate";
+				Call(form, "okBtn_Click", null, EventArgs.Empty);
+			}
+			DataStore.Read(path);
+			Assert.Equal("Real estate", DataStore.AccountSettings2.TYPES.FindByTypeID(id).TypeName);
+		}
+
+		// Job 21c: a new tag keeps its name and colour in the document.
+		[Fact]
+		public void TagDialogAddsATagWithItsColour()
+		{
+			using (TagEntryForm form = new TagEntryForm("New Tag"))
+			{
+				Field<TextBox>(form, "nameCtl").Text = "Pension";
+				Field<TagColorSelection>(form, "colorCtl").TagColor = TagColorEnum.Orange;
+				Call(form, "okBtn_Click", null, EventArgs.Empty);
+			}
+			DataStore.Read(path);
+			AccountDefs2.TAGSRow tag = (AccountDefs2.TAGSRow)DataStore.AccountSettings2.TAGS.Select("TagName = 'Pension'")[0];
+			Assert.Equal((int)TagColorEnum.Orange, tag.TagColor);
+		}
+
+		// Job 18: a new report keeps its name and its checked tag.
+		[Fact]
+		public void ReportDialogAddsAReportWithItsTags()
+		{
+			using (ReportEntryForm form = new ReportEntryForm("New Report"))
+			{
+				Call(form, "IrregularlyShapedForms_Load", null, EventArgs.Empty);
+				Field<UltraTextEditor>(form, "nameCtl").Text = "Debts";
+				foreach (UltraGridRow row in Field<UltraGrid>(form, "GRID").Rows)
+					row.Cells["CHECKED"].Value = (string)row.Cells["TagName"].Value == "Debt";
+				Call(form, "okBtn_Click", null, EventArgs.Empty);
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			}
+			AccountDefs2.TAGGED_REPORTRow report = (AccountDefs2.TAGGED_REPORTRow)DataStore.AccountSettings2.TAGGED_REPORT.Select("ReportName = 'Debts'")[0];
+			AccountDefs2.TAG_REPORTSRow[] tags = report.GetTAG_REPORTSRows();
+			Assert.Single(tags);
+			Assert.Equal("Debt", tags[0].TAGSRow.TagName);
+		}
+
+		// Job 25 (PDFsharp 6): the report's fonts come from this machine and its images are
+		// handed over as PNG.
+		[Fact]
+		public void ReportPageIsDrawnWithThisMachinesFontsAndTheProgramsImages()
+		{
+			PdfFontResolver.Setup();
+			string file = Path.Combine(dir, "page.pdf");
+			PdfDocument doc = new PdfDocument();
+			PdfPage page = doc.AddPage();
+			using (XGraphics gfx = XGraphics.FromPdfPage(page))
+			{
+				gfx.DrawString("Net Worth", new XFont("Helvetica", 19, XFontStyleEx.Bold), XBrushes.Black, 20, 40);
+				gfx.DrawString("Assets:", new XFont("Verdana", 12, XFontStyleEx.Regular), XBrushes.Black, 20, 80);
+				XImage img = PdfImages.FromGdiPlusImage(new Bitmap(40, 20));
+				Assert.Equal(40, img.PixelWidth);
+				gfx.DrawImage(img, new XRect(20, 100, 40, 20));
+			}
+			doc.Save(file);
+			Assert.StartsWith("%PDF", File.ReadAllText(file));
+		}
+	}
+}
