@@ -227,5 +227,35 @@ namespace Tests.Chart
 			Assert.Equal(new[] { LineDrawStyle.Solid, LineDrawStyle.Dot, LineDrawStyle.Dash, LineDrawStyle.Solid }, lines.Select(l => l.lineStyle.DrawStyle).ToArray());
 			Assert.Equal(4, primitives.OfType<PointSet>().Count(p => p.icon == SymbolIcon.Circle));
 		}
+	
+		[Fact]
+		public void DatedNetWorthSplineGetsATimeAxisWithMonthLabels()
+		{
+			// The program's net-worth table: a timestamp, a value and a note per month, with rows
+			// and columns swapped and dates kept as dates.
+			DataTable t = new DataTable();
+			t.Columns.Add("timestamp", typeof(DateTime));
+			t.Columns.Add("Asset", typeof(double));
+			t.Columns.Add("Note", typeof(string));
+			for (int m = 0; m < 12; m++)
+				t.Rows.Add(new DateTime(2024, m + 1, 1), 100000 + m * 5000, "");
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.SplineChart };
+			SplineChartAppearance spline = new SplineChartAppearance();
+			spline.TreatDateTimeAsString = false;
+			chart.SplineChart = spline;
+			chart.Axis.X.Labels.ItemFormatString = "<ITEM_LABEL:MM/yy>";
+			chart.Data.SwapRowsAndColumns = true;
+			List<Primitive> seen = new List<Primitive>();
+			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.DataSource = t;
+			chart.Data.DataBind();
+			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			Assert.Single(OfLayer(seen, "SplineLayer").OfType<Polyline>());
+			List<Text> months = seen.OfType<Text>().Where(x => x.GetTextString().EndsWith("/24")).ToList();
+			Assert.Contains(months, x => x.GetTextString() == "06/24");
+			// The month labels run along the bottom, left to right.
+			Assert.True(months.Count >= 10);
+			Assert.True(months.Select(x => x.bounds.Y).Distinct().Count() == 1);
+		}
 	}
 }

@@ -1591,16 +1591,16 @@ namespace Infragistics.UltraChart.Core.Layers
                         if (!(Grid["X"] is TimeAxis))
 						{
 							Grid["X"] = X = new TimeAxis(ChartComponent, Core, AxisNumber.X_Axis);
-							X.addStyle(Axis.Style.VERT_ANNOTATION);
-							X.addStyle(Axis.Style.VERT_AXIS);
+							X.addStyle(Axis.Style.HORZ_ANNOTATION);
+							X.addStyle(Axis.Style.HORZ_AXIS);
 						}
 
 						if (Grid["X2"] is TimeAxis)
 							break;
 						
 						Grid["X2"] = X2 = new TimeAxis(ChartComponent, Core, AxisNumber.X2_Axis);
-						X2.addStyle(Axis.Style.VERT_ANNOTATION);
-						X2.addStyle(Axis.Style.VERT_AXIS);
+						X2.addStyle(Axis.Style.HORZ_ANNOTATION);
+						X2.addStyle(Axis.Style.HORZ_AXIS);
 					}
 					else
 					{
