@@ -27,7 +27,7 @@ namespace Tests.Documents
 			paragraph.AddContent("Balances of all accounts.");
 			ITable table = section.AddTable();
 			table.Header.AddCell().AddQuickText("Account");
-			table.Header.AddCell().AddQuickText("Balance");
+			table.Header.AddCell().AddQuickText("Balance (USD)");
 			for (int i = 1; i <= rows; i++)
 			{
 				ITableRow row = table.AddRow();
@@ -71,6 +71,7 @@ namespace Tests.Documents
 			string text = content.ToString();
 			Assert.Contains("(summary) Tj", text);
 			Assert.Contains("(Balance) Tj", text);
+			Assert.Contains("(\\(USD\\)) Tj", text);
 			Assert.Contains("(300) Tj", text);
 			Assert.Contains(" Do", text);
 		}

@@ -49,8 +49,14 @@ namespace Infragistics.Documents.PDF
 			_counter++;
 		}
 
+		/// <summary>
+		/// Writes a character of a string literal; the literal's delimiters and the backslash are
+		/// escaped.
+		/// </summary>
 		public void Write(char value)
 		{
+			if (value == '(' || value == ')' || value == '\\')
+				Write((byte)'\\');
 			Write((byte)value);
 		}
 
