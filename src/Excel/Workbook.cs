@@ -39,7 +39,6 @@ namespace Infragistics.Excel
 		private bool protectedWorkbook;
 		private bool recalculateBeforeSave = true;
 		private bool refreshAll;
-		private object vbaData;
 		private object vbaData2007;
 		private int calcVersion;
 		private CurrentWorkbookReference currentWorkbookReference;
@@ -210,12 +209,6 @@ namespace Infragistics.Excel
 		internal static IFormatProvider InvariantFormatProvider
 		{
 			get { return CultureInfo.InvariantCulture; }
-		}
-
-		internal object VBAData
-		{
-			get { return this.vbaData; }
-			set { this.vbaData = value; }
 		}
 
 		internal object VBAData2007

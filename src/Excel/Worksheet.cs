@@ -38,7 +38,6 @@ namespace Infragistics.Excel
 		private Image imageBackground;
 		private int firstRow;
 		private int firstRowInUndefinedTail;
-		private object dataValidationInfo;
 		private object dataValidationInfo2007;
 		private bool protectedWorksheet;
 		internal string drawingRelationshipId;
@@ -171,12 +170,6 @@ namespace Infragistics.Excel
 		internal WorksheetDataTableCollection DataTables
 		{
 			get { return this.dataTables; }
-		}
-
-		internal object DataValidationInfo
-		{
-			get { return this.dataValidationInfo; }
-			set { this.dataValidationInfo = value; }
 		}
 
 		internal bool DefaultRowHidden

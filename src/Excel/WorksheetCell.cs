@@ -127,12 +127,6 @@ namespace Infragistics.Excel
 			get { return this.value as Formula; }
 		}
 
-		/// <summary>Gets the merged region the cell belongs to, or null.</summary>
-		public WorksheetMergedCellsRegion AssociatedMergedCellsRegion
-		{
-			get { return this.mergedRegion; }
-		}
-
 		/// <summary>Gets the zero-based row index.</summary>
 		public int RowIndex
 		{

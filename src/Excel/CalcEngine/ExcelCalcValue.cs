@@ -150,16 +150,6 @@ namespace Infragistics.Excel.CalcEngine
 
 		internal bool IsDynamicReference { get; set; }
 
-		/// <summary>Whether the value is a number.</summary>
-		public bool IsDouble
-		{
-			get
-			{
-				object resolved = this.GetResolvedValue( true );
-				return resolved is double || resolved is float || resolved is decimal || resolved is int || resolved is long || resolved is short || resolved is byte;
-			}
-		}
-
 		/// <summary>
 		/// Gets the value, a single-cell reference replaced by that cell's value.
 		/// </summary>

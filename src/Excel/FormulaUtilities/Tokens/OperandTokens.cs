@@ -235,11 +235,6 @@ namespace Infragistics.Excel.FormulaUtilities.Tokens
 			this.address = address;
 		}
 
-		internal CellAddress Address
-		{
-			get { return this.address; }
-		}
-
 		public override FormulaToken Clone( Formula newOwningFormula )
 		{
 			return new RefToken( newOwningFormula, this.address, this.TokenClass );

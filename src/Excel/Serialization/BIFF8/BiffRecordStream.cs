@@ -21,7 +21,6 @@ namespace Infragistics.Excel.Serialization
 		private MemoryStream data;
 		private List<int> blockStarts = new List<int>();
 		private WorkbookSerializationManager manager;
-		private long recordStartPosition;
 
 		#region Constructors
 
@@ -43,7 +42,6 @@ namespace Infragistics.Excel.Serialization
 		{
 			this.manager = manager;
 			this.data = new MemoryStream();
-			this.recordStartPosition = workbookStream.Position;
 
 			BinaryReader reader = new BinaryReader( workbookStream );
 			this.recordType = (BIFF8RecordType)reader.ReadUInt16();
@@ -103,11 +101,6 @@ namespace Infragistics.Excel.Serialization
 		internal BIFF8RecordType RecordType
 		{
 			get { return this.recordType; }
-		}
-
-		internal long RecordStartPosition
-		{
-			get { return this.recordStartPosition; }
 		}
 
 		private int CurrentBlockStart

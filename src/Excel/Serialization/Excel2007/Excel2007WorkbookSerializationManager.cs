@@ -151,7 +151,6 @@ namespace Infragistics.Excel.Serialization.Excel2007
 		internal List<FillInfo> Fills { get { return this.fills; } }
 		internal List<Color> IndexedColors { get { return this.indexedColors; } }
 		internal List<NumberFormatInfo> NumberFormats { get { return this.numberFormats; } }
-		internal IPackage Package { get { return this.package; } }
 		internal Dictionary<string, WorksheetShapesHolder> SerializedShapes { get { return this.serializedShapes; } }
 		internal List<Color> ThemeColors { get { return this.themeColors; } }
 
