@@ -12,7 +12,6 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly UltraGridColumn column;
 		internal ColumnFilter(UltraGridColumn column) { this.column = column; }
 		public UltraGridColumn Column { get { return this.column; } }
-		public void ClearFilterConditions() { }
 	}
 
 	/// <summary>The dialog for custom row filters (the stand-in grid never shows it).</summary>

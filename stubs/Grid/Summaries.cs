@@ -19,7 +19,6 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public SummarySettings SummarySettings { get { return this.settings; } }
-		public RowsCollection ParentRows { get { return this.rows; } }
 
 		/// <summary>The summary computed over the data rows of the collection (through its group-by rows).</summary>
 		public object Value

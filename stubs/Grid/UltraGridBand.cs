@@ -124,8 +124,6 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		public UltraGridBand ParentColumnBand { get { return this.parentBand; } }
-
 		/// <summary>The band's rows as a flat list of data rows across all parent rows (not grouped).</summary>
 		public int GetExtent()
 		{

@@ -128,7 +128,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public event BeforeCellUpdateEventHandler BeforeCellUpdate;
 		public event CellEventHandler AfterCellUpdate;
 		public event CellEventHandler CellChange;
-		public event CancelableRowEventHandler BeforeRowUpdate;
 		public event RowEventHandler AfterRowUpdate;
 		public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
 		public event EventHandler AfterRowsDeleted;

@@ -478,7 +478,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public UIElementBorderStyle ButtonBorderStyle { get; set; }
 		public UIElementBorderStyle ButtonConnectorStyle { get; set; }
 		public bool Hidden { get; set; }
-		public string Prompt { get; set; }
 		public GroupByBoxStyle Style { get; set; }
 	}
 
@@ -487,7 +486,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public AppearanceBase CellAppearance { get; set; }
 		public AppearanceBase EmptyAreaAppearance { get; set; }
 		public AppearanceBase RowAppearance { get; set; }
-		public bool ShowEmptyRows { get; set; }
 	}
 
 	public class ColScrollRegion

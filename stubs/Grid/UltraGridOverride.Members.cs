@@ -82,26 +82,20 @@ namespace Infragistics.Win.UltraWinGrid
 		#region Appearances the program sets
 
 		public AppearanceBase RowAlternateAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.RowAlternate); } set { this.SetAppearance(OverrideAppearanceIndex.RowAlternate, value); } }
-		public bool HasRowAlternateAppearance { get { return this.HasAppearance(OverrideAppearanceIndex.RowAlternate); } }
 		public AppearanceBase RowSelectorAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.RowSelector); } set { this.SetAppearance(OverrideAppearanceIndex.RowSelector, value); } }
 		public AppearanceBase SelectedRowAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.SelectedRow); } set { this.SetAppearance(OverrideAppearanceIndex.SelectedRow, value); } }
 		public bool HasSelectedRowAppearance { get { return this.HasAppearance(OverrideAppearanceIndex.SelectedRow); } }
 		public AppearanceBase ActiveRowAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.ActiveRow); } set { this.SetAppearance(OverrideAppearanceIndex.ActiveRow, value); } }
-		public bool HasActiveRowAppearance { get { return this.HasAppearance(OverrideAppearanceIndex.ActiveRow); } }
 		public AppearanceBase HeaderAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.Header); } set { this.SetAppearance(OverrideAppearanceIndex.Header, value); } }
 		public bool HasHeaderAppearance { get { return this.HasAppearance(OverrideAppearanceIndex.Header); } }
 		public AppearanceBase CellAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.Cell); } set { this.SetAppearance(OverrideAppearanceIndex.Cell, value); } }
 		public bool HasCellAppearance { get { return this.HasAppearance(OverrideAppearanceIndex.Cell); } }
-		public AppearanceBase SelectedCellAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.SelectedCell); } set { this.SetAppearance(OverrideAppearanceIndex.SelectedCell, value); } }
-		public AppearanceBase ActiveCellAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.ActiveCell); } set { this.SetAppearance(OverrideAppearanceIndex.ActiveCell, value); } }
 		public AppearanceBase CardAreaAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.CardArea); } set { this.SetAppearance(OverrideAppearanceIndex.CardArea, value); } }
 		public AppearanceBase GroupByRowAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.GroupByRow); } set { this.SetAppearance(OverrideAppearanceIndex.GroupByRow, value); } }
-		public bool HasGroupByRowAppearance { get { return this.HasAppearance(OverrideAppearanceIndex.GroupByRow); } }
 		public AppearanceBase GroupByColumnHeaderAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.GroupByColumnHeader); } set { this.SetAppearance(OverrideAppearanceIndex.GroupByColumnHeader, value); } }
 		public AppearanceBase GroupByColumnAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.GroupByColumn); } set { this.SetAppearance(OverrideAppearanceIndex.GroupByColumn, value); } }
 		public AppearanceBase FixedRowAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.FixedRow); } set { this.SetAppearance(OverrideAppearanceIndex.FixedRow, value); } }
 		public AppearanceBase SpecialRowSeparatorAppearance { get { return this.GetAppearance(OverrideAppearanceIndex.SpecialRowSeparator); } set { this.SetAppearance(OverrideAppearanceIndex.SpecialRowSeparator, value); } }
-		internal bool HasRowAppearanceInternal { get { return this.HasAppearance(OverrideAppearanceIndex.Row); } }
 
 		#endregion Appearances the program sets
 
@@ -110,7 +104,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public DefaultableBoolean RowSelectors { get; set; }
 		public SelectType SelectTypeRow { get; set; }
 		public SelectType SelectTypeCol { get; set; }
-		public SelectType SelectTypeCell { get; set; }
 		public CellClickAction CellClickAction { get; set; }
 		public TipStyle TipStyleCell { get; set; }
 		public RowSizing RowSizing { get; set; }
@@ -126,7 +119,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public int DefaultRowHeight { get; set; }
 		public int MinRowHeight { get; set; }
 		public UIElementBorderStyle BorderStyleSpecialRowSeparator { get; set; }
-		public UIElementBorderStyle BorderStyleHeader { get; set; }
 		public FixedRowIndicator FixedRowIndicator { get; set; }
 		public FixedRowSortOrder FixedRowSortOrder { get; set; }
 		public FixedRowStyle FixedRowStyle { get; set; }

@@ -37,15 +37,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public object ListObject { get { return this.listObject; } }
 		public int Index { get { return this.ParentCollectionInternal == null ? -1 : this.ParentCollectionInternal.IndexOf(this); } }
 
-		public int ListIndex
-		{
-			get
-			{
-				IList list = this.band.Layout != null && this.band.ParentBand == null ? this.band.Layout.BoundList : null;
-				return list == null ? -1 : list.IndexOf(this.listObject);
-			}
-		}
-
 		public virtual bool IsGroupByRow { get { return false; } }
 		public virtual bool IsSummaryRow { get { return false; } }
 		public bool IsDataRow { get { return !this.IsGroupByRow && !this.IsSummaryRow; } }
@@ -741,7 +732,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridCell this[string key] { get { return this[this.row.Band.Columns[key]]; } }
 		public UltraGridCell this[int index] { get { return this[this.row.Band.Columns[index]]; } }
 
-		internal bool HasCell(UltraGridColumn column) { return this.cells.ContainsKey(column); }
 		internal UltraGridCell GetIfAllocated(UltraGridColumn column) { UltraGridCell c; return this.cells.TryGetValue(column, out c) ? c : null; }
 
 		public IEnumerator<UltraGridCell> GetEnumerator()

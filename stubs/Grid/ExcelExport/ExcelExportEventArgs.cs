@@ -16,7 +16,6 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 			this.CurrentRowIndex = rowIndex;
 			this.CurrentColumnIndex = columnIndex;
 		}
-		public Worksheet CurrentWorksheet { get { return this.sheet; } }
 		public Workbook Workbook { get { return this.sheet == null ? null : this.sheet.Workbook; } }
 		public int CurrentRowIndex { get; set; }
 		public int CurrentColumnIndex { get; set; }
