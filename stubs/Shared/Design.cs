@@ -10,24 +10,19 @@ namespace Infragistics.Shared
 	public abstract class UltraPropertyPageAttribute : Attribute
 	{
 		private readonly string tabCaption;
-		private readonly string pageTypeName;
 
 		protected UltraPropertyPageAttribute(string tabCaption, Type ultraPropControlType)
-			: this(tabCaption, ultraPropControlType.AssemblyQualifiedName)
 		{
+			this.tabCaption = tabCaption;
 		}
 
 		protected UltraPropertyPageAttribute(string tabCaption, string ultraPropControlType)
 		{
 			this.tabCaption = tabCaption;
-			this.pageTypeName = ultraPropControlType;
 		}
 
 		/// <summary>The caption of the tab.</summary>
 		public virtual string TabCaption { get { return this.tabCaption; } }
-
-		/// <summary>The type of the page control.</summary>
-		public Type PageType { get { return Type.GetType(this.pageTypeName, false); } }
 	}
 }
 

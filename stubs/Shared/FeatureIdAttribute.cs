@@ -4,13 +4,8 @@ namespace Infragistics.Shared
 	[System.AttributeUsage(System.AttributeTargets.Class | System.AttributeTargets.Property, AllowMultiple = false, Inherited = true)]
 	public sealed class FeatureIdAttribute : System.Attribute
 	{
-		private readonly string featureId;
-
 		public FeatureIdAttribute(string featureId)
 		{
-			this.featureId = featureId;
 		}
-
-		public string FeatureId { get { return this.featureId; } }
 	}
 }

@@ -26,15 +26,6 @@ namespace Infragistics.Shared
 		/// <summary>The change of a child that caused this one, or null.</summary>
 		public PropChangeInfo Trigger { get { return this.trigger; } }
 
-		/// <summary>Returns the first change in the chain, starting at this one, whose property is <paramref name="propId"/>; or null.</summary>
-		public PropChangeInfo FindPropId(Enum propId)
-		{
-			for (PropChangeInfo info = this; info != null; info = info.trigger)
-				if (object.Equals(info.propId, propId))
-					return info;
-			return null;
-		}
-
 		/// <summary>Returns the first change in the chain, starting at this one, raised by <paramref name="source"/>;
 		/// with a null source, the innermost change, the one that started the chain.</summary>
 		public PropChangeInfo FindTrigger(object source)

@@ -36,9 +36,6 @@ namespace Infragistics.Shared
 		[Browsable(false)]
 		public bool Disposed { get { return this.disposed; } }
 
-		/// <summary>True when something listens to <see cref="SubObjectPropChanged"/>.</summary>
-		protected bool HasListeners { get { return this.SubObjectPropChanged != null; } }
-
 		/// <summary>A handler that children's SubObjectPropChanged events are hooked to; it calls <see cref="OnSubObjectPropChanged"/>.</summary>
 		protected SubObjectPropChangeEventHandler SubObjectPropChangeHandler
 		{
