@@ -49,7 +49,7 @@ namespace Infragistics.Shared
 
 	/// <summary>A category looked up by key in this part's strings.</summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
-	internal sealed class LocalizedCategoryAttribute : CategoryAttribute
+	internal class LocalizedCategoryAttribute : CategoryAttribute
 	{
 		public LocalizedCategoryAttribute(string category) : base(category) { }
 
@@ -61,7 +61,7 @@ namespace Infragistics.Shared
 
 	/// <summary>A description looked up by key in this part's strings.</summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
-	internal sealed class LocalizedDescriptionAttribute : DescriptionAttribute
+	internal class LocalizedDescriptionAttribute : DescriptionAttribute
 	{
 		private bool loaded;
 
@@ -83,58 +83,23 @@ namespace Infragistics.Shared
 
 	/// <summary>The description attribute under its other name in this part.</summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
-	internal sealed class ResDescriptionAttribute : DescriptionAttribute
+	internal sealed class ResDescriptionAttribute : LocalizedDescriptionAttribute
 	{
-		private bool loaded;
-
 		public ResDescriptionAttribute(string description) : base(description) { }
-
-		public override string Description
-		{
-			get
-			{
-				if (!this.loaded)
-				{
-					this.loaded = true;
-					base.DescriptionValue = SR.GetUncustomizedString(base.Description);
-				}
-				return base.Description;
-			}
-		}
 	}
 
 	/// <summary>A category looked up by key (the short-named attribute on UltraDockManager).</summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
-	internal sealed class dqAttribute : CategoryAttribute
+	internal sealed class dqAttribute : LocalizedCategoryAttribute
 	{
 		public dqAttribute(string category) : base(category) { }
-
-		protected override string GetLocalizedString(string value)
-		{
-			return SR.GetUncustomizedString(value);
-		}
 	}
 
 	/// <summary>A description looked up by key (the short-named attribute on UltraDockManager).</summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
-	internal sealed class drAttribute : DescriptionAttribute
+	internal sealed class drAttribute : LocalizedDescriptionAttribute
 	{
-		private bool loaded;
-
 		public drAttribute(string description) : base(description) { }
-
-		public override string Description
-		{
-			get
-			{
-				if (!this.loaded)
-				{
-					this.loaded = true;
-					base.DescriptionValue = SR.GetUncustomizedString(base.Description);
-				}
-				return base.Description;
-			}
-		}
 	}
 
 	/// <summary>A property page whose tab caption is looked up by key (the short-named attribute on UltraDockManager).</summary>
