@@ -8,21 +8,19 @@ namespace Infragistics.Documents.PDF
 	/// <summary>
 	/// An embedded file stream; the file specification pointing at it is written by EmbeddedFiles.
 	/// </summary>
-	internal class Attachment : Object
+	internal class Attachment : Stream
 	{
-		private int _index;
 		private string _name;
 		private string _mimeType;
 		private string _description;
-		private System.IO.Stream _content;
+		private System.IO.Stream _source;
 
 		public Attachment(int index, string name, string mimeType, string description, System.IO.Stream content)
 		{
-			_index = index;
 			_name = name;
 			_mimeType = mimeType;
 			_description = description;
-			_content = content;
+			_source = content;
 		}
 
 		public string Description
@@ -37,39 +35,17 @@ namespace Infragistics.Documents.PDF
 
 		public override void Write(Writer writer)
 		{
-			MemoryStream data = new MemoryStream();
-			if (_content.CanSeek)
-				_content.Position = 0;
-			_content.CopyTo(data);
-			int size = (int)data.Length;
-			data.Position = 0;
-			MemoryStream packed = _document.Compressor.Deflate(data);
+			if (_source.CanSeek)
+				_source.Position = 0;
+			_source.CopyTo(Content);
 
-			writer.Write(_id);
-			writer.Write(" 0 obj");
-			writer.Write(Tokens.LineFeed);
-
-			Atoms.Dictionary dictionary = new Atoms.Dictionary();
-			dictionary.Add(new Name("Type"), new Name("EmbeddedFile"));
+			Dictionary.Add(new Name("Type"), new Name("EmbeddedFile"));
 			if (!string.IsNullOrEmpty(_mimeType))
-				dictionary.Add(new Name("Subtype"), new Name(_mimeType));
+				Dictionary.Add(new Name("Subtype"), new Name(_mimeType));
 			Atoms.Dictionary parameters = new Atoms.Dictionary();
-			parameters.Add(new Name("Size"), new Integer(size));
-			dictionary.Add(new Name("Params"), parameters);
-			dictionary.Add(new Name("Length"), new Long(packed.Length));
-			dictionary.Add(new Name("Filter"), new Name("FlateDecode"));
-			dictionary.Write(writer);
-			writer.Write(Tokens.LineFeed);
-			writer.Write("stream");
-			writer.Write(Tokens.CarriageReturn);
-			writer.Write(Tokens.LineFeed);
-			writer.WriteUnchecked(packed.ToArray());
-			writer.Write(Tokens.CarriageReturn);
-			writer.Write(Tokens.LineFeed);
-			writer.Write("endstream");
-			writer.Write(Tokens.LineFeed);
-			writer.Write("endobj");
-			writer.Write(Tokens.LineFeed);
+			parameters.Add(new Name("Size"), new Integer((int)Content.Length));
+			Dictionary.Add(new Name("Params"), parameters);
+			base.Write(writer);
 		}
 	}
 

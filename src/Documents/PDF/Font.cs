@@ -457,7 +457,7 @@ namespace Infragistics.Documents.PDF
 	/// <summary>
 	/// The embedded TrueType font program (FontFile2).
 	/// </summary>
-	internal class FontFile : Object
+	internal class FontFile : Stream
 	{
 		private Font _font;
 
@@ -469,28 +469,9 @@ namespace Infragistics.Documents.PDF
 		public override void Write(Writer writer)
 		{
 			byte[] data = _font.GetFontData();
-			MemoryStream packed = _document.Compressor.Deflate(new MemoryStream(data));
-
-			writer.Write(_id);
-			writer.Write(" 0 obj");
-			writer.Write(Tokens.LineFeed);
-
-			Atoms.Dictionary dictionary = new Atoms.Dictionary();
-			dictionary.Add(new Name("Length"), new Long(packed.Length));
-			dictionary.Add(new Name("Length1"), new Integer(data.Length));
-			dictionary.Add(new Name("Filter"), new Name("FlateDecode"));
-			dictionary.Write(writer);
-			writer.Write(Tokens.LineFeed);
-			writer.Write("stream");
-			writer.Write(Tokens.CarriageReturn);
-			writer.Write(Tokens.LineFeed);
-			writer.WriteUnchecked(packed.ToArray());
-			writer.Write(Tokens.CarriageReturn);
-			writer.Write(Tokens.LineFeed);
-			writer.Write("endstream");
-			writer.Write(Tokens.LineFeed);
-			writer.Write("endobj");
-			writer.Write(Tokens.LineFeed);
+			Content.Write(data, 0, data.Length);
+			Dictionary.Add(new Name("Length1"), new Integer(data.Length));
+			base.Write(writer);
 		}
 	}
 }
