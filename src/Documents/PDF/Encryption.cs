@@ -117,50 +117,10 @@ namespace Infragistics.Documents.PDF
 	}
 
 	/// <summary>
-	/// The encryption dictionary of the standard security handler.
+	/// The encryption dictionary of the standard security handler. Publishing refuses encryption
+	/// before one would be made, so none is ever built or written.
 	/// </summary>
 	internal class Encrypt : Object
 	{
-		private byte[] _owner;
-		private byte[] _user;
-		private int _permissions;
-		private CipherType _cipher;
-
-		public Encrypt(byte[] owner, byte[] user, int permissions, CipherType cipher)
-		{
-			_owner = owner;
-			_user = user;
-			_permissions = permissions;
-			_cipher = cipher;
-		}
-
-		public override void Write(Writer writer)
-		{
-			writer.Write(_id);
-			writer.Write(" 0 obj");
-			writer.Write(Tokens.LineFeed);
-
-			Atoms.Dictionary dictionary = new Atoms.Dictionary();
-			dictionary.WrapBound = 1;
-			dictionary.Add(new Name("Filter"), new Name("Standard"));
-			dictionary.Add(new Name("V"), new Integer(_cipher == CipherType.AES ? 4 : 2));
-			dictionary.Add(new Name("R"), new Integer(_cipher == CipherType.AES ? 4 : 3));
-			dictionary.Add(new Name("Length"), new Integer(128));
-			dictionary.Add(new Name("O"), new Atoms.String(Latin1(_owner)));
-			dictionary.Add(new Name("U"), new Atoms.String(Latin1(_user)));
-			dictionary.Add(new Name("P"), new Integer(_permissions));
-			dictionary.Write(writer);
-			writer.Write(Tokens.LineFeed);
-			writer.Write("endobj");
-			writer.Write(Tokens.LineFeed);
-		}
-
-		private static string Latin1(byte[] bytes)
-		{
-			char[] chars = new char[bytes.Length];
-			for (int i = 0; i < bytes.Length; i++)
-				chars[i] = (char)bytes[i];
-			return new string(chars);
-		}
 	}
 }
