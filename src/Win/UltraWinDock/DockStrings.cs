@@ -1,6 +1,6 @@
 // The string lookups of this part: they read the part's resources (AssemblyRef.BaseResourceName,
-// shipped empty) by key, customized texts first. A key with no string gives null, as the other
-// resource lookups of the tree do.
+// shipped empty) by key, customized texts first. A key with no string gives an empty string, as
+// the other resource lookups of the tree (Shared's ResourceLoader, ExportStrings) do.
 namespace Infragistics.Shared
 {
 	using System;
@@ -22,15 +22,15 @@ namespace Infragistics.Shared
 			string value = DockResourceCustomizer.Customizer.GetCustomizedString(name);
 			if (value == null)
 				value = GetUncustomizedString(name);
-			if (value != null && args != null && args.Length > 0)
+			if (args != null && args.Length > 0)
 				value = string.Format(value, args);
 			return value;
 		}
 
 		internal static string GetUncustomizedString(string name)
 		{
-			try { return resources.GetString(name); }
-			catch (MissingManifestResourceException) { return null; }
+			try { return resources.GetString(name) ?? string.Empty; }
+			catch (MissingManifestResourceException) { return string.Empty; }
 		}
 
 		public static object GetObject(string name)
