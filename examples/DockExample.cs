@@ -18,8 +18,7 @@ namespace Examples
 		/// </summary>
 		static void DockExample(string[] args)
 		{
-			int save = Array.IndexOf(args, "--save");
-			string savePath = save >= 0 && save + 1 < args.Length ? args[save + 1] : null;
+			string savePath = Option(args, "--save");
 			bool exit = savePath != null || Array.IndexOf(args, "--exit") >= 0;
 
 			Form form;
@@ -61,15 +60,7 @@ namespace Examples
 			Console.WriteLine(first == second ? "same panes in the same places" : "LAYOUTS DIFFER");
 
 			if (savePath != null)
-			{
-				Rectangle all = Rectangle.Union(form.Bounds, copy.Bounds);
-				using (Bitmap shot = new Bitmap(all.Width, all.Height))
-				{
-					using (Graphics g = Graphics.FromImage(shot))
-						g.CopyFromScreen(all.Location, Point.Empty, all.Size);
-					shot.Save(savePath, System.Drawing.Imaging.ImageFormat.Png);
-				}
-			}
+				SaveScreen(Rectangle.Union(form.Bounds, copy.Bounds), savePath);
 
 			// As in designer code, each manager is disposed before its form.
 			form.FormClosing += (s, e) => manager.Dispose();

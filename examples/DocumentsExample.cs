@@ -20,8 +20,7 @@ namespace Examples
 		/// </summary>
 		static void DocumentsExample(string[] args)
 		{
-			int outIndex = Array.IndexOf(args, "--out");
-			string folder = outIndex >= 0 && outIndex + 1 < args.Length ? args[outIndex + 1] : null;
+			string folder = Option(args, "--out");
 			bool exit = folder != null;
 			if (folder == null)
 			{

@@ -20,10 +20,8 @@ namespace Examples
 		/// </summary>
 		static void GridExample(string[] args)
 		{
-			int save = Array.IndexOf(args, "--save");
-			string savePath = save >= 0 && save + 1 < args.Length ? args[save + 1] : null;
-			int export = Array.IndexOf(args, "--export");
-			string exportDir = export >= 0 && export + 1 < args.Length ? args[export + 1] : null;
+			string savePath = Option(args, "--save");
+			string exportDir = Option(args, "--export");
 
 			DataSet ds = GridExampleData();
 			Form form = new Form { Text = "Grid", StartPosition = FormStartPosition.Manual, Location = new Point(20, 20), ClientSize = new Size(820, 420) };
@@ -85,14 +83,7 @@ namespace Examples
 						GridExampleExport(grouped, Path.Combine(exportDir, name), status);
 				}
 				if (savePath != null)
-				{
-					using (Bitmap shot = new Bitmap(form.Width, form.Height))
-					{
-						using (Graphics g = Graphics.FromImage(shot))
-							g.CopyFromScreen(form.Location, Point.Empty, form.Size);
-						shot.Save(savePath, System.Drawing.Imaging.ImageFormat.Png);
-					}
-				}
+					SaveScreen(form.Bounds, savePath);
 				if (exportDir != null || savePath != null) form.Close();
 			};
 			Application.Run(form);

@@ -16,8 +16,7 @@ namespace Examples
 		/// </summary>
 		static void NorvaVioExample(string[] args)
 		{
-			int save = Array.IndexOf(args, "--save");
-			string savePath = save >= 0 && save + 1 < args.Length ? args[save + 1] : null;
+			string savePath = Option(args, "--save");
 
 			Form form = new Form { Text = "NorvaVio", StartPosition = FormStartPosition.Manual, Location = new Point(20, 20), ClientSize = new Size(440, 330) };
 			Label status = new Label { Location = new Point(10, 300), Size = new Size(420, 20), Text = "Drag a slider, or drag on the histogram to select." };
@@ -51,14 +50,7 @@ namespace Examples
 				if (savePath != null)
 				{
 					Application.DoEvents();
-					using (Bitmap shot = new Bitmap(form.Width, form.Height))
-					{
-						using (Graphics g = Graphics.FromImage(shot))
-						{
-							g.CopyFromScreen(form.Location, Point.Empty, form.Size);
-						}
-						shot.Save(savePath, System.Drawing.Imaging.ImageFormat.Png);
-					}
+					SaveScreen(form.Bounds, savePath);
 					Console.WriteLine("saved " + savePath);
 					form.BeginInvoke((Action)form.Close);
 				}
