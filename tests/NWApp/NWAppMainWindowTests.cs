@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinGrid.ExcelExport;
+using NWApp;
+using NWApp.DataDef;
+using NWApp.Properties;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace Tests.NWApp
+{
+	// The main window on the demo document, as the program starts it (the licence check is taken
+	// as done, so no registration form opens).
+	[Collection("NWApp")]
+	public class NWAppMainWindowTests : IDisposable
+	{
+		readonly string dir = Path.Combine(Path.GetTempPath(), "nwapp-main-" + Guid.NewGuid().ToString("N"));
+		readonly string savedPath = Settings.Default.LastDocumentPath;
+		readonly bool savedNoPass = Settings.Default.NoPass;
+		readonly int savedBG = Settings.Default.BG;
+		readonly MainForm main;
+
+		public NWAppMainWindowTests()
+		{
+			Directory.CreateDirectory(dir);
+			string path = Path.Combine(dir, "DemoDB.nwc");
+			File.WriteAllBytes(path, Resources.DemoDB);
+			Settings.Default.LastDocumentPath = path;
+			Settings.Default.NoPass = false;
+			Program.LoadDocument(path);
+			typeof(MainForm).GetField("didCheck", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+			main = new MainForm();
+			main.Show();
+			// The window builds one view per idle message after start.
+			MethodInfo idle = typeof(MainForm).GetMethod("Application_Idle", BindingFlags.NonPublic | BindingFlags.Instance);
+			for (int i = 0; i < 10 && !(bool)Field(main, "isDOneInitializingGUIOnIdleTimer"); i++)
+				idle.Invoke(main, new object[] { null, EventArgs.Empty });
+		}
+
+		public void Dispose()
+		{
+			main.Close();
+			main.Dispose();
+			Settings.Default.LastDocumentPath = savedPath;
+			Settings.Default.NoPass = savedNoPass;
+			Settings.Default.BG = savedBG;
+			Settings.Default.Save();
+			try { Directory.Delete(dir, true); } catch { }
+		}
+
+		static object Field(object target, string field)
+		{
+			return target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+		}
+
+		UltraGridRow Item(string grid, string text)
+		{
+			foreach (UltraGridRow group in ((UltraGrid)Field(main, grid)).Rows)
+				foreach (UltraGridRow row in group.ChildBands[0].Rows)
+					if ((string)row.Cells["SectionItem"].Value == text)
+						return row;
+			return null;
+		}
+
+		Control Activate(string grid, UltraGridRow row)
+		{
+			// The grid raises AfterRowActivate, which switches the view.
+			((UltraGrid)Field(main, grid)).ActiveRow = row;
+			return (Control)Field(main, "activeCtl");
+		}
+
+		// Job 9 at start: the net worth overview of the demo document, totals in the status bar.
+		[Fact]
+		public void StartsOnTheNetWorthOverviewOfTheDemoDocument()
+		{
+			Assert.IsType<NetWorthAll_UC>(Field(main, "activeCtl"));
+			Assert.Contains((137500.0 - 96400).ToString("C0"), ((ToolStripStatusLabel)Field(main, "statusLabel")).Text);
+			int accounts = 0;
+			foreach (UltraGridRow type in ((UltraGrid)Field(main.NWALL, "GRID")).Rows)
+				accounts += type.ChildBands[0].Rows.Count;
+			Assert.Equal(5, accounts);
+		}
+
+		// Jobs 10-14: each view of the left panel opens.
+		[Fact]
+		public void EachViewOfTheLeftPanelOpens()
+		{
+			Assert.IsType<NetWorthHist_UC>(Activate("GRID_NetWorth", Item("GRID_NetWorth", DataStore.ITEM_HISTORY)));
+			Assert.IsType<Distribution_UC>(Activate("GRID_NetWorth", Item("GRID_NetWorth", DataStore.ITEM_DISTRIBUTION)));
+			Assert.IsType<TypesAll_UC>(Activate("GRID_Types", ((UltraGrid)Field(main, "GRID_Types")).Rows[0]));
+			Assert.IsType<Type_UC>(Activate("GRID_Types", Item("GRID_Types", "Loans")));
+			Assert.Equal("Loans", Type_UC.TypeName);
+			Assert.IsType<Report_UC>(Activate("GRID_Report", Item("GRID_Report", "Liquid assets")));
+			Assert.Equal("Liquid assets", Report_UC.ReportName);
+		}
+
+		// Job 23: the accounts grid is written to an .xls workbook.
+		[Fact]
+		public void ExportToExcelWritesAWorkbook()
+		{
+			string file = Path.Combine(dir, "accounts.xls");
+			((UltraGridExcelExporter)Field(main.NWALL, "ultraGridExcelExporter")).Export((UltraGrid)Field(main.NWALL, "GRID"), file);
+			byte[] head = new byte[4];
+			using (FileStream s = File.OpenRead(file))
+				s.Read(head, 0, 4);
+			Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, head);
+		}
+
+		// Jobs 25 and 26: the PDF report has the summary page followed by the accounts grid pages.
+		[Fact]
+		public void PdfReportHasTheSummaryPageAndTheGridPages()
+		{
+			string before = String.Join(";", Directory.GetFiles(Path.GetTempPath(), "*_NetWorthReport.pdf"));
+			AccountDefs2.PERIODIC_LOGSRow[] logs = (AccountDefs2.PERIODIC_LOGSRow[])DataStore.AccountSettings2.PERIODIC_LOGS.Select("", "LogDate DESC");
+			MainReportcs.MainReport(logs[0].PeriodicLogID);
+			string report = null;
+			foreach (string f in Directory.GetFiles(Path.GetTempPath(), "*_NetWorthReport.pdf"))
+				if (!before.Contains(f)) report = f;
+			Assert.NotNull(report);
+			int gridPages = PdfReader.Open(Path.Combine(Path.GetTempPath(), "tempgrid.pdf"), PdfDocumentOpenMode.Import).PageCount;
+			Assert.Equal(1 + gridPages, PdfReader.Open(report, PdfDocumentOpenMode.Import).PageCount);
+			File.Delete(report);
+		}
+
+		// Job 27: the background choice is kept and every view redrawn.
+		[Fact]
+		public void SwitchingTheBackgroundKeepsTheChoice()
+		{
+			Globals.SwitchAppBg(Globals.APPBG_ENUM.BG4);
+			Assert.Equal(2, Settings.Default.BG);
+			Assert.Equal(Globals.APPBG_ENUM.BG4, Globals.currentBG);
+			Globals.CycleBG();
+			Assert.Equal(Globals.APPBG_ENUM.BG8, Globals.currentBG);
+		}
+	}
+}
