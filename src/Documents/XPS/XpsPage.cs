@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Text;
 using Infragistics.Documents.Utils;
@@ -222,7 +221,7 @@ namespace Infragistics.Documents.XPS
 
 		private static string Pixels(float points)
 		{
-			return (points * 96f / 72f).ToString("0.###", CultureInfo.InvariantCulture);
+			return Converter.ToString(Converter.PointsToPixels(points), 3);
 		}
 	}
 
