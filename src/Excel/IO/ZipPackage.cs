@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Security;
 using System.Text;
 using System.Xml;
 using Infragistics.Excel.Serialization;
@@ -210,8 +211,8 @@ namespace Infragistics.IO
 			xml.Append( "<Default Extension=\"xml\" ContentType=\"application/xml\"/>" );
 			foreach ( Part part in this.parts.Values )
 			{
-				xml.Append( "<Override PartName=\"" ).Append( SecurityElementEscape( part.Uri.OriginalString ) )
-					.Append( "\" ContentType=\"" ).Append( SecurityElementEscape( part.ContentType ) ).Append( "\"/>" );
+				xml.Append( "<Override PartName=\"" ).Append( SecurityElement.Escape( part.Uri.OriginalString ) )
+					.Append( "\" ContentType=\"" ).Append( SecurityElement.Escape( part.ContentType ) ).Append( "\"/>" );
 			}
 			xml.Append( "</Types>" );
 			return Encoding.UTF8.GetBytes( xml.ToString() );
@@ -231,15 +232,10 @@ namespace Infragistics.IO
 					target = target.TrimStart( '/' );
 
 				xml.Append( "<Relationship Id=\"" ).Append( relationship.Id ).Append( "\" Type=\"" ).Append( relationship.RelationshipType )
-					.Append( "\" Target=\"" ).Append( SecurityElementEscape( target ) ).Append( "\"/>" );
+					.Append( "\" Target=\"" ).Append( SecurityElement.Escape( target ) ).Append( "\"/>" );
 			}
 			xml.Append( "</Relationships>" );
 			return Encoding.UTF8.GetBytes( xml.ToString() );
-		}
-
-		private static string SecurityElementEscape( string value )
-		{
-			return System.Security.SecurityElement.Escape( value );
 		}
 
 		#endregion // Write
