@@ -102,7 +102,6 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 			private readonly Dictionary<UltraGridBand, string[]> formats = new Dictionary<UltraGridBand, string[]>();
 			private readonly HashSet<RowsCollection> islandsWithHeader = new HashSet<RowsCollection>();
 			private UltraGridLayout layout;
-			private bool canceled;
 
 			internal ExcelHelper(UltraGridExcelExporter exporter, Worksheet sheet, int startRow, int startColumn)
 			{
@@ -136,7 +135,6 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 
 			public override void ProcessRow(UltraGridRow row, ProcessRowParams p)
 			{
-				if (this.canceled) { p.TerminateExport = true; return; }
 				int level = Level(row);
 				if (row.IsSummaryRow)
 				{
