@@ -241,7 +241,10 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void OnSourceChanged(object sender, EventArgs e)
 		{
-			this.Bind(false);
+			// The source's list Reset may have rebound the grid already; each row is initialized once per switch.
+			DataTable table;
+			if (UltraGridLayout.ResolveList(this.dataSource, this.dataMember, out table) != this.layout.BoundList)
+				this.Bind(false);
 		}
 
 		private void OnSourceListChanged(object sender, ListChangedEventArgs e)
@@ -311,7 +314,8 @@ namespace Infragistics.Win.UltraWinGrid
 		internal void FireInitializeRow(UltraGridRow row, bool reInitialize)
 		{
 			if (this.inInitializeLayout) { this.pendingInitRows.Add(new KeyValuePair<UltraGridRow, bool>(row, reInitialize)); return; }
-			if (row.Band.Layout == this.exportLayout || row.Band.Layout == this.layout)
+			// Rows of a hidden band are never shown, so the grid does not initialize them (handlers may read cells only the shown band has).
+			if ((row.Band.Layout == this.exportLayout || row.Band.Layout == this.layout) && !row.Band.HiddenResolved)
 				this.OnInitializeRow(new InitializeRowEventArgs(row, reInitialize));
 		}
 

@@ -103,6 +103,29 @@ namespace Tests.Grid
 			Assert.Equal("Current", grid.Rows[0].Cells["Name"].Value);
 		}
 
+		// As the program's tag dialogs: a designer band with an unbound column over an empty copy of the data,
+		// a hidden child band, then the BindingSource switched to the filled data.
+		[Fact]
+		public void AfterASwitchUnboundColumnsStayAndRowsOfAHiddenBandAreNotInitialized()
+		{
+			UltraGrid grid = new UltraGrid();
+			UltraGridBand types = new UltraGridBand("TYPES", -1);
+			types.Columns.AddRange(new object[] { new UltraGridColumn("Kind", 0) });
+			UltraGridBand accounts = new UltraGridBand("TYPES_ACCOUNTS", 0);
+			accounts.Hidden = true;
+			grid.DisplayLayout.BandsSerializer.Add(types);
+			grid.DisplayLayout.BandsSerializer.Add(accounts);
+			BindingSource source = new BindingSource(Data().Clone(), "TYPES");
+			grid.DataSource = source;
+			List<string> initialized = new List<string>();
+			grid.InitializeRow += (s, e) => { e.Row.Cells["Kind"].Value = "type"; initialized.Add(e.Row.Band.Key); };
+
+			source.DataSource = Data();
+
+			Assert.Equal(new[] { "TYPES", "TYPES" }, initialized.ToArray());
+			Assert.Equal("type", grid.Rows[1].Cells["Kind"].Value);
+		}
+
 		[Fact]
 		public void ColumnFormatCaptionAndHiddenShapeWhatTheGridShowsAndExports()
 		{

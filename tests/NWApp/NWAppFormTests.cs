@@ -189,7 +189,7 @@ namespace Tests.NWApp
 		}
 
 		// Job 18: a new report keeps its name and its checked tag.
-		[Fact(Skip = "The grid stand-in drops the designer's unbound COLOR/CHECKED columns when the dialog switches its BindingSource to the document (asked of the Grid part)")]
+		[Fact]
 		public void ReportDialogAddsAReportWithItsTags()
 		{
 			using (ReportEntryForm form = new ReportEntryForm("New Report"))
