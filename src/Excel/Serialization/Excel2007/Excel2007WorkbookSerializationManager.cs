@@ -107,7 +107,6 @@ namespace Infragistics.Excel.Serialization.Excel2007
 	{
 		internal const string XLSXNamespaceURI = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
 		internal const string NamespaceSeperator = "/";
-		internal const string RelationshipsNamespaceURI = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
 
 		#region Member Variables
 
