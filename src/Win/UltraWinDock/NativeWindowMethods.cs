@@ -21,9 +21,6 @@ namespace Infragistics.Win.UltraWinDock
 		internal const int WM_MOUSEACTIVATE = 0x0021;
 		internal const int WM_GETMINMAXINFO = 0x0024;
 		internal const int WM_MDIACTIVATE = 0x0222;
-		internal const int WM_CLOSE = 0x0010;
-		internal const int TTM_ACTIVATE = 0x0401;
-		internal const int TVM_GETTOOLTIPS = 0x1119;
 
 		#endregion // Constants
 
