@@ -32,13 +32,9 @@ namespace Infragistics.Win.UltraWinGrid
 	public enum FixedRowSortOrder { Default = 0, Sorted, FixOrder }
 	public enum FixedRowStyle { Default = 0, Top, Bottom }
 	public enum SpecialRowSeparator { Default = 0, None, FilterRow, TemplateAddRow, FixedRows, SummaryRow, All = 30 }
-	public enum HeaderCheckBoxState { Unchecked = 0, Checked, Indeterminate }
 	public enum SummaryType { Average = 0, Count, Custom, Formula, Maximum, Minimum, Sum }
 	public enum SummaryPosition { Left = 0, Center, Right, UseSummaryPositionColumn }
 	public enum CardStyle { StandardLabels = 0, MergedLabels, Compressed, VariableHeight }
-	public enum SiblingRows { All = 0, Previous, Next }
-	public enum IsDropDown { Default = 0 }
-	public enum SummaryDisplayAreas { Default = 0, None = 1, Top = 2, TopFixed = 4, Bottom = 8, BottomFixed = 16, InGroupByRows = 32, GroupByRowsFooter = 64, HideDataRowFooters = 128, RootRowsFootersOnly = 256 }
 
 	/// <summary>Property ids the grid's sub-objects announce in their change notifications.</summary>
 	public enum PropertyIds

@@ -452,7 +452,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridColumn SourceColumn { get; private set; }
 		public string DisplayFormat { get; set; }
 		public AppearanceBase Appearance { get; set; }
-		public SummaryDisplayAreas SummaryDisplayArea { get; set; }
 	}
 
 	public class SummarySettingsCollection : IEnumerable<SummarySettings>, IEnumerable

@@ -125,7 +125,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public int FixedRowsLimit { get; set; }
 		public SpecialRowSeparator SpecialRowSeparator { get; set; }
 		public int SpecialRowSeparatorHeight { get; set; }
-		public SummaryDisplayAreas SummaryDisplayArea { get; set; }
 
 		#endregion Settings the program sets
 

@@ -39,10 +39,8 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 	public class EndExportEventArgs : ExcelExportEventArgs
 	{
 		private readonly UltraGridLayout layout;
-		private readonly bool canceled;
-		public EndExportEventArgs(UltraGridLayout layout, Worksheet sheet, int rowIndex, bool canceled) : base(sheet, rowIndex, 0) { this.layout = layout; this.canceled = canceled; }
+		public EndExportEventArgs(UltraGridLayout layout, Worksheet sheet, int rowIndex) : base(sheet, rowIndex, 0) { this.layout = layout; }
 		public UltraGridLayout Layout { get { return this.layout; } }
-		public bool Canceled { get { return this.canceled; } }
 	}
 
 	/// <summary>Raised once per exported column: the handler sets the Excel number format the column's cells get.</summary>
@@ -87,7 +85,6 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 		private readonly UltraGridBand band;
 		public HeaderRowExportingEventArgs(UltraGridBand band, Worksheet sheet, int rowIndex, int columnIndex) : base(sheet, rowIndex, columnIndex) { this.band = band; }
 		public UltraGridBand Band { get { return this.band; } }
-		public HeaderTypes HeaderType { get { return HeaderTypes.ColumnHeader; } }
 	}
 
 	public class HeaderRowExportedEventArgs : ExcelExportEventArgs

@@ -237,7 +237,7 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 			public override void EndExport(bool canceled)
 			{
 				if (this.exporter.EndExport != null)
-					this.exporter.EndExport(this.exporter, new EndExportEventArgs(this.layout, this.sheet, this.currentRow, canceled));
+					this.exporter.EndExport(this.exporter, new EndExportEventArgs(this.layout, this.sheet, this.currentRow));
 			}
 
 			/// <summary>How far a row is indented: one column per parent row (group-by or data).</summary>
