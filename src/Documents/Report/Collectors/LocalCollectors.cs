@@ -5,69 +5,75 @@ using Infragistics.Documents.Graphics;
 namespace Infragistics.Documents.Report.Collectors
 {
 	/// <summary>
-	/// Numbers the brushes registered on the report (1, 2, ...) so the XML writer can save each
-	/// once and refer to it as "#BrushN".
+	/// Numbers the items of one kind registered on the report (1, 2, ...) so the XML writer can
+	/// save each once and refer to it by its number.
 	/// </summary>
-	internal class BrushCollector : Visitor
+	internal abstract class LocalCollector<T> : Visitor where T : class
 	{
-		private Dictionary<Brush, int> _brushes = new Dictionary<Brush, int>();
+		private Dictionary<T, int> _items = new Dictionary<T, int>();
 
-		public Dictionary<Brush, int> Brushes
+		protected Dictionary<T, int> Items
 		{
-			get { return _brushes; }
+			get { return _items; }
 		}
+
+		protected abstract List<T> GetItems(Report report);
 
 		public override void Process(Report report)
 		{
-			foreach (Brush brush in report.Brushes)
+			foreach (T item in GetItems(report))
 			{
-				if (brush != null && !_brushes.ContainsKey(brush))
-					_brushes.Add(brush, _brushes.Count + 1);
+				if (item != null && !_items.ContainsKey(item))
+					_items.Add(item, _items.Count + 1);
 			}
+		}
+	}
+
+	/// <summary>
+	/// Numbers the brushes registered on the report for "#BrushN" references.
+	/// </summary>
+	internal class BrushCollector : LocalCollector<Brush>
+	{
+		public Dictionary<Brush, int> Brushes
+		{
+			get { return Items; }
+		}
+
+		protected override List<Brush> GetItems(Report report)
+		{
+			return report.Brushes;
 		}
 	}
 
 	/// <summary>
 	/// Numbers the pens registered on the report for "#PenN" references.
 	/// </summary>
-	internal class PenCollector : Visitor
+	internal class PenCollector : LocalCollector<Pen>
 	{
-		private Dictionary<Pen, int> _pens = new Dictionary<Pen, int>();
-
 		public Dictionary<Pen, int> Pens
 		{
-			get { return _pens; }
+			get { return Items; }
 		}
 
-		public override void Process(Report report)
+		protected override List<Pen> GetItems(Report report)
 		{
-			foreach (Pen pen in report.Pens)
-			{
-				if (pen != null && !_pens.ContainsKey(pen))
-					_pens.Add(pen, _pens.Count + 1);
-			}
+			return report.Pens;
 		}
 	}
 
 	/// <summary>
 	/// Numbers the fonts registered on the report for "#FontN" references.
 	/// </summary>
-	internal class FontCollector : Visitor
+	internal class FontCollector : LocalCollector<Font>
 	{
-		private Dictionary<Font, int> _fonts = new Dictionary<Font, int>();
-
 		public Dictionary<Font, int> Fonts
 		{
-			get { return _fonts; }
+			get { return Items; }
 		}
 
-		public override void Process(Report report)
+		protected override List<Font> GetItems(Report report)
 		{
-			foreach (Font font in report.Fonts)
-			{
-				if (font != null && !_fonts.ContainsKey(font))
-					_fonts.Add(font, _fonts.Count + 1);
-			}
+			return report.Fonts;
 		}
 	}
 }
