@@ -188,6 +188,29 @@ namespace Tests.NWApp
 			Assert.Equal((int)TagColorEnum.Orange, tag.TagColor);
 		}
 
+		// Job 21a: a new account keeps its name, type, side and tag in the document.
+		[Fact]
+		public void AccountDialogAddsAnAccountWithItsTypeAndTag()
+		{
+			using (AccountEntryForm2 form = new AccountEntryForm2("New Account"))
+			{
+				Call(form, "IrregularlyShapedForms_Load", null, EventArgs.Empty);
+				Field<UltraTextEditor>(form, "nameCtl").Text = "Car loan";
+				ComboBox types = Field<ComboBox>(form, "typeCtl");
+				foreach (NWListItem item in types.Items)
+					if (item.Name == "Loans") types.SelectedItem = item;
+				Field<RadioButton>(form, "liabilityBtn").Checked = true;
+				foreach (UltraGridRow row in Field<UltraGrid>(form, "GRID").Rows)
+					row.Cells["CHECKED"].Value = (string)row.Cells["TagName"].Value == "Debt";
+				Call(form, "okBtn_Click", null, EventArgs.Empty);
+			}
+			DataStore.Read(path);
+			AccountDefs2.ACCOUNTSRow account = (AccountDefs2.ACCOUNTSRow)DataStore.AccountSettings2.ACCOUNTS.Select("AccountName = 'Car loan'")[0];
+			Assert.Equal("Loans", account.TYPESRow.TypeName);
+			Assert.False(account.IsAsset);
+			Assert.Equal("Debt", account.GetACCOUNT_TAGSRows()[0].TAGSRow.TagName);
+		}
+
 		// Job 18: a new report keeps its name and its checked tag.
 		[Fact]
 		public void ReportDialogAddsAReportWithItsTags()
