@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (DataColumn dc in table.Columns)
 			{
 				if (dc.ColumnMapping == MappingType.Hidden) continue;
-				UltraGridColumn col = this.columns.Exists(dc.ColumnName) ? this.columns[dc.ColumnName] : null;
+				UltraGridColumn col = this.columns.Find(dc.ColumnName);
 				if (col == null)
 				{
 					col = new UltraGridColumn(dc.ColumnName);
@@ -283,17 +283,17 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get
 			{
-				foreach (UltraGridBand b in this.items)
-					if (string.Equals(b.Key, key, StringComparison.OrdinalIgnoreCase)) return b;
-				throw new ArgumentException("Key not found: " + key, "key");
+				UltraGridBand b = this.Find(key);
+				if (b == null) throw new ArgumentException("Key not found: " + key, "key");
+				return b;
 			}
 		}
 
-		public bool Exists(string key)
+		internal UltraGridBand Find(string key)
 		{
 			foreach (UltraGridBand b in this.items)
-				if (string.Equals(b.Key, key, StringComparison.OrdinalIgnoreCase)) return true;
-			return false;
+				if (string.Equals(b.Key, key, StringComparison.OrdinalIgnoreCase)) return b;
+			return null;
 		}
 
 		internal void AddInternal(UltraGridBand band) { this.items.Add(band); }

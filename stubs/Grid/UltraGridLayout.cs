@@ -405,7 +405,7 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (XmlElement be in root.SelectNodes("Band"))
 			{
 				string key = be.GetAttribute("Key");
-				UltraGridBand band = this.bands.Exists(key) ? this.bands[key] : null;
+				UltraGridBand band = this.bands.Find(key);
 				if (band == null)
 				{
 					foreach (UltraGridBand b in this.bandsSerializer.Items)
@@ -422,7 +422,7 @@ namespace Infragistics.Win.UltraWinGrid
 				foreach (XmlElement ce in be.SelectNodes("Column"))
 				{
 					string ckey = ce.GetAttribute("Key");
-					UltraGridColumn col = band.Columns.Exists(ckey) ? band.Columns[ckey] : band.Columns.Add(ckey);
+					UltraGridColumn col = band.Columns.Find(ckey) ?? band.Columns.Add(ckey);
 					if (ce.HasAttribute("Caption")) col.Header.Caption = ce.GetAttribute("Caption");
 					col.Width = int.Parse(ce.GetAttribute("Width"));
 					col.Hidden = bool.Parse(ce.GetAttribute("Hidden"));
@@ -433,9 +433,9 @@ namespace Infragistics.Win.UltraWinGrid
 				band.SortedColumns.ClearInternal();
 				foreach (XmlElement se in be.SelectNodes("Sorted"))
 				{
-					string skey = se.GetAttribute("Key");
-					if (band.Columns.Exists(skey))
-						band.SortedColumns.AddInternal(band.Columns[skey], bool.Parse(se.GetAttribute("Descending")), bool.Parse(se.GetAttribute("GroupBy")));
+					UltraGridColumn sorted = band.Columns.Find(se.GetAttribute("Key"));
+					if (sorted != null)
+						band.SortedColumns.AddInternal(sorted, bool.Parse(se.GetAttribute("Descending")), bool.Parse(se.GetAttribute("GroupBy")));
 				}
 			}
 			this.RefreshRows();
