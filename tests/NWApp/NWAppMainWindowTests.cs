@@ -136,5 +136,64 @@ namespace Tests.NWApp
 			Globals.CycleBG();
 			Assert.Equal(Globals.APPBG_ENUM.BG8, Globals.currentBG);
 		}
+
+		static void DataRows(RowsCollection rows, System.Collections.Generic.List<UltraGridRow> into)
+		{
+			foreach (UltraGridRow row in rows)
+				if (row.IsGroupByRow) DataRows(row.ChildBands[0].Rows, into);
+				else into.Add(row);
+		}
+
+		// Job 15: a registered copy records a new month with an amount per account.
+		[Fact]
+		public void NewFinancialStateRecordAddsAMonthWithItsAmounts()
+		{
+			MainForm.IsRegistered = true;
+			try
+			{
+				using (StateInputForm form = new StateInputForm("New financial state record"))
+				{
+					typeof(StateInputForm).GetMethod("IrregularlyShapedForms_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+					((NumericUpDown)Field(form, "yearUpDnCtl")).Value = 2026;
+					((ComboBox)Field(form, "monthSelectpnCtl")).SelectedIndex = 11;
+					System.Collections.Generic.List<UltraGridRow> rows = new System.Collections.Generic.List<UltraGridRow>();
+					DataRows(((UltraGrid)Field(form, "GRID")).Rows, rows);
+					Assert.Equal(5, rows.Count);
+					foreach (UltraGridRow row in rows)
+						row.Cells["CurrentAmount"].Value = (string)row.Cells["AccountName"].Value == "Mortgage" ? 95000m : 30000m;
+					typeof(StateInputForm).GetMethod("okBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+				}
+			}
+			finally
+			{
+				MainForm.IsRegistered = false;
+			}
+			DataStore.Read(Settings.Default.LastDocumentPath);
+			Assert.Equal(4, DataStore.AccountSettings2.PERIODIC_LOGS.Count);
+			Assert.Equal(4 * 30000, CurrentState.CurrentAssets);
+			Assert.Equal(95000, CurrentState.CurrentLiability);
+		}
+
+		// Job 30: the report's bar style is kept under the name the report reads at load.
+		[Fact]
+		public void ReportBarStyleToggleIsKept()
+		{
+			bool before = Settings.Default.ReportBarStyle;
+			typeof(Report_UC).GetMethod("barSwitchBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.NWREP, new object[] { null, EventArgs.Empty });
+			Assert.Equal(!before, Settings.Default.ReportBarStyle);
+			Settings.Default.ReportBarStyle = before;
+		}
+
+		// Job 21d: storing documents unprotected rewrites the open document in plain XML.
+		[Fact]
+		public void GeneralPreferencesStoreTheDocumentUnprotected()
+		{
+			using (global::NWApp.Forms.Preferences.GeneralPrefUC prefs = new global::NWApp.Forms.Preferences.GeneralPrefUC())
+			{
+				((CheckBox)Field(prefs, "noPassCtl")).Checked = true;
+				Assert.True(Settings.Default.NoPass);
+				Assert.Contains("<AccountDefs2", File.ReadAllText(Settings.Default.LastDocumentPath));
+			}
+		}
 	}
 }
