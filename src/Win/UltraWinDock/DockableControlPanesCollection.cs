@@ -42,18 +42,7 @@ namespace Infragistics.Win.UltraWinDock
 		// join the list on first use.
 		private void EnsureDeserialized()
 		{
-			if (this.deserializedPanes == null)
-				return;
-			DockableControlPane[] panes = this.deserializedPanes;
-			this.deserializedPanes = null;
-			foreach (DockableControlPane pane in panes)
-			{
-				if (pane != null && !this.List.Contains(pane))
-				{
-					this.List.Add(pane);
-					pane.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-				}
-			}
+			Utilities.JoinDeserializedPanes(ref this.deserializedPanes, this.List, this.SubObjectPropChangeHandler);
 		}
 
 		void IDeserializationCallback.OnDeserialization(object sender)

@@ -40,18 +40,7 @@ namespace Infragistics.Win.UltraWinDock
 		// join the list on first use.
 		private void EnsureDeserialized()
 		{
-			if (this.deserializedPanes == null)
-				return;
-			DockablePaneBase[] panes = this.deserializedPanes;
-			this.deserializedPanes = null;
-			foreach (DockablePaneBase pane in panes)
-			{
-				if (pane != null && !this.List.Contains(pane))
-				{
-					this.List.Add(pane);
-					pane.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-				}
-			}
+			Utilities.JoinDeserializedPanes(ref this.deserializedPanes, this.List, this.SubObjectPropChangeHandler);
 		}
 
 		void IDeserializationCallback.OnDeserialization(object sender)

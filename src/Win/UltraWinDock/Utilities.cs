@@ -570,6 +570,31 @@ namespace Infragistics.Win.UltraWinDock
 
 		#endregion // FindForm
 
+		#region JoinDeserializedPanes
+
+		/// <summary>
+		/// Adds the panes a formatter restored into a pane collection to its <paramref name="list"/>
+		/// (each once, hooked to <paramref name="handler"/>), then forgets them.
+		/// </summary>
+		internal static void JoinDeserializedPanes<T>( ref T[] panes, System.Collections.IList list, SubObjectPropChangeEventHandler handler ) where T : DockablePaneBase
+		{
+			if ( panes == null )
+				return;
+
+			T[] restored = panes;
+			panes = null;
+			foreach ( T pane in restored )
+			{
+				if ( pane != null && !list.Contains( pane ) )
+				{
+					list.Add( pane );
+					pane.SubObjectPropChanged += handler;
+				}
+			}
+		}
+
+		#endregion // JoinDeserializedPanes
+
 		#region ScreenFromRectangle
 
 		/// <summary>The screen that holds the largest part of <paramref name="rect"/>.</summary>
