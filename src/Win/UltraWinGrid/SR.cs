@@ -25,7 +25,15 @@ namespace Infragistics.Win.UltraWinGrid
 			if (resources == null)
 				resources = new ResourceManager("Infragistics.Win.UltraWinGrid.strings", typeof(SR).Assembly);
 
-			string text = resources.GetString(name, CultureInfo.CurrentUICulture) ?? string.Empty;
+			return Format(resources.GetString(name, CultureInfo.CurrentUICulture) ?? string.Empty, args);
+		}
+
+		/// <summary>
+		/// The text formatted with the arguments; unchanged when there are none, when it is too short to hold
+		/// a placeholder, or when it doesn't fit them.
+		/// </summary>
+		internal static string Format(string text, object[] args)
+		{
 			if (args != null && args.Length > 0 && text.Length > 2)
 			{
 				try

@@ -32,18 +32,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 			string text = LocalizedStrings.Customizer.GetCustomizedString(name);
 			if (text == null)
 				text = Resources.GetString(name, CultureInfo.CurrentUICulture) ?? string.Empty;
-
-			if (args != null && args.Length > 0 && text.Length > 2)
-			{
-				try
-				{
-					text = string.Format(null, text, args);
-				}
-				catch (System.FormatException)
-				{
-				}
-			}
-			return text;
+			return SR.Format(text, args);
 		}
 
 		public static object GetObject(string name)
