@@ -45,12 +45,6 @@ namespace Infragistics.Documents.Utils
 			return _set.Contains(item);
 		}
 
-		public void Clear()
-		{
-			_set.Clear();
-			_items.Clear();
-		}
-
 		public IEnumerator<T> GetEnumerator()
 		{
 			return _items.GetEnumerator();
