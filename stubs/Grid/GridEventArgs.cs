@@ -14,19 +14,15 @@ namespace Infragistics.Win.UltraWinGrid
 	public class InitializeRowEventArgs : EventArgs
 	{
 		private readonly UltraGridRow row;
-		private readonly bool reInitialize;
-		public InitializeRowEventArgs(UltraGridRow row, bool reInitialize) { this.row = row; this.reInitialize = reInitialize; }
+		public InitializeRowEventArgs(UltraGridRow row) { this.row = row; }
 		public UltraGridRow Row { get { return this.row; } }
-		public bool ReInitialize { get { return this.reInitialize; } }
 	}
 
 	public class InitializeGroupByRowEventArgs : EventArgs
 	{
 		private readonly UltraGridGroupByRow row;
-		private readonly bool reInitialize;
-		public InitializeGroupByRowEventArgs(UltraGridGroupByRow row, bool reInitialize) { this.row = row; this.reInitialize = reInitialize; }
+		public InitializeGroupByRowEventArgs(UltraGridGroupByRow row) { this.row = row; }
 		public UltraGridGroupByRow Row { get { return this.row; } }
-		public bool ReInitialize { get { return this.reInitialize; } }
 	}
 
 	public class InitializeRowsCollectionEventArgs : EventArgs

@@ -28,7 +28,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool inEditMode;
 		private string editText;
 		private bool inInitializeLayout;
-		private readonly List<KeyValuePair<UltraGridRow, bool>> pendingInitRows = new List<KeyValuePair<UltraGridRow, bool>>();
+		private readonly List<UltraGridRow> pendingInitRows = new List<UltraGridRow>();
 		private UltraGridLayout exportLayout;
 
 		protected UltraGridBase()
@@ -233,7 +233,7 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				UltraGridRow row = this.layout.FindRow(this.hookedList[e.NewIndex]);
 				this.RowsDirty();
-				if (row != null) row.FireInitializeRow(true);
+				if (row != null) row.FireInitializeRow();
 				return;
 			}
 			this.RowsDirty();
@@ -259,7 +259,7 @@ namespace Infragistics.Win.UltraWinGrid
 			if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < this.hookedSource.Count)
 				row = this.layout.FindRow(this.hookedSource[e.NewIndex]);
 			this.RowsDirty();
-			if (row != null) row.FireInitializeRow(true);
+			if (row != null) row.FireInitializeRow();
 		}
 
 		private void OnChildTableChanged(object sender, DataRowChangeEventArgs e)
@@ -311,28 +311,28 @@ namespace Infragistics.Win.UltraWinGrid
 			return row.ParentRow == null ? rc == this.layout.Rows : this.IsRowInTree(row.ParentRow);
 		}
 
-		internal void FireInitializeRow(UltraGridRow row, bool reInitialize)
+		internal void FireInitializeRow(UltraGridRow row)
 		{
-			if (this.inInitializeLayout) { this.pendingInitRows.Add(new KeyValuePair<UltraGridRow, bool>(row, reInitialize)); return; }
+			if (this.inInitializeLayout) { this.pendingInitRows.Add(row); return; }
 			// Rows of a hidden band are never shown, so the grid does not initialize them (handlers may read cells only the shown band has).
 			if ((row.Band.Layout == this.exportLayout || row.Band.Layout == this.layout) && !row.Band.HiddenResolved)
-				this.OnInitializeRow(new InitializeRowEventArgs(row, reInitialize));
+				this.OnInitializeRow(new InitializeRowEventArgs(row));
 		}
 
-		internal void FireInitializeGroupByRow(UltraGridGroupByRow row, bool reInitialize)
+		internal void FireInitializeGroupByRow(UltraGridGroupByRow row)
 		{
-			if (this.inInitializeLayout) { this.pendingInitRows.Add(new KeyValuePair<UltraGridRow, bool>(row, reInitialize)); return; }
-			this.OnInitializeGroupByRow(new InitializeGroupByRowEventArgs(row, reInitialize));
+			if (this.inInitializeLayout) { this.pendingInitRows.Add(row); return; }
+			this.OnInitializeGroupByRow(new InitializeGroupByRowEventArgs(row));
 		}
 
 		private void FlushPendingInitRows()
 		{
-			List<KeyValuePair<UltraGridRow, bool>> pending = new List<KeyValuePair<UltraGridRow, bool>>(this.pendingInitRows);
+			List<UltraGridRow> pending = new List<UltraGridRow>(this.pendingInitRows);
 			this.pendingInitRows.Clear();
-			foreach (KeyValuePair<UltraGridRow, bool> p in pending)
-				if (!p.Key.IsGroupByRow) this.FireInitializeRow(p.Key, p.Value);
-			foreach (KeyValuePair<UltraGridRow, bool> p in pending)
-				if (p.Key.IsGroupByRow) this.FireInitializeGroupByRow((UltraGridGroupByRow)p.Key, p.Value);
+			foreach (UltraGridRow row in pending)
+				if (!row.IsGroupByRow) this.FireInitializeRow(row);
+			foreach (UltraGridRow row in pending)
+				if (row.IsGroupByRow) this.FireInitializeGroupByRow((UltraGridGroupByRow)row);
 		}
 
 		#endregion Binding

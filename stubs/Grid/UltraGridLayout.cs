@@ -273,9 +273,9 @@ namespace Infragistics.Win.UltraWinGrid
 			List<UltraGridRow> created = new List<UltraGridRow>(this.newRows);
 			this.newRows.Clear();
 			foreach (UltraGridRow r in created)
-				if (!r.IsGroupByRow) r.FireInitializeRow(false);
+				if (!r.IsGroupByRow) r.FireInitializeRow();
 			foreach (UltraGridRow r in created)
-				if (r.IsGroupByRow) r.FireInitializeRow(false);
+				if (r.IsGroupByRow) r.FireInitializeRow();
 			this.OnRowsChanged();
 		}
 

@@ -188,7 +188,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public void Refresh(RefreshRow action)
 		{
 			if (action == RefreshRow.FireInitializeRow || action == RefreshRow.ReloadData)
-				this.FireInitializeRow(true);
+				this.FireInitializeRow();
 			this.Invalidate();
 		}
 
@@ -314,10 +314,10 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		internal virtual void FireInitializeRow(bool reInitialize)
+		internal virtual void FireInitializeRow()
 		{
 			UltraGridBase g = this.Grid;
-			if (g != null) g.FireInitializeRow(this, reInitialize);
+			if (g != null) g.FireInitializeRow(this);
 		}
 
 		internal void Invalidate()
@@ -396,10 +396,10 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal override int DefaultHeight { get { return base.DefaultHeight + 4; } }
 
-		internal override void FireInitializeRow(bool reInitialize)
+		internal override void FireInitializeRow()
 		{
 			UltraGridBase g = this.Grid;
-			if (g != null) g.FireInitializeGroupByRow(this, reInitialize);
+			if (g != null) g.FireInitializeGroupByRow(this);
 		}
 	}
 
