@@ -64,6 +64,22 @@ namespace Tests.NWApp
 			return type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static);
 		}
 
+		// Runs show and answers the first form of the given type that opens meanwhile (dialogs
+		// run their own message loop, which goes idle once the form is up).
+		internal static bool Answer(string formType, Action<Form> answer, Action show)
+		{
+			bool seen = false;
+			EventHandler closer = (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+					if (!seen && f.GetType().Name == formType) { seen = true; answer(f); break; }
+			};
+			Application.Idle += closer;
+			try { show(); }
+			finally { Application.Idle -= closer; }
+			return seen;
+		}
+
 		static void Keys(PinForm form, params int[] digits)
 		{
 			foreach (int d in digits)
@@ -118,29 +134,14 @@ namespace Tests.NWApp
 			if (File.Exists(LInfo.StorePath))
 				return;
 			MainForm.IsRegistered = false;
-			bool shown = false;
-			EventHandler closer = (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms)
-					if (f is RegisterForm) { shown = true; f.Close(); break; }
-			};
-			Application.Idle += closer;
 			FieldInfo didCheck = Static(typeof(MainForm), "didCheck");
 			didCheck.SetValue(null, false);
-			try
+			using (MainForm main = new MainForm())
 			{
-				using (MainForm main = new MainForm())
-				{
-					SetField(main, "backgroundGUIInstantiationInProgress", false);
-					Call(main, "guiCreateTimer_Tick", null, EventArgs.Empty);
-					Assert.True((bool)didCheck.GetValue(null));
-				}
+				SetField(main, "backgroundGUIInstantiationInProgress", false);
+				Assert.True(Answer("RegisterForm", f => f.Close(), () => Call(main, "guiCreateTimer_Tick", null, EventArgs.Empty)));
+				Assert.True((bool)didCheck.GetValue(null));
 			}
-			finally
-			{
-				Application.Idle -= closer;
-			}
-			Assert.True(shown);
 			Assert.False(MainForm.IsRegistered);
 			using (StateInputForm form = new StateInputForm("New financial state record"))
 			{
@@ -225,6 +226,33 @@ namespace Tests.NWApp
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 			}
 			AccountDefs2.TAGGED_REPORTRow report = (AccountDefs2.TAGGED_REPORTRow)DataStore.AccountSettings2.TAGGED_REPORT.Select("ReportName = 'Debts'")[0];
+			AccountDefs2.TAG_REPORTSRow[] tags = report.GetTAG_REPORTSRows();
+			Assert.Single(tags);
+			Assert.Equal("Debt", tags[0].TAGSRow.TagName);
+		}
+
+		// Job 19: editing a report renames it, switches it to AND and swaps its tags.
+		[Fact]
+		public void ReportDialogEditsAReportsNameModeAndTags()
+		{
+			AccountDefs2.TAGGED_REPORTRow report = DataStore.AccountSettings2.TAGGED_REPORT[0];
+			using (ReportEntryForm form = new ReportEntryForm("Edit Report", report.ReportID))
+			{
+				Call(form, "IrregularlyShapedForms_Load", null, EventArgs.Empty);
+				Assert.Equal(report.ReportName, Field<UltraTextEditor>(form, "nameCtl").Text);
+				int checkedTags = 0;
+				foreach (UltraGridRow row in Field<UltraGrid>(form, "GRID").Rows)
+				{
+					if (true.Equals(row.Cells["CHECKED"].Value)) checkedTags++;
+					row.Cells["CHECKED"].Value = (string)row.Cells["TagName"].Value == "Debt";
+				}
+				Assert.Equal(report.GetTAG_REPORTSRows().Length, checkedTags);
+				Field<UltraTextEditor>(form, "nameCtl").Text = "Debts only";
+				Field<UltraOptionSet>(form, "typeCtl").CheckedIndex = 1;
+				Call(form, "okBtn_Click", null, EventArgs.Empty);
+			}
+			Assert.Equal("Debts only", report.ReportName);
+			Assert.Equal("Y", report.IsAND);
 			AccountDefs2.TAG_REPORTSRow[] tags = report.GetTAG_REPORTSRows();
 			Assert.Single(tags);
 			Assert.Equal("Debt", tags[0].TAGSRow.TagName);

@@ -110,6 +110,26 @@ namespace Tests.NWApp
 			Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, head);
 		}
 
+		// Job 24: the chart is saved in the format its file name ends with, and keeps its own
+		// background on screen.
+		[Fact]
+		public void SaveChartImageWritesTheFormatOfTheFileName()
+		{
+			string file = Path.Combine(dir, "chart.jpg");
+			Infragistics.Win.UltraWinChart.UltraChart chart = (Infragistics.Win.UltraWinChart.UltraChart)Field(main.NWALL, "LNCHART");
+			System.Drawing.Color back = chart.BackColor;
+			Assert.True(NWAppFormTests.Answer("DialogForm", f =>
+			{
+				// Mono's own file dialog: type the name and press Save.
+				object dialog = Field(f, "owner");
+				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+				((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+			}, () => FileExport.SaveChartImage(chart)));
+			byte[] head = File.ReadAllBytes(file);
+			Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { head[0], head[1] });
+			Assert.Equal(back, chart.BackColor);
+		}
+
 		// Jobs 25 and 26: the PDF report has the summary page followed by the accounts grid pages.
 		[Fact]
 		public void PdfReportHasTheSummaryPageAndTheGridPages()
@@ -144,34 +164,101 @@ namespace Tests.NWApp
 				else into.Add(row);
 		}
 
-		// Job 15: a registered copy records a new month with an amount per account.
-		[Fact]
-		public void NewFinancialStateRecordAddsAMonthWithItsAmounts()
+		// Fills a financial-state record form in a registered copy and presses OK; fill gets the
+		// form and its account rows.
+		static void EnterState(StateInputForm form, Action<StateInputForm, System.Collections.Generic.List<UltraGridRow>> fill)
 		{
 			MainForm.IsRegistered = true;
 			try
 			{
-				using (StateInputForm form = new StateInputForm("New financial state record"))
-				{
-					typeof(StateInputForm).GetMethod("IrregularlyShapedForms_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-					((NumericUpDown)Field(form, "yearUpDnCtl")).Value = 2026;
-					((ComboBox)Field(form, "monthSelectpnCtl")).SelectedIndex = 11;
-					System.Collections.Generic.List<UltraGridRow> rows = new System.Collections.Generic.List<UltraGridRow>();
-					DataRows(((UltraGrid)Field(form, "GRID")).Rows, rows);
-					Assert.Equal(5, rows.Count);
-					foreach (UltraGridRow row in rows)
-						row.Cells["CurrentAmount"].Value = (string)row.Cells["AccountName"].Value == "Mortgage" ? 95000m : 30000m;
-					typeof(StateInputForm).GetMethod("okBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-				}
+				typeof(StateInputForm).GetMethod("IrregularlyShapedForms_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+				System.Collections.Generic.List<UltraGridRow> rows = new System.Collections.Generic.List<UltraGridRow>();
+				DataRows(((UltraGrid)Field(form, "GRID")).Rows, rows);
+				fill(form, rows);
+				typeof(StateInputForm).GetMethod("okBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
 			}
 			finally
 			{
 				MainForm.IsRegistered = false;
+				form.Dispose();
 			}
 			DataStore.Read(Settings.Default.LastDocumentPath);
+		}
+
+		// Job 15: a registered copy records a new month with an amount per account.
+		[Fact]
+		public void NewFinancialStateRecordAddsAMonthWithItsAmounts()
+		{
+			EnterState(new StateInputForm("New financial state record"), (form, rows) =>
+			{
+				((NumericUpDown)Field(form, "yearUpDnCtl")).Value = 2026;
+				((ComboBox)Field(form, "monthSelectpnCtl")).SelectedIndex = 11;
+				Assert.Equal(5, rows.Count);
+				foreach (UltraGridRow row in rows)
+					row.Cells["CurrentAmount"].Value = (string)row.Cells["AccountName"].Value == "Mortgage" ? 95000m : 30000m;
+			});
 			Assert.Equal(4, DataStore.AccountSettings2.PERIODIC_LOGS.Count);
 			Assert.Equal(4 * 30000, CurrentState.CurrentAssets);
 			Assert.Equal(95000, CurrentState.CurrentLiability);
+		}
+
+		// Job 16: editing the latest record shows its amounts and keeps the changed note and amount.
+		[Fact]
+		public void EditFinancialStateRecordKeepsTheChangedNoteAndAmount()
+		{
+			AccountDefs2.PERIODIC_LOGSRow latest = ((AccountDefs2.PERIODIC_LOGSRow[])DataStore.AccountSettings2.PERIODIC_LOGS.Select("", "LogDate DESC"))[0];
+			int id = latest.PeriodicLogID;
+			EnterState(new StateInputForm("Edit financial state record", id), (form, rows) =>
+			{
+				UltraGridRow mortgage = rows.Find(r => (string)r.Cells["AccountName"].Value == "Mortgage");
+				Assert.Equal(96400m, mortgage.Cells["CurrentAmount"].Value);
+				mortgage.Cells["CurrentAmount"].Value = 90000m;
+				((Infragistics.Win.UltraWinEditors.UltraTextEditor)Field(form, "noteCtl")).Text = "corrected";
+			});
+			AccountDefs2.PERIODIC_LOGSRow log = DataStore.AccountSettings2.PERIODIC_LOGS.FindByPeriodicLogID(id);
+			Assert.Equal("corrected", log.Note);
+			Assert.Equal(3, DataStore.AccountSettings2.PERIODIC_LOGS.Count);
+			Assert.Equal(90000, CurrentState.CurrentLiability);
+			Assert.Equal(137500, CurrentState.CurrentAssets);
+		}
+
+		// Job 4: the application info button shows the registration form with the state.
+		[Fact]
+		public void AboutShowsTheRegistrationState()
+		{
+			string state = null;
+			MainForm.IsRegistered = false;
+			Assert.True(NWAppFormTests.Answer("RegisterForm", f => { state = f.Controls["stateLbl"].Text; f.Close(); },
+				() => typeof(MainForm).GetMethod("aboutBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty })));
+			Assert.EndsWith("unregistered copy", state);
+		}
+
+		// Job 20: a confirmed delete removes the report from the saved document.
+		[Fact]
+		public void DeleteReportRemovesItFromTheDocument()
+		{
+			UltraGrid grid = (UltraGrid)Field(main, "GRID_Report");
+			UltraGridRow row = Item("GRID_Report", "Liquid assets");
+			grid.ActiveRow = row;
+			grid.Selected.Rows.Add(row);
+			Assert.True(NWAppFormTests.Answer("MessageBoxForm", f => f.DialogResult = DialogResult.Yes,
+				() => typeof(MainForm).GetMethod("delReportBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty })));
+			DataStore.Read(Settings.Default.LastDocumentPath);
+			Assert.Empty(DataStore.AccountSettings2.TAGGED_REPORT.Rows);
+		}
+
+		// Job 29: closing keeps the window's place and size, and the next start puts it back.
+		[Fact]
+		public void WindowPlaceAndSizeAreKeptAtCloseAndRestored()
+		{
+			main.Location = new System.Drawing.Point(50, 40);
+			main.Size = new System.Drawing.Size(900, 600);
+			typeof(MainForm).GetMethod("MainForm_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+			Assert.Equal(new[] { 50, 40, 900, 600 }, new[] { Settings.Default.LocationX, Settings.Default.LocationY, Settings.Default.Width, Settings.Default.Height });
+			main.Location = new System.Drawing.Point(10, 10);
+			main.Size = new System.Drawing.Size(800, 500);
+			typeof(MainForm).GetMethod("setSizeAndPosition", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+			Assert.Equal(new System.Drawing.Rectangle(50, 40, 900, 600), main.Bounds);
 		}
 
 		// Job 30: the report's bar style is kept under the name the report reads at load.
