@@ -9,12 +9,10 @@ namespace Infragistics.Shared
 	/// <summary>The licence a component receives from <see cref="UltraLicenseProvider"/>.</summary>
 	public class UltraLicense : License
 	{
-		private readonly Type type;
 		private readonly LicenseStatus status;
 
 		public UltraLicense(Type type, LicenseStatus status)
 		{
-			this.type = type;
 			this.status = status;
 		}
 
@@ -41,15 +39,9 @@ namespace Infragistics.Shared
 	[AttributeUsage(AttributeTargets.Class)]
 	public abstract class UltraLicenseBaseAttribute : Attribute
 	{
-		private readonly string componentName;
-
 		protected UltraLicenseBaseAttribute(string componentName)
 		{
-			this.componentName = componentName;
 		}
-
-		/// <summary>The component part of the product name.</summary>
-		public string ComponentName { get { return this.componentName; } }
 
 		/// <summary>The products whose licences cover the component.</summary>
 		public abstract UltraProductInfoBase[] GetLicensedWithProducts();
@@ -60,30 +52,11 @@ namespace Infragistics.Shared
 	{
 	}
 
-	/// <summary>A product edition: name, registry path, key prefix, id, type and version.</summary>
+	/// <summary>A product edition (name, registry path, key prefix, id, type and version); no key is checked here, so none of it is kept.</summary>
 	public class UltraProductInfo : UltraProductInfoBase
 	{
-		private readonly string name;
-		private readonly string registryPath;
-		private readonly string keyPrefix;
-		private readonly Guid id;
-		private readonly bool supportsNewerVersions;
-		private readonly ProductType productType;
-		private readonly byte majorVersion;
-		private readonly byte minorVersion;
-
 		public UltraProductInfo(string name, string registryPath, string keyPrefix, Guid id, bool supportsNewerVersions, ProductType productType, byte majorVersion, byte minorVersion)
 		{
-			this.name = name;
-			this.registryPath = registryPath;
-			this.keyPrefix = keyPrefix;
-			this.id = id;
-			this.supportsNewerVersions = supportsNewerVersions;
-			this.productType = productType;
-			this.majorVersion = majorVersion;
-			this.minorVersion = minorVersion;
 		}
-
-		public string Name { get { return this.name; } }
 	}
 }
