@@ -111,6 +111,8 @@ namespace Tests.Chart
 				List<Primitive> slices = OfLayer(primitives, "Pie3DLayer");
 				Assert.Equal(new[] { 0, 1, 2, 3 }, slices.Select(p => p.Row).Distinct().OrderBy(r => r));
 				Assert.Equal(new double[] { 10, 25, 30, 50 }, slices.Select(p => Convert.ToDouble(p.Value)).Distinct().OrderBy(v => v));
+				// Each slice in its own colour.
+				Assert.Equal(4, slices.GroupBy(p => p.Row).Select(g => g.First().PE.Fill).Distinct().Count());
 				Assert.True(ColoredPixels(image) > 1000);
 			}
 		}
