@@ -13,8 +13,9 @@ namespace Examples
 		/// A form whose dock manager docks a tree on the left and a log at the bottom, floats a
 		/// list, unpins the tree (it slides in from the left edge) and pins it back, then saves the
 		/// layout as XML and loads it into a new manager on a second form with controls of the same
-		/// names: the console shows both layouts, which match. `--save out.png` takes a picture of
-		/// the screen and `--exit` closes once everything is shown.
+		/// names: the console shows both layouts, which match. Dragging a pane's caption on the first
+		/// form shows the docking indicators. `--save out.png` takes a picture of the screen and
+		/// `--exit` closes once everything is shown.
 		/// </summary>
 		static void DockExample(string[] args)
 		{
@@ -25,6 +26,7 @@ namespace Examples
 			Control[] controls = DockForm("Dock: docked, floated, unpinned and pinned", new Point(20, 20), out form);
 			UltraDockManager manager = new UltraDockManager();
 			manager.HostControl = form;
+			manager.DragWindowStyle = DragWindowStyle.OutlineWithIndicators;
 			manager.DockControls(new Control[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
 			manager.DockControls(new Control[] { controls[1] }, DockedLocation.DockedBottom, ChildPaneStyle.TabGroup);
 			manager.DockControls(new Control[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);

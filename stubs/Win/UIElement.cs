@@ -264,7 +264,7 @@ namespace Infragistics.Win
 		protected internal virtual void VerifyChildElements(ControlUIElementBase controlElement, bool recursive)
 		{
 			if (childElementsDirty) { childElementsDirty = false; PositionChildElements(); }
-			if (recursive && childElementsCollection != null) foreach (UIElement e in childElementsCollection) e.VerifyChildElements(controlElement, true);
+			if (recursive && childElementsCollection != null) foreach (UIElement e in new ArrayList(childElementsCollection)) e.VerifyChildElements(controlElement, true);
 		}
 
 		public virtual void Invalidate() { Invalidate(true); }

@@ -1,7 +1,10 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using Xunit;
 
@@ -154,6 +157,111 @@ namespace Tests.Dock
 				pane.Float();
 
 				Assert.Throws<NotSupportedException>(() => pane.Unpin());
+			}
+		}
+	
+		// Presses the pane's caption as its element does, moves the pointer over the middle of
+		// another pane (when given), then onto the portion of the indicator at the given position,
+		// and releases it there.
+		static void DragCaptionOntoIndicator(UltraDockManager manager, DockableControlPane pane, DockableControlPane over, DockingIndicatorPosition position, DockingIndicatorPortion portion)
+		{
+			DockableWindow window = pane.Container;
+			UIElement caption = ((IUltraControlElement)window).MainUIElement.GetDescendant(typeof(PaneCaptionUIElement));
+			Point start = new Point(caption.Rect.Left + caption.Rect.Width / 2, caption.Rect.Top + caption.Rect.Height / 2);
+			Cursor.Position = window.PointToScreen(start);
+			Assert.True(manager.DragManager.ProcessMouseDown(caption, new MouseEventArgs(MouseButtons.Left, 1, start.X, start.Y, 0)));
+
+			MethodInfo move = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
+			Point away = over == null ? window.PointToScreen(new Point(start.X + 40, start.Y + 40))
+				: over.Container.PointToScreen(new Point(over.Container.Width / 2, over.Container.Height / 2));
+			Cursor.Position = away;
+			away = window.PointToClient(away);
+			move.Invoke(window, new object[] { new MouseEventArgs(MouseButtons.Left, 0, away.X, away.Y, 0) });
+			Application.DoEvents();
+
+			DockingIndicatorFormUntrusted indicator = Application.OpenForms.OfType<DockingIndicatorFormUntrusted>().Single(f => f.Position == position);
+			Point target = indicator.PointToScreen(new Point(indicator.Width / 2, indicator.Height / 2));
+			if (position == DockingIndicatorPosition.Center && portion != DockingIndicatorPortion.Center)
+				target.Offset(portion == DockingIndicatorPortion.Left ? -indicator.Width / 3 : portion == DockingIndicatorPortion.Right ? indicator.Width / 3 : 0,
+					portion == DockingIndicatorPortion.Top ? -indicator.Height / 3 : portion == DockingIndicatorPortion.Bottom ? indicator.Height / 3 : 0);
+			Cursor.Position = target;
+			Point client = window.PointToClient(target);
+			move.Invoke(window, new object[] { new MouseEventArgs(MouseButtons.Left, 0, client.X, client.Y, 0) });
+			Application.DoEvents();
+
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(window, new object[] { new MouseEventArgs(MouseButtons.Left, 1, client.X, client.Y, 0) });
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void APaneDroppedOnAnEdgeIndicatorDocksOnThatEdge()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				manager.DragWindowStyle = DragWindowStyle.OutlineWithIndicators;
+				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
+				Application.DoEvents();
+				DockableControlPane pane = manager.PaneFromControl(controls[2]);
+
+				DragCaptionOntoIndicator(manager, pane, null, DockingIndicatorPosition.Left, DockingIndicatorPortion.Left);
+
+				Assert.Equal(DockedLocation.DockedLeft, pane.DockAreaPane.DockedLocation);
+				Assert.Equal(DockedState.Docked, pane.DockedState);
+				Assert.Empty(Application.OpenForms.OfType<DockingIndicatorFormUntrusted>());
+			}
+		}
+
+		[Fact]
+		public void AnEdgeThePaneMayNotDockOnLetsItFloatInstead()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				manager.DragWindowStyle = DragWindowStyle.OutlineWithIndicators;
+				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
+				Application.DoEvents();
+				DockableControlPane pane = manager.PaneFromControl(controls[2]);
+				pane.Settings.AllowDockLeft = DefaultableBoolean.False;
+
+				DragCaptionOntoIndicator(manager, pane, null, DockingIndicatorPosition.Left, DockingIndicatorPortion.Left);
+
+				Assert.Equal(DockedState.Floating, pane.DockedState);
+			}
+		}
+
+		[Fact]
+		public void APaneDroppedOnTheCenterIndicatorJoinsTheTargetPane()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				manager.DragWindowStyle = DragWindowStyle.OutlineWithIndicators;
+				manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.VerticalSplit);
+				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
+				manager.DockControls(new[] { controls[1] }, DockedLocation.DockedBottom, ChildPaneStyle.TabGroup);
+				Application.DoEvents();
+				DockableControlPane tree = manager.PaneFromControl(controls[0]);
+				DockableControlPane list = manager.PaneFromControl(controls[2]);
+				DockableControlPane log = manager.PaneFromControl(controls[1]);
+
+				// Over the tree: the middle makes a tab beside it.
+				DragCaptionOntoIndicator(manager, list, tree, DockingIndicatorPosition.Center, DockingIndicatorPortion.Center);
+				Assert.Same(tree.Parent, list.Parent);
+				Assert.Equal(ChildPaneStyle.TabGroup, list.Parent.ChildPaneStyle);
+
+				// The lower arrow puts the log under them, in a split that takes the tabs' place.
+				DragCaptionOntoIndicator(manager, log, tree, DockingIndicatorPosition.Center, DockingIndicatorPortion.Bottom);
+				Assert.Equal(DockedLocation.DockedLeft, log.DockAreaPane.DockedLocation);
+				Assert.Equal(ChildPaneStyle.HorizontalSplit, log.Parent.ChildPaneStyle);
+				Assert.Equal(1, log.Parent.Panes.IndexOf(log));
 			}
 		}
 	}

@@ -9,7 +9,8 @@ namespace Infragistics.Win.UltraWinDock
 	/// Drags a pane by its caption or sliding group header. A press makes the drag pending; moving
 	/// the mouse past the system drag size starts it and draws the pane's outline at the cursor;
 	/// releasing drops the pane there as a floating window (Dropping may cancel); Escape or losing
-	/// focus cancels. Docking indicators are not shown.
+	/// focus cancels. Where the manager's drag style has indicators they are shown while dragging,
+	/// and a pane released on one docks where it points.
 	/// </summary>
 	internal class DragManager
 	{
@@ -18,6 +19,9 @@ namespace Infragistics.Win.UltraWinDock
 		private DockControlBase dragControl;
 		private Point startPoint;
 		private Rectangle outline;
+		private Rectangle hiddenOutline;
+		private DockingIndicatorManager indicators;
+		private bool refocus;
 		private bool isDragPending;
 		private bool isDragging;
 
@@ -90,12 +94,25 @@ namespace Infragistics.Win.UltraWinDock
 
 				this.isDragPending = false;
 				this.isDragging = true;
+
+				if (this.dragPane.Manager.ShowDockingIndicators)
+				{
+					this.indicators = new DockingIndicatorManager(this.dragPane.Manager, this.dragPane);
+					this.indicators.Show(point);
+				}
 			}
 
 			if (!this.isDragging)
 				return;
 
 			this.EraseOutline();
+			if (this.indicators != null)
+				this.indicators.ProcessMouseMove(point);
+			if (this.refocus)
+			{
+				this.refocus = false;
+				this.dragControl.Focus();
+			}
 			Size size = this.dragPane.Size;
 			if (size.Width <= 0 || size.Height <= 0)
 				size = new Size(200, 150);
@@ -114,6 +131,8 @@ namespace Infragistics.Win.UltraWinDock
 			this.EraseOutline();
 			DockablePaneBase pane = this.dragPane;
 			Rectangle rect = this.outline;
+			DockingIndicatorManager indicators = this.indicators;
+			DockTarget target = indicators != null ? indicators.DockTarget : DockTarget.None;
 			this.EndDrag();
 
 			CancelEventArgs dropping = new CancelEventArgs();
@@ -122,7 +141,10 @@ namespace Infragistics.Win.UltraWinDock
 			if (dropping.Cancel)
 				return;
 
-			pane.Float(true, rect);
+			if (target != DockTarget.None)
+				indicators.Dock(pane, target);
+			else
+				pane.Float(true, rect);
 
 			if (this.Dropped != null)
 				this.Dropped(this, EventArgs.Empty);
@@ -143,6 +165,14 @@ namespace Infragistics.Win.UltraWinDock
 
 		internal void LostFocus(EventArgs e)
 		{
+			// An indicator window that takes the focus as it shows is part of the drag: the focus
+			// goes back to the dragging control once it is shown.
+			if (this.indicators != null && this.indicators.IsShowingForm)
+			{
+				this.refocus = true;
+				return;
+			}
+
 			this.CancelDrag();
 		}
 
@@ -163,6 +193,23 @@ namespace Infragistics.Win.UltraWinDock
 			this.CancelDrag();
 		}
 
+		/// <summary>Takes the outline off the screen until <see cref="ShowOutline"/>.</summary>
+		internal void HideOutline()
+		{
+			this.hiddenOutline = this.outline;
+			this.EraseOutline();
+		}
+
+		internal void ShowOutline()
+		{
+			if (!this.hiddenOutline.IsEmpty && this.outline.IsEmpty)
+			{
+				this.outline = this.hiddenOutline;
+				ControlPaint.DrawReversibleFrame(this.outline, Color.Gray, FrameStyle.Thick);
+			}
+			this.hiddenOutline = Rectangle.Empty;
+		}
+
 		private void EraseOutline()
 		{
 			if (!this.outline.IsEmpty)
@@ -173,6 +220,8 @@ namespace Infragistics.Win.UltraWinDock
 		private void EndDrag()
 		{
 			DockControlBase control = this.dragControl;
+			if (this.indicators != null)
+				this.indicators.Dispose();
 			this.Reset();
 			if (control != null && !control.IsDisposed)
 				control.EndDrag();
@@ -181,6 +230,8 @@ namespace Infragistics.Win.UltraWinDock
 		private void Reset()
 		{
 			this.dragControl = null;
+			this.indicators = null;
+			this.refocus = false;
 			this.dragPane = null;
 			this.previousActivePane = null;
 			this.isDragPending = false;

@@ -21,6 +21,10 @@ namespace Infragistics.Win.UltraWinDock
 		internal const int WM_MOUSEACTIVATE = 0x0021;
 		internal const int WM_GETMINMAXINFO = 0x0024;
 		internal const int WM_MDIACTIVATE = 0x0222;
+		internal const int WS_EX_LAYERED = 0x00080000;
+		internal const byte AC_SRC_OVER = 0x00;
+		internal const byte AC_SRC_ALPHA = 0x01;
+		internal const int ULW_ALPHA = 0x00000002;
 
 		#endregion // Constants
 
@@ -42,6 +46,30 @@ namespace Infragistics.Win.UltraWinDock
 			{
 				return new POINT(point.X, point.Y);
 			}
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		internal struct SIZE
+		{
+			public int cx;
+			public int cy;
+
+			public static SIZE FromSize(Size size)
+			{
+				SIZE result = new SIZE();
+				result.cx = size.Width;
+				result.cy = size.Height;
+				return result;
+			}
+		}
+
+		[StructLayout(LayoutKind.Sequential, Pack = 1)]
+		internal struct BLENDFUNCTION
+		{
+			public byte BlendOp;
+			public byte BlendFlags;
+			public byte SourceConstantAlpha;
+			public byte AlphaFormat;
 		}
 
 		[StructLayout(LayoutKind.Sequential)]
@@ -82,6 +110,24 @@ namespace Infragistics.Win.UltraWinDock
 
 		[DllImport("user32.dll", EntryPoint = "SetFocus")]
 		private static extern IntPtr SetFocusNative(IntPtr hWnd);
+
+		[DllImport("user32.dll", EntryPoint = "GetDC")]
+		private static extern IntPtr GetDCNative(IntPtr hWnd);
+
+		[DllImport("user32.dll", EntryPoint = "ReleaseDC")]
+		private static extern int ReleaseDCNative(IntPtr hWnd, IntPtr hDC);
+
+		[DllImport("user32.dll", EntryPoint = "UpdateLayeredWindow")]
+		private static extern bool UpdateLayeredWindowNative(IntPtr hwnd, IntPtr hdcDst, ref POINT pptDst, ref SIZE psize, IntPtr hdcSrc, ref POINT pptSrc, int crKey, ref BLENDFUNCTION pblend, int dwFlags);
+
+		[DllImport("gdi32.dll", EntryPoint = "CreateCompatibleDC")]
+		private static extern IntPtr CreateCompatibleDCNative(IntPtr hDC);
+
+		[DllImport("gdi32.dll", EntryPoint = "SelectObject")]
+		private static extern IntPtr SelectObjectNative(IntPtr hDC, IntPtr hObject);
+
+		[DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+		private static extern bool DeleteObjectNative(IntPtr hObject);
 
 		// The user32 calls fail with these where the library or the entry point is absent.
 		private static bool IsMissingNative(Exception e)
@@ -129,6 +175,47 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			try { SetFocusNative(hwnd); }
 			catch (Exception e) when (IsMissingNative(e)) { }
+		}
+
+		/// <summary>The screen's device context; zero where there is none to be had.</summary>
+		internal static IntPtr GetDC(IntPtr hwnd)
+		{
+			try { return GetDCNative(hwnd); }
+			catch (Exception e) when (IsMissingNative(e)) { return IntPtr.Zero; }
+		}
+
+		internal static void ReleaseDC(IntPtr hwnd, IntPtr dc)
+		{
+			try { ReleaseDCNative(hwnd, dc); }
+			catch (Exception e) when (IsMissingNative(e)) { }
+		}
+
+		internal static IntPtr CreateCompatibleDC(IntPtr dc)
+		{
+			try { return CreateCompatibleDCNative(dc); }
+			catch (Exception e) when (IsMissingNative(e)) { return IntPtr.Zero; }
+		}
+
+		internal static IntPtr SelectObject(IntPtr dc, IntPtr obj)
+		{
+			try { return SelectObjectNative(dc, obj); }
+			catch (Exception e) when (IsMissingNative(e)) { return IntPtr.Zero; }
+		}
+
+		internal static void DeleteObject(IntPtr obj)
+		{
+			try { DeleteObjectNative(obj); }
+			catch (Exception e) when (IsMissingNative(e)) { }
+		}
+
+		/// <summary>
+		/// Shows the bitmap selected into <paramref name="memDC"/> as the layered window's image.
+		/// Where user32 is absent the window keeps what it paints itself.
+		/// </summary>
+		internal static bool UpdateLayeredWindow(IntPtr hwnd, IntPtr dc, ref POINT windowPoint, ref SIZE windowSize, IntPtr memDC, ref POINT srcPoint, int key, ref BLENDFUNCTION blend, int flags)
+		{
+			try { return UpdateLayeredWindowNative(hwnd, dc, ref windowPoint, ref windowSize, memDC, ref srcPoint, key, ref blend, flags); }
+			catch (Exception e) when (IsMissingNative(e)) { return false; }
 		}
 
 		#endregion // user32
