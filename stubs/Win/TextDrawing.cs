@@ -1,6 +1,6 @@
 // Stand-in for the text-drawing parameters of the absent control framework (DrawStringParameters,
-// TextOrientationInfo, GdiDrawStringFlags) and the DrawUtility members the grid exporter calls: unit
-// conversion, alpha levels, string drawing with rotation, image copies.
+// TextOrientationInfo, GdiDrawStringFlags) and the DrawUtility members the grid exporter and the dock's menu
+// items call: unit conversion, alpha levels, string measuring and drawing (with rotation), image copies.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -59,6 +59,9 @@ namespace Infragistics.Win
 		}
 
 		public static Color GetAlphaBlendColor(Color color, byte alpha) { return Color.FromArgb(alpha, color); }
+
+		public static void DrawString(Graphics graphics, string text, Font font, Brush brush, RectangleF rect, StringFormat format) { graphics.DrawString(text, font, brush, rect, format); }
+		public static SizeF MeasureString(Graphics graphics, string text, Font font, PointF origin, StringFormat format) { return graphics.MeasureString(text, font, origin, format); }
 
 		/// <summary>Draws the text in the rectangle, rotated by the orientation's degrees about the rectangle's centre.</summary>
 		public static void DrawString(ref DrawStringParameters p)

@@ -1,5 +1,5 @@
-// Stand-in for the framework's general helper class Infragistics.Win.Utilities: text height and whether a
-// control sits on the active form.
+// Stand-in for the framework's general helper class Infragistics.Win.Utilities: text height, whether a
+// control sits on the active form, pens and brushes of non-system colours.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,6 +15,11 @@ namespace Infragistics.Win
 		}
 
 		public static Timer CreateTimer() { return new Timer(); }
+
+		/// <summary>The colour with its ARGB value and without its system-colour name, so it keeps that value if the system colours change.</summary>
+		public static Color GetNonSystemColor(Color color) { return color.IsSystemColor ? Color.FromArgb(color.ToArgb()) : color; }
+		public static Pen CreatePen(Color color, float width) { return new Pen(GetNonSystemColor(color), width); }
+		public static SolidBrush CreateSolidBrush(Color color) { return new SolidBrush(GetNonSystemColor(color)); }
 		public static bool FocusControl(Control control) { return control != null && control.CanFocus && control.Focus(); }
 		public static bool IsHighContrast { get { return SystemInformation.HighContrast; } }
 		public static Screen ScreenFromRectangle(Rectangle rect) { return Screen.FromRectangle(rect); }

@@ -216,6 +216,36 @@ namespace Tests.Dock
 		}
 
 		[Fact]
+		public void ThePaneMenuOverACaptionOffersHideFloatingAndAutoHideAndFloatsThePane()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
+				Application.DoEvents();
+				DockableControlPane pane = manager.PaneFromControl(controls[2]);
+				DockableWindow window = pane.Container;
+				UIElement caption = ((IUltraControlElement)window).MainUIElement.GetDescendant(typeof(PaneCaptionUIElement));
+				Cursor.Position = window.PointToScreen(new Point(caption.Rect.Left + 5, caption.Rect.Top + caption.Rect.Height / 2));
+
+				// Mono's ContextMenu.Show runs a modal loop of its own; the menu is opened as Show
+				// does before that loop: its source control is set and Popup raised.
+				ContextMenu menu = window.ContextMenu;
+				typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(menu, window);
+				typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+
+				Assert.Equal(3, menu.MenuItems.Count);
+				Assert.False(menu.MenuItems[1].Checked);
+				menu.MenuItems[1].PerformClick();
+				Application.DoEvents();
+
+				Assert.Equal(DockedState.Floating, pane.DockedState);
+			}
+		}
+
+		[Fact]
 		public void AnEdgeThePaneMayNotDockOnLetsItFloatInstead()
 		{
 			Form form; Control[] controls;

@@ -20,6 +20,7 @@ using Infragistics.Win.Layout;
 using Infragistics.Shared.Serialization;
 using System.Security.Permissions;
 using System.Windows.Forms;
+using System.ComponentModel;
 
 #endregion Using directives
 
@@ -620,6 +621,16 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		#endregion // Add/RemoveMessageFilter
+
+		#region GetLocalizedShortcutString
+
+		/// <summary>The shortcut as the keys to press, such as "Ctrl+S", in the modifier names of the current culture.</summary>
+		internal static string GetLocalizedShortcutString( Shortcut shortcut )
+		{
+			return TypeDescriptor.GetConverter( typeof( Keys ) ).ConvertToString( (Keys)shortcut );
+		}
+
+		#endregion // GetLocalizedShortcutString
 
 		#region CreateSolidBrush
 
