@@ -758,7 +758,7 @@ namespace NorvaVio
   
 			this.Text = "MBI_SELECTOR";
 
-			this.Location = parentCtl.PointToScreen(parentCtl.Location);
+			this.Location = parentCtl.PointToScreen(Point.Empty);
 			this.Size = parentCtl.Size;
 			this.Show();
         }

@@ -14,7 +14,7 @@ namespace Tests.Documents
 {
 	public class DocumentsTests
 	{
-		// A section with a heading, a paragraph, a table (header and rows) and an image.
+		// A section with a heading, a paragraph, a table (header and rows), an image and a quick image.
 		static Report MakeReport(int rows)
 		{
 			Report report = new Report();
@@ -35,6 +35,7 @@ namespace Tests.Documents
 				row.AddCell().AddQuickText((i * 100).ToString());
 			}
 			section.AddImage(new G.Image(new System.Drawing.Bitmap(20, 10)));
+			section.AddQuickImage(new G.Image(new System.Drawing.Bitmap(8, 8)));
 			return report;
 		}
 

@@ -142,6 +142,17 @@ namespace Tests.NorvaVio
 		}
 
 		[Fact]
+		public void SelectorCoversAParentThatIsNotAtTheCornerOfItsForm()
+		{
+			Panel panel = new Panel { Location = new Point(40, 25), Size = new Size(300, 200) };
+			using (Form form = Host(panel))
+			using (SelectorForm selector = new SelectorForm(SelectorForm.LayeredFormTypeEnum.AREA, panel, Point.Empty, 0.4))
+			{
+				Assert.Equal(panel.RectangleToScreen(panel.ClientRectangle), selector.Bounds);
+			}
+		}
+
+		[Fact]
 		public void LengthSelectorReportsTheLengthInUnits()
 		{
 			Panel panel = new Panel { Size = new Size(300, 200) };

@@ -121,6 +121,15 @@ namespace Infragistics.Documents.Report.Collectors
 		}
 
 		/// <summary>
+		/// Processes with the specified <paramref name="image"/>.
+		/// </summary>
+		/// <param name="image">The image.</param> 
+		public override void Process(QuickImage image)
+		{
+			AddImage(image.Value);
+		}
+
+		/// <summary>
 		/// Processes with the specified <paramref name="metafile"/>.
 		/// </summary>
 		/// <param name="metafile">The metafile.</param> 
