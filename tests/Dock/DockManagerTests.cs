@@ -195,7 +195,7 @@ namespace Tests.Dock
 		}
 
 		[Fact]
-		public void APaneDroppedOnAnEdgeIndicatorDocksOnThatEdge()
+		public void AFloatingPaneDroppedOnAnEdgeIndicatorDocksOnThatEdge()
 		{
 			Form form; Control[] controls;
 			UltraDockManager manager = Host(out form, out controls);
@@ -206,6 +206,8 @@ namespace Tests.Dock
 				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
 				Application.DoEvents();
 				DockableControlPane pane = manager.PaneFromControl(controls[2]);
+				pane.Float();
+				Application.DoEvents();
 
 				DragCaptionOntoIndicator(manager, pane, null, DockingIndicatorPosition.Left, DockingIndicatorPortion.Left);
 
