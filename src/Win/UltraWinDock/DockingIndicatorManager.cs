@@ -75,9 +75,6 @@ namespace Infragistics.Win.UltraWinDock
 		/// <summary>The pointer's last position on the screen.</summary>
 		internal Point CurrentMousePosition { get { return this.currentMousePosition; } }
 
-		/// <summary>The pane the center indicator stands over.</summary>
-		internal DockableControlPane TargetPane { get { return this.targetPane; } }
-
 		/// <summary>The target of the indicator under the pointer; None when it is on none.</summary>
 		internal DockTarget DockTarget
 		{
@@ -158,7 +155,6 @@ namespace Infragistics.Win.UltraWinDock
 				this.isShowingForm = false;
 			}
 		}
-
 
 		/// <summary>
 		/// Moves the center indicator over the pane under the pointer and lets each indicator hot
