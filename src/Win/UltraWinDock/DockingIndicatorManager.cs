@@ -249,16 +249,15 @@ namespace Infragistics.Win.UltraWinDock
 			return this.targetPane != null;
 		}
 
-		/// <summary>Takes the drag outline off the screen while an indicator repaints.</summary>
+		// An indicator repaints only inside ProcessMouseMove, which the drag manager calls while its
+		// outline is off the screen (it erases it first and draws it again after), so there is no
+		// outline to take off around the repaint.
 		internal void BeforeIndicatorFormPaint()
 		{
-			this.dockManager.DragManager.HideOutline();
 		}
 
-		/// <summary>Puts back the drag outline taken off by <see cref="BeforeIndicatorFormPaint"/>.</summary>
 		internal void AfterIndicatorFormPaint()
 		{
-			this.dockManager.DragManager.ShowOutline();
 		}
 
 		/// <summary>Docks <paramref name="pane"/> at <paramref name="target"/>.</summary>

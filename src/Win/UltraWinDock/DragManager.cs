@@ -19,7 +19,6 @@ namespace Infragistics.Win.UltraWinDock
 		private DockControlBase dragControl;
 		private Point startPoint;
 		private Rectangle outline;
-		private Rectangle hiddenOutline;
 		private DockingIndicatorManager indicators;
 		private bool refocus;
 		private bool isDragPending;
@@ -191,23 +190,6 @@ namespace Infragistics.Win.UltraWinDock
 		internal void CancelDrag(bool focused)
 		{
 			this.CancelDrag();
-		}
-
-		/// <summary>Takes the outline off the screen until <see cref="ShowOutline"/>.</summary>
-		internal void HideOutline()
-		{
-			this.hiddenOutline = this.outline;
-			this.EraseOutline();
-		}
-
-		internal void ShowOutline()
-		{
-			if (!this.hiddenOutline.IsEmpty && this.outline.IsEmpty)
-			{
-				this.outline = this.hiddenOutline;
-				ControlPaint.DrawReversibleFrame(this.outline, Color.Gray, FrameStyle.Thick);
-			}
-			this.hiddenOutline = Rectangle.Empty;
 		}
 
 		private void EraseOutline()
