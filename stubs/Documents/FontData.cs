@@ -1,5 +1,5 @@
 // Stands in for the Windows API the font reader uses to get a font's bytes (GDI GetFontData on
-// the selected font). Here the font file that fontconfig names for the family and style is read.
+// the selected font). Here the TrueType font file that fontconfig names for the family and style is read.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -9,14 +9,14 @@ namespace Infragistics.Documents.TTF
 	internal partial class Font
 	{
 		/// <summary>
-		/// The bytes of the font file fontconfig picks for the font's family and style
-		/// (fc-match -f '%{file}' family:style=...), or null when there is none or it is a font
-		/// collection or not TrueType.
+		/// The bytes of the TrueType font file fontconfig picks for the font's family and style
+		/// (fc-match -f '%{file}' family:style=...:fontformat=TrueType), or null when there is none
+		/// or it is a font collection or not TrueType.
 		/// </summary>
 		private static MemoryStream GetDataUnsafe(System.Drawing.Font font)
 		{
 			string style = font.Bold && font.Italic ? "Bold Italic" : font.Bold ? "Bold" : font.Italic ? "Italic" : "Regular";
-			string pattern = font.FontFamily.Name.Replace(":", "\\:").Replace("-", "\\-") + ":style=" + style;
+			string pattern = font.FontFamily.Name.Replace(":", "\\:").Replace("-", "\\-") + ":style=" + style + ":fontformat=TrueType";
 			string file = null;
 			try
 			{

@@ -78,6 +78,14 @@ namespace Tests.Documents
 		}
 
 		[Fact]
+		public void PdfMeasuresTextWithTrueTypeFonts()
+		{
+			string raw = Encoding.GetEncoding(28591).GetString(Publish(MakeReport(1), FileFormat.PDF));
+			Assert.Contains("/Subtype /TrueType", raw);
+			Assert.DoesNotContain("/Helvetica", raw);
+		}
+
+		[Fact]
 		public void XpsIsAPackageWithFixedDocumentAndPage()
 		{
 			byte[] xps = Publish(MakeReport(3), FileFormat.XPS);
