@@ -97,6 +97,18 @@ namespace Tests.Excel
 		}
 
 		[Fact]
+		public void ReadingFormulasOverEmptyCellsCreatesNoRows()
+		{
+			Workbook workbook = new Workbook();
+			Worksheet sheet = workbook.Worksheets.Add( "Sheet1" );
+			sheet.Rows[ 0 ].Cells[ 0 ].ApplyFormula( "=B5+INDIRECT(\"C7\")+1" );
+			foreach ( WorksheetRow row in sheet.Rows )
+				foreach ( WorksheetCell cell in row.Cells )
+					Assert.Equal( 1.0, cell.Value );
+			Assert.Equal( 1, sheet.Rows.Count );
+		}
+
+		[Fact]
 		public void XlsKeepsStringsSplitAcrossContinueRecords()
 		{
 			// About 200 KB of shared strings: the SST record runs over many CONTINUE records.

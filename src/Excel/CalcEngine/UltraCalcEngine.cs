@@ -448,7 +448,7 @@ namespace Infragistics.Excel.FormulaUtilities.CalcEngine
 				return new UltraCalcReferenceError( text, null );
 
 			if ( parts.Length == 1 )
-				return worksheet.Rows[ first.Row ].Cells[ first.Column ].CalcReference;
+				return GetCellReference( worksheet, first.Row, first.Column );
 
 			Infragistics.Excel.FormulaUtilities.CellAddress last;
 			if ( parts.Length != 2 || Infragistics.Excel.FormulaUtilities.FormulaParser.TryParseCellAddress( parts[ 1 ], out last ) == false )
@@ -457,6 +457,17 @@ namespace Infragistics.Excel.FormulaUtilities.CalcEngine
 			return new RegionCalcReference( worksheet.GetCachedRegion(
 				Math.Min( first.Row, last.Row ), Math.Min( first.Column, last.Column ),
 				Math.Max( first.Row, last.Row ), Math.Max( first.Column, last.Column ) ) );
+		}
+
+		/// <summary>
+		/// Gets the reference of a cell without creating the cell or its row: an absent cell stands
+		/// as an empty cell of the worksheet.
+		/// </summary>
+		internal static IExcelCalcReference GetCellReference( Worksheet worksheet, int rowIndex, int columnIndex )
+		{
+			WorksheetRow row = worksheet.Rows.GetIfCreated( rowIndex );
+			WorksheetCell cell = row == null ? null : row.Cells.GetIfCreated( columnIndex );
+			return ( cell ?? new WorksheetCell( worksheet, rowIndex, (short)columnIndex ) ).CalcReference;
 		}
 
 		internal static ExcelCalcValue CreateExcelCalcValue( object value )

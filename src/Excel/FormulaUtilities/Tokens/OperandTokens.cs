@@ -268,7 +268,7 @@ namespace Infragistics.Excel.FormulaUtilities.Tokens
 				this.address.Column < 0 || worksheet.Workbook.MaxColumnCount <= this.address.Column )
 				return new ExcelCalcErrorValue( ExcelCalcErrorCode.Reference );
 
-			return worksheet.Rows[ this.address.Row ].Cells[ this.address.Column ].CalcReference;
+			return CalcEngine.CalcUtilities.GetCellReference( worksheet, this.address.Row, this.address.Column );
 		}
 
 		public override string ToString( IWorksheetCell sourceCell, CellReferenceMode cellReferenceMode )
