@@ -34,10 +34,12 @@ namespace Examples
 
 			IText heading = section.AddText();
 			heading.Style = new Style(new G.Font("Arial", 20, G.FontStyle.Bold), G.Brushes.Black);
+			heading.Style.Font.Preferences.Embed = true;
 			heading.AddContent("Net worth summary");
 
 			IText paragraph = section.AddText();
 			paragraph.Style = new Style(new G.Font("Arial", 10), G.Brushes.Black);
+			paragraph.Style.Font.Preferences.Embed = true;
 			paragraph.Margins = new Margins(0, 6);
 			paragraph.AddContent("The table lists the balance of each account at the end of the month; the picture below stands for the chart of the month.");
 
