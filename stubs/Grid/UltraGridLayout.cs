@@ -265,6 +265,9 @@ namespace Infragistics.Win.UltraWinGrid
 				if (drv != null && drv.Row.RowState == DataRowState.Detached) continue;
 				dataRows.Add(this.GetRow(this.bands[0], null, item, old));
 			}
+			// Data rows are raised before they are grouped, so the values InitializeRow sets group them.
+			foreach (UltraGridRow r in this.newRows.ToArray())
+				if (!r.IsGroupByRow) r.FireInitializeRow();
 			RowsCollection top = new RowsCollection(this.bands[0], null);
 			top.Fill(dataRows);
 			this.rows = top;
@@ -272,8 +275,6 @@ namespace Infragistics.Win.UltraWinGrid
 			// Group-by rows are raised after their rows, so a handler sees the row count in the description.
 			List<UltraGridRow> created = new List<UltraGridRow>(this.newRows);
 			this.newRows.Clear();
-			foreach (UltraGridRow r in created)
-				if (!r.IsGroupByRow) r.FireInitializeRow();
 			foreach (UltraGridRow r in created)
 				if (r.IsGroupByRow) r.FireInitializeRow();
 			this.OnRowsChanged();

@@ -86,6 +86,25 @@ namespace Tests.Grid
 			Assert.Contains("(2 items)", grid.Rows[1].Description);
 		}
 
+		// As the report's history grid: grouped in InitializeLayout by an unbound column InitializeRow fills, rows added later.
+		[Fact]
+		public void RowsAddedLaterAreGroupedByTheValueInitializeRowGivesThem()
+		{
+			DataSet ds = Data();
+			UltraGrid grid = new UltraGrid();
+			grid.InitializeLayout += (s, e) =>
+			{
+				e.Layout.Bands[0].Columns.Add("Kind", "Kind");
+				e.Layout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
+				e.Layout.Bands[0].SortedColumns.Add("Kind", false, true);
+			};
+			grid.InitializeRow += (s, e) => e.Row.Cells["Kind"].Value = (double)e.Row.Cells["Amount"].Value < 0 ? "Liability" : "Asset";
+			grid.SetDataBinding(ds, "ACCOUNTS");
+			ds.Tables["ACCOUNTS"].Rows.Add(13, "Car loan", 2, -5000.0);
+
+			Assert.Equal(new[] { "Kind : Asset (2 items)", "Kind : Liability (2 items)" }, new[] { grid.Rows[0].Description, grid.Rows[1].Description });
+		}
+
 		[Fact]
 		public void SwitchingTheBindingSourcesDataSetRebindsTheGridAndKeepsItsBands()
 		{
