@@ -166,7 +166,8 @@ namespace Infragistics.Win.UltraWinGrid
 				return dr[column.DataColumn];
 			}
 			object v;
-			return this.unboundValues != null && this.unboundValues.TryGetValue(column, out v) ? v : null;
+			if (this.unboundValues != null && this.unboundValues.TryGetValue(column, out v)) return v;
+			return column.DataType.IsValueType ? Activator.CreateInstance(column.DataType) : null;
 		}
 
 		public string GetCellText(UltraGridColumn column) { return column.GetCellText(this); }

@@ -145,6 +145,20 @@ namespace Tests.Grid
 			Assert.Equal("type", grid.Rows[1].Cells["Kind"].Value);
 		}
 
+		// As the account dialog's tags: a designer CheckBox column the program ticks for some rows and unboxes for all.
+		[Fact]
+		public void AnUnboundCellNeverSetReadsAsItsTypesDefault()
+		{
+			UltraGrid grid = new UltraGrid();
+			UltraGridBand types = new UltraGridBand("TYPES", -1);
+			types.Columns.AddRange(new object[] { new UltraGridColumn("CHECKED", 1) { DataType = typeof(bool) } });
+			grid.DisplayLayout.BandsSerializer.Add(types);
+			grid.DataSource = new BindingSource(Data(), "TYPES");
+			grid.Rows[0].Cells["CHECKED"].Value = true;
+
+			Assert.False((bool)grid.Rows[1].Cells["CHECKED"].Value);
+		}
+
 		[Fact]
 		public void ColumnFormatCaptionAndHiddenShapeWhatTheGridShowsAndExports()
 		{
