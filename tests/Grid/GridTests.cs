@@ -86,6 +86,25 @@ namespace Tests.Grid
 			Assert.Contains("(2 items)", grid.Rows[1].Description);
 		}
 
+		// As the report's history grid: grouped in InitializeLayout by an unbound column InitializeRow fills, rows added later.
+		[Fact]
+		public void RowsAddedLaterAreGroupedByTheValueInitializeRowGivesThem()
+		{
+			DataSet ds = Data();
+			UltraGrid grid = new UltraGrid();
+			grid.InitializeLayout += (s, e) =>
+			{
+				e.Layout.Bands[0].Columns.Add("Kind", "Kind");
+				e.Layout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
+				e.Layout.Bands[0].SortedColumns.Add("Kind", false, true);
+			};
+			grid.InitializeRow += (s, e) => e.Row.Cells["Kind"].Value = (double)e.Row.Cells["Amount"].Value < 0 ? "Liability" : "Asset";
+			grid.SetDataBinding(ds, "ACCOUNTS");
+			ds.Tables["ACCOUNTS"].Rows.Add(13, "Car loan", 2, -5000.0);
+
+			Assert.Equal(new[] { "Kind : Asset (2 items)", "Kind : Liability (2 items)" }, new[] { grid.Rows[0].Description, grid.Rows[1].Description });
+		}
+
 		[Fact]
 		public void SwitchingTheBindingSourcesDataSetRebindsTheGridAndKeepsItsBands()
 		{
@@ -124,6 +143,20 @@ namespace Tests.Grid
 
 			Assert.Equal(new[] { "TYPES", "TYPES" }, initialized.ToArray());
 			Assert.Equal("type", grid.Rows[1].Cells["Kind"].Value);
+		}
+
+		// As the account dialog's tags: a designer CheckBox column the program ticks for some rows and unboxes for all.
+		[Fact]
+		public void AnUnboundCellNeverSetReadsAsItsTypesDefault()
+		{
+			UltraGrid grid = new UltraGrid();
+			UltraGridBand types = new UltraGridBand("TYPES", -1);
+			types.Columns.AddRange(new object[] { new UltraGridColumn("CHECKED", 1) { DataType = typeof(bool) } });
+			grid.DisplayLayout.BandsSerializer.Add(types);
+			grid.DataSource = new BindingSource(Data(), "TYPES");
+			grid.Rows[0].Cells["CHECKED"].Value = true;
+
+			Assert.False((bool)grid.Rows[1].Cells["CHECKED"].Value);
 		}
 
 		[Fact]
