@@ -3,6 +3,7 @@
 // and the application-styling names and flags the dock manager's style information lists.
 using System;
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Infragistics.Win
@@ -16,13 +17,34 @@ namespace Infragistics.Win
 		public static void RegisterDockingAreaParent(Control parent)
 		{
 			if (parent != null && !parents.Contains(parent))
+			{
 				parents.Add(parent);
+				parent.Layout += OnParentLayout;
+			}
 		}
 
 		/// <summary>Removes the registration of <paramref name="parent"/>.</summary>
 		public static void UnregisterDockingAreaParent(Control parent)
 		{
 			parents.Remove(parent);
+			parent.Layout -= OnParentLayout;
+		}
+
+		// Before the parent docks its children (from the last one to the first), its docked
+		// children go to the end in priority order, so the areas of the highest priority take the
+		// outer edges and a filling control gets what the others leave.
+		private static void OnParentLayout(object sender, LayoutEventArgs e)
+		{
+			Control parent = (Control)sender;
+			Control[] ordered = parent.Controls.Cast<Control>().Where(c => c.Dock != DockStyle.None).OrderBy(GetPriorityLevel).ToArray();
+			int first = parent.Controls.Count - ordered.Length;
+			for (int i = 0; i < ordered.Length; i++)
+				if (parent.Controls[first + i] != ordered[i])
+				{
+					foreach (Control control in ordered)
+						parent.Controls.SetChildIndex(control, parent.Controls.Count - 1);
+					return;
+				}
 		}
 
 		/// <summary>The layout priority of <paramref name="control"/>: its PriorityLevel when it is a docking area, else 0.</summary>

@@ -649,6 +649,16 @@ namespace Infragistics.Win.UltraWinDock
 		}
 		#endregion //ActualMinimumSize
 
+		#region DefaultPaneSize
+		/// <summary>
+		/// The size of the pane's content: the control's size when it joined the pane.
+		/// </summary>
+		protected override Size DefaultPaneSize
+		{
+			get { return this.originalControlBounds.IsEmpty ? base.DefaultPaneSize : this.originalControlBounds.Size; }
+		}
+		#endregion //DefaultPaneSize
+
 		#endregion //Public Properties
 
 		#region Non-Public Properties

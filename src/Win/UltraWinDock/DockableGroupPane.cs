@@ -387,6 +387,25 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 	public override bool IsActive => ActivePane != null;
 
 	/// <summary>
+	/// The size of the group's content: its children side by side along a split, the largest of
+	/// them across it and in tab and sliding groups.
+	/// </summary>
+	protected override Size DefaultPaneSize
+	{
+		get
+		{
+			Size size = Size.Empty;
+			foreach (DockablePaneBase pane in Panes)
+			{
+				Size paneSize = pane.Size;
+				size.Width = ChildPaneStyle == ChildPaneStyle.VerticalSplit ? size.Width + paneSize.Width : Math.Max(size.Width, paneSize.Width);
+				size.Height = ChildPaneStyle == ChildPaneStyle.HorizontalSplit ? size.Height + paneSize.Height : Math.Max(size.Height, paneSize.Height);
+			}
+			return size.IsEmpty ? base.DefaultPaneSize : size;
+		}
+	}
+
+	/// <summary>
 	/// Combined minimum of visible children: along the split axis the minimums add, across it the
 	/// largest wins. Tab and sliding groups take the largest in both directions. The result is
 	/// merged with the base minimum by taking the larger of each side.
