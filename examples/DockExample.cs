@@ -77,10 +77,12 @@ namespace Examples
 			Application.Run(form);
 		}
 
-		// A form with a tree, a log and a list, named so a loaded layout finds them.
+		// A form with a tree, a log and a list, named so a loaded layout finds them. It is an MDI
+		// parent, so the pane menu offers Dockable (a pane shown as an MDI child) and no dock area
+		// fills the form: each keeps its control's size.
 		static Control[] DockForm(string text, Point location, out Form form)
 		{
-			form = new Form { Text = text, StartPosition = FormStartPosition.Manual, Location = location, ClientSize = new Size(520, 380) };
+			form = new Form { Text = text, StartPosition = FormStartPosition.Manual, Location = location, ClientSize = new Size(520, 380), IsMdiContainer = true };
 			TreeView tree = new TreeView { Name = "tree", Size = new Size(150, 200) };
 			tree.Nodes.Add("Accounts").Nodes.Add("Savings");
 			TextBox log = new TextBox { Name = "log", Multiline = true, Size = new Size(400, 80), Text = "Log" };

@@ -12,11 +12,11 @@ namespace Tests.Dock
 {
 	public class DockManagerTests
 	{
-		// A shown form with a tree, a log and a list, and a dock manager hosted on it. As in
-		// designer code, the tests dispose the manager before its form.
-		static UltraDockManager Host(out Form form, out Control[] controls)
+		// A shown form (an MDI parent when asked) with a tree, a log and a list, and a dock manager
+		// hosted on it. As in designer code, the tests dispose the manager before its form.
+		static UltraDockManager Host(out Form form, out Control[] controls, bool mdi = false)
 		{
-			form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), ClientSize = new Size(500, 380) };
+			form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), ClientSize = new Size(500, 380), IsMdiContainer = mdi };
 			controls = new Control[] { new TreeView { Name = "tree" }, new TextBox { Name = "log", Multiline = true }, new ListBox { Name = "list" } };
 			form.Controls.AddRange(controls);
 			UltraDockManager manager = new UltraDockManager();
@@ -123,6 +123,38 @@ namespace Tests.Dock
 		}
 
 		[Fact]
+		public void DockedPanesTakeTheirControlsSizesOnTheirSidesAndAFloatedPaneKeepsItsSize()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				controls[0].Width = 150;
+				controls[2].Width = 160;
+				manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
+				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
+				manager.DockControls(new[] { controls[1] }, DockedLocation.DockedBottom, ChildPaneStyle.TabGroup);
+				Application.DoEvents();
+				Control tree = manager.PaneFromControl(controls[0]).DockAreaPane.Container;
+				DockableControlPane list = manager.PaneFromControl(controls[2]);
+				Size docked = list.Container.Size;
+
+				// The last area, the log's, fills what the tree and the list leave.
+				Assert.InRange(tree.Width, 140, 160);
+				Assert.InRange(docked.Width, 150, 170);
+				Control log = manager.PaneFromControl(controls[1]).DockAreaPane.Container;
+				Assert.Equal(tree.Right, log.Left);
+				Assert.Equal(list.DockAreaPane.Container.Left, log.Right);
+
+				list.Float();
+				Application.DoEvents();
+				Assert.Equal(docked, list.Container.Size);
+				Assert.InRange(list.Container.FindForm().Width, 150, 180);
+			}
+		}
+
+		[Fact]
 		public void DockControlsRefusesAControlThatIsAlreadyDocked()
 		{
 			Form form; Control[] controls;
@@ -217,6 +249,38 @@ namespace Tests.Dock
 			}
 		}
 
+		// Opens the pane menu over the pane's caption. Mono's ContextMenu.Show runs a modal loop
+		// of its own; the menu is opened as Show does before that loop: its source control is set
+		// and Popup raised.
+		static ContextMenu OpenPaneMenu(DockableControlPane pane)
+		{
+			DockableWindow window = pane.Container;
+			UIElement caption = ((IUltraControlElement)window).MainUIElement.GetDescendant(typeof(PaneCaptionUIElement));
+			Cursor.Position = window.PointToScreen(new Point(caption.Rect.Left + 5, caption.Rect.Top + caption.Rect.Height / 2));
+
+			ContextMenu menu = window.ContextMenu;
+			typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(menu, window);
+			typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+			return menu;
+		}
+
+		[Fact]
+		public void ThePaneMenuOfAnMdiParentsPaneNamesDockableHideFloatingAndAutoHide()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls, true);
+			using (form)
+			using (manager)
+			{
+				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
+				Application.DoEvents();
+
+				ContextMenu menu = OpenPaneMenu(manager.PaneFromControl(controls[2]));
+
+				Assert.Equal(new[] { "Dockable", "Hide", "Floating", "Auto Hide" }, menu.MenuItems.Cast<MenuItem>().Select(i => i.Text));
+			}
+		}
+
 		[Fact]
 		public void ThePaneMenuOverACaptionOffersHideFloatingAndAutoHideAndFloatsThePane()
 		{
@@ -228,15 +292,7 @@ namespace Tests.Dock
 				manager.DockControls(new[] { controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.TabGroup);
 				Application.DoEvents();
 				DockableControlPane pane = manager.PaneFromControl(controls[2]);
-				DockableWindow window = pane.Container;
-				UIElement caption = ((IUltraControlElement)window).MainUIElement.GetDescendant(typeof(PaneCaptionUIElement));
-				Cursor.Position = window.PointToScreen(new Point(caption.Rect.Left + 5, caption.Rect.Top + caption.Rect.Height / 2));
-
-				// Mono's ContextMenu.Show runs a modal loop of its own; the menu is opened as Show
-				// does before that loop: its source control is set and Popup raised.
-				ContextMenu menu = window.ContextMenu;
-				typeof(ContextMenu).GetField("src_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(menu, window);
-				typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { EventArgs.Empty });
+				ContextMenu menu = OpenPaneMenu(pane);
 
 				Assert.Equal(3, menu.MenuItems.Count);
 				Assert.False(menu.MenuItems[1].Checked);
