@@ -129,6 +129,23 @@ namespace Tests.Chart
 			}
 		}
 
+		[Fact]
+		public void PieChartColoursEachSliceByRow()
+		{
+			List<Primitive> primitives;
+			using (Bitmap image = Render(ChartType.PieChart, out primitives))
+			{
+				// The PNG shows one colour per slice, read half way out along each slice's middle.
+				List<Color> colours = OfLayer(primitives, "PieLayer").OfType<Wedge>().Select(w =>
+				{
+					double a = (w.startAngle + w.angleSweep / 2) * Math.PI / 180;
+					return image.GetPixel(w.Center.X + (int)(Math.Cos(a) * w.Radius / 2), w.Center.Y + (int)(Math.Sin(a) * w.Radius / 2));
+				}).ToList();
+				Assert.Equal(4, colours.Count);
+				Assert.Equal(4, colours.Distinct().Count());
+			}
+		}
+
 		// A label renderer as the program registers in LabelHash: shows values in thousands.
 		class Thousands : Infragistics.UltraChart.Resources.IRenderLabel
 		{

@@ -354,6 +354,8 @@ namespace Infragistics.UltraChart.Core
 				case ChartType.PyramidChart:
 				case ChartType.PyramidChart3D:
 				case ChartType.ConeChart3D:
+				case ChartType.PieChart:
+				case ChartType.DoughnutChart:
 				case ChartType.PieChart3D:
 				case ChartType.DoughnutChart3D:
 					return true;
