@@ -146,6 +146,20 @@ namespace Tests.Chart
 			}
 		}
 
+		[Fact]
+		public void SvgHoldsOneDrawingOfTheChart()
+		{
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			chart.TitleTop.Text = "Net worth";
+			chart.Data.DataSource = Table();
+			chart.Data.DataBind();
+			MemoryStream svg = new MemoryStream();
+			chart.SaveTo(svg, RenderingType.Svg);
+			string text = System.Text.Encoding.UTF8.GetString(svg.ToArray());
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(text, "Net worth"));
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(text, ">Apr<"));
+		}
+
 		// A label renderer as the program registers in LabelHash: shows values in thousands.
 		class Thousands : Infragistics.UltraChart.Resources.IRenderLabel
 		{

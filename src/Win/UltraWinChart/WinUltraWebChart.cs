@@ -346,7 +346,9 @@ namespace Infragistics.Win.UltraWinChart
                         // control's current size. The file must be created before RenderChart and
                         // closed after it.
                         renderCS.SvgContainer.CreateFile(stream, null, this, this.Width, this.Height, null);
-                        renderCS.RenderChart(this.Scene, this.Width, this.Height);
+                        this.ChartCore.SetSize(this.Width, this.Height);
+                        this.ChartCore.DrawChart();
+                        renderCS.RenderChart(this.ChartCore.SceneGraph, this.Width, this.Height);
                         renderCS.SvgContainer.CloseFile(false);
 
                         // The container is cleared after use, because RenderingType reports Svg or
@@ -362,7 +364,9 @@ namespace Infragistics.Win.UltraWinChart
                         // For Flash, no stream is given at creation time. The stream is only
                         // written in CloseFile, after rendering finishes.
                         renderCS.FlashContainer.CreateFile(null, this, this.Width, this.Height, null);
-                        renderCS.RenderChart(this.Scene, this.Width, this.Height);
+                        this.ChartCore.SetSize(this.Width, this.Height);
+                        this.ChartCore.DrawChart();
+                        renderCS.RenderChart(this.ChartCore.SceneGraph, this.Width, this.Height);
                         renderCS.FlashContainer.CloseFile(stream, this);
 
                         renderCS.FlashContainer = null;
