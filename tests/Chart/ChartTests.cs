@@ -262,6 +262,30 @@ namespace Tests.Chart
 		}
 	
 		[Fact]
+		public void SplineDrawsTheLineAppearanceMarkerAtEveryPoint()
+		{
+			List<Primitive> primitives;
+			using (Bitmap image = Render(ChartType.SplineChart, chart =>
+			{
+				LineAppearance line = new LineAppearance();
+				line.IconAppearance.Icon = SymbolIcon.Diamond;
+				line.IconAppearance.IconSize = SymbolIconSize.Large;
+				line.IconAppearance.PE = new PaintElement { Fill = Color.Red, Stroke = Color.Red };
+				chart.SplineChart.LineAppearances.Add(line);
+				// Margins as the program sets them, so the end points lie inside the plot area.
+				chart.Axis.X.Margin.Near.MarginType = chart.Axis.X.Margin.Far.MarginType = LocationType.Pixels;
+				chart.Axis.X.Margin.Near.Value = chart.Axis.X.Margin.Far.Value = 14;
+			}, out primitives))
+			{
+				List<DataPoint> points = primitives.OfType<PointSet>().SelectMany(p => p.points).ToList();
+				Assert.Equal(8, points.Count);
+				// A large diamond covers 5 pixels above and below its point (one side may lie
+				// outside the plot area at the ends of the value axis).
+				Assert.All(points, p => Assert.Contains(Color.Red.ToArgb(), new[] { image.GetPixel(p.point.X, p.point.Y - 5).ToArgb(), image.GetPixel(p.point.X, p.point.Y + 5).ToArgb() }));
+			}
+		}
+
+		[Fact]
 		public void DatedNetWorthSplineGetsATimeAxisWithMonthLabels()
 		{
 			// The program's net-worth table: a timestamp, a value and a note per month, with rows
