@@ -129,6 +129,37 @@ namespace Tests.Chart
 			}
 		}
 
+		[Fact]
+		public void PieChartColoursEachSliceByRow()
+		{
+			List<Primitive> primitives;
+			using (Bitmap image = Render(ChartType.PieChart, out primitives))
+			{
+				// The PNG shows one colour per slice, read half way out along each slice's middle.
+				List<Color> colours = OfLayer(primitives, "PieLayer").OfType<Wedge>().Select(w =>
+				{
+					double a = (w.startAngle + w.angleSweep / 2) * Math.PI / 180;
+					return image.GetPixel(w.Center.X + (int)(Math.Cos(a) * w.Radius / 2), w.Center.Y + (int)(Math.Sin(a) * w.Radius / 2));
+				}).ToList();
+				Assert.Equal(4, colours.Count);
+				Assert.Equal(4, colours.Distinct().Count());
+			}
+		}
+
+		[Fact]
+		public void SvgHoldsOneDrawingOfTheChart()
+		{
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			chart.TitleTop.Text = "Net worth";
+			chart.Data.DataSource = Table();
+			chart.Data.DataBind();
+			MemoryStream svg = new MemoryStream();
+			chart.SaveTo(svg, RenderingType.Svg);
+			string text = System.Text.Encoding.UTF8.GetString(svg.ToArray());
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(text, "Net worth"));
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(text, ">Apr<"));
+		}
+
 		// A label renderer as the program registers in LabelHash: shows values in thousands.
 		class Thousands : Infragistics.UltraChart.Resources.IRenderLabel
 		{
@@ -230,6 +261,30 @@ namespace Tests.Chart
 			Assert.Equal(4, primitives.OfType<PointSet>().Count(p => p.icon == SymbolIcon.Circle));
 		}
 	
+		[Fact]
+		public void SplineDrawsTheLineAppearanceMarkerAtEveryPoint()
+		{
+			List<Primitive> primitives;
+			using (Bitmap image = Render(ChartType.SplineChart, chart =>
+			{
+				LineAppearance line = new LineAppearance();
+				line.IconAppearance.Icon = SymbolIcon.Diamond;
+				line.IconAppearance.IconSize = SymbolIconSize.Large;
+				line.IconAppearance.PE = new PaintElement { Fill = Color.Red, Stroke = Color.Red };
+				chart.SplineChart.LineAppearances.Add(line);
+				// Margins as the program sets them, so the end points lie inside the plot area.
+				chart.Axis.X.Margin.Near.MarginType = chart.Axis.X.Margin.Far.MarginType = LocationType.Pixels;
+				chart.Axis.X.Margin.Near.Value = chart.Axis.X.Margin.Far.Value = 14;
+			}, out primitives))
+			{
+				List<DataPoint> points = primitives.OfType<PointSet>().SelectMany(p => p.points).ToList();
+				Assert.Equal(8, points.Count);
+				// A large diamond covers 5 pixels above and below its point (one side may lie
+				// outside the plot area at the ends of the value axis).
+				Assert.All(points, p => Assert.Contains(Color.Red.ToArgb(), new[] { image.GetPixel(p.point.X, p.point.Y - 5).ToArgb(), image.GetPixel(p.point.X, p.point.Y + 5).ToArgb() }));
+			}
+		}
+
 		[Fact]
 		public void DatedNetWorthSplineGetsATimeAxisWithMonthLabels()
 		{
