@@ -343,12 +343,10 @@ namespace Infragistics.Win.UltraWinChart
                     {
                         renderCS.SvgContainer = new SvgContainer();
                         // For SVG, the container writes straight to the caller's stream at the
-                        // control's current size. The file must be created before RenderChart and
+                        // control's current size. The file must be created before Scene renders and
                         // closed after it.
                         renderCS.SvgContainer.CreateFile(stream, null, this, this.Width, this.Height, null);
-                        this.ChartCore.SetSize(this.Width, this.Height);
-                        this.ChartCore.DrawChart();
-                        renderCS.RenderChart(this.ChartCore.SceneGraph, this.Width, this.Height);
+                        _ = this.Scene; // reading Scene sizes, draws and renders the chart once
                         renderCS.SvgContainer.CloseFile(false);
 
                         // The container is cleared after use, because RenderingType reports Svg or
@@ -364,9 +362,7 @@ namespace Infragistics.Win.UltraWinChart
                         // For Flash, no stream is given at creation time. The stream is only
                         // written in CloseFile, after rendering finishes.
                         renderCS.FlashContainer.CreateFile(null, this, this.Width, this.Height, null);
-                        this.ChartCore.SetSize(this.Width, this.Height);
-                        this.ChartCore.DrawChart();
-                        renderCS.RenderChart(this.ChartCore.SceneGraph, this.Width, this.Height);
+                        _ = this.Scene; // reading Scene sizes, draws and renders the chart once
                         renderCS.FlashContainer.CloseFile(stream, this);
 
                         renderCS.FlashContainer = null;
