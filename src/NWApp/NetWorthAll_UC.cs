@@ -794,6 +794,7 @@ namespace NWApp {
             ((System.ComponentModel.ISupportInitialize)(this.PIECHART)).BeginInit();
             // Add to page
             this.backgroundPanel.ClientArea.Controls.Add(this.PIECHART);
+            this.PIECHART.ContextMenu = this.contextMenuPieCHart;
 
             PIECHART.ChartType = Infragistics.UltraChart.Shared.Styles.ChartType.PieChart3D;
             
@@ -1094,6 +1095,7 @@ namespace NWApp {
             ((System.ComponentModel.ISupportInitialize)(this.LNCHART)).BeginInit();
             // Add to page
             this.backgroundPanel.ClientArea.Controls.Add(this.LNCHART);
+            this.LNCHART.ContextMenu = this.contextMenuSaveLineChart;
 
             LNCHART.ChartType = Infragistics.UltraChart.Shared.Styles.ChartType.SplineChart;
             LNCHART.Axis.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(248)))), ((int)(((byte)(220)))));

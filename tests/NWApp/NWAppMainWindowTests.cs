@@ -110,8 +110,8 @@ namespace Tests.NWApp
 			Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, head);
 		}
 
-		// Job 24: the chart is saved in the format its file name ends with, and keeps its own
-		// background on screen.
+		// Job 24: the overview's line chart is saved through its menu ("Save to file ...") in the
+		// format its file name ends with, and keeps its own background on screen.
 		[Fact]
 		public void SaveChartImageWritesTheFormatOfTheFileName()
 		{
@@ -124,7 +124,7 @@ namespace Tests.NWApp
 				object dialog = Field(f, "owner");
 				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
 				((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
-			}, () => FileExport.SaveChartImage(chart)));
+			}, () => chart.ContextMenu.MenuItems[0].PerformClick()));
 			byte[] head = File.ReadAllBytes(file);
 			Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { head[0], head[1] });
 			Assert.Equal(back, chart.BackColor);
