@@ -695,6 +695,7 @@ namespace NWApp {
 			// PreferencesForm2
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.BackColor = System.Drawing.Color.LightGray;
 			this.BackgroundImage = global::NWApp.Properties.Resources.PreferencesForm;
 			this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -709,7 +710,7 @@ namespace NWApp {
 			this.Controls.Add(this.cancelBtn);
 			this.DoubleBuffered = true;
 			this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 			this.helpProvider.SetHelpKeyword(this, "ImageDisplayAndProcessing\\Processing\\BrightnessContrast.htm");
 			this.helpProvider.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.Topic);
 			this.Name = "PreferencesForm2";

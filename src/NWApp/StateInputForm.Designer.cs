@@ -656,6 +656,7 @@ namespace NWApp
             // StateInputForm
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.Silver;
             this.BackgroundImage = global::NWApp.Properties.Resources.NewStateForm;
             this.CancelButton = this.cancelBtn;
@@ -684,7 +685,7 @@ namespace NWApp
             this.Controls.Add(this.lblDrag);
             this.DoubleBuffered = true;
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.helpProvider.SetHelpKeyword(this, "ImageDisplayAndProcessing\\Processing\\BrightnessContrast.htm");
             this.helpProvider.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.Topic);
             this.Name = "StateInputForm";

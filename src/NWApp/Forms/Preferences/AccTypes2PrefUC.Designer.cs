@@ -325,7 +325,7 @@ namespace NWApp.Forms.Preferences
 			// AccTypes2PrefUC
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.BackColor = System.Drawing.Color.Transparent;
 			this.Controls.Add(this.editBtn);
 			this.Controls.Add(this.GRID);
