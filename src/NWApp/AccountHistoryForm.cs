@@ -70,7 +70,7 @@ namespace NWApp
             Controls.Add(LNCHART);
             Controls.Add(GRID);
             Name = "AccountHistoryForm";
-            ResumeLayout(false);
+            ResumeLayout(true);
         }
 
         /// <summary>

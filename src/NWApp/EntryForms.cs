@@ -79,7 +79,7 @@ namespace NWApp
             Controls.Add(okBtn);
             AcceptButton = okBtn;
             Name = "AccountType2EntryForm";
-            ResumeLayout(false);
+            ResumeLayout(true);
         }
 
         private void okBtn_Click(object sender, EventArgs e)
@@ -210,7 +210,7 @@ namespace NWApp
             Controls.Add(okBtn);
             AcceptButton = okBtn;
             Name = "TagEntryForm";
-            ResumeLayout(false);
+            ResumeLayout(true);
         }
 
         private void okBtn_Click(object sender, EventArgs e)
@@ -329,7 +329,7 @@ namespace NWApp
             Controls.Add(okBtn);
             AcceptButton = okBtn;
             Name = "RegisterForm";
-            ResumeLayout(false);
+            ResumeLayout(true);
         }
     }
 }
