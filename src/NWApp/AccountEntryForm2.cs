@@ -1128,7 +1128,7 @@ namespace NWApp
             this.AcceptButton = this.okBtn;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.BackColor = System.Drawing.Color.LightGray;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(36)))), ((int)(((byte)(36)))), ((int)(((byte)(36)))));
             this.BackgroundImage = NWApp.Properties.Resources.EditAccountForm;
             this.CancelButton = this.cancelBtn;
             this.ClientSize = new System.Drawing.Size(486, 441);

@@ -657,7 +657,7 @@ namespace NWApp
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.BackColor = System.Drawing.Color.Silver;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(36)))), ((int)(((byte)(36)))), ((int)(((byte)(36)))));
             this.BackgroundImage = global::NWApp.Properties.Resources.NewStateForm;
             this.CancelButton = this.cancelBtn;
             this.ClientSize = new System.Drawing.Size(799, 509);
