@@ -647,7 +647,7 @@ namespace NWApp
             this.unregLabel.ForeColor = System.Drawing.Color.LightCoral;
             this.unregLabel.Location = new System.Drawing.Point(407, 460);
             this.unregLabel.Name = "unregLabel";
-            this.unregLabel.Size = new System.Drawing.Size(381, 13);
+            this.unregLabel.Size = new System.Drawing.Size(381, 14);
             this.unregLabel.TabIndex = 132;
             this.unregLabel.Text = "...";
             this.unregLabel.TextAlign = System.Drawing.ContentAlignment.TopRight;
