@@ -1127,7 +1127,8 @@ namespace NWApp
             // 
             this.AcceptButton = this.okBtn;
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
-            this.BackColor = System.Drawing.Color.LightGray;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(36)))), ((int)(((byte)(36)))), ((int)(((byte)(36)))));
             this.BackgroundImage = NWApp.Properties.Resources.EditAccountForm;
             this.CancelButton = this.cancelBtn;
             this.ClientSize = new System.Drawing.Size(486, 441);
@@ -1146,7 +1147,7 @@ namespace NWApp
             this.Controls.Add(this.lblDrag);
             this.DoubleBuffered = true;
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.helpProvider.SetHelpKeyword(this, "ImageDisplayAndProcessing\\Processing\\BrightnessContrast.htm");
             this.helpProvider.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.Topic);
             this.Name = "AccountEntryForm2";

@@ -647,7 +647,7 @@ namespace NWApp
             this.unregLabel.ForeColor = System.Drawing.Color.LightCoral;
             this.unregLabel.Location = new System.Drawing.Point(407, 460);
             this.unregLabel.Name = "unregLabel";
-            this.unregLabel.Size = new System.Drawing.Size(381, 13);
+            this.unregLabel.Size = new System.Drawing.Size(381, 14);
             this.unregLabel.TabIndex = 132;
             this.unregLabel.Text = "...";
             this.unregLabel.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -656,7 +656,8 @@ namespace NWApp
             // StateInputForm
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 14);
-            this.BackColor = System.Drawing.Color.Silver;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(36)))), ((int)(((byte)(36)))), ((int)(((byte)(36)))));
             this.BackgroundImage = global::NWApp.Properties.Resources.NewStateForm;
             this.CancelButton = this.cancelBtn;
             this.ClientSize = new System.Drawing.Size(799, 509);
@@ -684,7 +685,7 @@ namespace NWApp
             this.Controls.Add(this.lblDrag);
             this.DoubleBuffered = true;
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.helpProvider.SetHelpKeyword(this, "ImageDisplayAndProcessing\\Processing\\BrightnessContrast.htm");
             this.helpProvider.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.Topic);
             this.Name = "StateInputForm";
