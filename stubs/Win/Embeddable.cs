@@ -348,7 +348,7 @@ namespace Infragistics.Win
 		protected override void HideDropDown()
 		{
 			ToolStripDropDown d = dropDown; dropDown = null;
-			if (d != null) { d.Close(); d.Dispose(); }
+			if (d != null) d.Close();
 			listBox = null;
 		}
 	}

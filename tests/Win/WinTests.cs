@@ -72,6 +72,40 @@ namespace Tests.Win
 			Assert.Equal(Array.IndexOf(installed, installed[installed.Length - 1]), editor.FindStringExact(installed[installed.Length - 1]));
 		}
 
+		// Posts a left click at a control's point into the message queue, as the windowing layer does for a user's click.
+		static void PostClick(Control control, int x, int y)
+		{
+			Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+			MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+			foreach (int m in new[] { 0x201, 0x202 }) post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, m), (IntPtr)(m == 0x201 ? 1 : 0), (IntPtr)((y << 16) | x) });
+		}
+
+		[Fact]
+		public void FontPickedFromTheDropDownSetsTextAndValueAndAClickElsewhereKeepsRunning()
+		{
+			UltraFontNameEditor fonts = new UltraFontNameEditor { Size = new Size(200, 22) };
+			TextBox next = new TextBox { Location = new Point(0, 200) };
+			string changedText = null, changedValue = null;
+			fonts.TextChanged += (s, e) => changedText = fonts.Text;
+			fonts.ValueChanged += (s, e) => changedValue = (string)fonts.Value;
+			using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(400, 300) })
+			{
+				form.Controls.AddRange(new Control[] { fonts, next });
+				form.Shown += (s, e) =>
+				{
+					fonts.DropDown();
+					PostClick((ListBox)typeof(EditorWithCombo).GetField("listBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fonts.Editor), 5, 3);
+					PostClick(next, 5, 5);
+					form.BeginInvoke((Action)form.Close);
+				};
+				form.ShowDialog();
+			}
+			string first = fonts.Items[0].DisplayText;
+			Assert.Equal(first, fonts.Text);
+			Assert.Equal(first, changedText);
+			Assert.Equal(first, changedValue);
+		}
+
 		[Fact]
 		public void DropDownButtonOpensAndClosesItsPopupControl()
 		{

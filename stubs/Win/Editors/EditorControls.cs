@@ -71,6 +71,7 @@ namespace Infragistics.Win.UltraWinEditors
 		public event InitializeDataItemHandler InitializeDataItem;
 
 		protected override void OnHandleCreated(EventArgs e) { this.SynchronizeEditorProperties(); base.OnHandleCreated(e); }
+		protected override void OnSelectionChanged(EventArgs args) { this.CommitEditText(); base.OnSelectionChanged(args); }
 	}
 
 	/// <summary>A colour box: shows its colour and opens a ColorDialog from its drop-down button.</summary>
