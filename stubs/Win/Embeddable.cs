@@ -198,9 +198,10 @@ namespace Infragistics.Win
 			if (droppedDown) CloseUp();
 			EmbeddableUIElementBase element = elementBeingEdited;
 			elementBeingEdited = null;
-			if (textBox != null) { textBox.Visible = false; if (textBox.Parent != null) textBox.Parent.Controls.Remove(textBox); }
 			if (element.Owner != null) element.Owner.OnLeaveEditor(this);
 			EventHandler a = AfterExitEditMode; if (a != null) a(this, EventArgs.Empty);
+			// the edit box goes last: removing it while focused lets Mono select its control again, which may enter edit mode anew
+			if (textBox != null) { textBox.Visible = false; if (textBox.Parent != null) textBox.Parent.Controls.Remove(textBox); }
 			return true;
 		}
 

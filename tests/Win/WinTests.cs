@@ -50,6 +50,26 @@ namespace Tests.Win
 		}
 
 		[Fact]
+		public void NumberCommittedWithEnterRaisesValueChangedAndStaysWhenFocusLeaves()
+		{
+			UltraNumericEditor editor = new UltraNumericEditor { MinValue = 0, MaxValue = 1000, Value = 5 };
+			TextBox next = new TextBox();
+			int changes = 0;
+			editor.ValueChanged += (s, e) => changes++;
+			using (Form form = Host(editor, next))
+			{
+				// the form shows with the focus in the editor's edit box, as after a click into it
+				editor.Editor.TextBox.Text = "123";
+				Post(editor.Editor.TextBox, 0x100, (int)Keys.Enter, 1);
+				Application.DoEvents();
+				Assert.Equal(1, changes);
+				next.Focus();
+				Application.DoEvents();
+				Assert.Equal(123, editor.Value);
+			}
+		}
+
+		[Fact]
 		public void NumericEditorValueSetterRejectsOutOfRange()
 		{
 			UltraNumericEditor editor = new UltraNumericEditor { MinValue = 1, MaxValue = 10 };
@@ -72,13 +92,15 @@ namespace Tests.Win
 			Assert.Equal(Array.IndexOf(installed, installed[installed.Length - 1]), editor.FindStringExact(installed[installed.Length - 1]));
 		}
 
-		// Posts a left click at a control's point into the message queue, as the windowing layer does for a user's click.
-		static void PostClick(Control control, int x, int y)
+		// Posts a window message into the message queue, as the windowing layer does for a user's click or key.
+		static void Post(Control control, int message, int wParam, int lParam)
 		{
 			Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
 			MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
-			foreach (int m in new[] { 0x201, 0x202 }) post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, m), (IntPtr)(m == 0x201 ? 1 : 0), (IntPtr)((y << 16) | x) });
+			post.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, message), (IntPtr)wParam, (IntPtr)lParam });
 		}
+
+		static void PostClick(Control control, int x, int y) { Post(control, 0x201, 1, (y << 16) | x); Post(control, 0x202, 0, (y << 16) | x); }
 
 		[Fact]
 		public void FontPickedFromTheDropDownSetsTextAndValueAndAClickElsewhereKeepsRunning()

@@ -336,6 +336,7 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			this.CreateEmbeddableEditorOwner();
 			this.Editor.AfterExitEditMode += this.OnEditorAfterExitEditMode;
+			this.Editor.KeyDown += this.OnEditorEnterKeyDown;
 		}
 
 		protected override ControlUIElementBase ControlUIElement
@@ -389,15 +390,15 @@ namespace Infragistics.Win.UltraWinEditors
 			base.OnLeave(e);
 		}
 
-		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		// Enter is taken from the editor's KeyDown, raised before the edit box's own Enter handling (Mono hands the edit box's keys to no ProcessCmdKey of this control).
+		private void OnEditorEnterKeyDown(object sender, KeyEventArgs e)
 		{
-			if (keyData == Keys.Enter && this.Editor.IsInEditMode)
+			if (e.KeyCode == Keys.Enter && this.Editor.IsInEditMode)
 			{
 				pendingText = this.Editor.CurrentEditText;
 				this.Editor.ExitEditMode(true, false);
-				return true;
+				e.Handled = true;
 			}
-			return base.ProcessCmdKey(ref msg, keyData);
 		}
 	}
 
