@@ -150,6 +150,39 @@ namespace Tests.NWApp
 			}
 		}
 
+		// Issue 17: in a registered copy, OK on a new record for a month that already exists tells so
+		// and keeps the dialog open with its input; Cancel then closes it with its DialogResult.
+		[Fact]
+		public void NewStateForAnExistingMonthKeepsTheDialogOpen()
+		{
+			MainForm.IsRegistered = true;
+			try
+			{
+				using (StateInputForm form = new StateInputForm("New financial state record"))
+				{
+					DateTime taken = DataStore.AccountSettings2.PERIODIC_LOGS[0].LogDate;
+					int closes = 0, closesAfterOk = -1;
+					bool told = false;
+					form.FormClosed += (s, e) => closes++;
+					form.Shown += (s, e) =>
+					{
+						Field<NumericUpDown>(form, "yearUpDnCtl").Value = taken.Year;
+						Field<ComboBox>(form, "monthSelectpnCtl").SelectedIndex = taken.Month - 1;
+						told = Answer("MessageBoxForm", f => f.Close(), () => Field<UltraButton>(form, "okBtn").PerformClick());
+						closesAfterOk = closes;
+						Field<UltraButton>(form, "cancelBtn").PerformClick();
+					};
+					Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+					Assert.True(told);
+					Assert.Equal(0, closesAfterOk);
+				}
+			}
+			finally
+			{
+				MainForm.IsRegistered = false;
+			}
+		}
+
 		// Job 21b: a new type is saved into the document.
 		[Fact]
 		public void AccountTypeDialogAddsAndRenamesATypeAndSavesTheDocument()

@@ -142,11 +142,16 @@ namespace Infragistics.Win.Misc
 		/// <summary>Raises Click as a click of the button does.</summary>
 		public void PerformClick() { if (this.CanSelect || this.Enabled) this.OnClick(EventArgs.Empty); }
 
+		// Mono closes a modal form as soon as its DialogResult is set, so the result goes into the form's field for
+		// the Click handlers (one may set it back to None to keep the dialog open) and is set after them.
+		private static readonly System.Reflection.FieldInfo formDialogResult = typeof(Form).GetField("dialog_result", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
 		protected override void OnClick(EventArgs e)
 		{
-			Form form = this.FindForm();
-			if (form != null && this.DialogResult != DialogResult.None) form.DialogResult = this.DialogResult;
+			Form form = this.DialogResult == DialogResult.None ? null : this.FindForm();
+			if (form != null) formDialogResult.SetValue(form, this.DialogResult);
 			base.OnClick(e);
+			if (form != null && form.DialogResult != DialogResult.None) form.DialogResult = form.DialogResult;
 		}
 
 		void IButtonControl.NotifyDefault(bool value) { isDefault = value; this.Invalidate(); }
