@@ -401,7 +401,7 @@ namespace NWApp
                 // Changes are accepted before the document is written to LastDocumentPath.
                 // AccountID is then updated so the caller can read the saved account's ID.
                 DataStore.AccountSettings2.AcceptChanges();
-                DataStore.Write(Settings.Default.LastDocumentPath);
+                DataStore.Save();
                 this.accountID = acc.AccountID;
             }
             else if (this.editAccount != null)
@@ -422,7 +422,7 @@ namespace NWApp
                     }
                 }
                 DataStore.AccountSettings2.AcceptChanges();
-                DataStore.Write(Settings.Default.LastDocumentPath);
+                DataStore.Save();
                 this.accountID = editAccount.AccountID;
             }
             this.DialogResult = DialogResult.OK;

@@ -409,9 +409,12 @@ namespace NWApp
                 {
                     try
                     {
-                        // Always uses Write, whatever the NoPass setting says. SAVE_ASNP is the
-                        // unencrypted counterpart.
-                        DataStore.Write(sFullPath);
+                        // The NoPass setting decides how the file is written, as OPEN reads it.
+                        // SAVE_ASNP always writes it unencrypted.
+                        if (NWApp.Properties.Settings.Default.NoPass)
+                            DataStore.WriteNP(sFullPath);
+                        else
+                            DataStore.Write(sFullPath);
 
                         try
                         {

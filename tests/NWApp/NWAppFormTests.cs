@@ -212,6 +212,25 @@ namespace Tests.NWApp
 			Assert.Equal("Debt", account.GetACCOUNT_TAGSRows()[0].TAGSRow.TagName);
 		}
 
+		// Issue 14.1: with documents stored unprotected the account dialog writes plain XML, which
+		// Open and the next start read.
+		[Fact]
+		public void AccountDialogWritesTheDocumentInTheFormNoPassSays()
+		{
+			Settings.Default.NoPass = true;
+			using (AccountEntryForm2 form = new AccountEntryForm2("New Account"))
+			{
+				Call(form, "IrregularlyShapedForms_Load", null, EventArgs.Empty);
+				Field<UltraTextEditor>(form, "nameCtl").Text = "Car loan";
+				Field<ComboBox>(form, "typeCtl").SelectedIndex = 0;
+				foreach (UltraGridRow row in Field<UltraGrid>(form, "GRID").Rows)
+					row.Cells["CHECKED"].Value = false;
+				Call(form, "okBtn_Click", null, EventArgs.Empty);
+			}
+			DataStore.ReadUnencrypted(path);
+			Assert.Single(DataStore.AccountSettings2.ACCOUNTS.Select("AccountName = 'Car loan'"));
+		}
+
 		// Job 18: a new report keeps its name and its checked tag.
 		[Fact]
 		public void ReportDialogAddsAReportWithItsTags()

@@ -128,7 +128,7 @@ namespace NWApp.Forms.Preferences
                     // left in the table when the file is written on the next line.
                     DataStore.AccountSettings2.TYPES.Rows.Remove(type_row);
                     DataStore.AccountSettings2.AcceptChanges();
-                    DataStore.Write(Properties.Settings.Default.LastDocumentPath);
+                    DataStore.Save();
                     CurrentState.IsDirty = true;
 
                     MainForm.Instance.DataDefinitionsChanged_UpdateUI(true); // update the UI in a major way

@@ -203,7 +203,7 @@ namespace NWApp.Forms.Preferences
                     DataStore.AccountSettings2.AcceptChanges();
 
                     //Write data to disk
-                    DataStore.Write(Properties.Settings.Default.LastDocumentPath);
+                    DataStore.Save();
 
                     MainForm.Instance.DataDefinitionsChanged_UpdateUI();
 

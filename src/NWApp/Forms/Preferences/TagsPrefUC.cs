@@ -69,7 +69,7 @@ namespace NWApp.Forms.Preferences
                     // longer holds the tag. The main form is told only after the file is written.
                     NWApp.DataDef.DataStore.AccountSettings2.TAGS.Rows.Remove(tagRow);
                     NWApp.DataDef.DataStore.AccountSettings2.AcceptChanges();
-                    NWApp.DataDef.DataStore.Write(Properties.Settings.Default.LastDocumentPath);
+                    NWApp.DataDef.DataStore.Save();
                     MainForm.Instance.DataDefinitionsChanged_UpdateUI();
                 }
             }          
