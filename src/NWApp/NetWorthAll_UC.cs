@@ -27,7 +27,7 @@ namespace NWApp {
         enum chartTypeEnum { PIE, DOUGHNUT };
 
         public static bool LateInitIsDone;
-        private chartTypeEnum displayedChartType;
+        private chartTypeEnum displayedChartType = Properties.Settings.Default.NW_Donut ? chartTypeEnum.DOUGHNUT : chartTypeEnum.PIE;
 
         #region --- H-append ---
 		private System.ComponentModel.IContainer components;

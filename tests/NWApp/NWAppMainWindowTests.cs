@@ -98,6 +98,26 @@ namespace Tests.NWApp
 			Assert.Equal("Liquid assets", Report_UC.ReportName);
 		}
 
+		// Issue 14.2: the doughnut chosen before a restart is what the overview draws.
+		[Fact]
+		public void OverviewDrawsTheSavedDoughnutAtStart()
+		{
+			bool saved = Settings.Default.NW_Donut;
+			Settings.Default.NW_Donut = true;
+			try
+			{
+				using (NetWorthAll_UC view = new NetWorthAll_UC())
+				{
+					typeof(NetWorthAll_UC).GetMethod("NetWorthAll_UC_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+					Assert.Equal(Infragistics.UltraChart.Shared.Styles.ChartType.DoughnutChart3D, ((Infragistics.Win.UltraWinChart.UltraChart)Field(view, "PIECHART")).ChartType);
+				}
+			}
+			finally
+			{
+				Settings.Default.NW_Donut = saved;
+			}
+		}
+
 		// Job 23: the accounts grid is written to an .xls workbook.
 		[Fact]
 		public void ExportToExcelWritesAWorkbook()
