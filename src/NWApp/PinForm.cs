@@ -188,6 +188,7 @@ namespace NWApp
                     LForm.Update();
                 }
                 newMainForm = new MainForm();
+                newMainForm.StartPosition = FormStartPosition.Manual;
             }
 
             int locationX = Properties.Settings.Default.LocationX;

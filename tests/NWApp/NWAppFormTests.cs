@@ -231,6 +231,26 @@ namespace Tests.NWApp
 			Assert.Single(DataStore.AccountSettings2.ACCOUNTS.Select("AccountName = 'Car loan'"));
 		}
 
+		// Issue 14.3: at a start with a PIN the main window opens where it was closed.
+		[Fact]
+		public void PinStartOpensTheMainWindowAtItsSavedPlace()
+		{
+			Settings.Default.IsMaximized = false;
+			Settings.Default.LocationX = 300;
+			Settings.Default.LocationY = 200;
+			Settings.Default.Width = 900;
+			Settings.Default.Height = 600;
+			SetPin(2, 4, 6, 8);
+			Static(typeof(MainForm), "didCheck").SetValue(null, true);
+			System.Drawing.Point shown = System.Drawing.Point.Empty;
+			using (PinForm form = new PinForm())
+			{
+				form.SetSource(PINSource.OPEN);
+				Assert.True(Answer("MainForm", f => { shown = f.Location; f.Close(); }, () => Call(form, "enterBtn_Click", null, EventArgs.Empty)));
+			}
+			Assert.Equal(new System.Drawing.Point(300, 200), shown);
+		}
+
 		// Job 18: a new report keeps its name and its checked tag.
 		[Fact]
 		public void ReportDialogAddsAReportWithItsTags()
