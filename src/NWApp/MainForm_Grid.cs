@@ -723,6 +723,8 @@ namespace NWApp{
 
                                 DataStore.UpdateMenuStore_Reports();
                                 DataStore.Save();
+                                // The view reloads the edited report when its row is activated below.
+                                Report_UC.ReportID = -1;
 
                                 GRID_Report.ActiveRow = null;
                                 GRID_Report.Selected.Rows.Clear();

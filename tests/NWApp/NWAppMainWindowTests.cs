@@ -267,6 +267,22 @@ namespace Tests.NWApp
 			Assert.Empty(DataStore.AccountSettings2.TAGGED_REPORT.Rows);
 		}
 
+		// Issue 14.4: a report edited while the view shows it is shown as edited at once.
+		[Fact]
+		public void EditingTheShownReportUpdatesTheView()
+		{
+			Activate("GRID_Report", Item("GRID_Report", "Liquid assets"));
+			Assert.True(NWAppFormTests.Answer("ReportEntryForm", f =>
+			{
+				((Infragistics.Win.UltraWinEditors.UltraTextEditor)Field(f, "nameCtl")).Text = "Debts";
+				foreach (UltraGridRow row in ((UltraGrid)Field(f, "GRID")).Rows)
+					row.Cells["CHECKED"].Value = (string)row.Cells["TagName"].Value == "Debt";
+				typeof(ReportEntryForm).GetMethod("okBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+			}, () => typeof(MainForm).GetMethod("editReportBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty })));
+			Assert.Equal("Debts", Report_UC.ReportName);
+			Assert.Single((System.Collections.IDictionary)Field(main.NWREP, "reportAccounts"));
+		}
+
 		// Job 29: closing keeps the window's place and size, and the next start puts it back.
 		[Fact]
 		public void WindowPlaceAndSizeAreKeptAtCloseAndRestored()
