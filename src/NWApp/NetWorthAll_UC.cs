@@ -732,7 +732,7 @@ namespace NWApp {
             // NetWorthAll_UC
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.AutoScroll = true;
             this.Controls.Add(this.backgroundPanel);
             this.DoubleBuffered = true;

@@ -98,6 +98,16 @@ namespace Tests.NWApp
 			Assert.Equal("Liquid assets", Report_UC.ReportName);
 		}
 
+		// Issue 14.5: the overview's left column ends where its line chart begins, so it doesn't
+		// cover the chart's value labels.
+		[Fact]
+		public void OverviewLeftColumnLeavesTheLineChartLabelsUncovered()
+		{
+			int chart = ((Control)Field(main.NWALL, "LNCHART")).Left;
+			Assert.True(((Control)Field(main.NWALL, "ultraPanel4")).Right <= chart);
+			Assert.True(((Control)Field(main.NWALL, "GRID")).Right <= chart);
+		}
+
 		// Issue 14.2: the doughnut chosen before a restart is what the overview draws.
 		[Fact]
 		public void OverviewDrawsTheSavedDoughnutAtStart()
