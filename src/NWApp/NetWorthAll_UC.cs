@@ -27,7 +27,7 @@ namespace NWApp {
         enum chartTypeEnum { PIE, DOUGHNUT };
 
         public static bool LateInitIsDone;
-        private chartTypeEnum displayedChartType;
+        private chartTypeEnum displayedChartType = Properties.Settings.Default.NW_Donut ? chartTypeEnum.DOUGHNUT : chartTypeEnum.PIE;
 
         #region --- H-append ---
 		private System.ComponentModel.IContainer components;
@@ -732,7 +732,7 @@ namespace NWApp {
             // NetWorthAll_UC
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.AutoScroll = true;
             this.Controls.Add(this.backgroundPanel);
             this.DoubleBuffered = true;

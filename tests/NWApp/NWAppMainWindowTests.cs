@@ -98,6 +98,36 @@ namespace Tests.NWApp
 			Assert.Equal("Liquid assets", Report_UC.ReportName);
 		}
 
+		// Issue 14.5: the overview's left column ends where its line chart begins, so it doesn't
+		// cover the chart's value labels.
+		[Fact]
+		public void OverviewLeftColumnLeavesTheLineChartLabelsUncovered()
+		{
+			int chart = ((Control)Field(main.NWALL, "LNCHART")).Left;
+			Assert.True(((Control)Field(main.NWALL, "ultraPanel4")).Right <= chart);
+			Assert.True(((Control)Field(main.NWALL, "GRID")).Right <= chart);
+		}
+
+		// Issue 14.2: the doughnut chosen before a restart is what the overview draws.
+		[Fact]
+		public void OverviewDrawsTheSavedDoughnutAtStart()
+		{
+			bool saved = Settings.Default.NW_Donut;
+			Settings.Default.NW_Donut = true;
+			try
+			{
+				using (NetWorthAll_UC view = new NetWorthAll_UC())
+				{
+					typeof(NetWorthAll_UC).GetMethod("NetWorthAll_UC_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+					Assert.Equal(Infragistics.UltraChart.Shared.Styles.ChartType.DoughnutChart3D, ((Infragistics.Win.UltraWinChart.UltraChart)Field(view, "PIECHART")).ChartType);
+				}
+			}
+			finally
+			{
+				Settings.Default.NW_Donut = saved;
+			}
+		}
+
 		// Job 23: the accounts grid is written to an .xls workbook.
 		[Fact]
 		public void ExportToExcelWritesAWorkbook()
@@ -245,6 +275,22 @@ namespace Tests.NWApp
 				() => typeof(MainForm).GetMethod("delReportBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty })));
 			DataStore.Read(Settings.Default.LastDocumentPath);
 			Assert.Empty(DataStore.AccountSettings2.TAGGED_REPORT.Rows);
+		}
+
+		// Issue 14.4: a report edited while the view shows it is shown as edited at once.
+		[Fact]
+		public void EditingTheShownReportUpdatesTheView()
+		{
+			Activate("GRID_Report", Item("GRID_Report", "Liquid assets"));
+			Assert.True(NWAppFormTests.Answer("ReportEntryForm", f =>
+			{
+				((Infragistics.Win.UltraWinEditors.UltraTextEditor)Field(f, "nameCtl")).Text = "Debts";
+				foreach (UltraGridRow row in ((UltraGrid)Field(f, "GRID")).Rows)
+					row.Cells["CHECKED"].Value = (string)row.Cells["TagName"].Value == "Debt";
+				typeof(ReportEntryForm).GetMethod("okBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+			}, () => typeof(MainForm).GetMethod("editReportBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty })));
+			Assert.Equal("Debts", Report_UC.ReportName);
+			Assert.Single((System.Collections.IDictionary)Field(main.NWREP, "reportAccounts"));
 		}
 
 		// Job 29: closing keeps the window's place and size, and the next start puts it back.
