@@ -656,6 +656,10 @@ namespace NWApp
                 msgLbl.Appearance.ForeColor = colorGreen;
                 msgLbl.Text = "Enter your new passcode.";
             }
+
+            // The keys show and the fade starts also where the window is never activated (no
+            // window manager).
+            PinForm_Activated(this, EventArgs.Empty);
         }
 
         private bool acivationDone = false;

@@ -126,6 +126,21 @@ namespace Tests.NWApp
 			}
 		}
 
+		// Issue 15: the shown PIN form shows its keys and message although no window manager
+		// activates it.
+		[Fact]
+		public void ShownPinFormShowsItsKeys()
+		{
+			SetPin(2, 4, 6, 8);
+			using (PinForm form = new PinForm())
+			{
+				form.Show();
+				Application.DoEvents();
+				Assert.True(Field<UltraButton>(form, "b2").Visible);
+				Assert.True(Field<UltraLabel>(form, "msgLbl").Visible);
+			}
+		}
+
 		// Job 3: the check runs once after start, finds no registration, shows the registration
 		// form, and an unregistered copy can't save financial-state records.
 		[Fact]
