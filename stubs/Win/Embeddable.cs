@@ -175,6 +175,9 @@ namespace Infragistics.Win
 				tb.Text = DataValueToText(this.value, element.Owner, element.OwnerContext);
 				tb.Bounds = Rectangle.Inflate(element.RectInsideBorders, -1, -1);
 				tb.Font = host.Font;
+				AppearanceData app = new AppearanceData();
+				element.ResolveAppearance(ref app, AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor);
+				tb.BackColor = app.BackColor; tb.ForeColor = app.ForeColor;
 				if (tb.Parent != host) host.Controls.Add(tb);
 				tb.Visible = true;
 			}

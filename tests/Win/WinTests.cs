@@ -176,5 +176,27 @@ namespace Tests.Win
 				Assert.Null(editor.Value);
 			}
 		}
+	
+		// As the account dialog does: the name box is focused on Load (edit mode) before its text is set.
+		[Fact]
+		public void FocusedTextEditorShowsTextSetLaterInItsAppearanceColours()
+		{
+			Color dark = Color.FromArgb(48, 48, 48);
+			UltraTextEditor editor = new UltraTextEditor { Appearance = new Infragistics.Win.Appearance { BackColor = dark, ForeColor = Color.WhiteSmoke }, Size = new Size(100, 20) };
+			TextBox next = new TextBox();
+			using (Form form = Host(editor, next))
+			using (Bitmap bmp = new Bitmap(100, 20))
+			{
+				editor.Focus();
+				editor.Text = "Chequing";
+				Application.DoEvents();
+				editor.Editor.TextBox.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+				Assert.Equal(dark.ToArgb(), bmp.GetPixel(90, 8).ToArgb());
+				Assert.Equal("Chequing", editor.Editor.TextBox.Text);
+				next.Focus();
+				Application.DoEvents();
+				Assert.Equal("Chequing", editor.Text);
+			}
+		}
 	}
 }

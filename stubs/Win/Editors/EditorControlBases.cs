@@ -230,6 +230,7 @@ namespace Infragistics.Win.UltraWinEditors
 		protected override void OnTextChanged(EventArgs e)
 		{
 			this.textValue = base.Text;
+			if (this.Editor.IsInEditMode) this.Editor.TextBox.Text = base.Text;
 			if (this.ControlUIElement != null) this.ControlUIElement.DirtyChildElements(true);
 			base.OnTextChanged(e);
 		}
