@@ -36,7 +36,7 @@ namespace NWApp.Forms.Preferences
             SuspendLayout();
 
             extendedLabelsCtl.BackColor = Color.Transparent;
-            extendedLabelsCtl.ForeColor = Color.WhiteSmoke;
+            extendedLabelsCtl.ForeColor = Color.Gray;
             extendedLabelsCtl.Location = new Point(30, 30);
             extendedLabelsCtl.Size = new Size(500, 22);
             extendedLabelsCtl.Text = "Show the item names in the labels of the pie charts";
@@ -44,7 +44,7 @@ namespace NWApp.Forms.Preferences
             extendedLabelsCtl.CheckedChanged += new EventHandler(extendedLabelsCtl_CheckedChanged);
 
             bgLbl.BackColor = Color.Transparent;
-            bgLbl.ForeColor = Color.WhiteSmoke;
+            bgLbl.ForeColor = Color.Gray;
             bgLbl.Location = new Point(30, 72);
             bgLbl.Size = new Size(150, 20);
             bgLbl.Text = "Background:";
@@ -57,7 +57,7 @@ namespace NWApp.Forms.Preferences
             bgCtl.SelectedIndexChanged += new EventHandler(bgCtl_SelectedIndexChanged);
 
             pinLbl.BackColor = Color.Transparent;
-            pinLbl.ForeColor = Color.WhiteSmoke;
+            pinLbl.ForeColor = Color.Gray;
             pinLbl.Location = new Point(30, 114);
             pinLbl.Size = new Size(150, 20);
             pinLbl.Text = "Start-up PIN:";
@@ -69,7 +69,7 @@ namespace NWApp.Forms.Preferences
             pinBtn.Click += new EventHandler(pinBtn_Click);
 
             noPassCtl.BackColor = Color.Transparent;
-            noPassCtl.ForeColor = Color.WhiteSmoke;
+            noPassCtl.ForeColor = Color.Gray;
             noPassCtl.Location = new Point(30, 156);
             noPassCtl.Size = new Size(560, 22);
             noPassCtl.Text = "Store documents unprotected (plain XML)";
