@@ -411,10 +411,7 @@ namespace NWApp
                     {
                         // The NoPass setting decides how the file is written, as OPEN reads it.
                         // SAVE_ASNP always writes it unencrypted.
-                        if (NWApp.Properties.Settings.Default.NoPass)
-                            DataStore.WriteNP(sFullPath);
-                        else
-                            DataStore.Write(sFullPath);
+                        DataStore.Save(sFullPath);
 
                         try
                         {

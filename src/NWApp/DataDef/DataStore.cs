@@ -85,6 +85,14 @@ namespace NWApp.DataDef
             string path = NWApp.Properties.Settings.Default.LastDocumentPath;
             if (String.IsNullOrEmpty(path))
                 return;
+            Save(path);
+        }
+
+        /// <summary>
+        /// Writes the document to path: plain XML when the NoPass setting says so, else protected.
+        /// </summary>
+        public static void Save(string path)
+        {
             if (NWApp.Properties.Settings.Default.NoPass)
                 WriteNP(path);
             else
