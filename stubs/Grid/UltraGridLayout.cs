@@ -266,18 +266,24 @@ namespace Infragistics.Win.UltraWinGrid
 				dataRows.Add(this.GetRow(this.bands[0], null, item, old));
 			}
 			// Data rows are raised before they are grouped, so the values InitializeRow sets group them.
-			foreach (UltraGridRow r in this.newRows.ToArray())
-				if (!r.IsGroupByRow) r.FireInitializeRow();
+			this.FireNewRowsInitializeRow();
 			RowsCollection top = new RowsCollection(this.bands[0], null);
 			top.Fill(dataRows);
 			this.rows = top;
 			this.oldGroupCache = null;
-			// Group-by rows are raised after their rows, so a handler sees the row count in the description.
+			// Group-by rows (the only rows Fill creates) are raised after their rows, so a handler
+			// sees the row count in the description.
+			this.FireNewRowsInitializeRow();
+			this.OnRowsChanged();
+		}
+
+		// Raises InitializeRow for the rows created since the last call; rows created by the handlers wait for the next one.
+		private void FireNewRowsInitializeRow()
+		{
 			List<UltraGridRow> created = new List<UltraGridRow>(this.newRows);
 			this.newRows.Clear();
 			foreach (UltraGridRow r in created)
-				if (r.IsGroupByRow) r.FireInitializeRow();
-			this.OnRowsChanged();
+				r.FireInitializeRow();
 		}
 
 		/// <summary>The group-by row for a value under a parent; the same object is kept while the value stays.</summary>
