@@ -44,7 +44,7 @@ namespace Infragistics.Documents.Graphics
 				throw new ArgumentNullException("source");
 			}
 
-			if ( source.StartsWith("http://") )
+			if ( source.StartsWith("http://") || source.StartsWith("https://") )
 			{
 				WebClient webClient = new WebClient();
 				this._original = webClient.DownloadData(source);
