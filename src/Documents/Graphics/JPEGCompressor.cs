@@ -73,10 +73,12 @@ namespace Infragistics.Documents.Graphics
 			parameters.Param[0] = parameter ;
 			MemoryStream strm = new MemoryStream();
 
-			Drawing.Bitmap bitmap = converter.ToNative(image) ;
-			// Save leaves the stream positioned after the JPEG data, so callers must rewind before
-			// reading it.
-			bitmap.Save(strm, info, parameters) ;
+			using ( Drawing.Bitmap bitmap = converter.ToNative(image) )
+			{
+				// Save leaves the stream positioned after the JPEG data, so callers must rewind before
+				// reading it.
+				bitmap.Save(strm, info, parameters) ;
+			}
 			return strm;
 		}
 
