@@ -60,7 +60,7 @@ namespace Infragistics.Documents.Graphics
 
                 // The close flag is masked off so that the low bits alone pick the segment kind. A
                 // point can be both the end of a segment and the end of a figure.
-                switch (type & ~(int)System.Drawing.Drawing2D.PathPointType.CloseSubpath)
+                switch (type & (int)System.Drawing.Drawing2D.PathPointType.PathTypeMask)
                 {
                     case (int)System.Drawing.Drawing2D.PathPointType.Start:
                         PointF start = path.PathPoints[z++];
@@ -83,7 +83,7 @@ namespace Infragistics.Documents.Graphics
 
                 // CloseSubpath is set on the last point of a figure, so the close is appended only
                 // after that point's segment has been added. This keeps a closing Bezier whole.
-                if ((type & (int)System.Drawing.Drawing2D.PathPointType.CloseSubpath) == (int)System.Drawing.Drawing2D.PathPointType.CloseSubpath)
+                if ((path.PathTypes[z - 1] & (int)System.Drawing.Drawing2D.PathPointType.CloseSubpath) == (int)System.Drawing.Drawing2D.PathPointType.CloseSubpath)
                     this.ClosePath();
             }
         }
@@ -331,6 +331,7 @@ namespace Infragistics.Documents.Graphics
                     case CommandType.MoveTo:
                         MoveToCommand moveTo = (MoveToCommand)command;
 
+                        startFigure = false;
                         if (!startFigure)
                         {
                             startFigureX = moveTo.X;
@@ -421,6 +422,7 @@ namespace Infragistics.Documents.Graphics
                     case CommandType.MoveTo:
                         MoveToCommand moveTo = (MoveToCommand)command;
 
+                        startFigure = false;
                         if (!startFigure)
                         {
                             startFigureX = moveTo.X;
