@@ -105,7 +105,13 @@ namespace Infragistics.Documents.Graphics
 		/// <returns>A copy of indirect brush</returns>
 		public override Brush Clone()
 		{
-			return new RadialGradientBrush(this.Blend, this.Angle);
+			RadialGradientBrush brush = new RadialGradientBrush(this._blend.Clone(), this.Angle);
+			brush._center = new Point(this._center.X, this._center.Y);
+			brush._focus = new Point(this._focus.X, this._focus.Y);
+			brush._radiusX = this._radiusX;
+			brush._radiusY = this._radiusY;
+			brush._circular = this._circular;
+			return brush;
 		} // Clone
 
 		/// <summary>
