@@ -982,19 +982,19 @@ namespace Infragistics.Documents.Graphics
             // - The optional offset shifts the texture from the original brush origin
 
             // - Set up scaling
-            m.Multiply(new Matrix(_scaleX, 0, 0, _scaleY, 0, 0), MatrixOrder.Prepend);
+            m.Multiply(new Matrix(_scaleX, 0, 0, _scaleY, 0, 0), MatrixOrder.Append);
 
             // - Set up the rotation
-            m.Multiply(new Matrix(cos, sin, -sin, cos, 0, 0), MatrixOrder.Prepend);
+            m.Multiply(new Matrix(cos, sin, -sin, cos, 0, 0), MatrixOrder.Append);
 
             // - Set up the translation
-            m.Multiply(new Matrix(1, 0, 0, 1, x + _offsetX, y + _offsetY), MatrixOrder.Prepend);
+            m.Multiply(new Matrix(1, 0, 0, 1, x + _offsetX, y + _offsetY), MatrixOrder.Append);
 
-            // The three steps above are each prepended, so the finished matrix is Translate ×
-            // Rotate × Scale. System.Drawing applies a matrix to a row vector, so a point is first
-            // moved by (x + offsetX, y + offsetY), then rotated, then scaled, which means the
-            // translation is rotated and scaled too. For example, with angle 0, both scales 2, x =
-            // 10 and offsetX = 0, the texture origin (0, 0) ends up at (20, 0).
+            // The three steps above are each appended, so the finished matrix is Scale ×
+            // Rotate × Translate. System.Drawing applies a matrix to a row vector, so a point is first
+            // scaled, then rotated, then moved by (x + offsetX, y + offsetY), which means the
+            // translation is not rotated or scaled. For example, with angle 0, both scales 2, x =
+            // 10 and offsetX = 0, the texture origin (0, 0) ends up at (10, 0).
             TextureDirectBrush br = new TextureDirectBrush(_image, m);
             return br;
         }
