@@ -180,7 +180,10 @@ namespace Infragistics.Documents.PDF
                             mask.Add(new Integer(gray)); mask.Add(new Integer(gray));
                             break;
                         case Infragistics.Documents.Graphics.ConverterType.BW:
-                            mask.Add(new Integer(gray)); mask.Add(new Integer(gray));
+                            // One-bit samples take 0 or 1: the bit the converter gives the colour's grey value.
+                            Infragistics.Documents.Graphics.BWImageConverter bw = (Infragistics.Documents.Graphics.BWImageConverter)this._image.Preferences.Converter;
+                            int bit = (bw.Invert ? gray <= bw.Level : gray > bw.Level) ? 1 : 0;
+                            mask.Add(new Integer(bit)); mask.Add(new Integer(bit));
                             break;
                     }
                 }
