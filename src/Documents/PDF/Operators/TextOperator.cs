@@ -130,9 +130,9 @@ namespace Infragistics.Documents.PDF.Operators
 					x = _matrix.OffsetX - _posX;
 					y = _matrix.OffsetY - _posY;
 
-					x = x / _matrix.M11;
 					y = y / _matrix.M22;
 					x = x - y * _matrix.M21;
+					x = x / _matrix.M11;
 
 					// Rounds to three decimals; 12.34567 becomes 12.346.
 					x = (Convert.ToInt32(x * 1000.0f)) / 1000.0f;
