@@ -733,10 +733,11 @@ namespace Infragistics.Documents.PDF
                     pattern.Matrix = ttmat;
                     break;
             }
-            // Image, path gradient and solid brushes leave pattern null, and that null is still
-            // cached and passed to Add.
+            // Image, path gradient and solid brushes leave pattern null; that null is still
+            // cached but not passed to Add.
             this._patternHash.Add(brush, pattern);
-            this.Add(pattern);
+            if (pattern != null)
+                this.Add(pattern);
             return pattern;
         }
         internal URIAction GetURI(string reference)
