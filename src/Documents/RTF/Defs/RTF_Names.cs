@@ -166,8 +166,8 @@ namespace Infragistics.Documents.RTF.Defs
         /// Each constant's name and its string value must be read as they stand; the matching
         /// entries in Symbols are looked up by constant name.
         /// </summary>
-        public const string FI                    = "li";
-        public const string LI                    = "fi";
+        public const string FI                    = "fi";
+        public const string LI                    = "li";
         public const string RI                    = "ri";
 
         /// <summary>
