@@ -77,6 +77,10 @@ namespace Infragistics.Documents.RTF
         
         private byte _charset;
         
+        private bool _charsetSelected;
+        
+        private Stack<int> _charsets;
+        
         #endregion
 
         #region Static Ctor
@@ -316,8 +320,8 @@ namespace Infragistics.Documents.RTF
             }
 
             // Each Reader reads one stream once, and both arguments are required. The first state
-            // is marked Changed so its formatting is reported before any text. Charset 238 means
-            // bytes are passed through unmapped until a font with a different charset is selected.
+            // is marked Changed so its formatting is reported before any text. Bytes are passed
+            // through unmapped until a font defined in the font table is selected.
             // A font or colour index of -1 means none has been defined yet.
             _stream = stream;
             _callback = callback;
@@ -329,6 +333,7 @@ namespace Infragistics.Documents.RTF
             _state = new State();
             _state.Changed = true;
             _charset = (byte)238;
+            _charsets = new Stack<int>();
             _fonts = new Dictionary<int, Font>(25);
             _colors = new Dictionary<int, Color>(25);
             _defaultFontIndex = -1;
@@ -429,7 +434,7 @@ namespace Infragistics.Documents.RTF
 
         private char EncodeChar(int ch)
         {
-            if (ch <= byte.MaxValue && _charset != 238)
+            if (ch <= byte.MaxValue && _charsetSelected)
             {
                 ch = Utils.TextEncoding.GetEncoding(_charset).Encode((byte)ch);                
             }
@@ -456,6 +461,13 @@ namespace Infragistics.Documents.RTF
             {
                 _state = _states.Pop();
                 _state.Changed = true;
+
+                int charset = _charsets.Pop();
+                _charsetSelected = charset >= 0;
+                if (_charsetSelected)
+                {
+                    _charset = (byte)charset;
+                }
             }
 
             // _groupCounter goes below zero only when there is one more '}' than '{'. Read checks
@@ -483,6 +495,7 @@ namespace Infragistics.Documents.RTF
                         if (_fonts.ContainsKey(_defaultFontIndex))
                         {
                             _charset = _fonts[_defaultFontIndex].Charset;
+                            _charsetSelected = true;
                         }
 
                         break;
@@ -647,6 +660,7 @@ namespace Infragistics.Documents.RTF
                     if (_fonts.ContainsKey(_state.Character.FontIndex))
                     {
                         _charset = _fonts[_state.Character.FontIndex].Charset;
+                        _charsetSelected = true;
                     }
 
                     break;
@@ -1200,7 +1214,7 @@ namespace Infragistics.Documents.RTF
                     ProcessChar('}');
                     break;
                 case 12: // ~
-                    ProcessChar('~');
+                    ProcessChar(' ');
                     break;
                 case 13: // line
                     ProcessChar('\r');
@@ -1273,7 +1287,15 @@ namespace Infragistics.Documents.RTF
                 case 27: // u
                     _unicodeCounter = _state.UnicodeCounter;
                     _format = Format.Unicode;
-                    ProcessChar(((ValueKeyword)keyword).Value);
+                    int code = ((ValueKeyword)keyword).Value;
+                    if (code < 0)
+                    {
+                        code += 65536;
+                    }
+                    bool charsetSelected = _charsetSelected;
+                    _charsetSelected = false;
+                    ProcessChar(code);
+                    _charsetSelected = charsetSelected;
                     break;
                 case 28: // uc
                     _state.UnicodeCounter = ((ValueKeyword)keyword).Value;
@@ -1290,6 +1312,7 @@ namespace Infragistics.Documents.RTF
         {
             State old = new State(_state);
             _states.Push(old);
+            _charsets.Push(_charsetSelected ? _charset : -1);
             _format = Format.Default;
             _groupCounter++;
 
