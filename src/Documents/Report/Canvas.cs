@@ -1957,13 +1957,13 @@ namespace Infragistics.Documents.Report
 					case MeasureState.CheckOffset:
 						float contentHeight;
 
-						// The check uses the height without margins, although the margins are
-						// added to height before the area is created.
+						// The check uses the height with margins, while the area itself keeps the
+						// height without margins.
 						contentHeight = height;
 
 						if ( _margins != null )
 						{
-							height += _margins.Top + _margins.Bottom;
+							contentHeight += _margins.Top + _margins.Bottom;
 						}
 
 						// A canvas that does not fit in the remaining space asks for a page break
