@@ -1012,7 +1012,12 @@ namespace Infragistics.Documents.Report.Flow
 							if( _keepSolid )
 							{
 								MeasureResult result = ComposeRows( flowChamber, graphics, _content, ref marker, MeasureMode.Normal );
-								if( result == MeasureResult.BreakBefore )
+								if( result == MeasureResult.BreakBefore && _freshBreak )
+								{
+									flowChamber.Content.Clear() ;
+									ComposeRows( flowChamber, graphics, _content, ref marker, MeasureMode.Flush );
+								}
+								else if( result == MeasureResult.BreakBefore )
 								{
 									_state = MeasureState.FreshBreak;
 									return MeasureResult.BreakBefore;
