@@ -918,7 +918,7 @@ namespace Infragistics.Documents.Report.Grid
                                     cols++;
                                 }
                             }
-                            else
+                            if (!finished)
                             {
                                 // The row's bottom is the lowest cell bottom; every cell area is
                                 // then stretched to it so borders line up.
