@@ -926,8 +926,11 @@ namespace Infragistics.Documents.Report
                                     wd = block.GetBounds(result, graphics).Fit(width) - block.MarginsResolved.Left - block.MarginsResolved.Right;
                                 }
 
+                                bool measure = true;
+
                                 if (!element.Measured)
                                 {
+                                    int before = result.Content.Count;
                                     MeasureResult codepre = element.Measure(result, graphics, MeasureMode.Normal);
 
                                     switch (codepre)
@@ -941,7 +944,7 @@ namespace Infragistics.Documents.Report
                                             break;
                                     }
 
-                                    if (!stop)
+                                    if (!stop && before < result.Content.Count)
                                     {
                                         // The row height is that of the tallest child area
                                         // including its vertical margins. Example: areas of 40
@@ -961,9 +964,12 @@ namespace Infragistics.Documents.Report
 
                                             empty = false;
                                         }
+
+                                        measure = false;
                                     }
                                 }
-                                else
+
+                                if (measure)
                                 {
                                     Area sub = new Area();
 
