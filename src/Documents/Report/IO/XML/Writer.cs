@@ -3847,8 +3847,7 @@ namespace Infragistics.Documents.Report.IO.XML {
             }
             if (cell.Row.Grid.Pattern != null) {
                 GridCellPattern pattern = null;
-                // A row type of GridRow leaves the pattern null. Only GridCell maps to the row
-                // cell pattern.
+                // Row types of GridRow and GridCell both map to the row cell pattern.
                 switch (cell.Row.Type) {
                     case ElementType.GridHeader:
                         pattern = cell.Row.Grid.Pattern.Header.Cell;
@@ -3860,6 +3859,7 @@ namespace Infragistics.Documents.Report.IO.XML {
                         pattern = cell.Row.Grid.Pattern.Divider.Cell;
                         break;
                     case ElementType.GridRow:
+                        pattern = cell.Row.Grid.Pattern.Row.Cell;
                         break;
                     case ElementType.GridCell:
                         pattern = cell.Row.Grid.Pattern.Row.Cell;
