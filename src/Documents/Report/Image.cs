@@ -175,8 +175,10 @@ namespace Infragistics.Documents.Report
 
 					RelativeWidth relativeWidth = (RelativeWidth)_width;
 
-					height = composition.Scene.Width - widthMargins;
-					height = height * ( relativeWidth.Value / 100.0f );
+					width = composition.Scene.Width - widthMargins;
+					width = width * ( relativeWidth.Value / 100.0f );
+
+					height = width;
 
 					if ( relativeWidth.Constraint != null )
 					{
@@ -191,7 +193,9 @@ namespace Infragistics.Documents.Report
 
 				case WidthType.Max:
 
-					height = composition.Scene.Width - widthMargins;
+					width = composition.Scene.Width - widthMargins;
+
+					height = width;
 					break;
 
 				case WidthType.Auto:
