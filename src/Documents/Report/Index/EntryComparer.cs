@@ -30,7 +30,7 @@ namespace Infragistics.Documents.Report.Index
 				{
 					// A differing ':' sorts first, so a path ending at a ':' separator comes
 					// before any longer sibling text at that position.
-					if ((ch1 < ch2) || (ch1 == ':'))
+					if (((ch1 < ch2) && (ch2 != ':')) || (ch1 == ':'))
 						return -1;
 
 					return 1;
