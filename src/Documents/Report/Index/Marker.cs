@@ -99,7 +99,7 @@ namespace Infragistics.Documents.Report.Index
 						{
 							// A marker is never split: if the whole height does not fit, it breaks
 							// before and retries on the next page.
-							if ( composition.ResidualHeight < height )
+							if ( !_freshBreak && composition.ResidualHeight < height )
 							{
 								_state = MeasureState.FreshBreak;
 								return MeasureResult.BreakBefore;
