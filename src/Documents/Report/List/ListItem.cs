@@ -547,11 +547,12 @@ namespace Infragistics.Documents.Report.List {
 										this._state = MeasureState.FreshBreak;
 										return MeasureResult.BreakBefore;
 									}
-									// On a fresh page the first child still does not fit, so
-									// asking for another break is the only choice left.
+									// On a fresh page the first child still does not fit, so it
+									// is flushed onto the page and layout moves forward.
 									if (((this._marker == index) && (result == MeasureResult.BreakBefore))) {
-										this._state = MeasureState.FreshBreak;
-										return MeasureResult.BreakBefore;
+										element.Measure(item, graphics, MeasureMode.Flush);
+										index = (index+1);
+										continue;
 									}
 									//Breaks the content loop...
 									broken = true;
