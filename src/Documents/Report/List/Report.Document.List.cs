@@ -397,11 +397,16 @@ namespace Infragistics.Documents.Report.List {
 												}
 												else {
 													// On a fresh page, if the very first item still
-													// refuses, report BreakBefore again instead of
-													// emitting an empty block.
+													// refuses, force it in with Flush so layout
+													// progresses.
 													if ( ( this._marker == start ) && ( result == MeasureResult.BreakBefore ) ) {
-														this._state = MeasureState.FreshBreak;
-														return MeasureResult.BreakBefore;
+														item.Measure(block, graphics, MeasureMode.Flush);
+														start++;
+														if ( start < end ) {
+															block.ActiveHeight = block.ActiveHeight + this._interval;
+															breaker = true;
+														}
+														break;
 													}
 
 													// After a fresh break keep the items already placed
