@@ -297,7 +297,7 @@ namespace Infragistics.Documents.Report
 						switch ( mode )
 						{
 							case MeasureMode.Normal:
-								_state = MeasureState.CheckOffset;
+								_state = MeasureState.Create;
 								break;
 
 							case MeasureMode.Flush:
@@ -328,9 +328,9 @@ namespace Infragistics.Documents.Report
 							}
 
 							// If the block with its margins does not fit, a break is requested.
-							// The next call resumes in FreshBreak, which in Normal mode checks
-							// again, so a block taller than an empty page returns BreakBefore
-							// every time.
+							// The next call resumes in FreshBreak, which in Normal mode places
+							// the block without checking again, so a block taller than an empty
+							// page is placed on the fresh page.
 							if ( composition.ResidualHeight < yTotal )
 							{
 								_state = MeasureState.FreshBreak;
