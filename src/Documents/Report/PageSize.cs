@@ -192,14 +192,14 @@ namespace Infragistics.Documents.Report
 					if (items.Length != 2)
 						throw new ArgumentException(String.Format("Unable to parse text '{0}' into a PageSize. Expected format is 'Width, Height'", str));
 
-					// Parts go through the Int32 converter, so "595.5" fails and fractional sizes
-					// cannot be parsed back even though they can be written.
-					System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Int32));
-					int[] values = new int[2];
+					// Parts go through the Single converter, so fractional sizes such as "595.5"
+					// are parsed back as they are written.
+					System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Single));
+					float[] values = new float[2];
 
 					for (int i = 0; i < values.Length; i++)
 					{
-						values[i] = (int)converter.ConvertFromString(items[i]);
+						values[i] = (float)converter.ConvertFromString(items[i]);
 					}
 					return new PageSize(values[0], values[1]);
 				}
