@@ -12,9 +12,9 @@ namespace Infragistics.Documents.Report.Projection
 		public const int MaxHeight = 65535;
 		
 		/// <summary>
-		/// Shared defaults: every new Area points at these same instances, so mutating Borders,
-		/// Margins, Paddings or Background on one area through its getter alters every area still
-		/// using the default.
+		/// Shared defaults: every new Area points at the same Borders and Margins instances, so
+		/// mutating Borders or Margins on one area through its getter alters every area still
+		/// using the default. Paddings and Background are created per area.
 		/// </summary>
 		protected static Borders _defaultBorders = new Borders();
 		protected static Margins _defaultMargins = new Margins();
@@ -45,8 +45,8 @@ namespace Infragistics.Documents.Report.Projection
 		{
 			_scene		  = new Scene();
 			_borders	  = _defaultBorders;
-			_paddings	  = _defaultPaddings;
-			_background   = _defaultBackground;
+			_paddings	  = new Paddings();
+			_background   = new Background();
 			_margins      = _defaultMargins;
 		}
 
@@ -54,7 +54,7 @@ namespace Infragistics.Documents.Report.Projection
 		{
 			get
 			{
-				// The constructor assigns a shared default, so this lazy creation only runs after
+				// The constructor assigns an instance, so this lazy creation only runs after
 				// the property was set to null.
 				if (_background == null )
 					_background = new Background();
