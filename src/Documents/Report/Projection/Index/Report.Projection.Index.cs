@@ -45,7 +45,7 @@ namespace Infragistics.Documents.Report.Projection.Index {
 				float pageWidth = graphics.GetStringWidth(pageFormattedNumber);
 				// Wrap when a page number would pass the scene width, indenting by five spaces'
 				// width.
-				if ( graphics.TextPosition.X + pageWidth > this.Scene.Width ) {
+				if ( graphics.TextPosition.X - x + pageWidth > this.Scene.Width ) {
 					float lineHeight = graphics.FontMetrics.Height;
 					float lineY = graphics.TextPosition.Y + lineHeight;
 					float lineX = x + graphics.GetStringWidth("     ");					
