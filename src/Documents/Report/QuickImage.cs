@@ -221,9 +221,9 @@ namespace Infragistics.Documents.Report
                   if (_margins != null)
                      offset += (_margins.Top + _margins.Bottom);
                   
-                  // No test of _freshBreak: an image taller than a whole page returns BreakBefore
-                  // every time and is never placed.
-                  if (composition.ResidualHeight < offset)
+                  // On a fresh page the image is placed even when it does not fit, so an image
+                  // taller than a whole page does not return BreakBefore every time.
+                  if (composition.ResidualHeight < offset && !_freshBreak)
                   {
                      _state = MeasureState.FreshBreak;
                      return MeasureResult.BreakBefore;
