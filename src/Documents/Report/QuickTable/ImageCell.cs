@@ -172,7 +172,7 @@ namespace Infragistics.Documents.Report.QuickTable
 						float		heightTemp = height + this.MarginsResolved.Top + this.MarginsResolved.Bottom;
 						// In Normal mode an image that does not fit the remaining height breaks
 						// before itself; Flush modes skip this check and place it anyway.
-						if (composition.Scene.Height < heightTemp)
+						if (!this._freshBreak && composition.Scene.Height < heightTemp)
 						{
 							this._state = MeasureState.FreshBreak;
 							return MeasureResult.BreakBefore;
