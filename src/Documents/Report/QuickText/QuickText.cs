@@ -269,7 +269,12 @@ namespace Infragistics.Documents.Report.QuickText
                         if (_keepSolid)
                         {
                             MeasureResult result1 = ComposeBody(result, graphics, _units, _indent, _interval, ref marker, false);
-                            if (result1 == MeasureResult.BreakBefore)
+                            if (_freshBreak && result1 == MeasureResult.BreakBefore)
+                            {
+                                result.Lines.Clear();
+                                ComposeBody(result, graphics, _units, _indent, _interval, ref marker, true);
+                            }
+                            else if (result1 == MeasureResult.BreakBefore)
                             {
                                 _state = MeasureState.FreshBreak;
                                 return MeasureResult.BreakBefore;
