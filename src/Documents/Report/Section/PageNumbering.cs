@@ -43,7 +43,7 @@ namespace Infragistics.Documents.Report.Section
 		{
 			// Page numbers default to decimal, start at 1, continue across sections and skip the
 			// first page.
-			_style = DefaultStyle;
+			_style = DefaultStyle.Clone( );
 			_format = PageNumberFormat.Decimal;
 			_alignment = new PageNumberAlignment( );
 			_first = 1;
@@ -180,7 +180,7 @@ namespace Infragistics.Documents.Report.Section
 		#region Private consts & members
 		/// <summary>
 		/// A separate Style built from the default font and brush, so that changes to this one do
-		/// not touch Text.Text.DefaultStyle. It is shared by every PageNumbering.
+		/// not touch Text.Text.DefaultStyle. Each PageNumbering takes its own copy of it.
 		/// </summary>
 		private static Style DefaultStyle
 			= new Style( Text.Text.DefaultStyle.Font, Text.Text.DefaultStyle.Brush );
