@@ -710,14 +710,18 @@ namespace Infragistics.Documents.Report.Table
 									else
 									{
 										// The first row itself does not fit even on a fresh page,
-										// so it is pushed on once more.
+										// so it is forced in with Flush and the table advances.
 										if ( _marker == offset &&
 											result == MeasureResult.BreakBefore )
 										{
-											_state = MeasureState.FreshBreak;
-											return MeasureResult.BreakBefore;
+											row.Measure( table, graphics,
+												MeasureMode.Flush );
+											offset = offset + 1;
+											if ( offset < i_row )
+												portion = true;
 										}
-										portion = true;
+										else
+											portion = true;
 									}
 								}
 								else if ( result == MeasureResult.Ok )
