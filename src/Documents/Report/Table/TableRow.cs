@@ -339,6 +339,9 @@ namespace Infragistics.Documents.Report.Table
                             _state = MeasureState.FreshBreak;
                             return MeasureResult.BreakBefore;
                         } else {
+                            composition.SaveScene();
+                            composition.Scene.Top = composition.Scene.Top + (composition.ActiveHeight + MarginsResolved.Top);
+                            composition.Scene.Height = composition.ResidualHeight - MarginsResolved.Top - MarginsResolved.Bottom;
                             _state = MeasureState.Flush;
                         }
                         break;
