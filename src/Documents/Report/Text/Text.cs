@@ -903,8 +903,16 @@ namespace Infragistics.Documents.Report.Text
               MeasureResult result = ComposeBody(cell, graphics, this._units, this._frames, this.IndentsResolved, this.TabsResolved, this._interval, marker, false);
               if (result == MeasureResult.BreakBefore)
               {
-                this._state = MeasureState.FreshBreak;
-                return MeasureResult.BreakBefore;
+                if (this._freshBreak)
+                {
+                  cell.Lines.Clear();
+                  ComposeBody(cell, graphics, this._units, this._frames, this.IndentsResolved, this.TabsResolved, this._interval, marker, true);
+                }
+                else
+                {
+                  this._state = MeasureState.FreshBreak;
+                  return MeasureResult.BreakBefore;
+                }
               }
               else if (result == MeasureResult.ContentBreak)
               {
@@ -1799,7 +1807,7 @@ namespace Infragistics.Documents.Report.Text
           {
             // A leading frame that does not fit the remaining height moves the whole body to the
             // next page.
-            if (body.ResidualHeight < frame.Height)
+            if (!flush && body.ResidualHeight < frame.Height)
               return MeasureResult.BreakBefore;
 
             // The frame itself takes the left of the first line, so the first-line indent is
