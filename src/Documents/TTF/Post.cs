@@ -25,8 +25,7 @@ namespace Infragistics.Documents.TTF
         {
             reader.ReadInt();
             _italicAngle = reader.ReadInt();
-            reader.ReadInt();
-            reader.ReadInt();
+            reader.ReadInt(); // underlinePosition and underlineThickness, two 16-bit fields
             _isFixedPitch = reader.ReadUInt();
         }
     }
