@@ -3015,7 +3015,7 @@ namespace Infragistics.Documents.XPS
 				Color color = Colors.Black;
 
 				// Brushes that are not solid fall back to black lines.
-				if ((BrushType)_brush.Type == BrushType.SolidColor)
+				if (_brush != null && (BrushType)_brush.Type == BrushType.SolidColor)
 				{
 					color = ((SolidColorBrush)_brush).Color;
 				}
@@ -3062,7 +3062,7 @@ namespace Infragistics.Documents.XPS
 				float width = _fontSize / 10;
 				Color color = Colors.Black;
 
-				if ((BrushType)_brush.Type == BrushType.SolidColor)
+				if (_brush != null && (BrushType)_brush.Type == BrushType.SolidColor)
 				{
 					color = ((SolidColorBrush)_brush).Color;
 				}
@@ -3118,6 +3118,7 @@ namespace Infragistics.Documents.XPS
 
 				if (_brush == null)
 				{
+					_textState.Reset();
 					return;
 				}
 
