@@ -403,6 +403,9 @@ namespace Infragistics.Excel.CalcEngine
                 }
             }
 
+			if (count == 0)
+				return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Div));
+
 			totalValue /= count;
 			return new ExcelCalcValue(totalValue);
 		}
