@@ -34,7 +34,7 @@ internal class UltraCalcReferenceCollection : IExcelCalcReferenceCollection
 		}
 		set
 		{
-			this.references.Insert( pos, value );
+			this.references[pos] = value;
 		}
 	}
 
