@@ -386,8 +386,8 @@ namespace Infragistics.Excel.CalcEngine
 
             /// <summary>
             /// All spaces are removed before splitting. More than two sign-separated pieces fail,
-            /// and so do empty strings. For example, "1e-5+2i" splits into three pieces and is
-            /// rejected.
+            /// and so do empty strings. For example, "1e-5+2i" splits into two pieces, because a
+            /// sign after an exponent marker does not split.
             /// </summary>
             internal static bool TryParseComplexNumber(string complexNumber, out double realNumber, out double imaginaryNumber, out string suffix)
             {
@@ -492,7 +492,8 @@ namespace Infragistics.Excel.CalcEngine
             }
 
             /// <summary>
-            /// Splits the text at each '+' or '-' after the first character and keeps the sign with
+            /// Splits the text at each '+' or '-' after the first character, except one following an
+            /// exponent marker, and keeps the sign with
             /// the piece that follows it. For example, "-3+4i" gives ["-3", "+4i"].
             /// </summary>
             private static string[] SplitComplexNumber(string complexNumber)
@@ -507,7 +508,7 @@ namespace Infragistics.Excel.CalcEngine
                 for (int i = 1; i < characters.Length; i++)
                 {
                     char currentChar = characters[i];
-                    if (currentChar == '-' || currentChar == '+')
+                    if ((currentChar == '-' || currentChar == '+') && characters[i - 1] != 'e' && characters[i - 1] != 'E')
                     {
                         items.Add(item);
                         item = String.Empty;
@@ -532,9 +533,8 @@ namespace Infragistics.Excel.CalcEngine
                 }
                 else if (realNumber != 0 && imaginaryNumber == 0)
                 {
-                    // The "G" format follows the current culture, unlike parsing, which uses the
-                    // invariant culture.
-                    ret = realNumber.ToString("G");
+                    // The "G" format uses the invariant culture, the same as parsing.
+                    ret = realNumber.ToString("G", CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -542,7 +542,7 @@ namespace Infragistics.Excel.CalcEngine
                     string realSring;
                     if (realNumber != 0)
                     {
-                        realSring = realNumber.ToString("G");
+                        realSring = realNumber.ToString("G", CultureInfo.InvariantCulture);
                     }
                     else
                     {
@@ -557,7 +557,7 @@ namespace Infragistics.Excel.CalcEngine
                         "{0}{1}",
                         sign,
                         imaginaryNumber != 1 
-                            ? imaginaryNumber.ToString("G") 
+                            ? imaginaryNumber.ToString("G", CultureInfo.InvariantCulture) 
                             : String.Empty);
                     ret = String.Format(
                         "{0}{1}{2}",
