@@ -175,28 +175,20 @@ namespace Infragistics.Excel.CalcEngine
 				default:
 					throw new ArgumentException("fromUnit");
 			}
-			// The seconds are rounded to a whole int, and the remainder becomes milliseconds for
-			// the TimeSpan. Anything below a millisecond is lost, and the int cast limits the
-			// range to about 68 years of seconds. For example, 1 yr = 31,557,600 s, which fits.
-			int seconds = (int)Math.Round(secondsConverted, 0);
-			// When Round goes up, the remainder is negative, e.g. 2.6 s gives 3 s and -400 ms.
-			// TimeSpan accepts a negative millisecond part, so the total comes out to 2.6 s.
-			int msSeconds = (int)(((secondsConverted - seconds)) * 1000.0);
-
-			TimeSpan ts = new TimeSpan(0, 0, 0, seconds, msSeconds);
-
+			// The seconds are kept as a double, so neither the range nor any fraction of a
+			// second is lost. For example, 1 yr = 31,557,600 s.
 			switch (toUnit)
 			{
 				case "yr":
-					return (ts.TotalDays / 365.25);
+					return (secondsConverted / (365.25 * 24.0 * 60.0 * 60.0));
 				case "day":
-					return (ts.TotalDays);
+					return (secondsConverted / (24.0 * 60.0 * 60.0));
 				case "hr":
-					return (ts.TotalHours);
+					return (secondsConverted / (60.0 * 60.0));
 				case "mn":
-					return (ts.TotalMinutes);
+					return (secondsConverted / 60.0);
 				case "sec":
-					return (ts.TotalSeconds);
+					return (secondsConverted);
 				default:
 					throw new ArgumentException("toUnit");
 			}
