@@ -26,10 +26,10 @@ namespace Infragistics.Excel.CalcEngine
 			int month = numberStack.Pop().ToInt32( System.Globalization.CultureInfo.InvariantCulture );
 			int year = numberStack.Pop().ToInt32( System.Globalization.CultureInfo.InvariantCulture );
 
-			// The DateTime constructor throws on an out-of-range year, month or day (for example
-			// month 13 or day 0) rather than rolling over into the next month or year; the throw
-			// is not caught here, so no spreadsheet error value is returned.
-			DateTime dtResult = new DateTime( year, month, day );
+			// Start at the first day of the year and add the months and days, so that an
+			// out-of-range month or day (for example month 13 or day 0) rolls over into the
+			// adjacent month or year as Excel does.
+			DateTime dtResult = new DateTime( year, 1, 1 ).AddMonths( month - 1 ).AddDays( day - 1 );
 			return new ExcelCalcValue( dtResult );
 		}
 
