@@ -24,8 +24,12 @@ namespace Infragistics.Excel.CalcEngine
 				return new ExcelCalcValue( new ExcelCalcErrorValue( ExcelCalcErrorCode.Value ) );
 
 			// Math.Pow may return NaN or infinity, for example for a negative base with a
-			// fractional exponent, and that value is returned as is.
-			return new ExcelCalcValue(Math.Pow(val1, val2));
+			// fractional exponent, and such a value gives #NUM!.
+			double result = Math.Pow(val1, val2);
+			if ( double.IsNaN( result ) || double.IsInfinity( result ) )
+				return new ExcelCalcValue( new ExcelCalcErrorValue( ExcelCalcErrorCode.Num ) );
+
+			return new ExcelCalcValue(result);
 		}
 
 		public override string Name
