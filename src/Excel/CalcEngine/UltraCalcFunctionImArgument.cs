@@ -15,9 +15,15 @@ namespace Infragistics.Excel.CalcEngine
                 return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
             }
 
-            // Argument() throws for 0+0i, so an input of "0" raises DivideByZeroException here
-            // rather than returning an error value.
-            return new ExcelCalcValue(complexNumber.Argument());
+            // Argument() throws for 0+0i, so an input of "0" is returned as a #DIV/0! error value.
+            try
+            {
+                return new ExcelCalcValue(complexNumber.Argument());
+            }
+            catch (System.DivideByZeroException)
+            {
+                return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Div));
+            }
         }
 
         public override string Name
