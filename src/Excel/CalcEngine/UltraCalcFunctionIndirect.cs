@@ -29,7 +29,7 @@ namespace Infragistics.Excel.CalcEngine
 
 			// R1C1 style only when the second argument is present and false; when it is absent or
 			// true, A1 style is used.
-			CellReferenceMode mode = ( formulaTextOrCellReferenceValue1 != null && !formulaTextOrCellReferenceValue1.ToBoolean() ) ? CellReferenceMode.A1 : CellReferenceMode.R1C1;
+			CellReferenceMode mode = ( formulaTextOrCellReferenceValue1 != null && !formulaTextOrCellReferenceValue1.ToBoolean() ) ? CellReferenceMode.R1C1 : CellReferenceMode.A1;
 
 
 			ExcelRefBase contextReference = UltraCalcEngine.GetResolvedReference( numberStack.FormulaOwner ) as ExcelRefBase;
