@@ -68,10 +68,10 @@ namespace Infragistics.Excel.CalcEngine
 			// Excel's MOD result differs in sign - it uses the sign of the denominator 
 			// if the result is not 0.
 			int resultSign = System.Math.Sign( retVal );
-			// Negating -1 alone gives 1, not 2. This step changes only the sign, not the
-			// magnitude.
+			// Adding the divisor to -1 gives 2. This step gives the result the sign of the
+			// divisor.
 			if (resultSign != 0 && resultSign != System.Math.Sign( val2 ))
-				retVal = retVal * -1;
+				retVal = retVal + val2;
 
 			return new ExcelCalcValue( retVal );
 		}
