@@ -152,11 +152,11 @@ namespace Infragistics.Excel
 		#region ShouldSerialize
 
 		/// <summary>
-		/// True only when both split indexes are nonzero.
+		/// True when either split index is nonzero.
 		/// </summary>
 		internal virtual bool ShouldSerialize()
 		{
-			return this.firstColumnInRightPane != 0 && this.firstRowInBottomPane != 0;
+			return this.firstColumnInRightPane != 0 || this.firstRowInBottomPane != 0;
 		}
 
 		#endregion // ShouldSerialize
@@ -303,13 +303,13 @@ namespace Infragistics.Excel
 		#region ShouldSerialize
 
 		/// <summary>
-		/// All three conditions must hold: frozen rows, frozen columns and both base split indexes
+		/// Any one condition suffices: frozen rows, frozen columns or a base split index
 		/// nonzero.
 		/// </summary>
 		internal override bool ShouldSerialize()
 		{
-			return this.frozenRows != 0 && 
-					this.frozenColumns != 0 && 
+			return this.frozenRows != 0 || 
+					this.frozenColumns != 0 || 
 					base.ShouldSerialize();
 		}
 
