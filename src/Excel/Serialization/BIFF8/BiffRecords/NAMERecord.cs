@@ -178,7 +178,7 @@ namespace Infragistics.Excel.Serialization.BIFF8.BiffRecords
 
 			manager.CurrentRecordStream.Write( name );
 
-			int numberWritten = reference.FormulaInternal.Save( manager, manager.CurrentRecordStream, false, false );
+			int numberWritten = reference.FormulaInternal == null ? 0 : reference.FormulaInternal.Save( manager, manager.CurrentRecordStream, false, false );
 
 			// Offsets 0 to 3 hold the flags, the zero byte and the name length, so 4 is the
 			// formula length field.
