@@ -55,9 +55,9 @@ namespace Infragistics.Excel.Serialization.BIFF8.BiffRecords
 			bool printRowAndColumnHeaders = ( flags & 0x00000100 ) == 0x00000100;
 			bool printGridlines = ( flags & 0x00000200 ) == 0x00000200;
 			bool useAutomaticScaling = ( flags & 0x00000400 ) == 0x00000400;
-			// The frozen flag needs both bits 0x8000 and 0x10000 set. A single bit is read as not
-			// frozen.
-			bool usesFrozenPanes = ( flags & 0x00018000 ) == 0x00018000;
+			// Bit 0x8000 alone marks frozen panes; 0x10000 only tells that they were not split first,
+			// so panes that were split and then frozen set only 0x8000.
+			bool usesFrozenPanes = ( flags & 0x00008000 ) == 0x00008000;
 			bool frozenHorizontally = ( flags & 0x00020000 ) == 0x00020000;
 			bool frozenVertically = ( flags & 0x00040000 ) == 0x00040000;
 			// Bits 22 and 23 hold the sheet visibility.
