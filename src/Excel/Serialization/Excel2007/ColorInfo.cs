@@ -147,7 +147,7 @@ namespace Infragistics.Excel.Serialization.Excel2007
 			Color resolvedColor = Color.Empty;
 			if (manager != null)
 			{
-				if (this.theme != null && this.theme <= manager.ThemeColors.Count)
+				if (this.theme != null && this.theme < manager.ThemeColors.Count)
 				{
 					resolvedColor = manager.ThemeColors[(int)this.theme];
 
