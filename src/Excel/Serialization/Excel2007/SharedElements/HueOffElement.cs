@@ -21,7 +21,7 @@ namespace Infragistics.Excel.Serialization.Excel2007.SharedElements
 		{
 			get
 			{
-				return "http://schemas.openxmlformats.org/drawingml/2006/main/hueMod";
+				return HueOffElement.QualifiedName;
 			}
 		}
 
