@@ -100,9 +100,14 @@ namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements
 			if (false == colorInfo.IsDefault)
 				workbookFontData.Color = colorInfo.ResolveColor(manager);
 
-			// The font data is applied again after the children have changed it, this time in its
-			// resolved form.
-			workbookFontData.SetFontFormatting(workbookFontData.ResolvedFontData());
+			WorkbookSerializationManager.FormattedStringHolder holder = manager.ContextStack[typeof(WorkbookSerializationManager.FormattedStringHolder)] as WorkbookSerializationManager.FormattedStringHolder;
+			if (null == holder)
+				return;
+
+			// The font data is applied to the run's font again after the children have changed it,
+			// this time in its resolved form.
+			FormattingRun run = holder.Value.FormattingRuns[holder.Value.FormattingRuns.Count - 1];
+			run.Font.SetFontFormatting(workbookFontData.ResolvedFontData());
 		} 
 		#endregion //OnAfterLoadChildElements
 
