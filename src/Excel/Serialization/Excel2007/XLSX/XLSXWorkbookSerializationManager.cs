@@ -10,7 +10,7 @@ namespace Infragistics.Excel.Serialization.Excel2007.XLSX
 		/// Xml verification is always on with this overload.
 		/// </summary>
 		public XLSXWorkbookSerializationManager(IPackage zipPackage, Workbook workbook, string loadingPath)
-			: this(zipPackage, workbook, null, true)
+			: this(zipPackage, workbook, loadingPath, true)
 		{
 		}
 
