@@ -699,6 +699,7 @@ namespace Infragistics.Excel
 
             int leftColumnIndex = 0;
             int rightcolumnIndex = 0;
+            bool leftFound = false;
 
             int previousColumnIndex = -1;
             int defaultWidth = worksheet.GetColumnWidthInTwips(-1);
@@ -711,12 +712,18 @@ namespace Infragistics.Excel
                     // remaining distance covers. Integer division drops a partial column, which
                     // stays in the remainder.
                     int scanForIndices = indicesCovered * defaultWidth;
-                    int columnsNotIncludedOnTheLeft = Math.Min(scanForIndices, left);
-                    int columnIndexesNotIncludedLeft = columnsNotIncludedOnTheLeft / defaultWidth;
-                    int widthUsed = columnIndexesNotIncludedLeft * defaultWidth;
+                    if (leftFound == false)
+                    {
+                        int columnsNotIncludedOnTheLeft = Math.Min(scanForIndices, left);
+                        int columnIndexesNotIncludedLeft = columnsNotIncludedOnTheLeft / defaultWidth;
+                        int widthUsed = columnIndexesNotIncludedLeft * defaultWidth;
 
-                    left -= widthUsed;
-                    leftColumnIndex += columnIndexesNotIncludedLeft;
+                        left -= widthUsed;
+                        leftColumnIndex += columnIndexesNotIncludedLeft;
+
+                        if (columnIndexesNotIncludedLeft < indicesCovered)
+                            leftFound = true;
+                    }
 
                     int columnsNotIncludedOnTheRight = Math.Min(scanForIndices, right);
                     int columnIndexesNotIncludedRight = columnsNotIncludedOnTheRight / defaultWidth;
@@ -727,13 +734,16 @@ namespace Infragistics.Excel
                 }
 
                 int columnWidthInTwips = worksheet.GetColumnWidthInTwips(column.Index);
-                // Both edges end inside this column, so neither index advances further.
-                if (left < columnWidthInTwips && right < columnWidthInTwips)
+                if (leftFound == false && left < columnWidthInTwips)
+                    leftFound = true;
+
+                // Both edges have been placed, so neither index advances further.
+                if (leftFound && right < columnWidthInTwips)
                     break;
 
                 // Because of <=, an edge exactly on a column boundary moves to the next column at
                 // 0 percent rather than staying at 100.
-                if (columnWidthInTwips <= left)
+                if (leftFound == false && columnWidthInTwips <= left)
                 {
                     left -= columnWidthInTwips;
                     leftColumnIndex++;
