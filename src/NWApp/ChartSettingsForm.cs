@@ -1136,7 +1136,7 @@ namespace NWApp
 						}
 						pos_0++;
 					}
-					break;
+					la_index++;
 				}
 			}
 			catch
