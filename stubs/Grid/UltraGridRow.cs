@@ -445,6 +445,16 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGridRow[] All { get { return this.items.ToArray(); } }
 
+		/// <summary>The data rows of this collection, those under its group-by rows included.</summary>
+		public UltraGridRow[] GetAllNonGroupByRows()
+		{
+			List<UltraGridRow> rows = new List<UltraGridRow>();
+			foreach (UltraGridRow r in this.items)
+				if (r.IsGroupByRow) rows.AddRange(((UltraGridGroupByRow)r).Rows.GetAllNonGroupByRows());
+				else rows.Add(r);
+			return rows.ToArray();
+		}
+
 		/// <summary>The summary values of the band's summaries over these rows (empty when the band has none).</summary>
 		public SummaryValuesCollection SummaryValues
 		{

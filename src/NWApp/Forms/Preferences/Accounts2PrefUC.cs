@@ -257,8 +257,8 @@ namespace NWApp.Forms.Preferences
 
             //Find the row in the grid for the account
             UltraGridRow row = null;
-            // Only top-level rows are searched. If no row matches, nothing is updated.
-            foreach(UltraGridRow aRow in GRID.Rows)
+            // Only data rows of the top band are searched. If no row matches, nothing is updated.
+            foreach(UltraGridRow aRow in GRID.Rows.GetAllNonGroupByRows())
             {
                 if (accountID == (int)aRow.Cells["AccountID"].Value)
                 {
