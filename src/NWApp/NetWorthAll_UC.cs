@@ -788,8 +788,12 @@ namespace NWApp {
         /// </summary>
         private void initPIECHART() {
             #region ---  init --------
-            // Each call creates a new chart and adds it to the panel, and the field then refers to
-            // the newest one. Both the constructor and LateInit call this.
+            // Each call replaces the chart in the panel with a new one. Both the constructor and
+            // LateInit call this.
+            if (this.PIECHART != null) {
+                this.backgroundPanel.ClientArea.Controls.Remove(this.PIECHART);
+                this.PIECHART.Dispose();
+            }
             this.PIECHART = new Infragistics.Win.UltraWinChart.UltraChart();
             ((System.ComponentModel.ISupportInitialize)(this.PIECHART)).BeginInit();
             // Add to page
@@ -1090,7 +1094,11 @@ namespace NWApp {
         #region --- initLINECHART - generated ----
         private void initLINECHART() {
             #region ---- init --------
-            // Like the pie, each call adds a new chart control and replaces the field.
+            // Like the pie, each call replaces the chart control.
+            if (this.LNCHART != null) {
+                this.backgroundPanel.ClientArea.Controls.Remove(this.LNCHART);
+                this.LNCHART.Dispose();
+            }
             this.LNCHART = new Infragistics.Win.UltraWinChart.UltraChart();
             ((System.ComponentModel.ISupportInitialize)(this.LNCHART)).BeginInit();
             // Add to page
