@@ -774,7 +774,7 @@ namespace NWApp
 			List<int> list = new List<int>();
 			foreach (UltraGridRow row in GRID.Rows)
 			{
-				bool flag = (bool)row.Cells["CHECKED"].Value;
+				bool flag = row.Cells["CHECKED"].Value is bool && (bool)row.Cells["CHECKED"].Value;
 				if (flag)
 				{
 					list.Add((int)row.Cells["TagID"].Value);
