@@ -471,6 +471,14 @@ namespace NWApp {
           }
         }
       } else if(editPeriodicRecord != null) {
+        DateTime editTime = new DateTime((int)yearUpDnCtl.Value, monthSelectpnCtl.SelectedIndex + 1, 1);
+        foreach (DataDef.AccountDefs2.PERIODIC_LOGSRow pl in DataDef.DataStore.AccountSettings2.PERIODIC_LOGS.Rows) {
+          if (pl.PeriodicLogID != editPeriodicRecord.PeriodicLogID && pl.LogDate.Equals(editTime)) {
+            MessageBox.Show("A record for the given period already exists. Please select another period.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            DialogResult = System.Windows.Forms.DialogResult.None;
+            return;
+          }
+        }
         // Day is always 1, matching the duplicate check used for new records.
         editPeriodicRecord.LogDate = new DateTime((int)yearUpDnCtl.Value, monthSelectpnCtl.SelectedIndex + 1, 1);
         editPeriodicRecord.Note = noteCtl.Text;
@@ -500,7 +508,8 @@ namespace NWApp {
         this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
         DataDef.DataStore.Save();
         DataDef.CurrentState.Reset();
-      } catch { 
+      } catch (Exception ex) {
+        MessageBox.Show("The changes could not be saved: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
       } finally {
         this.Cursor = System.Windows.Forms.Cursors.Default;
       }
