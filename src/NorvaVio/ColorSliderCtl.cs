@@ -918,36 +918,35 @@ namespace NorvaVio
 		}
 		private void MoveSlider()
 		{
-			// Maps a value to a marker position as value / (|max| - |min|) * gradWidth, with no
-			// Minimum offset subtracted. With the defaults 0..255 and gradWidth 244, a value of
-			// 128 gives 128/255*244, about 122 pixels. If Minimum equals Maximum in absolute size
+			// Maps a value to a marker position as (value - min) / (max - min) * gradWidth.
+			// With the defaults 0..255 and gradWidth 244, a value of
+			// 128 gives 128/255*244, about 122 pixels. If Minimum equals Maximum
 			// the divisor is zero, and the float division then yields infinity or NaN.
-			int i=Math.Abs(_maxValue) - Math.Abs(_minValue);
-			float x1 = (float)_value/i;						
+			int i=_maxValue - _minValue;
+			float x1 = (float)(_value - _minValue)/i;						
 			picSlider.Left = Convert.ToInt32((x1)*gradWidth);			
 		}
 		private void MoveSliderB()
 		{
-			int i=Math.Abs(_maxValue) - Math.Abs(_minValue);
-			float x1 = (float)_valueB/i;						
+			int i=_maxValue - _minValue;
+			float x1 = (float)(_valueB - _minValue)/i;						
 			picSliderB.Left = Convert.ToInt32((x1)*gradWidth);						
 		}
 		private void MoveSliderC()
 		{
-			int i=Math.Abs(_maxValue) - Math.Abs(_minValue);
-			float x1 = (float)_valueC/i;						
+			int i=_maxValue - _minValue;
+			float x1 = (float)(_valueC - _minValue)/i;						
 			picSliderC.Left = Convert.ToInt32((x1)*gradWidth);						
 		}
 
 		private void CalculateSliderValue()
 		{
-			// This is the inverse of MoveSlider, except that Minimum is added back here and is not
-			// subtracted there. With a nonzero Minimum, a round trip through position and value
-			// therefore shifts the value. If gradWidth is zero the ratio becomes infinity or NaN
+			// This is the inverse of MoveSlider: Minimum is added back here after being
+			// subtracted there. If gradWidth is zero the ratio becomes infinity or NaN
 			// before the Convert.ToInt32 call.
 			int x = gradWidth;			
 			float f = (float)picSlider.Left/x;							
-			int val = Convert.ToInt32(f * (Math.Abs(_maxValue) - Math.Abs(_minValue)));
+			int val = Convert.ToInt32(f * (_maxValue - _minValue));
 			_value = _minValue + val;
 			// This raises ValueChanging on every recalculation, including drag steps that were
 			// clamped at either end, so listeners can see the same value repeated.
@@ -958,7 +957,7 @@ namespace NorvaVio
 		{
 			int x = gradWidth;			
 			float f = (float)picSliderB.Left/x;							
-			int val = Convert.ToInt32(f * (Math.Abs(_maxValue) - Math.Abs(_minValue)));
+			int val = Convert.ToInt32(f * (_maxValue - _minValue));
 			_valueB = _minValue + val;
 			if ( ValueChanging != null )
 				ValueChanging(this, new System.EventArgs());
@@ -967,7 +966,7 @@ namespace NorvaVio
 		{
 			int x = gradWidth;			
 			float f = (float)picSliderC.Left/x;							
-			int val = Convert.ToInt32(f * (Math.Abs(_maxValue) - Math.Abs(_minValue)));
+			int val = Convert.ToInt32(f * (_maxValue - _minValue));
 			_valueC = _minValue + val;
 			if ( ValueChanging != null )
 				ValueChanging(this, new System.EventArgs());
