@@ -649,10 +649,9 @@ namespace NorvaVio
 				tipWin.WinOpacity = ToolTipOpacity;
 				tipWin.SetText(_value.ToString());
 				tipWin.Show();
-				// Location is set after Show. X follows the control's position within its parent,
-				// and Y follows the screen cursor, centered on the tip. This needs Parent to be
-				// non-null.
-				tipWin.Location = new System.Drawing.Point(this.Parent.Location.X + this.Location.X + ToolTipOffsetX, System.Windows.Forms.Cursor.Position.Y- ToolTipHeight/2 + ToolTipOffsetY);
+				// Location is set after Show. X follows the control's screen position, and Y
+				// follows the screen cursor, centered on the tip.
+				tipWin.Location = new System.Drawing.Point(this.PointToScreen(System.Drawing.Point.Empty).X + ToolTipOffsetX, System.Windows.Forms.Cursor.Position.Y- ToolTipHeight/2 + ToolTipOffsetY);
 			}
 			// e is relative to picSlider, which moves with the drag. Keeping the grab point fixed
 			// makes each MouseMove delta the step since the thumb last moved.
@@ -676,7 +675,7 @@ namespace NorvaVio
 			
 			MoveSlider(delta);
 			if (TooltipVisible && tipWin != null) {
-				tipWin.Location = new System.Drawing.Point(this.Parent.Location.X + this.Location.X + ToolTipOffsetX, System.Windows.Forms.Cursor.Position.Y- ToolTipHeight/2 + ToolTipOffsetY);
+				tipWin.Location = new System.Drawing.Point(this.PointToScreen(System.Drawing.Point.Empty).X + ToolTipOffsetX, System.Windows.Forms.Cursor.Position.Y- ToolTipHeight/2 + ToolTipOffsetY);
 				tipWin.SetText(_value.ToString());
 			}
 		}
@@ -717,11 +716,11 @@ namespace NorvaVio
 		/// </summary>
 		private void MoveSlider(){
 			
-			float sliderValue = _value;
-			int totalRange = Math.Abs(_maxValue) + Math.Abs(_minValue);
+			float sliderValue = _value - _minValue;
+			int totalRange = Math.Max(1, _maxValue - _minValue);
 			float sv = (sliderValue/ totalRange);
 			// The subtraction places larger values nearer the top.
-			picSlider.Top = this.Height - this.Top - Convert.ToInt32(sv*(this.Height - picSlider.Height));
+			picSlider.Top = (this.Height - picSlider.Height) - Convert.ToInt32(sv*(this.Height - picSlider.Height));
 		}
 		
 		private void CalculateSliderValue()
@@ -731,12 +730,8 @@ namespace NorvaVio
 			// Top 0 gives Maximum. Example: Top 52 of 208, range 0..100, gives newVal 25 and a
 			// value of 75.
 			float posCrrnt = (float)picSlider.Top / ch;
-			int newVal = Convert.ToInt32(posCrrnt * (Math.Abs(_maxValue) + Math.Abs(_minValue)));
-			if(_maxValue < 0){
-				_value = _maxValue + newVal;
-			}else{
-				_value = _maxValue - newVal;
-			}
+			int newVal = Convert.ToInt32(posCrrnt * (_maxValue - _minValue));
+			_value = _maxValue - newVal;
 			if ((_valueChangingHandler != null)) {
 				_valueChangingHandler(this, new EventArgs());
 			}

@@ -64,15 +64,15 @@ namespace Tests.NorvaVio
 				slider.ValueChanging += (s, e) => changing++;
 				slider.ValueChanged += (s, e) => changed++;
 				PictureBox thumb = Field<PictureBox>(slider, "picSlider");
-				Assert.Equal(120, thumb.Top);
+				Assert.Equal(104, thumb.Top);
 
 				Mouse(thumb, "Down", 5, 5);
 				Mouse(thumb, "Move", 5, 5 - 52);
 				Mouse(thumb, "Up", 5, 5 - 52);
 
-				// Top 68 of a 208 px travel is 33 below Maximum 100.
-				Assert.Equal(68, thumb.Top);
-				Assert.Equal(67, slider.Value);
+				// Top 52 of a 208 px travel is 25 below Maximum 100.
+				Assert.Equal(52, thumb.Top);
+				Assert.Equal(75, slider.Value);
 				Assert.Equal(1, changing);
 				Assert.Equal(1, changed);
 			}
