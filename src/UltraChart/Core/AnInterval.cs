@@ -65,14 +65,13 @@ namespace Infragistics.UltraChart.Core
 			DateTimeInterval ret = new DateTimeInterval();
 
 			TimeSpan timeSpan = max.Subtract(min);
-			// An empty span falls back to one-day ticks from midnight to 1 AM on the same day. The
-			// 1 AM end is one hour later, not one day.
+			// An empty span falls back to one-day ticks from midnight to the next midnight.
 			if (timeSpan.Ticks == 0)
 			{
 				ret.IntervalType = AxisIntervalType.Days;
 				ret.TickInterval = 1;
 				ret.Minimum = new DateTime(min.Year, min.Month, min.Day);
-				ret.Maximum = new DateTime(max.Year, max.Month, max.Day).AddHours(1);
+				ret.Maximum = new DateTime(max.Year, max.Month, max.Day).AddDays(1);
 				return ret;
 			}
 
@@ -243,8 +242,12 @@ namespace Infragistics.UltraChart.Core
 			}
 			else if (value <= 10000)
 			{
-				// Values above 10000 keep a tick interval of 0.
 				ret.TickInterval = 10000;
+			}
+			else
+			{
+				// Values above 10000 use the step itself as the tick interval.
+				ret.TickInterval = value;
 			}
 			
 			//Here we "clean up" the dates using the resulting interval
