@@ -1411,7 +1411,7 @@ namespace Infragistics.UltraChart.Core
 			if (Is3D)
 			{				
 				threeDGridLayer.Path = "Border.Title.Grid3D";
-				threeDGridLayer.Path = threeDGridLayer.Path + ".Chart";
+				chartLayer.Path = threeDGridLayer.Path + ".Chart";
 				adornLayer.Path = threeDGridLayer.Path + ".Chart.Adorn";
 			}
 			else
