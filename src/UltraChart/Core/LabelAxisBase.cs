@@ -191,7 +191,8 @@ namespace Infragistics.UltraChart.Core
 			// The scroll is the window's offset as a fraction of the free travel. For example, an
 			// axis of 0 to 100 with a window of 20 to 40 gives a scale of 0.2 and a scroll of
 			// 20/80 = 0.25. When the window covers the whole axis the divisor is zero.
-			m_Scroll = (m_WindowMinimum - _Minimum) / ( (1 - m_Scale)*(double)TotalRange);
+			double travel = (1 - m_Scale)*(double)TotalRange;
+			m_Scroll = travel == 0 ? 0 : (m_WindowMinimum - _Minimum) / travel;
 		}
 				
 		/// <summary>
