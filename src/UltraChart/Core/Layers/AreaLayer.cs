@@ -683,7 +683,7 @@ namespace Infragistics.UltraChart.Core.Layers
             // opacity 150 and 4 rows: (150 - 10) / 4 = 35, min(10, 115) = 10, so the fill becomes
             // 140.
             byte eroder = (byte)Math.Min(nMinimalOpacity, pe.FillOpacity - (pe.FillOpacity - nMinimalOpacity) / rows);
-            pe.FillOpacity = (byte)(pe.FillOpacity - eroder);
+            pe.FillOpacity = (byte)Math.Max(0, pe.FillOpacity - eroder);
 
             if (pe.FillOpacity < nMinimalOpacity)
                 pe.FillOpacity = nMinimalOpacity;
@@ -963,7 +963,7 @@ namespace Infragistics.UltraChart.Core.Layers
 								if (cnt2 > 0)
 								{
 									//put the earlier point in the back
-									endCounter = pointsForLineUnderConstruction.IndexOf(pointBetweenEmpty[0]) - 1;
+									endCounter = Array.IndexOf(points, pointBetweenEmpty[0]) - 1;
 									pointBetweenEmpty.Insert(0, points[endCounter]);
 								}
 								if (cnt < points.Length)
@@ -1038,7 +1038,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			PrimitiveCollection temp = new PrimitiveCollection();
 			temp.AddRange(points);
 
-			DataPoint start = temp[0] as DataPoint, end = temp[temp.Count-1] as DataPoint;
+			DataPoint start = temp.Count > 0 ? temp[0] as DataPoint : null, end = temp.Count > 0 ? temp[temp.Count-1] as DataPoint : null;
 			if (start != null && end != null)
 			{
 				// The base-line point under the last point is added before the one under the
@@ -1294,7 +1294,7 @@ namespace Infragistics.UltraChart.Core.Layers
                         {
                             // This is a running percentage of the column sum. For a column of 2, 3
                             // and 5 (sum 10), the series reach 20, 50 and 100.
-                            checkStackedValues[col] += 100 * (avalue / maximumData[col]);
+                            checkStackedValues[col] += maximumData[col] != 0 ? 100 * (avalue / maximumData[col]) : 0;
                             newValue = checkStackedValues[col];
                         }
                         else
