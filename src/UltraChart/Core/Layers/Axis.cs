@@ -1893,6 +1893,9 @@ namespace Infragistics.UltraChart.Core.Layers
                 (endColor.G - startColor.G) * (endColor.G - startColor.G) +
                 (endColor.B - startColor.B) * (endColor.B - startColor.B)));
 
+            if (spreadness == 0)
+                return startColor;
+
             double divider = (val - DataMin) / (DataMax - DataMin);
             int input = (int)(spreadness * divider);
 
