@@ -370,7 +370,7 @@ namespace Infragistics.UltraChart.Core.Layers
         private float _spanEnd1;
         private int _widthOrHeight = 80;
         private LabelStyle _MajorLabelStyle;
-        private LabelStyle _labelStyle; // label style of ax_labels
+        private LabelStyle _labelStyle = new LabelStyle(); // label style of ax_labels
         private string _labelFormat; // label style of ax_labels
         private object[] _strLabels;
         private LineStyle _lineStyle = new LineStyle(DefaultConstants.D_AxisLineStyle); // class variable for label style
