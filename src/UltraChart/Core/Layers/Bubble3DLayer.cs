@@ -214,6 +214,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				minY = minY - maxW;
 				maxZ = maxZ + maxW;
 				minZ = minZ - maxW;
+				return;
 			}
 			else
 			{
