@@ -569,9 +569,9 @@ namespace Infragistics.UltraChart.Core.Layers
 				return;
 			
 			// Pad the z range by 5% of each end, for example 10..200 becomes 9.5..210. For
-			// negative values this narrows the range instead of widening it.
-			dataMax = dataMax + (dataMax * (5.0/100) );
-			dataMin = dataMin - (dataMin * (5.0/100) );
+			// negative values the range is widened outward in the same way.
+			dataMax = dataMax + (Math.Abs(dataMax) * (5.0/100) );
+			dataMin = dataMin - (Math.Abs(dataMin) * (5.0/100) );
 
 			zAxis.Maximum = dataMax;
 			zAxis.Minimum = dataMin;
@@ -615,9 +615,9 @@ namespace Infragistics.UltraChart.Core.Layers
 			int cueColumn = -1;
 			if ( null == seriesData )
 			{				
-				cueColumn = this.GetRealColorCueColumn( );
 				if ( bubbleappearance.ColorCueColumn > -1 )
 				{
+					cueColumn = this.GetRealColorCueColumn( );
 					colorValueMaxForInterp = data.GetDataMaxColumn( cueColumn );
 					colorValueMinForInterp = data.GetDataMinColumn( cueColumn );
 					colorInterpBegin = ((ColorAppearance)this.ChartComponent.GetChartAppearance(ChartAppearanceTypes.Color)).ColorBegin;
