@@ -158,10 +158,9 @@ namespace Infragistics.UltraChart.Core.Layers
 			
 			for (int j = 0; j < count; j++)
 			{
-				// A candle is built when either neighbouring index is visible, not the candle
-				// itself, so a candle at the edge of the visible window is still drawn where it is
-				// partly in view.
-				if (xAxis.ItemVisible(j - 1) || xAxis.ItemVisible(j + 1))
+				// A candle is built when either end of its own slot is visible, so a candle at the
+				// edge of the visible window is still drawn where it is partly in view.
+				if (xAxis.ItemVisible(j) || xAxis.ItemVisible(j + 1))
 				{
 					CandleDataPoint dataPoint = null;
 					if (candleSeries != null)
