@@ -308,11 +308,11 @@ namespace Infragistics.UltraChart.Core.Layers
                 maximum = Math.Max(current, maximum);
             }
 
-            // Stacked totals always include zero. If any row total is negative, the top is pinned
-            // to 0; otherwise the bottom is. Example: totals {3, 7} give 0..7.
+            // Stacked totals always include zero. If any row total is negative, the top is raised
+            // to at least 0; otherwise the bottom is pinned to 0. Example: totals {3, 7} give 0..7.
             if (minimum < 0)
             {
-                maximum = 0;
+                maximum = Math.Max(maximum, 0);
             }
             else
             {
