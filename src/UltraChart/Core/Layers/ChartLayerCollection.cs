@@ -306,7 +306,8 @@ namespace Infragistics.UltraChart.Core.Layers
 
 		public void AddRange(ChartLayerAppearance[] layers)
 		{
-			List.AddRange(layers);
+			foreach (ChartLayerAppearance layer in layers)
+				Add(layer);
 		}
 
 		#endregion //AddRange
