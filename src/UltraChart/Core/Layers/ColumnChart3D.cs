@@ -14,7 +14,8 @@ namespace Infragistics.UltraChart.Core.Layers
 {
     internal class ColumnChart3D : ChartType3D
     {
-        static List<int> startedRows = new List<int>();
+        [ThreadStatic]
+        static List<int> startedRows;
         internal Scene3D scene;
         internal ArrayList columnList = new ArrayList();
         double columnSizeX = 0.5;
@@ -640,6 +641,8 @@ namespace Infragistics.UltraChart.Core.Layers
         /// </summary>
         internal static void GetColumnValues(ColumnInfo info, out double startValue, out double endValue, bool percent, bool stacked, ArrayList columnList, double min, double max)
         {
+            if (ColumnChart3D.startedRows == null)
+                ColumnChart3D.startedRows = new List<int>();
             if (percent)
             {
                 if (info.Value >= 0)
@@ -710,8 +713,8 @@ namespace Infragistics.UltraChart.Core.Layers
                 {
                     if (stacked)
                     {
-                        // startedRows is static, so it is shared by every ColumnChart3D and every
-                        // thread. Only the first positive or negative column of a row starts from
+                        // startedRows is thread-static, so it is shared by every ColumnChart3D on
+                        // the same thread. Only the first positive or negative column of a row starts from
                         // the axis minimum. Later columns in the row start from 0.
                         // StartGetColumnValues must clear the list before each pass, or every row
                         // would count as already started.
@@ -822,6 +825,8 @@ namespace Infragistics.UltraChart.Core.Layers
         /// </summary>
         internal static void StartGetColumnValues()
         {
+            if (ColumnChart3D.startedRows == null)
+                ColumnChart3D.startedRows = new List<int>();
             ColumnChart3D.startedRows.Clear();
         }
      }
