@@ -727,8 +727,10 @@ namespace Infragistics.UltraChart.Core.Layers
 											break;
 										case NullHandling.DontPlot :
 											// The continue skips the rest of the column body,
-											// including value labels. The column spacing at the
-											// bottom of the loop is still applied.
+											// including value labels. The column spacing is
+											// still applied before it.
+											if ( columns != colcount - 1 )
+												additionalSpan += columnSpacing;
 											continue;
 										case NullHandling.InterpolateSimple :
 										case NullHandling.InterpolateCustom :
@@ -740,6 +742,8 @@ namespace Infragistics.UltraChart.Core.Layers
 							else
 							{
 								// A series point that is not a NumericDataPoint is skipped.
+								if ( columns != colcount - 1 )
+									additionalSpan += columnSpacing;
 								continue;
 							}
 						}
@@ -758,6 +762,8 @@ namespace Infragistics.UltraChart.Core.Layers
 										this.EmptyValues = true;
 										break;
 									case NullHandling.DontPlot :
+										if ( columns != colcount - 1 )
+											additionalSpan += columnSpacing;
 										continue;
 									case NullHandling.InterpolateSimple :
 									case NullHandling.InterpolateCustom :
