@@ -160,8 +160,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			else
 			{
 				// ....for non polar charts
-				Line line1 = new Line( new Point( innerBounds.X, this.hairy ), new Point( innerBounds.Width, this.hairy ) );
-				Line line2 = new Line( new Point( this.hairx, innerBounds.Y ), new Point( this.hairx, innerBounds.Height ) );
+				Line line1 = new Line( new Point( innerBounds.X, this.hairy ), new Point( innerBounds.Right, this.hairy ) );
+				Line line2 = new Line( new Point( this.hairx, innerBounds.Y ), new Point( this.hairx, innerBounds.Bottom ) );
 
 				// Both lines share the layer's Path.
 				line1.Path = line2.Path = this.Path;
