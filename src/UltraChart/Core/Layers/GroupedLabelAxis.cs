@@ -276,7 +276,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					}
 					else if (!this.IsVertical && this.IsSecondaryAxis)
 					{
-						groupRect = new Rectangle( endSpan, categoryNameX, groupHeight, categoryNameX - axisNameX);
+						groupRect = new Rectangle( endSpan, seriesNameX, groupHeight, categoryNameX - seriesNameX);
 					}
 					else  // !this.IsVertical && !this.IsSecondaryAxis
 					{
@@ -396,10 +396,9 @@ namespace Infragistics.UltraChart.Core.Layers
 			{
                 y = this.axisLineStart.Y;
                 h = Math.Abs(span_2 - span_1);
-                w = (int)Map(mapEnd + 0.5);
-                // Width is computed before x and then used for the x offset, so x depends on the
-                // mapped end.
-                x = (int)Map(mapStart - 0.5) - w;
+                x = (int)Map(mapStart - 0.5);
+                // Width runs from the mapped start to the mapped end.
+                w = (int)Map(mapEnd + 0.5) - x;
 			}
 
             Rectangle rect = new Rectangle(x, y, w, h);
