@@ -259,8 +259,9 @@ public class Heatmap3DLayer : ChartLayer3D
 
         int diff = (int)Math.Floor(Math.Sqrt((rDiff * rDiff) + (gDiff * gDiff) + (bDiff * bDiff)));
 
-        // Equal data minimum and maximum make this a division by zero.
-        double val1 = (val - data.GetDataMin()) / (data.GetDataMax() - data.GetDataMin());
+        // Equal data minimum and maximum give a zero range; the start colour is used then.
+        double dataRange = data.GetDataMax() - data.GetDataMin();
+        double val1 = dataRange == 0 ? 0 : (val - data.GetDataMin()) / dataRange;
         int adjust1 = (int)(diff * val1);
 
         // For example black to white gives a distance of 441; a value at the midpoint moves 220
