@@ -187,12 +187,11 @@ namespace Infragistics.UltraChart.Core.Layers
 			width_ruler.MapMinimum = min;
 			width_ruler.MapMaximum = max / 2.0;
 			 
-			// This is a constant radius step per point. It counts every series point, including
-			// empty ones and those folded into others. For example, max 300, min 0 and 5 points
-			// give a step of 30.
-			double r2 = (max / 2.0 - min / 2.0) / gfpr.Series.Points.Count;
-			// This is integer division, so the slice height is truncated: 400 / 3 gives 133.
-			double h = labelBounds.Height / gfpr.Series.Points.Count;
+			// This is a constant radius step per point. It counts only the drawn slices. For
+			// example, max 300, min 0 and 5 slices give a step of 30.
+			double r2 = (max / 2.0 - min / 2.0) / gfpr.Points.Count;
+			// The slice height is kept fractional: 400 / 3 gives 133.33.
+			double h = (double)labelBounds.Height / gfpr.Points.Count;
 
 			double last_radius;
 			// The starting radius depends on sort order and axis mode. Ascending width-driven
