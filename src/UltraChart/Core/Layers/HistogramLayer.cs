@@ -275,6 +275,7 @@ namespace Infragistics.UltraChart.Core.Layers
             if (appearance != null &&
                 appearance.LineAppearance != null &&
                 appearance.LineAppearance.Visible &&
+                this.LineData != null &&
                 this.Data.Count > 0) 
             {
                 // Adjust the line axis to draw within the existing area.  This is somewhat contrary to Excel's
@@ -578,6 +579,8 @@ namespace Infragistics.UltraChart.Core.Layers
                     if (this.Bins.Count > 0) {
                         for (int i = 0; i < this.Data.Count; i++) {
                             double y = Convert.ToDouble(this.Data[i]);
+                            if (y < min)
+                                continue;
                             // Maps a value to its bin by flooring its offset from min in BinSize
                             // steps, clamped to the last bin. Example: min 0, BinSize 2, y 5 gives
                             // index 2 (key 4); y equal to max lands in the last bin rather than
