@@ -88,13 +88,13 @@ namespace Infragistics.UltraChart.Core.Layers
 				compositeLegend.FormatString = legendApp.FormatString;
 			}
 
+			// Filled before the clip-restoring context is added, so the legend elements are
+			// clipped to the legend frame.
+			compositeLegend.FillSceneGraph(scene, ChartComponent, this.ChartCore);
+
 			context = new GraphicsContext();
 			context.SetClipBounds(oldClipBounds);
 			scene.Add(context);
-
-			// Filled after the clip-restoring context has been added, so the legend elements come
-			// after both context changes in the scene.
-			compositeLegend.FillSceneGraph(scene, ChartComponent, this.ChartCore);
 		}
 
 		public override ChartAppearance GetAppearance()
@@ -209,9 +209,9 @@ namespace Infragistics.UltraChart.Core.Layers
 			Color maxColor; 
 
 			if (isHeatMap) {
-				// For a heat map the low end is the colour at cell (0,0) for value 0, not for min.
+				// For a heat map the low end is the colour at cell (0,0) for min.
 				// The high end is the last cell at max.
-				minColor = ChartColorModel.getFillColor(0, 0, 0);
+				minColor = ChartColorModel.getFillColor(0, 0, min);
 				maxColor = ChartColorModel.getFillColor(this.data.GetRowCount()-1, this.data.GetColumnCount() - 1, max);
 			} else {
 				// Outside a heat map the colours are swapped, so maxColor comes from the first
