@@ -543,7 +543,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					return false;
 			}
 
-			for ( int n = 0; n < points2.Length - 1; n++ )
+			for ( int n = 0; n < points2.Length; n++ )
 			{
 				if ( secondIndex == n )
 					continue;
