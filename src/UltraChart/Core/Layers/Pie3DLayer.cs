@@ -275,8 +275,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				// Prepare multi-series - indicate that we are creating multi series chart
 				switch(pieType)
 				{
-					case PieType.Pie:
-					case PieType.Doughnut:
+					case PieType.ConcentricPie:
+					case PieType.ConcentricDoughnut:
 						columnIndex = ts;
 						break;
 				}
@@ -319,8 +319,8 @@ namespace Infragistics.UltraChart.Core.Layers
 					{
 						sv = Math.Abs(seriesForBreakedSlices.Points[rs].Value);
 
-						// This adds series points to PointsInOthers here, and the slice loop below
-						// adds the same points again.
+						// This adds series points to PointsInOthers here; the slice loop below adds
+						// only the points built from the chart data.
 						if (sv <= othersTotal)
 						{
 							ipoints.PointsInOthers.Add(seriesForBreakedSlices.Points[rs]);
@@ -384,7 +384,8 @@ namespace Infragistics.UltraChart.Core.Layers
 					{
 						if (slicevalue <= othersTotal)
 						{
-							ipoints.PointsInOthers.Add(point);
+							if (!seriesUsed)
+								ipoints.PointsInOthers.Add(point);
 						}
 						else
 						{
