@@ -90,11 +90,11 @@ namespace Infragistics.UltraChart.Core.Layers
 					if (tmp.Ring	==	ring)
 						total			=	total + tmp.Value;
 				}
-				// A ring with no slices, or whose values sum to zero, makes total zero and
-				// unitAngle infinite, so its slices get non-finite angles and percentages.
+				// A ring with no slices, or whose values sum to zero, makes total zero, so its
+				// slices get zero angles and percentages.
 				// Example: values 1, 3 give total 4, unitAngle 90, sweeps 90 and 270, percents 25
 				// and 75.
-				double unitAngle	=	360d / total;
+				double unitAngle	=	(total != 0) ? 360d / total : 0;
 				float startAngle	=	0;
 				float sweepAngle	=	0;
 				for (int i = 0; i < pieSlices.Count; i++)
@@ -107,7 +107,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						//set startAnge and sweepAngle
 						tmp.StartAngle	=	startAngle;
 						tmp.SweepAngle	=	sweepAngle;
-						tmp.Percent		=	(tmp.Value/total) * 100d ;
+						tmp.Percent		=	(total != 0) ? (tmp.Value/total) * 100d : 0;
 						//move to next angle					
 						startAngle		=	startAngle + sweepAngle;
 				
@@ -212,9 +212,9 @@ namespace Infragistics.UltraChart.Core.Layers
 							case PieType.ConcentricDoughnut:
 								//make labels a little bit different
 								float size1			=	System.Math.Min(boundingRect.Width , boundingRect.Height);
-								// The label radius grows with the ring index while the drawn
-								// radius shrinks, so ring 0 labels sit at the smallest radius.
-								float rad				=	size1 / ringCount * (ring + 1);
+								// The label radius follows the drawn radius, so ring 0 labels
+								// sit at the largest radius.
+								float rad				=	size1 / ringCount * (ringCount - ring);
 								float topRadius			=	rad;
 								//using 95% size as base with little bit smaller
 								float	bottomRadius	=	size1 * 0.95f;
