@@ -122,9 +122,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			NumericSeries newSeries = null;
 			IProvideDataPoints pointProvider = null;
 
-			// With a SeriesCollection, rows come from the series points and the total uses signed
-			// values. With other data, the total uses absolute values, so a mix of positive and
-			// negative values can give different totals in the two paths.
+			// With a SeriesCollection, rows come from the series points; with other data, rows come
+			// from the data. Both paths total absolute values.
 			if (series != null && series.Count > 0)
 			{
 				if ( pieApp.Concentric )
@@ -145,7 +144,7 @@ namespace Infragistics.UltraChart.Core.Layers
 						if ( null != dataPoint )
 						{
 							rowCount ++;
-							cumulative += dataPoint.Value;
+							cumulative += Math.Abs(dataPoint.Value);
 						}
 					}
 
@@ -534,6 +533,8 @@ namespace Infragistics.UltraChart.Core.Layers
 				theta += theta1;
 			}
 
+			sliceCount += wedges.Count;
+
 			// We don't want to raise primitive click events for the cloned wedges since
 			// they are treated as part of the original wedge and only support hit-testing.
 			//
@@ -699,8 +700,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			}
 			else
 			{
-				// In the single-ring case, the innerRadius field is passed directly as pixels.
-				RenderRing(col, bounds, innerRadius, bounds, pieApp, center, breakAwayFlag, filter, minVisible, maxVisible, useMinMax, scene );
+				// In the single-ring case, the innerRadius field is a percentage of the radius.
+				RenderRing(col, bounds, (int)(bounds * ( innerRadius / 100.0 )), bounds, pieApp, center, breakAwayFlag, filter, minVisible, maxVisible, useMinMax, scene );
 			}
 
 			DrawLabels();
