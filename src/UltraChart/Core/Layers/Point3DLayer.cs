@@ -165,9 +165,9 @@ namespace Infragistics.UltraChart.Core.Layers {
 
 					Color clrFill;
 					Color clrOutline;
-					// With a single series, colours are indexed by point; with several, by series
+					// With table data, colours are indexed by row; with series data, by series
 					// first and then by point.
-					if (numSeries == 1)
+					if (numSeries == 1 && series == null)
 						GetColors( out clrFill, out clrOutline, ChartColorModel, i, 0, valueY, colApp, objVal, data );
 					else
 						GetColors( out clrFill, out clrOutline, ChartColorModel, k, i, valueY, colApp, objVal, data );
