@@ -440,7 +440,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					{
 						if (appMag.MajorGridLines.Visible)
 						{
-							value = (int)Mag.Map(t) - axisUptopRight.Y;
+							value = this._CenterResolved.Y - (int)Mag.Map(t);
 							// Circles of 5 pixels or less are skipped to avoid clutter at the
 							// center.
 							if (value > 5)
@@ -467,7 +467,7 @@ namespace Infragistics.UltraChart.Core.Layers
 
                         if (appMag.MinorGridLines.Visible && (t + half < (double)Mag.WindowMaximum))
 						{
-							value = (int)Mag.Map(t + half) - axisUptopRight.Y;
+							value = this._CenterResolved.Y - (int)Mag.Map(t + half);
 							if (value > 5)
 							{
 								Ellipse minor = new Ellipse(this._CenterResolved, value, magMinorLine);
