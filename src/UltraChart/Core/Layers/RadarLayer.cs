@@ -340,10 +340,11 @@ namespace Infragistics.UltraChart.Core.Layers
 				Point result = Geometry.AngularToCartesian(center, radius*resultInflation, Geometry.DegreeToRadian(angle));
 				results[j] = result;
 
-				if (axisAppX.RangeType == AxisRangeType.Custom)
+				AxisAppearance ayApp = (AxisAppearance)ChartComponent.GetChartAppearance(ChartAppearanceTypes.AxisY);
+				if (ayApp.RangeType == AxisRangeType.Custom)
 				{
-					axMain.Minimum = axisAppX.RangeMin;
-					axMain.Maximum = axisAppX.RangeMax;
+					axMain.Minimum = ayApp.RangeMin;
+					axMain.Maximum = ayApp.RangeMax;
 				}
 				else
 				{
@@ -559,7 +560,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				angle = -90;
 				// One slot per category plus one extra, which repeats the first point and closes
 				// the outline.
-				DataPoint[] dataPoints = new DataPoint[columnCount+1];
+				DataPoint[] dataPoints = new DataPoint[this.data.GetColumnCount()+1];
 				NumericDataPoint first = null;
 				if (points != null)
 				{
@@ -735,10 +736,9 @@ namespace Infragistics.UltraChart.Core.Layers
 						{
 							val = 0;
 							double.TryParse(dataPoints[q1].Value.ToString(), System.Globalization.NumberStyles.Any, null, out val);
-							// In this rebuild the translation is added, while the first pass
-							// subtracts it, so rebuilt positions match the first pass only when
-							// translation is zero.
-							dataPoints[q1].point = Geometry.AngularToCartesian(center, translation + ratio * val, Geometry.DegreeToRadian(angle));
+							// In this rebuild the translation is subtracted, as in the first pass,
+							// so rebuilt positions match the first pass.
+							dataPoints[q1].point = Geometry.AngularToCartesian(center, ratio * val - translation, Geometry.DegreeToRadian(angle));
 						}
 						angle += inc;
 					}
