@@ -359,7 +359,7 @@ namespace Infragistics.UltraChart.Core.Layers
 							else if (strGroupByValue.Length == 0)
 								strGroupByValue = "_empty";
 
-							label = strGroupByValue;
+							label = strGroupByValue.Trim();
 						}
 
 						// With grouping on, rows whose group value differs from the current series
