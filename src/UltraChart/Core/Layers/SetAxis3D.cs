@@ -157,7 +157,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			// Scroll is the window's offset as a fraction of the room left to slide. With data
 			// 0..100 and window 40..60, scale is 0.2 and scroll is 40/80 = 0.5. A full-range
 			// window gives scale 1, so the divisor is zero.
-			m_Scroll=(double)(m_WindowMinimum-dataMin)/((1.0-m_Scale)*(double)TotalRange);
+			m_Scroll=((1.0-m_Scale)*(double)TotalRange)==0 ? 0.0 : (double)(m_WindowMinimum-dataMin)/((1.0-m_Scale)*(double)TotalRange);
 		}
 		protected override void CorrectWindowMinMax()
 		{
@@ -215,8 +215,8 @@ namespace Infragistics.UltraChart.Core.Layers
 		}
 		double logmapInverse(double d_i)
 		{
-			double m_d_i = d_i == 0 ? 1.0 : Math.Log(Math.Abs(d_i),LogBase);
-			return MapMinimum+MapRange*((m_d_i-Exponent_min)/(Exponent_Range));
+			double m_d_i = Exponent_min+Exponent_Range*(d_i-MapMinimum)/MapRange;
+			return Math.Pow(LogBase,m_d_i);
 		}
   
 		/// <summary>
