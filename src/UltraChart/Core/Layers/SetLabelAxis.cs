@@ -50,25 +50,25 @@ namespace Infragistics.UltraChart.Core.Layers
 						tallestItemLabel = Math.Max(tallestItemLabel, (int)sizef.Height);
 					}
 				}
-				// ROTATE THE LABEL WIDTHS AND HEIGHTS IF NECESSARY
-				switch (this.MajorLabelStyle.Orientation)
-				{
-					case TextOrientation.VerticalLeftFacing:
-					case TextOrientation.VerticalRightFacing:
-						int tmp = widestItemLabel;
-						widestItemLabel = tallestItemLabel;
-						tallestItemLabel = tmp;
-						break;
-				}
-				switch (this.GroupLabelStyle.Orientation)
-				{
-					case TextOrientation.VerticalLeftFacing:
-					case TextOrientation.VerticalRightFacing:
-						int tmp = widestSeriesLabel;
-						widestSeriesLabel = tallestSeriesLabel;
-						tallestSeriesLabel = tmp;
-						break;
-				}
+			}
+			// ROTATE THE LABEL WIDTHS AND HEIGHTS IF NECESSARY
+			switch (this.MajorLabelStyle.Orientation)
+			{
+				case TextOrientation.VerticalLeftFacing:
+				case TextOrientation.VerticalRightFacing:
+					int tmp = widestItemLabel;
+					widestItemLabel = tallestItemLabel;
+					tallestItemLabel = tmp;
+					break;
+			}
+			switch (this.GroupLabelStyle.Orientation)
+			{
+				case TextOrientation.VerticalLeftFacing:
+				case TextOrientation.VerticalRightFacing:
+					int tmp = widestSeriesLabel;
+					widestSeriesLabel = tallestSeriesLabel;
+					tallestSeriesLabel = tmp;
+					break;
 			}
 		}
 
@@ -557,9 +557,9 @@ namespace Infragistics.UltraChart.Core.Layers
 						}
 						if ((drawingStyle & AxisStyle.HorizontalAxis) > 0)
 						{
-							// On horizontal axes the gridline position uses skip, which stays 0,
-							// rather than t.
-							int y = (int)Math.Round(Map(skip));
+							// On horizontal axes the gridline position uses t, as on vertical
+							// axes.
+							int y = (int)Math.Round(Map((double)t));
 							loc = y;
 							majorGridLine = new Line(new Point(span_1, y), new Point(span_2, y));
 						}
@@ -902,7 +902,7 @@ namespace Infragistics.UltraChart.Core.Layers
 											int x_1 = (int)Math.Round(
 												Map((double)j));
 											int x_2 = (int)Math.Round(
-												Map((double)(j + interval)));
+												Map((double)Math.Min(j + interval, numItems - 1)));
 											int length = x_2 - x_1;
 											b = new Box(new Point(x_1, span_1),
 												length, spanStripLine);
@@ -912,7 +912,7 @@ namespace Infragistics.UltraChart.Core.Layers
 											int y_1 = (int)Math.Round(
 												Map((double)j));
 											int y_2 = (int)Math.Round(
-												Map((double)(j + interval)));
+												Map((double)Math.Min(j + interval, numItems - 1)));
 											int length = y_1 - y_2;
 											b = new Box(new Point(span_1, y_2),
 												spanStripLine, length);
@@ -923,9 +923,9 @@ namespace Infragistics.UltraChart.Core.Layers
 											b.Path = this.Path;
 											scene.Add(b);
 										}
-										intervalCounter = interval;
 									}
 								}
+								intervalCounter = interval;
 							} /* END STRIPLINE DRAWING */
 
 							// This result is not used, so turning the offset on changes nothing
@@ -1230,6 +1230,8 @@ namespace Infragistics.UltraChart.Core.Layers
 							{
 								skipSeries += groupSpacing.ItemSpacing;
 							}
+							if (axisType == SetLabelAxisType.ContinuousData)
+								intervalCounter--;
 						} // END ITEMS ITERATOR
 
 						// DRAW THE SERIES TICKMARKS
