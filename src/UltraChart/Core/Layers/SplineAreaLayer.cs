@@ -77,10 +77,9 @@ namespace Infragistics.UltraChart.Core.Layers
 
 				if (polygon)
 				{
-					// This assumes at least one non-empty point; a row made only of empty points
-					// would fail here.
-					DataPoint first = noEmptyPtsCollection[0] as DataPoint;
-					DataPoint last = noEmptyPtsCollection[noEmptyPtsCollection.Count - 1] as DataPoint;
+					// A row made only of empty points has no non-empty outline to close.
+					DataPoint first = noEmptyPtsCollection.Count > 0 ? noEmptyPtsCollection[0] as DataPoint : null;
+					DataPoint last = noEmptyPtsCollection.Count > 0 ? noEmptyPtsCollection[noEmptyPtsCollection.Count - 1] as DataPoint : null;
 					if (first != null && last != null)
 					{
 						// The two baseline points close the shape, with the last x added before
@@ -133,13 +132,13 @@ namespace Infragistics.UltraChart.Core.Layers
 						base.AddLineToScene(poly, row, false, scene);
 					}
 					
-					// The second pass reuses allDataPts and is flagged as empty-point rendering,
-					// so it draws over the normal shape.
+					// The second pass is flagged as empty-point rendering, so it draws over the
+					// normal shape.
 					if (hasEmptyPoint)
 					{
 						if (polygon && local_EmptyAppearance.EnablePE) 
 						{
-							Polygon poly = new Polygon(base.GetPolygonPoints(allDataPts, baseLineMapped));
+							Polygon poly = new Polygon(base.GetPolygonPoints((DataPoint[])dataPtsCollection.ToArray(typeof(DataPoint)), baseLineMapped));
 							base.AddPolygonToScene(poly, row, true, scene);
 						}
 						else if (local_EmptyAppearance.EnableLineStyle)
