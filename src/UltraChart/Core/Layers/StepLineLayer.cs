@@ -680,7 +680,7 @@ namespace Infragistics.UltraChart.Core.Layers {
 						scene.Add(polyline);
 						
 						// Add areaChart sin under the line graph
-						if (fillIn) {
+						if (fillIn && arrayConverted == arrayArrayList[0]) {
 							// add two matching points on the x-axis.
 							// this will make the line graph into area chart fancy.
 							DataPoint sub_max_dp = (DataPoint)points[points.Count - 1];
