@@ -186,7 +186,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			// For bar charts the slots are rotated, so slot 1 feeds the Y appearance and slots 0/3
 			// feed Z. Each appearance is assigned twice and the secondary slot's value is what
 			// remains.
-			if (this.charttype==ChartType.BarChart3D || this.charttype==ChartType.Stack3DBarChart)
+			if (this.charttype==ChartType.BarChart3D || this.charttype==ChartType.Stack3DBarChart ||
+				this.charttype==ChartType.CylinderBarChart3D || this.charttype==ChartType.CylinderStackBarChart3D)
 			{
 				ya=(AxisAppearance)this.component.GetChartAppearance(ChartAppearanceTypes.AxisX);
 				if (ya!=null)
