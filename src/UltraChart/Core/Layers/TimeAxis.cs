@@ -504,12 +504,12 @@ namespace Infragistics.UltraChart.Core.Layers
                                         current = current.AddDays(7d*app.TickmarkInterval);
                                         break;
                                     case AxisIntervalType.Months:
-                                        // Months and Years drop any fraction of the interval. For
-                                        // example, 1.5 steps one month.
-                                        current = current.AddMonths((int)app.TickmarkInterval);
+                                        // Months and Years drop any fraction of the interval and
+                                        // step at least one unit. For example, 1.5 steps one month.
+                                        current = current.AddMonths(Math.Max(1, (int)app.TickmarkInterval));
                                         break;
                                     case AxisIntervalType.Years:
-                                        current = current.AddYears((int)app.TickmarkInterval);
+                                        current = current.AddYears(Math.Max(1, (int)app.TickmarkInterval));
                                         break;
                                     case AxisIntervalType.NotSet:
                                     case AxisIntervalType.Ticks:
