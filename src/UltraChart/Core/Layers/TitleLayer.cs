@@ -69,13 +69,12 @@ namespace Infragistics.UltraChart.Core.Layers
 		/// <param name="bounds">bounds for this layer</param>
 		public override void SetBounds( Rectangle bounds )
 		{
-			// This must run first, because the hidden-top case below reads innerBounds after the
-			// base call has set it.
+			// This runs first so that the base layer's bounds are set before the panels below
+			// are placed.
 			base.SetBounds( bounds );
 
-			// A hidden top panel falls back to innerBounds.Y here, while CalculateInnerBounds
-			// falls back to borderSize.
-			int t = titlePanels[0].IsVisible() ? titlePanels[0].GetExtent() : innerBounds.Y;
+			// A hidden top panel falls back to borderSize here, as in CalculateInnerBounds.
+			int t = titlePanels[0].IsVisible() ? titlePanels[0].GetExtent() : borderSize;
 			int l = titlePanels[1].IsVisible() ? titlePanels[1].GetExtent() : borderSize;
 			int r = titlePanels[2].IsVisible() ? titlePanels[2].GetExtent() : borderSize;
 			int b = titlePanels[3].IsVisible() ? titlePanels[3].GetExtent() : borderSize;
