@@ -46,7 +46,13 @@ namespace Infragistics.UltraChart.Core.Layers
 
 			Rectangle drawRect = new Rectangle(outerDrawRect.X + boundsBuffer, outerDrawRect.Y + boundsBuffer, outerDrawRect.Width - 2*boundsBuffer, outerDrawRect.Height - 2*boundsBuffer);
 			// There is nothing to draw when the inset leaves no room.
-			if (drawRect.Width <= 0 || drawRect.Height <= 0) return;
+			if (drawRect.Width <= 0 || drawRect.Height <= 0)
+			{
+				gContext = new GraphicsContext();
+				gContext.ResetClip();
+				scene.Add(gContext);
+				return;
+			}
 			// For side legends the size icon sits on top and the colour legend gets the space
 			// below it. For top and bottom legends the size icon sits on the left.
 			if (legendApp.Location == LegendLocation.Right || legendApp.Location == LegendLocation.Left)
@@ -85,8 +91,7 @@ namespace Infragistics.UltraChart.Core.Layers
 				}
 			}
 
-			// The reset is also skipped when the early return below fires, leaving the clip set to
-			// the legend bounds.
+			// The clip is reset here so later layers are not clipped to the legend bounds.
 			gContext = new GraphicsContext();
 			gContext.ResetClip();
 			scene.Add(gContext);
@@ -500,6 +505,7 @@ namespace Infragistics.UltraChart.Core.Layers
 			width += ICON_WIDTH + boundsBuffer;
 
 			if (width > drawRect.Width) width = drawRect.Width;
+			if (width <= 0) return;
 			if (height > drawRect.Height) height = drawRect.Height;
 			// columnsNum counts how many icons fit top to bottom and rowsNum how many fit left to
 			// right. Because width and height were clamped to drawRect just above, both are at
