@@ -143,9 +143,9 @@ namespace Infragistics.UltraChart.Core.Primitives
                                 break;
                             case System.Drawing.StringAlignment.Far:
                             default:
-                                // Far adds the height here while horizontal Far subtracts it, so
-                                // Far vertical text lies below the anchor.
-                                y = this.bounds.Y + (int)(size.Height);
+                                // Far subtracts the height here as horizontal Far does, so
+                                // Far vertical text ends at the anchor.
+                                y = this.bounds.Y - (int)(size.Height);
                                 break;
                         }
                         break;
