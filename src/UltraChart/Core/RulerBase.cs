@@ -96,6 +96,7 @@ namespace Infragistics.UltraChart.Core
 				//Recalculate the WindowMin,Max = Genre-Ruler.Min,Max
 				//from the visible range.
 				CorrectWindowMinMax();
+				CorrectLogRanges();
 			}
 		}
 
@@ -516,12 +517,10 @@ namespace Infragistics.UltraChart.Core
 		
 		private object logmapInverse(double d_i)
 		{
-			// A zero position falls back to an exponent of 1 instead of throwing an error on
-			// log(0).
-			double log_d_i = (d_i != 0) ? Math.Log(Math.Abs(d_i), LogBase) : 1;
-			// This runs the forward log formula on the given position and does not undo logmap.
-			// Round trips through Map and MapInverse only hold on linear rulers.
-			return InverseNumericOf(this.MapMinimum + this.MapRange * ((log_d_i - this.ExponentWindowMin) / this.ExponentWindowRange));
+			// The position is turned back into an exponent inside the window, and the base is
+			// raised to it, which undoes logmap.
+			double log_d_i = this.ExponentWindowMin + this.ExponentWindowRange * ((d_i - this.MapMinimum) / this.MapRange);
+			return InverseNumericOf(Math.Pow(LogBase, log_d_i));
 		}
 
 		private double linear(object d_i)
@@ -550,11 +549,12 @@ namespace Infragistics.UltraChart.Core
 		/// </summary>
 		protected void CorrectScrollScale()
 		{
-			// If the internal range is zero, this divides by zero. If Scale is 1, the Scroll
-			// denominator is zero, and a full-width window gives Scroll as NaN.
+			// If the internal range is zero, this divides by zero. If Scale is 1, the window
+			// covers the whole range and Scroll is set to 0.
 			this.m_Scale = (this.NumericOf(this.WindowRange) / this.NumericOf(InternalRange));
-			this.m_Scroll = (this.NumericOf(this.m_WindowMinimum) - this.NumericOf(InternalMin)) / 
-				(this.NumericOf(InternalRange) * (1 - this.m_Scale));
+			double scrollDenominator = this.NumericOf(InternalRange) * (1 - this.m_Scale);
+			this.m_Scroll = (scrollDenominator != 0) ? (this.NumericOf(this.m_WindowMinimum) - this.NumericOf(InternalMin)) / 
+				scrollDenominator : 0;
 		}
 
 		/// <summary>
