@@ -48,6 +48,7 @@ namespace Infragistics.UltraChart.Core
 			_Tick = _Ruler.TickIntervalResolved;
 			_Logtick = _Ruler.LogTickIntervalResolved;
 			_Remainder = _Ruler.TickAlignResolved;
+			_HalfTick = null;
 			
 			if (_Type == TickType.Minor)
 			{
@@ -55,8 +56,8 @@ namespace Infragistics.UltraChart.Core
 				{
 					_HalfTick = _Ruler.Divide(_Tick, 2);
 					// On a linear ruler the minor ticks use half the major interval, and an
-					// alignment offset larger than that half is reduced modulo it. MoveNext still
-					// steps by _Tick, not _HalfTick.
+					// alignment offset larger than that half is reduced modulo it. MoveNext
+					// steps by _HalfTick.
 					if(_Ruler.Compare(_HalfTick, _Remainder) < 0)
 					{
 						_Remainder = _Ruler.InverseNumericOf(
@@ -93,7 +94,7 @@ namespace Infragistics.UltraChart.Core
 			}
 			else
 			{
-				_Current = _Ruler.Add(_Current, _Tick);
+				_Current = _Ruler.Add(_Current, _HalfTick != null ? _HalfTick : _Tick);
 			}
 			// WindowMaximum is inclusive: a tick landing exactly on it is still produced.
 			return _Ruler.Compare(_Current, _Ruler.WindowMaximum) <= 0;
