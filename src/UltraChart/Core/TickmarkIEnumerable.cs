@@ -9,7 +9,8 @@ namespace Infragistics.UltraChart.Core
 	[ComVisible(true)]
 	public class TickmarkIEnumerable : IEnumerable
 	{
-		TickmarkEnumerator _TickmarkEnumerator;
+		RulerBase _Ruler;
+		TickType _Type;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="TickmarkIEnumerable"/> class.
@@ -18,10 +19,10 @@ namespace Infragistics.UltraChart.Core
 		/// <param name="type">The type.</param>
 		public TickmarkIEnumerable(RulerBase ruler, TickType type)
 		{
-			// One enumerator is made per enumerable and shared by every GetEnumerator call. A
-			// second foreach on the same enumerable continues from where the last one stopped,
-			// because Reset is not called.
-			_TickmarkEnumerator = new TickmarkEnumerator(ruler,type);
+			// The ruler and type are kept so that every GetEnumerator call gets its own
+			// enumerator, starting from the first tick.
+			_Ruler = ruler;
+			_Type = type;
 		}
 
 		#region IEnumerable Members
@@ -31,7 +32,7 @@ namespace Infragistics.UltraChart.Core
 		/// </summary>
 		public IEnumerator GetEnumerator()
 		{
-			return _TickmarkEnumerator;
+			return new TickmarkEnumerator(_Ruler,_Type);
 		}
 
 		#endregion
