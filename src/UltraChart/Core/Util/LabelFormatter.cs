@@ -143,12 +143,16 @@ namespace Infragistics.UltraChart.Core.Util
 						//check to see if double stripper is required
 						if (val is float || val is double)
 						{
-							string dStr = val.ToString();
+							double dVal = Convert.ToDouble(val);
 							// Integer-style formats ('d' or 'x') need an integral value, so floats
-							// and doubles are truncated through their string form. A culture that
-							// uses ',' as the decimal separator or a value in exponent notation
-							// can make int.Parse throw.
-							val = int.Parse(dStr.Split('.')[0]);
+							// and doubles are truncated toward zero. Values beyond the long range
+							// (or NaN and infinities) are rendered as plain text.
+							if (dVal >= int.MinValue && dVal <= int.MaxValue)
+								val = (int)Math.Truncate(dVal);
+							else if (dVal >= long.MinValue && dVal < long.MaxValue)
+								val = (long)Math.Truncate(dVal);
+							else
+								val = dVal.ToString();
 						}
 					}
 
