@@ -139,20 +139,20 @@ namespace Infragistics.UltraChart.Core.Util
 					// identity, so only the following rotation takes effect.
 					var matrix = new Matrix(new RectangleF(0f, 0f, size.Width, size.Height), textBoundsCoords);
 					PointF rotateCenter;
+					PointF[] corners = new PointF[]{textBoundsCoords[0], textBoundsCoords[1], new PointF(size.Width, size.Height), textBoundsCoords[2]};
 					using (matrix)
 					{
 						rotateCenter = new PointF(size.Width / 2, size.Height / 2);
 						matrix.RotateAt((float)style.RotationAngle, rotateCenter);
-						matrix.TransformPoints(textBoundsCoords);
+						matrix.TransformPoints(corners);
 					}
-					// The extent of three corners is enough: the fourth is opposite the origin,
-					// and its coordinates are sums of the other offsets.
+					// The extent of all four rotated corners gives the bounding box.
 					float left = float.MaxValue;
 					float right = float.MinValue;
 					float top = float.MaxValue;
 					float bottom = float.MinValue;
 
-					foreach (var corner in textBoundsCoords)
+					foreach (var corner in corners)
 					{
 						left = Math.Min(corner.X, left);
 						top = Math.Min(corner.Y, top);
