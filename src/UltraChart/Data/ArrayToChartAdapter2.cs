@@ -99,8 +99,13 @@ namespace Infragistics.UltraChart.Data
         /// <returns>The string value of the data point within the 1D or 2D array.</returns>
         public override string GetStringValue(int row, int column)
         {
+            object obj = this.GetObjectValue(row, column);
+            if (obj is string)
+            {
+                return (string)obj;
+            }
             double val = this.GetValue(row, column);
-            // Row labels built here come through GetValue, so a string label column shows as "0".
+            // String cells are returned as they are; other values come through GetValue.
             return val.ToString();           
         }
 
