@@ -411,7 +411,7 @@ namespace Infragistics.UltraChart.Data
 				ChartDataAdapter adapterArray;
 				// Only the first element decides the layout: an array there means an array of
 				// arrays, anything else means a list of objects.
-				if (dataArray[0] is Array)
+				if (dataArray.Length > 0 && dataArray[0] is Array)
 				{
 					adapterArray = new ArrayToChartAdapter2((object[])data);
 				}
