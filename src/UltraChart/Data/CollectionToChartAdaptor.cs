@@ -114,11 +114,11 @@ namespace Infragistics.UltraChart.Data
 		private void CreateTable()
 		{
          
-			// Column types are taken from the first item only. If the collection is empty, Current
-			// is read after MoveNext has returned false.
+			// Column types are taken from the first item only. An empty collection adds no columns.
 			IEnumerator enumerator = collection.GetEnumerator();
 			enumerator.Reset();
-			enumerator.MoveNext();
+			if (!enumerator.MoveNext())
+				return;
 
 			Array arr = enumerator.Current as Array;
 			// An array item is treated as weakly typed: each element's runtime type decides the
@@ -193,7 +193,10 @@ namespace Infragistics.UltraChart.Data
 				{
 					// The array's element count and types must match the columns built from the
 					// first item, or the assignment throws.
-					row.ItemArray = (object[])enumerator.Current;
+					Array items = (Array)enumerator.Current;
+					object[] values = new object[items.Length];
+					items.CopyTo(values, 0);
+					row.ItemArray = values;
 				}
 
 				// insert row
@@ -262,8 +265,8 @@ namespace Infragistics.UltraChart.Data
 		{
 			if (this.IsColumnString(column))
 			{
-				// A DBNull in a string column would fail this cast.
-				return (string)this.tableConnectedTo.Rows[row][column];
+				// A DBNull in a string column yields null.
+				return this.tableConnectedTo.Rows[row][column] as string;
 			}
 			else
 			{
