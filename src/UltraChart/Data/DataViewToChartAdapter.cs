@@ -109,9 +109,8 @@ namespace Infragistics.UltraChart.Data
 		{
 			if (this.IsColumnString(column))
 			{
-				// The direct cast fails for a DBNull cell, because this reads the view rather than
-				// going through GetObjectValue.
-				return (string)this.dataViewConnectedTo[row][column];
+				// Reading through GetObjectValue turns a DBNull cell into null before the cast.
+				return (string)this.GetObjectValue(row, column);
 			}
 			else
 			{
