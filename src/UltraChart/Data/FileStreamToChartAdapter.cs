@@ -93,10 +93,9 @@ namespace Infragistics.UltraChart.Data
 		{
 			string line = reader.ReadLine();
 
-			// Spaces also separate the header, so a column name cannot contain a space. Two
-			// delimiters in a row produce an empty chunk with no '.', and indexing [1] on it
-			// throws.
-			string[] chunks = line.Split(new char[]{' ', ',', '\t'});
+			// Spaces also separate the header, so a column name cannot contain a space. Empty
+			// chunks from two delimiters in a row, or from a trailing delimiter, are dropped.
+			string[] chunks = line.Split(new char[]{' ', ',', '\t'}, StringSplitOptions.RemoveEmptyEntries);
 			for(int i=0; i<chunks.Length; i++)
 			{
 				// Each chunk must look like Name.type. For "Open.double" that gives
@@ -243,9 +242,9 @@ namespace Infragistics.UltraChart.Data
 		{
 			if(IsColumnString(column))
 			{
-				// The cast assumes a non-null string. A DBNull cell throws InvalidCastException.
+				// A DBNull cell is returned as an empty string.
 				// There is no range check here, unlike GetValue.
-				return (string)tableConnectedTo.Rows[row][column];
+				return Convert.ToString(tableConnectedTo.Rows[row][column], CultureInfo.InvariantCulture);
 			}
 			else
 			{
