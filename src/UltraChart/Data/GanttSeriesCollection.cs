@@ -46,7 +46,7 @@ namespace Infragistics.UltraChart.Data
 		public GanttSeries this[string key]
 		{
 			get{ return this.Dictionary[key] as GanttSeries; }
-			set{ this.Dictionary[key] = value; }
+			set{ if ( !this.Dictionary.Contains( key ) ) this.OrderedKeys.Add( key ); this.Dictionary[key] = value; }
 		}
 
 		/// <summary>
