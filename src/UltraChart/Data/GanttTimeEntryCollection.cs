@@ -26,8 +26,9 @@ namespace Infragistics.UltraChart.Data
 		/// <param name="timeEntry">New item.</param>		
 		public virtual void Insert(int index, GanttTimeEntry timeEntry)
 		{
-			// Unlike Add, inserting raises no list-changed notification.
+			// Like Add, inserting raises ItemAdded with the new index.
 			this.List.Insert(index, timeEntry);
+			base.OnListChanged(System.ComponentModel.ListChangedType.ItemAdded, index);
 		}
 
 		/// <summary>
