@@ -175,8 +175,10 @@ namespace Infragistics.UltraChart.Data
 		/// <returns>True if the item at the specified row and column is numeric.</returns>
 		public override bool IsColumnNumeric(int row, int column) 
 		{
-			// Only double counts here, so an int item is numeric by column but not by cell.
-			if ((GetObjectValue(row,column).GetType() == typeof(double)))
+			// Counts the same types as the column check: double, float and int.
+			if ((GetObjectValue(row,column).GetType() == typeof(double)) ||
+				(GetObjectValue(row,column).GetType() == typeof(float)) || 
+				(GetObjectValue(row,column).GetType() == typeof(int)))
 				return true;
 			return false;
 		}
