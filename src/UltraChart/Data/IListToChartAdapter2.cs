@@ -110,7 +110,7 @@ namespace Infragistics.UltraChart.Data
 		/// <returns>An integer indicating the total number of columns the underlying object returns.</returns>
 		public override int GetColumnCount()
 		{
-			return this.totalColumns;
+			return this.totalRows > 0 ? this.totalColumns : 0;
 		}
 		
 		/// <summary>
