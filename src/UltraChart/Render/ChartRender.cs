@@ -203,6 +203,8 @@ namespace Infragistics.UltraChart.Render
             // the requested DPI.
             this.chartImage.SetResolution( resolution.Width, resolution.Height) ;
 
+            if( null != this.localGraphics)
+                this.localGraphics.Dispose();
             this.localGraphics = Graphics.FromImage ( this.chartImage );
 
 
