@@ -300,7 +300,7 @@ namespace Infragistics.UltraChart.Render {
 
                 // In the solid-pie branch the fill is drawn before the stroke, so the outline
                 // stays on top.
-                if (w.PE.Stroke.A > 0)
+                if (w.PE != null && w.PE.Stroke.A > 0)
                 {
                     // At 360 degrees or more a full ellipse is drawn, so no radius line appears at
                     // the seam.
@@ -1028,13 +1028,14 @@ namespace Infragistics.UltraChart.Render {
             }
 
             // The final clamp covers fonts that never entered the search, such as zero bounds or a
-            // style font already outside the range. The replaced font is disposed, and that can be
+            // style font already outside the range. The replaced font is disposed unless it is
             // the style's own font.
             if (fsize2 < minimumSize || fsize2 > maximumSize)
             {
                 Font oldFont = bestFittingFont;
                 bestFittingFont = new Font(bestFittingFont.FontFamily, Math.Min(maximumSize, Math.Max(minimumSize, fsize2)), bestFittingFont.Style);
-                oldFont.Dispose();
+                if (oldFont != labelStyle.Font)
+                    oldFont.Dispose();
             }
 
             return bestFittingFont;
@@ -1234,7 +1235,10 @@ namespace Infragistics.UltraChart.Render {
                         {
                             drawPath = new GraphicsPath();
                             drawPath.AddCurve(pts, polyline.splineTension);
-                            graphics.DrawPath(this.fillPen, drawPath);
+                            if (fillPen != null && fillPen.Color.A > 0)
+                                graphics.DrawPath(this.fillPen, drawPath);
+                            else if (this.linePen != null)
+                                graphics.DrawPath(this.linePen, drawPath);
                         }
                         catch
                         { }
@@ -1588,7 +1592,7 @@ namespace Infragistics.UltraChart.Render {
 
         /// <summary>
         /// Vector version of the icon shapes, using the same size - 1 box as the bitmap. Plus is
-        /// built as a triangle here, so vector Plus and Triangle symbols look the same.
+        /// built from two crossing lines, as in the bitmap.
         /// </summary>
         private GraphicsPath GetSymbolIconPath(SymbolIcon icon, SymbolIconSize iconSize)
         {
@@ -1607,11 +1611,9 @@ namespace Infragistics.UltraChart.Render {
                 case SymbolIcon.Random:
                     break;
                 case SymbolIcon.Plus:
-                    points = new System.Drawing.Point[3];
-                    points[0] = new Point(0, h);
-                    points[1] = new Point(size, h);
-                    points[2] = new Point(size / 2, 0);
-                    path.AddPolygon(points);
+                    path.AddLine(size / 2, 0, size / 2, h);
+                    path.StartFigure();
+                    path.AddLine(0, h / 2, size, h / 2);
                     break;
 
                 case SymbolIcon.X:
@@ -1677,7 +1679,7 @@ namespace Infragistics.UltraChart.Render {
                 }
             }
 
-            if (PointSet.icon != SymbolIcon.None)
+            if (PointSet.icon != SymbolIcon.None && PointSet.icon != SymbolIcon.Character)
             {
                 Color c1 = Color.FromArgb(PointSet.PE.StrokeOpacity, PointSet.PE.Stroke);
                 Color c2 = Color.FromArgb(PointSet.PE.FillOpacity, PointSet.PE.Fill);
@@ -2020,7 +2022,7 @@ namespace Infragistics.UltraChart.Render {
 					linePen.Dispose();
 				}
 			}
-			else if ( e.PE.Fill != Color.Transparent ) 
+			else if ( e.PE != null && e.PE.Fill != Color.Transparent ) 
 			{
 				fillBrush = new SolidBrush( e.PE.Fill );
 
@@ -2152,7 +2154,7 @@ namespace Infragistics.UltraChart.Render {
 
 			// fillBrush and linePen were already disposed or cleared above, so these calls run a
 			// second dispose at most.
-			if ( fillBrush != null )
+			if ( fillBrush != null && (b.PE == null || b.PE.ElementType != PaintElementType.CustomBrush) )
 				fillBrush.Dispose();
 
 			if ( linePen != null )
@@ -2257,7 +2259,7 @@ namespace Infragistics.UltraChart.Render {
 							Pen p = new Pen( fillBrush, 1 );
 							try
 							{
-								graphics.DrawLine( p, new Point( r.Top, r.Left ), new Point( r.Bottom, r.Right ) );
+								graphics.DrawLine( p, new Point( r.Left, r.Top ), new Point( r.Right, r.Bottom ) );
 							}
 							finally
 							{
@@ -2356,9 +2358,7 @@ namespace Infragistics.UltraChart.Render {
 					//Don't fill with any color and stroke in color
 					using (Pen p = new Pen(path.Brush, 0))
 					{
-						// Only the pen's color matters here. Changing it after construction drops
-						// the brush, so the outline drawn is transparent.
-						p.Color = Color.Transparent;
+						// The outline takes its color from the path's brush.
 
 						this.graphics.DrawPath(p, path.GraphicsPath);
 					}
