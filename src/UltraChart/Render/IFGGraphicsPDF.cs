@@ -276,7 +276,7 @@ namespace Infragistics.UltraChart.Render
 
                 // The outline is drawn before the fill, so the fill covers the inner half of a
                 // centered stroke.
-                if (w.PE.Stroke.A > 0)
+                if (w.PE != null && w.PE.Stroke.A > 0)
                 {
                     Color lineColor = Color.FromArgb(w.PE.StrokeOpacity, w.PE.Stroke);
                     using (Pen linePen = GetLinePen(lineColor, w.PE.StrokeWidth, w.lineStyle, w.PE.StrokeAlignment))
@@ -317,12 +317,12 @@ namespace Infragistics.UltraChart.Render
 					using(Brush brush = PaintElement.GetBrush(w.PE, w.GetBounds()))
 						graphics.FillPie
 							(brush, w.Center.X - w.Radius, w.Center.Y - w.Radius, 
-							diameter, diameter, w.startAngle, w.startAngle + w.angleSweep);
+							diameter, diameter, w.startAngle, w.angleSweep);
 
                     using(Pen linePen = GetLinePen(lineColor, w.PE.StrokeWidth, w.lineStyle, w.PE.StrokeAlignment))
 					    graphics.DrawPie
 						    (linePen, w.Center.X - w.Radius, w.Center.Y - w.Radius, 
-						    diameter, diameter, w.startAngle, w.startAngle + w.angleSweep);
+						    diameter, diameter, w.startAngle, w.angleSweep);
 				}
 				else
 				{
@@ -343,6 +343,8 @@ namespace Infragistics.UltraChart.Render
 
                     if (this.fillBrush != Brushes.Transparent)
                     {
+                        if (w.PE.Stroke.A == 0)
+                            this.graphics.FillPie(this.fillBrush, w.Center.X - w.Radius, w.Center.Y - w.Radius, diameter, diameter, w.startAngle, w.angleSweep);
                         if (w.PE.ElementType != PaintElementType.CustomBrush)
                         {
                             fillBrush.Dispose();
@@ -1102,7 +1104,10 @@ namespace Infragistics.UltraChart.Render
                         {
                             drawPath = new GraphicsPath();
                             drawPath.AddCurve(points, (float)polyline.splineTension);
-                            graphics.DrawPath(this.fillPen, drawPath);
+                            if (fillPen != null && fillPen.Color.A > 0)
+                                graphics.DrawPath(this.fillPen, drawPath);
+                            else if (linePen != null)
+                                graphics.DrawPath(this.linePen, drawPath);
                         }
                         catch { }
                         finally
@@ -1458,11 +1463,9 @@ namespace Infragistics.UltraChart.Render
                 case SymbolIcon.Random:
                     break;
                 case SymbolIcon.Plus:
-                    listofPoints = new Point[3] {
-							 new Point(0, height), 
-							 new Point(width, height), 
-							 new Point(width / 2, 0)};
-                    ret.AddPolygon(listofPoints);
+                    ret.AddLine(width / 2, 0, width / 2, height);
+                    ret.StartFigure();
+                    ret.AddLine(0, height / 2, width, height / 2);
                     break;
                 case SymbolIcon.X:
                     ret.AddLine(0, 0, width, height);
@@ -2016,7 +2019,7 @@ namespace Infragistics.UltraChart.Render
             }
             else
             {
-                if(e.PE.Fill != Color.Transparent)
+                if(e.PE != null && e.PE.Fill != Color.Transparent)
                 {
                     this.fillBrush = new SolidBrush( e.PE.Fill );
 
@@ -2082,7 +2085,7 @@ namespace Infragistics.UltraChart.Render
             }
             else
             {
-                this.fillBrush = Brushes.Transparent;
+                this.fillBrush = new SolidBrush(Color.Transparent);
             }
 
             // Image fills are drawn through WIC386Fix, clipped to the rounded path. All other
