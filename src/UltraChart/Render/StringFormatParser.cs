@@ -179,6 +179,7 @@ namespace Infragistics.UltraChart.Render
 			float	dollarW = 0;
 
 			ArrayList	linebreaks = new ArrayList();
+			linebreaks.Add(0);
 
 			i = 0;
 			
@@ -233,12 +234,14 @@ namespace Infragistics.UltraChart.Render
 
                        
 						// Stepping back makes the loop measure the shortened head again, with
-						// dollarW reset to zero.
+						// dollarW set below so the head does not count toward the new line.
 						i--;
 
 					}
 
 					dollarW = 0;
+					if (newDrawInstruction != null)
+						dollarW = -instr.GetSize(g).Width;
 				}
 
 
@@ -362,9 +365,7 @@ namespace Infragistics.UltraChart.Render
 					break;
             }
 
-			g.DrawRectangle(Pens.Blue, startResultingX,startResultingY, resultingX,400);
 
-			g.DrawRectangle(Pens.Red, startResultingX,startResultingY+miny, resultingX, resultingY);
 
 
 			for (int a = 0; a < linebreaks.Count; a++)
@@ -393,7 +394,6 @@ namespace Infragistics.UltraChart.Render
 						g.DrawString(d1.S, d1.F,d1.B,localStart, localY);
 
 						SizeF			measuredText = g.MeasureString(d1.S, d1.F);
-						g.DrawRectangle(Pens.Magenta, localStart, localY, (int)measuredText.Width,(int)measuredText.Height);
 						localStart	+=	(int)measuredText.Width;
 					}
 				}
