@@ -102,8 +102,8 @@ namespace Infragistics.UltraChart.Render
 					+ Args.DataRow + ", "
 					+ Args.DataColumn + ", "
 					+ Args.DataValue.ToString( System.Globalization.CultureInfo.InvariantCulture ) + ", '"
-					+ Args.RowLabel + "', '"
-					+ Args.ColumnLabel + "', 'MOUSE_CLICKED' , '"
+					+ EscapeScriptString( Args.RowLabel ) + "', '"
+					+ EscapeScriptString( Args.ColumnLabel ) + "', 'MOUSE_CLICKED' , '"
 					+ Args.LayerID + "' )";
 			}
 			if ( Args != null )
@@ -128,6 +128,21 @@ namespace Infragistics.UltraChart.Render
 		{
 			TooltipString = "";
 			urlString = "";
+		}
+
+		private static string EscapeScriptString( string value )
+		{
+			if ( value == null )
+				return "";
+			StringBuilder sb = new StringBuilder();
+			foreach ( char c in value )
+			{
+				if ( char.IsLetterOrDigit( c ) || c == ' ' )
+					sb.Append( c );
+				else
+					sb.Append( "\\u" ).Append( ((int)c).ToString( "x4", CultureInfo.InvariantCulture ) );
+			}
+			return sb.ToString();
 		}
 
 		internal static string SetSvgExtension( string fileName )
