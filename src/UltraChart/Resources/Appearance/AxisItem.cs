@@ -121,7 +121,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
             item.TickmarkInterval = this.TickmarkInterval;
             item.TickmarkPercentage = this.TickmarkPercentage;
             item.TickmarkStyle = this.TickmarkStyle;
-            item.TimeAxisStyle = this.TimeAxisStyle;
+            item.TimeAxisStyle.TimeAxisStyle = this.TimeAxisStyle.TimeAxisStyle;
             item.Visible = this.Visible;
 
             return item;
