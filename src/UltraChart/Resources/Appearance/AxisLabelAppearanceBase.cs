@@ -581,9 +581,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			// label style with the original.
 			object lbl = this.MemberwiseClone( );
 
-			AxisLabelAppearance label = lbl as AxisLabelAppearance;
-			// Only AxisLabelAppearance copies get their own label style and font here; other
-			// subclasses keep the shared references from the memberwise copy.
+			AxisLabelAppearanceBase label = lbl as AxisLabelAppearanceBase;
+			// Every copy gets its own label style and font here, whatever its subclass.
 			if ( null != label )
 			{
 				label.labelStyle = labelStyle.Copy( );
