@@ -113,12 +113,19 @@ namespace Infragistics.UltraChart.Resources.Appearance
         /// <summary>
         /// Returns a cloned object of the object.
         /// </summary>
-        /// <returns>The cloned object, created by calling the public Clone method.</returns>
+        /// <returns>The cloned object, a group holding copies of the member behaviors.</returns>
         protected override AxisLabelLayoutBehavior OnClone()
         {
-            // The result is a plain WrapText behavior, so group members are not carried into the
-            // copy.
-            return this.Clone();
+            // The result is a group carrying the settings and copies of the group members.
+            AxisLabelLayoutBehaviorGroup group = new AxisLabelLayoutBehaviorGroup(this.ChartComponent);
+            group.Enabled = this.Enabled;
+            group.EnableRollback = this.EnableRollback;
+            group.UseOnlyToPreventCollisions = this.UseOnlyToPreventCollisions;
+            foreach (AxisLabelLayoutBehavior beh in this.Behaviors)
+            {
+                group.Behaviors.Add((AxisLabelLayoutBehavior)((ICloneable)beh).Clone());
+            }
+            return group;
         }
 
         #endregion //Infragistics Methods
