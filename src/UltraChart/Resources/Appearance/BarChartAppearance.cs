@@ -210,10 +210,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </summary>
 		/// <returns>returns true if any of the BarChartAppearance Properties has been changed.</returns>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public bool ShouldSerialize()
+		public override bool ShouldSerialize()
 		{
-			// This method hides the base ShouldSerialize and does not override it. A call made
-			// through a BarChart3DAppearance reference skips SeriesSpacing and ChartText.
+			// This method overrides the base ShouldSerialize, so a call made through a
+			// BarChart3DAppearance reference also checks SeriesSpacing and ChartText.
 			return 
 				this.ShouldSerializeBarSpacing () ||
 				this.ShouldSerializeSeriesSpacing () ||
