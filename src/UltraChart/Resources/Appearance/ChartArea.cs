@@ -1014,7 +1014,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 											pAxis.Maximum = dataMaximum;
 										}
 									}
-									else if( dataMinimum < 0.0 && dataMaximum < 0.0 )
+									else if( dataMinimum < 0.0 && dataMaximum <= 0.0 )
 									{
 										pAxis.Minimum = dataMinimum;
 										
