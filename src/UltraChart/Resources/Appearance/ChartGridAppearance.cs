@@ -61,7 +61,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			// PE is written to designer code only when it differs from the default fill and
 			// element type.
-			return !this.PE.Match(DEFAULT_PE);
+			return this.PE != null && !this.PE.Match(DEFAULT_PE);
 		}
 
 		/// <summary>
