@@ -454,6 +454,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
                             this.SetAppearance(new ProbabilityChartAppearance(this.component));
                         }
                         break;
+                    case ChartType.HeatMapChart:
+                        if (this.ChartTypeAppearance is HeatMapChartAppearance == false)
+                        {
+                            this.SetAppearance(new HeatMapChartAppearance(this.component));
+                        }
+                        break;
                     default:
                         if (this.ChartComponent != null && this.ChartComponent.ChartType == ChartType.Composite)
                         {
