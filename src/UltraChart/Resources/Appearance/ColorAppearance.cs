@@ -319,10 +319,15 @@ namespace Infragistics.UltraChart.Resources.Appearance
             clone.AlphaLevel = this.AlphaLevel;
 			clone.ColorBegin = this.ColorBegin;
 			clone.ColorEnd = this.ColorEnd;
-			// Throws when CustomPalette is null. The new array is empty when the setter's
+			// A null CustomPalette stays null. The new array is empty when the setter's
 			// conversion runs, and the copy comes afterwards.
-			clone.CustomPalette = new Color[ this.CustomPalette.Length ];
-			this.CustomPalette.CopyTo( clone.CustomPalette, 0 );
+			if ( this.CustomPalette == null )
+				clone.CustomPalette = null;
+			else
+			{
+				clone.CustomPalette = new Color[ this.CustomPalette.Length ];
+				this.CustomPalette.CopyTo( clone.CustomPalette, 0 );
+			}
 			clone.Grayscale = this.Grayscale;
 			clone.ModelStyle = this.ModelStyle;
 			clone.Scaling = this.Scaling;
