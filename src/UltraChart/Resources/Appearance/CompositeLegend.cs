@@ -275,6 +275,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			// Keys are joined with "|" on serialization. Empty keys and keys with no match in the
 			// composite chart are ignored, and duplicates are added once.
+			if (this.ChartLayerListInternal == null)
+				return;
+
 			string[] keys = this.ChartLayerListInternal.Split("|".ToCharArray());
 
 			ChartLayerCollection layers = ((CompositeChartAppearance)(this.component.GetChartAppearance(ChartAppearanceTypes.Composite))).ChartLayers;
