@@ -218,6 +218,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				return;
 			// get the managers for this.dataSource and unsubscribe to the events
 			this.cm = this.bindingManager as CurrencyManager;
+			if (this.cm != null)
+			{
+				this.cm.CurrentChanged -= new EventHandler(CurrentChanged);
+				this.cm.ItemChanged -= new ItemChangedEventHandler(ItemChanged);
+				this.cm.PositionChanged -= new EventHandler(PositionChanged);
+			}
 			if (this.cm != null && this.cm.List is IBindingList)
 			{
 				IBindingList blist = this.cm.List as IBindingList;
@@ -227,10 +233,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			//Get currencymanger for the newtable and subscribe to the changed events
 			if (this.DataSource != null && this.DataSource is DataSet && ((UserControl) this.component).BindingContext != null) 
 				this.bindingManager = ((UserControl) this.component).BindingContext[this.DataSource, this.DataMember];
-			// This test is not an else-if of the DataSet test; for a DataSet it falls to the else
-			// branch, where the cast to BindingSource yields null and the manager found above is
-			// replaced by null.
-			if (this.DataSource != null && (this.DataSource is DataTable || this.DataSource is DataView) && ((UserControl) this.component).BindingContext != null) 
+			// This test is an else-if of the DataSet test, so the manager found for a DataSet
+			// is kept.
+			else if (this.DataSource != null && (this.DataSource is DataTable || this.DataSource is DataView) && ((UserControl) this.component).BindingContext != null) 
 				this.bindingManager = ((UserControl) this.component).BindingContext[this.DataSource];
 			else
 			{
@@ -248,8 +253,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					blist.ListChanged += new ListChangedEventHandler(BindingListChanged);
 
 			}
-			// CurrentChanged, ItemChanged and PositionChanged are attached on every AutoBind with
-			// no matching detach, so one manager reached twice raises each redraw more than once.
+			// CurrentChanged, ItemChanged and PositionChanged are attached on every AutoBind and
+			// detached from the previous manager at its start.
 			if (this.cm != null) 
 			{
 				this.cm.CurrentChanged += new EventHandler(CurrentChanged);
