@@ -172,8 +172,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
                 }
 
                 // The last label is never the i of any pair above, so its overflow is handled
-                // here. This reads labels[Count - 1] and expects at least one label.
-                AxisLabelInfo labelInfo = labels[labels.Count - 1];
+                // here. This reads labels[Count - 1] when there is at least one label.
+                AxisLabelInfo labelInfo = labels.Count > 0 ? labels[labels.Count - 1] : null;
                 if (labelInfo != null && labelInfo.TextPrimitive != null &&
                     labelInfo.TextPrimitive.TextFitsInsideBounds() == false)
                 {
@@ -246,11 +246,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
                     case AxisNumber.Y_Axis:
                         // widthDiff is negative when the labels end left of the edge; offsetting
                         // by -widthDiff moves them to the right. The left and right adjustments
-                        // here are applied with the opposite sign to the offset.
+                        // here are applied with the same sign as the offset.
                         int widthDiff = right - bounds.Right;
                         labels.Offset(-widthDiff, 0);
-                        left += widthDiff;
-                        right += widthDiff;
+                        left -= widthDiff;
+                        right -= widthDiff;
                         break;
                     case AxisNumber.Z_Axis:
                         break;
