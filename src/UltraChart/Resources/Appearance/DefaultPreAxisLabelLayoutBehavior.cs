@@ -216,8 +216,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
                                                            newLabelBounds.Width,
                                                            labelInfo.TextPrimitive.bounds.Height);
 
-                            Rectangle prevBounds = labels[index - 1].TextPrimitive.GetActualBounds();
-                            if (axisLabelBounds.Contains(missingLabelBounds) && prevBounds.IntersectsWith(missingLabelBounds) == false)
+                            AxisLabelInfo prevLabel = labels[index - 1];
+                            if (axisLabelBounds.Contains(missingLabelBounds) && (prevLabel.TextPrimitive == null || prevLabel.TextPrimitive.GetActualBounds().IntersectsWith(missingLabelBounds) == false))
                                 labelInfo.TextPrimitive.bounds = missingLabelBounds;
                         }
 
