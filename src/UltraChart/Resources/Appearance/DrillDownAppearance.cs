@@ -176,12 +176,18 @@ namespace Infragistics.UltraChart.Resources.Appearance
 									drill.ChartType, drill.DataSource );
 							}
 
+							if ( drill.DrillDown is IDrillDown2 && ((IDrillDown2) drill.DrillDown).Cancel )
+							{
+								this.Ancestors.Pop( );
+								break;
+							}
+
 							(this.component.GetChartAppearance( ChartAppearanceTypes.Data ) as DataAppearance).DataSource = drill.DataSource;
 							
 							this.component.SetProperty("ChartType", drill.ChartType);
 
-							// Cancel is checked only after the data source and chart type have
-							// changed, and the context stays on the stack either way.
+							// Cancel was already checked right after Drill, before the data source
+							// and chart type changed.
 							if ( drill.DrillDown is IDrillDown2)
 							{
 								IDrillDown2 drill2 = (IDrillDown2) drill.DrillDown;
