@@ -953,6 +953,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			TextureEffect clone = new TextureEffect(this.Component);
 			clone.Enabled = this.Enabled;
 			clone.Texture = this.Texture;
+			clone.ApplyTo = this.ApplyTo;
 
 			// Copy the custom image along with the path selection.
 			if (this.CustomImage != null)
