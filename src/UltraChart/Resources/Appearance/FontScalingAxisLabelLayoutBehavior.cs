@@ -310,7 +310,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				#region Insert more whitespace if needed
 				// When everything fits, the label area is shrunk to the space the text actually
 				// needs.
-				if (success) //Only bother doing this if the label layout worked
+				if (success && widthDelta > float.MinValue) //Only bother doing this if the label layout worked and a label was measured
 				{
 					if (verticalAxis && bounds.Width > widthDelta)
 					{
