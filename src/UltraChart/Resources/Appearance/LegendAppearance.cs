@@ -619,6 +619,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				ShouldSerializeMargins() ||
 				ShouldSerializeSpanPercentage() ||
 				ShouldSerializeVisible() ||
+				ShouldSerializeDataAssociation() ||
 				ShouldSerializeMoreIndicatorText()				
 				);
 		}
