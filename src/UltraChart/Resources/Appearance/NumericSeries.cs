@@ -136,7 +136,16 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			NumericSeries series = (NumericSeries)new NumericSeries(ChartComponent);
 			
-			series.Data = Data;
+			if (Data != null)
+			{
+				series.Data.DataSource = Data.DataSource;
+				series.Data.ValueColumn = Data.ValueColumn;
+				series.Data.LabelColumn = Data.LabelColumn;
+			}
+			else
+			{
+				series.Data = null;
+			}
 			series.Key = Key;
 			series.Label = Label;
 			series.Visible = Visible;
