@@ -225,11 +225,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <returns>a deep copy</returns>
 		public Override Clone () 
 		{
-			// The PaintElement reference is shared with the copy rather than cloned.
+			// The PaintElement is cloned so the copy does not share it.
 			Override newObj = new Override();
 			newObj.Row = Row;
 			newObj.Column = Column;
-			newObj.PE = PE;
+			newObj.PE = PE == null ? null : PE.Clone();
 			newObj.Enabled = Enabled;
 			return newObj;
 		}
