@@ -1148,6 +1148,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 							{
 								matrix.Dispose();
 							}
+							if (image != ele.FillImage)
+							{
+								image.Dispose();
+							}
 						}
 						break;
 					}
@@ -1514,12 +1518,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				System.Xml.XmlElement xe = doc.CreateElement("PaintElement");
 
 				// Only browsable, writable properties become attributes, each written with
-				// ToString. A null value such as an unset FillImage would throw here.
+				// ToString. A null value such as an unset FillImage is not written.
 				PropertyDescriptorCollection properties = System.ComponentModel.TypeDescriptor.GetProperties(this);
 
 				foreach(PropertyDescriptor prop in properties)
 				{
-					if (prop.IsBrowsable == true && prop.IsReadOnly == false)
+					if (prop.IsBrowsable == true && prop.IsReadOnly == false && prop.GetValue(this) != null)
 						xe.SetAttribute(prop.Name, prop.GetValue(this).ToString());
 				}
 
