@@ -471,8 +471,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			// Every persisted property must appear in this list; leave one out and a non-default
 			// value in that property alone will not be saved. ShowConcentricLegend and
-			// RadiusFactor are not in it.
+			// RadiusFactor are in it too.
 			if (ShouldSerializeConcentric() ||
+				ShouldSerializeShowConcentricLegend() ||
+				ShouldSerializeRadiusFactor() ||
 				ShouldSerializeConcentricSpacing() || 
 				ShouldSerializeBreakAllSlices() ||
 				ShouldSerializeBreakAlternatingSlices() ||
