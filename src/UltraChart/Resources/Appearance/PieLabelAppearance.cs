@@ -29,7 +29,7 @@ namespace Infragistics.UltraChart.Resources.Appearance {
 		/// change all three together.
 		/// </summary>
 		private string labelFormatString = "<PERCENT_VALUE:#0.00>%";
-		private LineStyle lineStyle = DefaultConstants.D_PieChartLineStyle;
+		private LineStyle lineStyle = (LineStyle) DefaultConstants.D_PieChartLineStyle.Clone();
 		private bool labelLines = true;
 		private int labelLineThickness = 1;
 
@@ -345,7 +345,7 @@ namespace Infragistics.UltraChart.Resources.Appearance {
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeLeaderEndStyle() {
 			// Compared against the shared default line style, so the field lineStyle must not be
-			// that same object if edits are to be detected; it is initialized directly from
+			// that same object if edits are to be detected; it is initialized with a clone of
 			// DefaultConstants.D_PieChartLineStyle.
 			return !(lineStyle.EndStyle == DefaultConstants.D_PieChartLineStyle.EndStyle);
 		}
