@@ -108,10 +108,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[ EditorBrowsable (EditorBrowsableState.Never) ]
 		public override bool ShouldSerialize()
 		{
-			// Here the float is promoted to double and compared with the double 0.1, which is not
-			// exactly 0.1f. So this returns true even at the default, unlike
-			// ShouldSerializeFlatness.
-			return Flatness != 0.1;
+			// Here the float is compared with the float 0.1f, so this returns false at the default,
+			// like ShouldSerializeFlatness.
+			return Flatness != 0.1f;
 		}
 
 		/// <summary>
