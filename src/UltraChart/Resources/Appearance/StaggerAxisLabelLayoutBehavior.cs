@@ -75,6 +75,13 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				return success;
 			}
 
+			// Without an axis no label position can be mapped, so the layout cannot be applied.
+			if (axis == null)
+			{
+				boundsUsed = bounds;
+				return false;
+			}
+
 			// These hold the largest measured text width and height in the current font.
 			float heightDelta = float.MinValue;
 			float widthDelta = float.MinValue;
@@ -150,7 +157,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			// Staggered rows can still overlap, so the final result also requires that no labels
 			// collide.
 			success = success & (!labels.FindCollisions());
-			boundsUsed = new Rectangle(minLeft, minTop, maxRight - minLeft, maxBottom - minTop);
+			boundsUsed = (minLeft <= maxRight) ? new Rectangle(minLeft, minTop, maxRight - minLeft, maxBottom - minTop) : bounds;
 
 			return success;
 		} //End Apply
