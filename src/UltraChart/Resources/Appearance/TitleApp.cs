@@ -650,10 +650,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public TextOrientation GetTextOrientation( )
 		{
-			// Reads the label's orientation, which SetupDefaults keeps in step with
-			// textOrientation. The Orientation setter changes only textOrientation, so after a set
-			// the two can differ.
-			return this.label.Orientation ;
+			// Reads textOrientation, which both SetupDefaults and the Orientation setter update.
+			return this.textOrientation ;
 		}
 		#endregion
 
@@ -729,6 +727,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				|| this.ShouldSerializeReverseText( )
 				|| this.ShouldSerializeExtent( )
 				|| this.ShouldSerializeFont( ) 
+				|| this.ShouldSerializeFontColor( )
 				|| this.ShouldSerializeFontSizeBestFit( )
 				|| this.ShouldSerializeHorizontalAlign( )
 				|| this.ShouldSerializeLocation( )
