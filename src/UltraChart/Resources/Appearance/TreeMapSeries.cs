@@ -212,10 +212,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// <param name="valueColumn">A value being the name of the column supplying the sizing values.</param>
 		public void DataBind(System.Data.DataTable dataTable, string valueColumn)
         {
-            // LabelColumn is not cleared here, so a label column from an earlier binding still
+            // LabelColumn is cleared here, so a label column from an earlier binding no longer
             // applies.
             this.Data.DataSource = dataTable;
             this.Data.ValueColumn = valueColumn;
+            this.Data.LabelColumn = null;
             this.DataBind();
         }
 
@@ -247,9 +248,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
         {
             if (dataSet == null)
                 throw new ArgumentNullException("dataSet");
-            // LabelColumn keeps any earlier value, as in the DataTable overload.
+            // LabelColumn is cleared, as in the DataTable overload.
             this.Data.DataSource = dataSet.Tables[tableIndex];
             this.Data.ValueColumn = valueColumn;
+            this.Data.LabelColumn = null;
             this.DataBind();
         }
     }
