@@ -545,9 +545,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				PE.Fill = value;
 				PE.FillOpacity = value.A;
 				UpdateAll(false, true);
-				// The back colour is written to the paint element, but AlphaLevel is then set from
-				// the cached backColor field, which this setter never updates, so the alpha of the
-				// value passed in does not reach AlphaLevel.
+				// The back colour is written to the paint element and the cached backColor field,
+				// and AlphaLevel is then set from the alpha of the value passed in.
+				this.backColor = value;
 				AlphaLevel = this.backColor.A;
 			}
 		}
