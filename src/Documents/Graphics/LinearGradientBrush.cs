@@ -176,9 +176,7 @@ namespace Infragistics.Documents.Graphics
 		/// <seealso cref="Angle"/>
 		public override Brush Clone()
 		{
-			// The clone gets this brush's ColorBlend instance itself, so a stop added through
-			// either brush shows in both.
-			return new LinearGradientBrush(this.Blend, this.Angle);
+			return new LinearGradientBrush(this.Blend.Clone(), this.Angle);
 		}
 
 		#endregion // Clone

@@ -33,7 +33,7 @@ namespace Infragistics.Documents.Graphics
 
 			byte[] data;
 
-			if (source.StartsWith("http://"))
+			if (source.StartsWith("http://") || source.StartsWith("https://"))
 			{
 				WebClient wc = new WebClient();
 				data = wc.DownloadData(source);
