@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Infragistics.Documents.Report;
 using Infragistics.Documents.Report.Section;
 using Infragistics.Documents.Report.Table;
@@ -151,6 +152,56 @@ namespace Tests.Documents
 			string page = XpsPage(loaded);
 			Assert.Contains("UnicodeString=\"Account 3\"", page);
 			Assert.Equal(XpsPage(saved), page);
+		}
+
+		[Fact]
+		public void KeepSolidTableWithARowTallerThanAPageKeepsTheRowsAfterIt()
+		{
+			Report report = new Report();
+			ISection section = report.AddSection();
+			section.AddText().AddContent("Before the table");
+			ITable table = section.AddTable();
+			table.KeepSolid = true;
+			table.AddRow().AddCell().AddQuickImage(new G.Image(new System.Drawing.Bitmap(20, 1400)));
+			table.AddRow().AddCell().AddQuickText("After the tall row");
+			using (ZipArchive zip = new ZipArchive(new MemoryStream(Publish(report, FileFormat.XPS))))
+			{
+				string pages = "";
+				foreach (ZipArchiveEntry entry in zip.Entries)
+					if (entry.FullName.EndsWith(".fpage"))
+						pages += new StreamReader(entry.Open()).ReadToEnd();
+				Assert.Contains("UnicodeString=\"After the tall row\"", pages);
+			}
+		}
+
+		[Fact]
+		public void CanvasMarginsTakeTheirSpaceOnce()
+		{
+			Report report = new Report();
+			ISection section = report.AddSection();
+			ICanvas canvas = section.AddCanvas();
+			canvas.Height = new FixedHeight(100);
+			canvas.Margins = new Margins(20);
+			canvas.DrawRectangle(0, 0, 10, 10, G.PaintMode.Fill);
+			section.AddText().AddContent("After the canvas");
+			string page = XpsPage(report);
+			// 20 above, 100 of canvas and 20 below: the text starts at 140.
+			Assert.Contains("<Canvas Clip=\"M 20, 20 L 592, 20 592, 120 20, 120 Z\">", page);
+			Assert.Contains("<Canvas Clip=\"M 0, 140 L 612, 140", page);
+		}
+
+		[Fact]
+		public void PathFromANativePathWithMarkersAndAnEllipseEndsClosed()
+		{
+			System.Drawing.Drawing2D.GraphicsPath native = new System.Drawing.Drawing2D.GraphicsPath();
+			native.AddLine(0, 0, 10, 10);
+			native.SetMarkers();
+			native.AddLine(20, 20, 30, 10);
+			native.AddEllipse(0, 0, 50, 30);
+			Task<G.Path> build = Task.Run(() => new G.Path(native));
+			Assert.True(build.Wait(5000), "the path is still being built");
+			byte[] types = build.Result.ToNative().PathTypes;
+			Assert.Equal((byte)System.Drawing.Drawing2D.PathPointType.CloseSubpath, (byte)(types[types.Length - 1] & (byte)System.Drawing.Drawing2D.PathPointType.CloseSubpath));
 		}
 	}
 }
