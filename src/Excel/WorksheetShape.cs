@@ -789,6 +789,7 @@ namespace Infragistics.Excel
 
             int topRowIndex = 0;
             int bottomRowIndex = 0;
+            bool topFound = false;
 
             int previousRowIndex = -1;
             int defaultHeight = worksheet.GetRowHeightInTwips(-1);
@@ -798,12 +799,18 @@ namespace Infragistics.Excel
                 if (indicesCovered > 0)
                 {
                     int scanForIndices = indicesCovered * defaultHeight;
-                    int rowsNotIncludedOnTheTop = Math.Min(scanForIndices, top);
-                    int rowIndexesNotIncludedTop = rowsNotIncludedOnTheTop / defaultHeight;
-                    int heightUsed = rowIndexesNotIncludedTop * defaultHeight;
+                    if (topFound == false)
+                    {
+                        int rowsNotIncludedOnTheTop = Math.Min(scanForIndices, top);
+                        int rowIndexesNotIncludedTop = rowsNotIncludedOnTheTop / defaultHeight;
+                        int heightUsed = rowIndexesNotIncludedTop * defaultHeight;
 
-                    top -= heightUsed;
-                    topRowIndex += rowIndexesNotIncludedTop;
+                        top -= heightUsed;
+                        topRowIndex += rowIndexesNotIncludedTop;
+
+                        if (rowIndexesNotIncludedTop < indicesCovered)
+                            topFound = true;
+                    }
 
                     int rowsNotIncludedOnTheBottom = Math.Min(scanForIndices, bottom);
                     int rowIndexesNotIncludedBottom = rowsNotIncludedOnTheBottom / defaultHeight;
@@ -814,10 +821,13 @@ namespace Infragistics.Excel
                 }
 
                 int rowHeightInTwips = worksheet.GetRowHeightInTwips(row.Index);
-                if (top < rowHeightInTwips && bottom < rowHeightInTwips)
+                if (topFound == false && top < rowHeightInTwips)
+                    topFound = true;
+
+                if (topFound && bottom < rowHeightInTwips)
                     break;
 
-                if (rowHeightInTwips <= top)
+                if (topFound == false && rowHeightInTwips <= top)
                 {
                     top -= rowHeightInTwips;
                     topRowIndex++;

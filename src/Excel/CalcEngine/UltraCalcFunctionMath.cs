@@ -221,7 +221,13 @@ namespace Infragistics.Excel.CalcEngine
 			if ( false == arg1.ToDouble( out arg1Val ) || false == arg2.ToDouble( out arg2Val ) )
 				return new ExcelCalcValue( new ExcelCalcErrorValue( ExcelCalcErrorCode.Num ) );
 
-			return new ExcelCalcValue( Math.Pow( arg1Val, arg2Val ) );
+			// A negative base with a fractional exponent gives NaN, and an overflow infinity; both
+			// are #NUM!.
+			double result = Math.Pow( arg1Val, arg2Val );
+			if ( double.IsNaN( result ) || double.IsInfinity( result ) )
+				return new ExcelCalcValue( new ExcelCalcErrorValue( ExcelCalcErrorCode.Num ) );
+
+			return new ExcelCalcValue( result );
 		}
 
 		public override string Name
