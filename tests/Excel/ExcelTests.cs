@@ -109,6 +109,37 @@ namespace Tests.Excel
 		}
 
 		[Fact]
+		public void WorksheetFunctionsGiveExcelResults()
+		{
+			Workbook workbook = new Workbook();
+			Worksheet sheet = workbook.Worksheets.Add( "Sheet1" );
+			WorksheetCell cell = sheet.Rows[ 0 ].Cells[ 0 ];
+			cell.ApplyFormula( "=MOD(-7,3)" );
+			Assert.Equal( 2.0, cell.Value );
+			cell.ApplyFormula( "=AVERAGE(B1:B3)" );
+			Assert.Same( ErrorValue.DivisionByZero, cell.Value );
+			cell.ApplyFormula( "=DATE(2024,13,0)" );
+			Assert.Equal( new DateTime( 2024, 12, 31 ), cell.Value );
+			cell.ApplyFormula( "=(-8)^0.5" );
+			Assert.Same( ErrorValue.ValueRangeOverflow, cell.Value );
+		}
+
+		[Fact]
+		public void ShapeBoundsStartingInsideAWideColumnAndTallRowAreKept()
+		{
+			Worksheet sheet = new Workbook().Worksheets.Add( "Sheet1" );
+			sheet.Columns[ 0 ].Width = 40 * 256;
+			sheet.Columns[ 5 ].Width = 10 * 256;
+			sheet.Rows[ 0 ].Height = 3000;
+			sheet.Rows[ 5 ].Height = 400;
+			WorksheetShapeGroup shape = new WorksheetShapeGroup();
+			System.Drawing.Rectangle bounds = new System.Drawing.Rectangle( 3000, 2500, 17000, 6000 );
+			shape.SetBoundsInTwips( sheet, bounds );
+			Assert.Equal( "A1", shape.TopLeftCornerCell.ToString() );
+			Assert.Equal( bounds, shape.GetBoundsInTwips() );
+		}
+
+		[Fact]
 		public void XlsKeepsStringsSplitAcrossContinueRecords()
 		{
 			// About 200 KB of shared strings: the SST record runs over many CONTINUE records.
