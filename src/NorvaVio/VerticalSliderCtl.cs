@@ -585,7 +585,7 @@ namespace NorvaVio
 			// Math.Max keeps both divisions nonzero when TickFrequency is 0 or the range is
 			// smaller than it. Example: range 0..100, frequency 10, height 224, thumb 16 gives 10
 			// ticks 20 px apart.
-			int tickCount = (Math.Abs(_minValue) + Math.Abs(_maxValue)) / Math.Max(1, _tickFrequency);
+			int tickCount = (_maxValue - _minValue) / Math.Max(1, _tickFrequency);
 			int segmentHeight = Math.Max(1, (this.Height - picSlider.Height) / Math.Max(1, tickCount));
 			int startPoint = picSlider.Height/2;
 			int endPoint  = this.Height - startPoint;
