@@ -625,7 +625,7 @@ namespace NWApp
             List<int> list = new List<int>();
             foreach (UltraGridRow r in GRID.Rows)
             {
-                Boolean enabled = (Boolean)r.Cells["CHECKED"].Value;
+                Boolean enabled = r.Cells["CHECKED"].Value is Boolean && (Boolean)r.Cells["CHECKED"].Value;
                 if (enabled)
                 {
                     list.Add((int)r.Cells["TagID"].Value);
