@@ -198,6 +198,58 @@ namespace Tests.NWApp
 			}
 		}
 
+		// Editing a record onto the month of another record tells so, keeps the dialog open and
+		// leaves the record's date as it was.
+		[Fact]
+		public void EditedStateMovedOntoAnExistingMonthKeepsTheDialogOpen()
+		{
+			AccountDefs2.PERIODIC_LOGSRow[] logs = (AccountDefs2.PERIODIC_LOGSRow[])DataStore.AccountSettings2.PERIODIC_LOGS.Select("", "LogDate DESC");
+			DateTime kept = logs[0].LogDate, taken = logs[1].LogDate;
+			MainForm.IsRegistered = true;
+			try
+			{
+				using (StateInputForm form = new StateInputForm("Edit financial state record", logs[0].PeriodicLogID))
+				{
+					int closes = 0, closesAfterOk = -1;
+					bool told = false;
+					form.FormClosed += (s, e) => closes++;
+					form.Shown += (s, e) =>
+					{
+						Field<NumericUpDown>(form, "yearUpDnCtl").Value = taken.Year;
+						Field<ComboBox>(form, "monthSelectpnCtl").SelectedIndex = taken.Month - 1;
+						told = Answer("MessageBoxForm", f => f.Close(), () => Field<UltraButton>(form, "okBtn").PerformClick());
+						closesAfterOk = closes;
+						Field<UltraButton>(form, "cancelBtn").PerformClick();
+					};
+					Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+					Assert.True(told);
+					Assert.Equal(0, closesAfterOk);
+				}
+			}
+			finally
+			{
+				MainForm.IsRegistered = false;
+			}
+			Assert.Equal(kept, logs[0].LogDate);
+		}
+
+		// Job 22: the chart settings dialog shows the point icon and size of each of the chart's lines.
+		[Fact]
+		public void ChartSettingsDialogShowsThePointsOfEveryLine()
+		{
+			using (Infragistics.Win.UltraWinChart.UltraChart chart = new Infragistics.Win.UltraWinChart.UltraChart())
+			using (ChartSettingsForm form = new ChartSettingsForm())
+			{
+				LineChartSettings.SetupSplineChart(chart, Infragistics.UltraChart.Shared.Styles.ChartType.SplineChart);
+				chart.SplineChart.LineAppearances[2].IconAppearance.Icon = Infragistics.UltraChart.Shared.Styles.SymbolIcon.Diamond;
+				chart.SplineChart.LineAppearances[2].IconAppearance.IconSize = Infragistics.UltraChart.Shared.Styles.SymbolIconSize.Large;
+				form.LineChart = chart;
+				// The combos list None, Circle, Diamond, ... and Auto, Large, Medium, Small.
+				Assert.Equal(2, Field<ComboBox>(form, "pointTypeCtl3").SelectedIndex);
+				Assert.Equal(1, Field<ComboBox>(form, "pointSizeCtl3").SelectedIndex);
+			}
+		}
+
 		// Job 21b: a new type is saved into the document.
 		[Fact]
 		public void AccountTypeDialogAddsAndRenamesATypeAndSavesTheDocument()

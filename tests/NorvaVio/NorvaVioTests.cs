@@ -79,6 +79,29 @@ namespace Tests.NorvaVio
 		}
 
 		[Fact]
+		public void SlidersWithANonzeroMinimumStartTheirRangeAtTheirStartEnd()
+		{
+			ColorSliderCtl colorSlider = new ColorSliderCtl { Minimum = 50 };
+			using (Form form = Host(colorSlider))
+			{
+				// Minimum pulls the value up to 50, whose marker sits at the bar's left end.
+				Assert.Equal(50, colorSlider.Value);
+				Assert.Equal(0, Field<PictureBox>(colorSlider, "picSlider").Left);
+			}
+			VerticalSliderCtl slider = new VerticalSliderCtl { Minimum = 10 };
+			using (Form form = Host(slider))
+			{
+				PictureBox thumb = Field<PictureBox>(slider, "picSlider");
+				Assert.Equal(208, thumb.Top);
+				Mouse(thumb, "Down", 5, 5);
+				Mouse(thumb, "Move", 5, 5 + 52);
+				Mouse(thumb, "Up", 5, 5 + 52);
+				Assert.Equal(208, thumb.Top);
+				Assert.Equal(10, slider.Value);
+			}
+		}
+
+		[Fact]
 		public void HistogramDrawsTheBarsOfItsValuesInTheirOwnGraph()
 		{
 			HistogramCtl histogram = new HistogramCtl { GraphPen = Color.Red };
