@@ -1048,9 +1048,9 @@ namespace NorvaVio
 
 			if (TooltipVisible && tipWin!=null)
 			{					
-				// Unlike marker A, markers B and C place the tooltip's Y from the parent's and
-				// this control's locations, not from the Y where the press happened.
-				tipWin.Location = new System.Drawing.Point(System.Windows.Forms.Cursor.Position.X - ToolTipHeight/2 + ToolTipOffsetX, this.Parent.Location.Y + this.Location.Y + ToolTipOffsetY) ;
+				// Unlike marker A, markers B and C place the tooltip's Y from this control's screen
+				// position, not from the Y where the press happened.
+				tipWin.Location = new System.Drawing.Point(System.Windows.Forms.Cursor.Position.X - ToolTipHeight/2 + ToolTipOffsetX, this.PointToScreen(System.Drawing.Point.Empty).Y + ToolTipOffsetY) ;
 				tipWin.SetText(_valueB.ToString() + _ttipSufix);				
 			}
 		}
@@ -1067,7 +1067,7 @@ namespace NorvaVio
 
 			if (TooltipVisible && tipWin!=null)
 			{
-				tipWin.Location = new System.Drawing.Point(System.Windows.Forms.Cursor.Position.X - ToolTipHeight/2 + ToolTipOffsetX, this.Parent.Location.Y + this.Location.Y + ToolTipOffsetY) ;
+				tipWin.Location = new System.Drawing.Point(System.Windows.Forms.Cursor.Position.X - ToolTipHeight/2 + ToolTipOffsetX, this.PointToScreen(System.Drawing.Point.Empty).Y + ToolTipOffsetY) ;
 				tipWin.SetText(_valueC.ToString() + _ttipSufix) ;				
 			}
 		}
