@@ -252,7 +252,7 @@ namespace Infragistics.UltraChart.Render {
                 drawPath.CloseFigure();
 
                 // We need to stroke the path here first, filling might cover some of the stroke.
-                if (w.PE.Stroke.A > 0)
+                if (w.PE != null && w.PE.Stroke.A > 0)
                 {
                     Color actualColor = Color.FromArgb(w.PE.StrokeOpacity, w.PE.Stroke);
 
@@ -2101,7 +2101,7 @@ namespace Infragistics.UltraChart.Render {
 					fillBrush = new System.Drawing.SolidBrush( b.PE.Fill );
 			}
 			else
-				fillBrush = Brushes.Transparent;
+				fillBrush = new System.Drawing.SolidBrush( Color.Transparent );
 
 			if (b.PE != null && b.PE.ElementType == PaintElementType.Image &&
 					b.PE.FillImage != null)

@@ -307,7 +307,7 @@ namespace Infragistics.UltraChart.Render
             else
             {
             
-            if(w.PE.Stroke.A > 0)			
+            if(w.PE != null && w.PE.Stroke.A > 0)			
 			{
 				// A sweep of 360 or more is drawn as a full ellipse instead of a pie, so no radius
 				// line from the center is drawn.
@@ -2137,7 +2137,7 @@ namespace Infragistics.UltraChart.Render
             if (drawPath != null)
                 drawPath.Dispose();
 
-            if (this.fillBrush != null)
+            if (this.fillBrush != null && (b.PE == null || b.PE.ElementType != PaintElementType.CustomBrush))
                 this.fillBrush.Dispose();
 
             if (this.linePen != null)

@@ -49,5 +49,13 @@ namespace Infragistics.UltraChart.Data.Series
 			get { return _LabelColumn; }
 			set { _LabelColumn = value; }
 		}
+
+		/// <summary>
+		/// A copy of these data settings, so a cloned series changes its own and not the original's.
+		/// </summary>
+		internal SeriesDataAppearance CloneData()
+		{
+			return (SeriesDataAppearance)this.MemberwiseClone();
+		}
 	}
 }

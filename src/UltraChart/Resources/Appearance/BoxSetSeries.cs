@@ -63,9 +63,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public BoxSetSeries Clone()
 		{
 			BoxSetSeries rslt = new BoxSetSeries(this.ChartComponent);
-			// Data is assigned by reference, so the clone and the source share one column mapping
-			// and data source. Box sets and PEs, by contrast, are cloned.
-			rslt.Data = this.Data;
+			// Data, box sets and PEs are copied, so the clone does not share them with the source.
+			rslt.Data = this.Data == null ? null : (BoxSetSeriesDataAppearance)this.Data.CloneData();
 			rslt._BoxSets = this.BoxSets.Clone();
 			rslt.Key = this.Key;
 			rslt.Label = this.Label;

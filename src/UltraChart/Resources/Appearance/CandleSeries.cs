@@ -74,7 +74,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public CandleSeries Clone()
 		{
 			CandleSeries series = new CandleSeries(this.ChartComponent);
-			series.Data = this.Data;
+			series.Data = this.Data == null ? null : (CandleSeriesDataAppearance)this.Data.CloneData();
 			series.Key = this.Key;
 			series.Label = this.Label;
 			series.Visible = this.Visible;

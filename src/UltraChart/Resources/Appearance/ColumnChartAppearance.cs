@@ -166,10 +166,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </summary>
 		/// <returns>returns true if any of the ColumnChartAppearance Properties has been changed.</returns>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public bool ShouldSerialize()
+		public override bool ShouldSerialize()
 		{
-			// This method hides the base ShouldSerialize and does not override it. A call made
-			// through a ColumnChart3DAppearance reference skips SeriesSpacing and ChartText.
+			// This method overrides the base ShouldSerialize, so a call made through a
+			// ColumnChart3DAppearance reference also checks SeriesSpacing and ChartText.
 			return 
 				this.ShouldSerializeColumnSpacing () ||
 				this.ShouldSerializeSeriesSpacing () ||

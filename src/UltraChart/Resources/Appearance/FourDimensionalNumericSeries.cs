@@ -105,9 +105,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public new FourDimensionalNumericSeries Clone()
 		{
 			FourDimensionalNumericSeries series = new FourDimensionalNumericSeries(this.ChartComponent);
-			// The data settings object is shared by reference, not copied, so a change to the
-			// binding of the clone also changes this series.
-			series.Data = this.Data;
+			// The data settings are copied, so a change to the binding of the clone leaves this
+			// series as it is.
+			series.Data = this.Data == null ? null : (FourDimensionalNumericSeriesDataAppearance)this.Data.CloneData();
 			series.Key = this.Key;
 			series.Visible = this.Visible;
 			// The paint elements are cloned, so the two series can be styled apart.

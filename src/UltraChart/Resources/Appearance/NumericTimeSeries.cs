@@ -110,7 +110,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			NumericTimeSeries series = (NumericTimeSeries)(new NumericTimeSeries(ChartComponent));
 			
-			series.Data = Data;
+			series.Data = Data == null ? null : (NumericTimeSeriesDataAppearance)Data.CloneData();
 			series.Key = Key;
 			series.Label = Label;
 			series.Visible = Visible;

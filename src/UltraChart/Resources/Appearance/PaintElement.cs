@@ -842,6 +842,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
                     {
                         texture = TextureValues.Invert(TextureValues.FromImage(img as System.Drawing.Bitmap));
                     }
+                    if (img != ele.FillImage)
+                        img.Dispose();
                 }
                 else
                 {

@@ -102,7 +102,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </summary>
 		/// <returns>true if the object has changed from the default settings; otherwise, false.</returns>
 		[ EditorBrowsable (EditorBrowsableState.Never) ]
-		public bool ShouldSerialize()
+		public override bool ShouldSerialize()
 		{
 			// Adds tension to whatever the area-chart base already considers changed.
 			return base.ShouldSerialize()

@@ -102,7 +102,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		/// </summary>
 		/// <returns>true if the object has changed from the default settings; otherwise, false.</returns>
 		[ EditorBrowsable (EditorBrowsableState.Never) ]
-		public bool ShouldSerialize()
+		public override bool ShouldSerialize()
 		{
 			// Combines the inherited line settings with tension; either one differing causes the
 			// object to be written.

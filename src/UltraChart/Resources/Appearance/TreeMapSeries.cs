@@ -131,9 +131,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
         public TreeMapSeries Clone()
         {
             TreeMapSeries output = new TreeMapSeries(ChartComponent);
-            // Data is shared by reference with the source, so changing the clone's binding columns
-            // also changes the original. The points, in contrast, are cloned one by one.
-            output.Data = this.Data;
+            // Data is copied, so changing the clone's binding columns leaves the original as it is.
+            // The points are cloned one by one.
+            output.Data = this.Data == null ? null : (TreeMapSeriesDataAppearance)this.Data.CloneData();
             output.Key = this.Key;
             output.Label = this.Label;
             output.Visible = this.Visible;

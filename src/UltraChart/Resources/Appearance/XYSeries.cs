@@ -83,9 +83,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
         public XYSeries Clone()
         {
             XYSeries output = new XYSeries(this.ChartComponent);
-            // The Data appearance is shared by reference with the source rather than copied, while
-            // the points are cloned one by one.
-            output.Data = this.Data;
+            // The Data appearance is copied, and the points are cloned one by one.
+            output.Data = this.Data == null ? null : (XYSeriesDataAppearance)this.Data.CloneData();
             output.Key = this.Key;
             output.Visible = this.Visible;
             output.SetPEs(this.PEs.Clone());

@@ -85,9 +85,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
             // The Label is assigned after the points are copied here, whereas XYSeries assigns it
             // before. Both end with the same state.
             XYZSeries output = new XYZSeries(this.ChartComponent);
-            // Data is shared by reference, so binding changes made through the clone affect the
-            // original.
-            output.Data = this.Data;
+            // Data is copied, so binding changes made through the clone leave the original as it is.
+            output.Data = this.Data == null ? null : (XYZSeriesDataAppearance)this.Data.CloneData();
             output.Key = this.Key;
             output.Visible = this.Visible;
             output.SetPEs(this.PEs.Clone());
