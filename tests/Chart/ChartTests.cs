@@ -15,6 +15,33 @@ namespace Tests.Chart
 {
 	public class ChartTests
 	{
+		[Fact]
+		public void EmptyArrayDataSourceDrawsAnEmptyChart()
+		{
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			chart.Data.DataSource = new object[0];
+			chart.Data.DataBind();
+			MemoryStream png = new MemoryStream();
+			chart.SaveTo(png, ImageFormat.Png);
+			Assert.True(png.Length > 0);
+		}
+
+		[Fact]
+		public void ArrayOfRowsTakesItsRowLabelsFromTheTextColumn()
+		{
+			List<Primitive> seen = new List<Primitive>();
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.UseRowLabelsColumn = true;
+			chart.Data.RowLabelsColumn = 0;
+			chart.Data.DataSource = new object[] { new object[] { "Jan", 10.0, 20.0 }, new object[] { "Feb", 30.0, 15.0 } };
+			chart.Data.DataBind();
+			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			List<string> texts = seen.OfType<Text>().Select(t => t.GetTextString()).ToList();
+			Assert.Contains("Jan", texts);
+			Assert.Contains("Feb", texts);
+		}
+
 		// Four months of two accounts, as the program's net-worth tables hold them.
 		static DataTable Table()
 		{
