@@ -533,12 +533,14 @@ namespace Infragistics.UltraChart.Core.Layers
 				return startColor;
 	
 			else {
-				// difference is the Euclidean RGB distance between the end colors; it is at least
-				// 1 here because the colors differ in RGB, unless only alpha differs.
+				// difference is the Euclidean RGB distance between the end colors. Colors that
+				// differ only in alpha, or equal data minimum and maximum, give the start color.
 				int difference = (int)Math.Floor(Math.Sqrt((endColor.R - startColor.R) *
 					(endColor.R - startColor.R) + (endColor.G - startColor.G) *
 					(endColor.G - startColor.G) + (endColor.B - startColor.B) *
 					(endColor.B - startColor.B)));
+				if ( difference == 0 || data.GetDataMax() == data.GetDataMin() )
+					return startColor;
 
 				//Multiplier times difference is the full unadjusted delta of the colors
 				double multiplier = ( val - data.GetDataMin() ) / ( data.GetDataMax() - data.GetDataMin() );

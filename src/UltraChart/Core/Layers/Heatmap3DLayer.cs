@@ -258,6 +258,8 @@ public class Heatmap3DLayer : ChartLayer3D
         int bDiff = endColor.B - startColor.B;
 
         int diff = (int)Math.Floor(Math.Sqrt((rDiff * rDiff) + (gDiff * gDiff) + (bDiff * bDiff)));
+        if (diff == 0)
+            return Color.FromArgb((int)ChartColorModel.GetAlpha(), startColor);
 
         // Equal data minimum and maximum give a zero range; the start colour is used then.
         double dataRange = data.GetDataMax() - data.GetDataMin();

@@ -164,8 +164,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			m_Scale = (double)this.WindowRange / (double)this.TotalRange;
 			// Scroll is the window's offset as a fraction of the free travel. Example: data
 			// 0..100, window 20..70 gives scale 0.5 and scroll 20/50 = 0.4. A full window makes
-			// scale 1 and divides by zero.
-			m_Scroll = ( m_WindowMinimum - dataMin ) / ( ( 1.0 - m_Scale ) * (double)this.TotalRange );
+			// scale 1 and gives a scroll of 0.
+			m_Scroll = m_Scale == 1.0 ? 0.0 : ( m_WindowMinimum - dataMin ) / ( ( 1.0 - m_Scale ) * (double)this.TotalRange );
 		}
 
 		protected override void CorrectWindowMinMax()

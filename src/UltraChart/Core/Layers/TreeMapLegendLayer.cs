@@ -505,8 +505,8 @@ namespace Infragistics.UltraChart.Core.Layers
 			width += ICON_WIDTH + boundsBuffer;
 
 			if (width > drawRect.Width) width = drawRect.Width;
-			if (width <= 0) return;
 			if (height > drawRect.Height) height = drawRect.Height;
+			if (width <= 0 || height <= 0) return;
 			// columnsNum counts how many icons fit top to bottom and rowsNum how many fit left to
 			// right. Because width and height were clamped to drawRect just above, both are at
 			// least 1 whenever drawRect has a positive size.
