@@ -341,5 +341,74 @@ namespace Tests.Chart
 			Assert.True(months.Count >= 10);
 			Assert.True(months.Select(x => x.bounds.Y).Distinct().Count() == 1);
 		}
+
+		[Fact]
+		public void IntegerFormatOfAValueBeyondTheIntRangeStillLabelsTheValueAxis()
+		{
+			DataTable t = Table();
+			t.Rows[3][1] = 3e9;
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			chart.Axis.Y.Labels.ItemFormatString = "<DATA_VALUE:d>";
+			List<Primitive> seen = new List<Primitive>();
+			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.DataSource = t;
+			chart.Data.DataBind();
+			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			List<string> labels = AxisLabels(seen, "Y");
+			Assert.NotEmpty(labels);
+			Assert.All(labels, l => Assert.Matches("^[0-9]+$", l));
+		}
+
+		[Fact]
+		public void ColumnsAfterAnUnplottedEmptyValueStayUnderTheirLabels()
+		{
+			DataTable t = Table();
+			t.Rows[1][1] = DBNull.Value;
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			chart.ColumnChart.NullHandling = NullHandling.DontPlot;
+			chart.ColumnChart.ColumnSpacing = 2;
+			List<Primitive> seen = new List<Primitive>();
+			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.DataSource = t;
+			chart.Data.DataBind();
+			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			// Item labels sit at the middle of their column slots, one "Bank" and one "Stocks"
+			// label a month; the empty February Bank value draws no column.
+			List<int> stocks = seen.OfType<Text>().Where(x => x.GetTextString() == "Stocks").Select(x => x.bounds.X).OrderBy(x => x).ToList();
+			List<Box> columns = OfLayer(seen, "ColumnLayer").OfType<Box>().Where(b => b.Column == 1).OrderBy(b => b.rect.X).ToList();
+			Assert.Equal(4, columns.Count);
+			for (int i = 0; i < 4; i++)
+				Assert.InRange(columns[i].rect.X + columns[i].rect.Width / 2, stocks[i] - 2, stocks[i] + 2);
+		}
+
+		[Fact]
+		public void StripLinesAlternateAlongTheItemAxisOfALineChart()
+		{
+			List<Primitive> primitives;
+			Render(ChartType.LineChart, chart =>
+			{
+				chart.Data.SwapRowsAndColumns = true;
+				chart.Axis.X.StripLines.Visible = true;
+				chart.Axis.X.StripLines.Interval = 1;
+				chart.Axis.X.StripLines.PE = new PaintElement(Color.LightBlue);
+			}, out primitives).Dispose();
+			// Four months at one item a strip: January to February and March to April are banded.
+			List<Box> strips = primitives.OfType<Box>().Where(b => b.PE != null && b.PE.Fill == Color.LightBlue && b.rect.Width > 0).ToList();
+			Assert.Equal(2, strips.Count);
+		}
+
+		[Fact]
+		public void PiesShowTheChosenColumnAndScaleTheDoughnutHoleWithTheRadius()
+		{
+			List<Primitive> primitives;
+			Render(ChartType.PieChart3D, chart => chart.PieChart3D.ColumnIndex = 2, out primitives).Dispose();
+			// Column 2 of the table is Stocks.
+			Assert.Equal(new double[] { 15, 20, 35, 40 }, OfLayer(primitives, "Pie3DLayer").Select(p => Convert.ToDouble(p.Value)).Distinct().OrderBy(v => v));
+			Render(ChartType.DoughnutChart, out primitives).Dispose();
+			// The default inner radius is 50 percent of the radius.
+			List<Wedge> wedges = OfLayer(primitives, "DoughnutLayer").OfType<Wedge>().ToList();
+			Assert.Equal(4, wedges.Count);
+			Assert.All(wedges, w => Assert.InRange(w.RadiusInner, w.Radius / 2 - 1, w.Radius / 2 + 1));
+		}
 	}
 }
