@@ -136,16 +136,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			NumericSeries series = (NumericSeries)new NumericSeries(ChartComponent);
 			
-			if (Data != null)
-			{
-				series.Data.DataSource = Data.DataSource;
-				series.Data.ValueColumn = Data.ValueColumn;
-				series.Data.LabelColumn = Data.LabelColumn;
-			}
-			else
-			{
-				series.Data = null;
-			}
+			series.Data = Data == null ? null : (NumericSeriesDataAppearance)Data.CloneData();
 			series.Key = Key;
 			series.Label = Label;
 			series.Visible = Visible;
