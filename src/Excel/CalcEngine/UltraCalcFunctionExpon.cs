@@ -23,13 +23,9 @@ namespace Infragistics.Excel.CalcEngine
 			if ( false == arg1.ToDouble( out val1 ) || false == arg2.ToDouble( out val2 ) )
 				return new ExcelCalcValue( new ExcelCalcErrorValue( ExcelCalcErrorCode.Value ) );
 
-			// Math.Pow may return NaN or infinity, for example for a negative base with a
-			// fractional exponent, and such a value gives #NUM!.
-			double result = Math.Pow(val1, val2);
-			if ( double.IsNaN( result ) || double.IsInfinity( result ) )
-				return new ExcelCalcValue( new ExcelCalcErrorValue( ExcelCalcErrorCode.Num ) );
-
-			return new ExcelCalcValue(result);
+			// NaN or infinity, for example for a negative base with a fractional exponent, gives
+			// #NUM!, as in POWER.
+			return UltraCalcFunctionPower.Pow(val1, val2);
 		}
 
 		public override string Name

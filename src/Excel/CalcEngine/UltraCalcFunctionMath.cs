@@ -221,9 +221,16 @@ namespace Infragistics.Excel.CalcEngine
 			if ( false == arg1.ToDouble( out arg1Val ) || false == arg2.ToDouble( out arg2Val ) )
 				return new ExcelCalcValue( new ExcelCalcErrorValue( ExcelCalcErrorCode.Num ) );
 
-			// A negative base with a fractional exponent gives NaN, and an overflow infinity; both
-			// are #NUM!.
-			double result = Math.Pow( arg1Val, arg2Val );
+			return Pow( arg1Val, arg2Val );
+		}
+
+		/// <summary>
+		/// The power for POWER and the "^" operator. A negative base with a fractional exponent gives
+		/// NaN, and an overflow infinity; both are #NUM!.
+		/// </summary>
+		internal static ExcelCalcValue Pow( double x, double y )
+		{
+			double result = Math.Pow( x, y );
 			if ( double.IsNaN( result ) || double.IsInfinity( result ) )
 				return new ExcelCalcValue( new ExcelCalcErrorValue( ExcelCalcErrorCode.Num ) );
 
