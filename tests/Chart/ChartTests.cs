@@ -29,14 +29,12 @@ namespace Tests.Chart
 		[Fact]
 		public void ArrayOfRowsTakesItsRowLabelsFromTheTextColumn()
 		{
-			List<Primitive> seen = new List<Primitive>();
-			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
-			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
-			chart.Data.UseRowLabelsColumn = true;
-			chart.Data.RowLabelsColumn = 0;
-			chart.Data.DataSource = new object[] { new object[] { "Jan", 10.0, 20.0 }, new object[] { "Feb", 30.0, 15.0 } };
-			chart.Data.DataBind();
-			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			List<Primitive> seen;
+			Render(ChartType.ColumnChart, chart =>
+			{
+				chart.Data.UseRowLabelsColumn = true;
+				chart.Data.RowLabelsColumn = 0;
+			}, out seen, new object[] { new object[] { "Jan", 10.0, 20.0 }, new object[] { "Feb", 30.0, 15.0 } }).Dispose();
 			List<string> texts = seen.OfType<Text>().Select(t => t.GetTextString()).ToList();
 			Assert.Contains("Jan", texts);
 			Assert.Contains("Feb", texts);
@@ -56,13 +54,14 @@ namespace Tests.Chart
 			return t;
 		}
 
-		// Draws the chart into a PNG and returns the image and the primitives of the scene.
+		// Draws the chart of the data (the table above unless given) into a PNG and returns the
+		// image and the primitives of the scene.
 		static Bitmap Render(ChartType type, out List<Primitive> primitives)
 		{
 			return Render(type, null, out primitives);
 		}
 
-		static Bitmap Render(ChartType type, Action<UltraChart> setUp, out List<Primitive> primitives)
+		static Bitmap Render(ChartType type, Action<UltraChart> setUp, out List<Primitive> primitives, object data = null)
 		{
 			UltraChart chart = new UltraChart();
 			chart.Width = 500;
@@ -72,7 +71,7 @@ namespace Tests.Chart
 				setUp(chart);
 			List<Primitive> seen = new List<Primitive>();
 			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
-			chart.Data.DataSource = Table();
+			chart.Data.DataSource = data ?? Table();
 			chart.Data.DataBind();
 			MemoryStream png = new MemoryStream();
 			chart.SaveTo(png, ImageFormat.Png);
@@ -347,13 +346,8 @@ namespace Tests.Chart
 		{
 			DataTable t = Table();
 			t.Rows[3][1] = 3e9;
-			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
-			chart.Axis.Y.Labels.ItemFormatString = "<DATA_VALUE:d>";
-			List<Primitive> seen = new List<Primitive>();
-			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
-			chart.Data.DataSource = t;
-			chart.Data.DataBind();
-			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			List<Primitive> seen;
+			Render(ChartType.ColumnChart, chart => chart.Axis.Y.Labels.ItemFormatString = "<DATA_VALUE:d>", out seen, t).Dispose();
 			List<string> labels = AxisLabels(seen, "Y");
 			Assert.NotEmpty(labels);
 			Assert.All(labels, l => Assert.Matches("^[0-9]+$", l));
@@ -364,14 +358,12 @@ namespace Tests.Chart
 		{
 			DataTable t = Table();
 			t.Rows[1][1] = DBNull.Value;
-			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
-			chart.ColumnChart.NullHandling = NullHandling.DontPlot;
-			chart.ColumnChart.ColumnSpacing = 2;
-			List<Primitive> seen = new List<Primitive>();
-			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
-			chart.Data.DataSource = t;
-			chart.Data.DataBind();
-			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			List<Primitive> seen;
+			Render(ChartType.ColumnChart, chart =>
+			{
+				chart.ColumnChart.NullHandling = NullHandling.DontPlot;
+				chart.ColumnChart.ColumnSpacing = 2;
+			}, out seen, t).Dispose();
 			// Item labels sit at the middle of their column slots, one "Bank" and one "Stocks"
 			// label a month; the empty February Bank value draws no column.
 			List<int> stocks = seen.OfType<Text>().Where(x => x.GetTextString() == "Stocks").Select(x => x.bounds.X).OrderBy(x => x).ToList();
