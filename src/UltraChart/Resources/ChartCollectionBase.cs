@@ -280,12 +280,12 @@ namespace Infragistics.UltraChart.Resources
 		}
 
 		/// <summary>
-		/// Items that are not ChartLayerAppearance become null before the search. In a collection
-		/// of other types this returns -1, or the index of a null entry.
+		/// Searches for the item as given, whatever its type. Returns -1 if it is not in the
+		/// collection.
 		/// </summary>
 		int System.Collections.IList.IndexOf( object item )
 		{
-			return this.IndexOf( item as Infragistics.UltraChart.Resources.Appearance.ChartLayerAppearance );
+			return this.IndexOf( item );
 		}
 
 		object System.Collections.IList.this[ int index ]
