@@ -118,7 +118,9 @@ namespace Infragistics.UltraChart.Resources
         /// <returns>Index list describing new orders</returns>
         public static int[] GetSortedOrderDateTime( DateTime[] orderParam)
         {
-            // An empty array gives right = -1, and the sort then reads index -1 and throws.
+            // An empty array would give right = -1, which the sort cannot take, so it yields an empty index list.
+            if (orderParam.Length == 0)
+                return new int[0];
             return GetSortedOrderDateTime(orderParam, 0, orderParam.Length - 1);
         }
 
@@ -201,6 +203,8 @@ namespace Infragistics.UltraChart.Resources
         /// <returns>Index list describing new orders</returns>
         public static int[] GetSortedOrderDouble( double[] orderParam)
         {
+            if (orderParam.Length == 0)
+                return new int[0];
             return GetSortedOrderDouble(orderParam, 0, orderParam.Length - 1);
         }
 
@@ -279,6 +283,8 @@ namespace Infragistics.UltraChart.Resources
         /// <returns>Index list describing new orders</returns>
         public static int[] GetSortedOrderFloat( float[] orderParam)
         {
+            if (orderParam.Length == 0)
+                return new int[0];
             return GetSortedOrderFloat(orderParam, 0, orderParam.Length - 1);
         }
 
