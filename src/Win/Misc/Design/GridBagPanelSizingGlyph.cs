@@ -403,11 +403,11 @@ namespace Infragistics.Win.Misc.Design
 							continue;
 					}
 				}
-				// Only reached for items with no dimensions; an excluded control stops the search
-				// with null even if a later item would match.
+				// Only reached for items with no dimensions; an excluded control is skipped so a
+				// later item can still match.
 				ControlLayoutItem  controlLayoutItem = layoutItem as ControlLayoutItem;
 				if ( null != controlLayoutItem && controlLayoutItem.IncludeInLayout == false )
-					return null;
+					continue;
 			}
 
 			return null;
