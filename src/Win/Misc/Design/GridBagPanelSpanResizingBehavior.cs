@@ -190,11 +190,12 @@ namespace Infragistics.Win.Misc.Design
 			this.lastPoint = this.glyphBeingDragged.GetAdjustedMouseLoc(mouseLoc);
 			
 			// Finds the UI element for the dragged item; a null result leaves IsDragging false
-			// even though capture is pushed.
+			// and capture is not pushed.
 			this.elementBeingDragged = ((IUltraControlElement)designer.Panel).MainUIElement.GetDescendant(typeof(LayoutItemUIElement), this.IDragManager.ItemBeingDragged) as LayoutItemUIElement;
 				
 
-			behaviorService.PushCaptureBehavior(this);
+			if (this.elementBeingDragged != null)
+				behaviorService.PushCaptureBehavior(this);
 		}
 		#endregion Private Methods
 
