@@ -377,6 +377,8 @@ namespace Infragistics.Win.Misc.Design
                     {
                         if (transaction != null)
                             transaction.Cancel();
+                        this.ResetDragStrategy();
+                        throw;
                     }
                     finally
                     {
@@ -582,7 +584,7 @@ namespace Infragistics.Win.Misc.Design
                 return null;
 
             Type t = Type.GetType("System.Windows.Forms.Design.Behavior.DropSourceBehavior+BehaviorDataObject, System.Design");
-            if (t == null)
+            if (t == null || !t.IsInstanceOfType(dataObject))
                 return null;
 
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(t);
