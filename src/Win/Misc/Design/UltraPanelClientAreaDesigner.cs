@@ -182,22 +182,20 @@ namespace Infragistics.Win.Misc.Design
 			// Replace the clientarea with its owner while preserving the original index, to keep
 			// mimimize the affect on the selection order
 
-			if (ownerIndex <= 0)
+			if (ownerIndex < 0)
 
 				selectedComponents[objectIndex] = this.clientArea.Owner;
 
 			else
 			{
-				// Remove the higher indexed item first and then the lower indexed item within the collection
+				// The owner is already selected, so only the client area is removed from the collection
 
 				int higherIndex = System.Math.Max(objectIndex, ownerIndex);
 
 				int lowerIndex = System.Math.Min(objectIndex, ownerIndex);
 
-				// The higher index is removed first, so the lower index still points at the same
-				// item.
-				selectedComponents.RemoveAt(higherIndex);
-				selectedComponents.RemoveAt(lowerIndex);
+				// Only the client area is removed, so the owner stays selected.
+				selectedComponents.RemoveAt(objectIndex);
 
 			}
 
