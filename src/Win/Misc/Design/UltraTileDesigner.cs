@@ -124,6 +124,7 @@ namespace Infragistics.Win.Misc.Design
 				// we need to notify VS of setting changes in the owner's collection and also to
 				// the associated components
 				IComponentChangeService changeService = (IComponentChangeService)this.GetService(typeof(IComponentChangeService));
+				List<IComponent> associatedComponents = new List<IComponent>();
 				if (changeService != null)
 				{
 					// Every sibling tile and every associated component is announced as changing
@@ -132,7 +133,6 @@ namespace Infragistics.Win.Misc.Design
 					for (int i = 0; i < this.tile.Owner.Tiles.Count; i++)
 						changeService.OnComponentChanging(this.tile.Owner.Tiles[i], null);
 
-					List<IComponent> associatedComponents = new List<IComponent>();
 					this.GetAssociatedComponents(this.tile, associatedComponents);
 					for (int i = 0; i < associatedComponents.Count; i++)
 						changeService.OnComponentChanging(associatedComponents[i], null);
@@ -140,6 +140,15 @@ namespace Infragistics.Win.Misc.Design
 
 				// remove the tile from the appropriate collection
 				parentPanel.Tiles.Remove(this.tile);
+
+				if (changeService != null)
+				{
+					changeService.OnComponentChanged(this.tile, null, null, null);
+					for (int i = 0; i < parentPanel.Tiles.Count; i++)
+						changeService.OnComponentChanged(parentPanel.Tiles[i], null, null, null);
+					for (int i = 0; i < associatedComponents.Count; i++)
+						changeService.OnComponentChanged(associatedComponents[i], null, null, null);
+				}
 
 				// remove the control we are hooked up to
 				this.designerHost.DestroyComponent(this.tile as IComponent);
