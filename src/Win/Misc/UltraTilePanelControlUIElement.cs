@@ -143,11 +143,12 @@ namespace Infragistics.Win.Misc
 				return;
 
 			Rectangle containerRectangle = this.tilePanel.GetContainerRectangle( state );
-			// Without custom scroll bars the container is given the whole container rectangle and
-			// its location is left alone.
+			// Without custom scroll bars the container is given the whole container rectangle,
+			// both its size and its location.
 			if ( !this.tilePanel.ShouldDisplayCustomScrollbars )
 			{
 				container.InternalSetSize( containerRectangle.Size );
+				container.InternalSetLocation( containerRectangle.Location );
 				return;
 			}
 
