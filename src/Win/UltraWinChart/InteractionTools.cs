@@ -390,7 +390,13 @@ namespace Infragistics.Win.UltraWinChart
 			if ((this.hitPrimitive.Caps & PCaps.InteractionPrimitive) > 0)
 			{
 				// determine action started by given the primitive
-				if (this.InitAction()) return true;
+				if (this.InitAction())
+				{
+					// get the axis and its appearance for the hit primitive
+					this.axis = this.hitPrimitive.Layer as Axis;
+					this.axisApp = this.axis.GetAppearance() as AxisAppearance;
+					return true;
+				}
 			}
 			return false;
 		}
