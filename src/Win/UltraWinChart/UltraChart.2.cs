@@ -287,10 +287,17 @@ namespace Infragistics.Win.UltraWinChart
 					renderCS.BackColor = this.Parent.BackColor;
 				}
 
-				// With NoCaching the existing scene graph is rendered again on every paint but not
-				// rebuilt. Only the Dirty branch clears it and calls DrawChart first.
+				// With NoCaching the scene graph is rendered on every paint, and rebuilt first when
+				// the core is dirty (DrawChart draws nothing otherwise). With caching only the
+				// Dirty branch rebuilds and renders it.
 				if (this.cacheLevel == CacheLevel.NoCaching)
 				{
+					if (chartCore.Dirty)
+					{
+						chartCore.SceneGraph.Clear();
+						chartCore.DrawChart();
+					}
+
 					renderCS.RenderChart(chartCore.SceneGraph, this.Width, this.Height);
 				}
 				else if (chartCore.Dirty)
