@@ -143,8 +143,14 @@ namespace Infragistics.Win.UltraWinChart
             // pattern. The serializer's property writes then form one initialization batch instead
             // of a series of separate changes.
             BeginInit();
-            Serializer.LoadPreset(this, xtw, reset);
-            EndInit();
+            try
+            {
+                Serializer.LoadPreset(this, xtw, reset);
+            }
+            finally
+            {
+                EndInit();
+            }
 		}
 
 		/// <summary>
@@ -215,8 +221,14 @@ namespace Infragistics.Win.UltraWinChart
             // This overload uses the same BeginInit and EndInit bracket as the Stream overload, so
             // both kinds of input load the same way.
             BeginInit();
-            Serializer.LoadPreset(this, xtw, reset);
-            EndInit();
+            try
+            {
+                Serializer.LoadPreset(this, xtw, reset);
+            }
+            finally
+            {
+                EndInit();
+            }
 		}
 		#endregion
 		#region Save with image format
