@@ -61,10 +61,10 @@ namespace Infragistics.Win.UltraWinChart
             {
                 _Hull = value;
                 // A null or empty hull leaves Center as it was, so a hull-less test never divides
-                // by zero. The sums are added into the existing Center values rather than into
-                // fresh locals.
+                // by zero. Center is reset to the origin and the sums are added into it.
                 if (_Hull != null && _Hull.Length > 0)
                 {
+                    _Center = Point.Empty;
                     foreach (Point p in _Hull)
                     {
                         _Center.X += p.X;
@@ -409,6 +409,7 @@ namespace Infragistics.Win.UltraWinChart
             // The control's own size is restored, and the scene is rendered again at its old
             // resolution, so the displayed chart matches the state it had before the export.
             this.chartCore.SetSize(this.Width, this.Height);
+            this.chartCore.DrawChart();
             this.renderCS.RenderChart(this.chartCore.SceneGraph, this.Size, oldResolution);
 
             // ResumeLayout runs only if no step above threw. An exception leaves layout suspended
