@@ -810,6 +810,9 @@ namespace Infragistics.Win.UltraWinDock
                 this.flyoutSize.Height += splitterBarWidth;
 
             this.PrepareAnimationInfo();
+            // A pane without a container was hidden at once.
+            if (this.currentFlyoutPane == null)
+                return;
             this.currentAnimationStep = this.firstStep;
 
             pane.InitializePinnedState(false);
@@ -865,7 +868,10 @@ namespace Infragistics.Win.UltraWinDock
             if (pane == null)
                 return;
             if (pane.Container == null)
+            {
                 this.HideFlyoutImmediately();
+                return;
+            }
 
             Size size = this.flyoutSize;
             if (this.IsVertical)
@@ -976,6 +982,8 @@ namespace Infragistics.Win.UltraWinDock
                 // Re-docks the container away from Fill so it slides out of view instead of being
                 // squeezed.
                 this.PrepareAnimationInfo();
+                if (this.currentFlyoutPane == null)
+                    return;
 
                 if (force)
                     this.state = FlyoutState.ForceClosing;
@@ -1196,6 +1204,10 @@ namespace Infragistics.Win.UltraWinDock
                 return;
 
             this.UpdateFlyoutSizeFromPane();
+            if (this.IsVertical)
+                this.flyoutSize.Width += this.Manager.SplitterBarWidth;
+            else
+                this.flyoutSize.Height += this.Manager.SplitterBarWidth;
             // Snaps open even mid-animation. The next animation tick then sees Displayed and stops
             // its timer.
             this.ShowFlyoutImmediately();
