@@ -60,6 +60,8 @@ namespace Infragistics.Win.UltraWinDock.Design
 
 			// make sure the instance of context is our type and make it so
             var pane = context.Instance as DockableControlPane;
+            if ( pane == null )
+                return false;
 
             // if the control requested is the control in the pane, then
             // treat that as a valid entity. This would exclude it from having
