@@ -1072,7 +1072,7 @@ namespace Infragistics.Win.UltraWinDock.Design
 
 			ISelectionService svc = GetService( typeof( ISelectionService ) ) as ISelectionService;
 			
-			if ( svc != null || container == null )
+			if ( svc != null && container != null )
 			{
 				ICollection comps = svc.GetSelectedComponents();
 
@@ -1330,13 +1330,13 @@ namespace Infragistics.Win.UltraWinDock.Design
 					// before it is destroyed, so the user's controls survive. For a DockableWindow
 					// inside an area, its own children are moved out first and then the window.
 					// Controls that are disposing or disposed are left alone.
-					foreach (Control childControl in docking.Controls)
+					foreach (Control childControl in new ArrayList(docking.Controls))
 					{
 						if (null != childControl)
 						{
 							if (childControl is DockableWindow)
 							{
-								foreach (Control grandchildControl in childControl.Controls)
+								foreach (Control grandchildControl in new ArrayList(childControl.Controls))
 								{
 									if (grandchildControl != null && !grandchildControl.Disposing && !grandchildControl.IsDisposed)
 										this.DockManager.ReparentControl(grandchildControl, this.DockManager.HostControl);
