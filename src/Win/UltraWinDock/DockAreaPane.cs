@@ -109,6 +109,9 @@ namespace Infragistics.Win.UltraWinDock
                     case "FloatingLocation":
                         this.floatingLocation = (System.Drawing.Point)Utils.DeserializeProperty( item, typeof( System.Drawing.Point ), this.floatingLocation );
                         break;
+                    case "UnfilledSize":
+                        this.unfilledSize = (System.Drawing.Size)Utils.DeserializeProperty( item, typeof( System.Drawing.Size ), this.unfilledSize );
+                        break;
                 }
 			}
 		}
@@ -345,6 +348,9 @@ namespace Infragistics.Win.UltraWinDock
 
 			if (this.ShouldSerializeFloatingLocation())
 				Utils.SerializeProperty( info, "FloatingLocation", this.floatingLocation);
+
+			if (this.ShouldSerializeUnfilledSize())
+				Utils.SerializeProperty( info, "UnfilledSize", this.unfilledSize);
 		}
 		#endregion //GetObjectData
 		#region Reset
