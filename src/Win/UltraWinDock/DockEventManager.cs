@@ -121,13 +121,13 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			get
 			{
-				// Before and after lists are separate and need not pair up one to one: there are
-				// six before ids and five after ids, and BeforeDockChange has no matching after
-				// entry here.
+				// Before and after lists are separate and need not pair up one to one, though each
+				// before id here has its matching after entry.
 				if ( null == afterEventIndexes )
 					afterEventIndexes = new int[] { 
 													  (int)DockManagerEventIds.AfterPaneCollectionChanged,
 													  (int)DockManagerEventIds.AfterMaximizedElementInFlatModeContainerChanged,
+													  (int)DockManagerEventIds.AfterDockChange,
 													  (int)DockManagerEventIds.AfterAreaPositioned,
 						
 													  (int)DockManagerEventIds.AfterPaneZoomCanceled, 
