@@ -570,6 +570,11 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 								break;
 							}
 
+							if (actualMaximumSize.Width == 0)
+							{
+								flag2 = true;
+							}
+
 							empty.Width += actualMaximumSize.Width;
 
 							// On the cross axis the smallest bounded maximum wins. Zero is read as
@@ -588,6 +593,11 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 								flag = true;
 
 								break;
+							}
+
+							if (actualMaximumSize.Height == 0)
+							{
+								flag = true;
 							}
 
 							empty.Height += actualMaximumSize.Height;
