@@ -1481,8 +1481,8 @@ namespace Infragistics.Win.UltraWinDock
         {
             get
             {
-                // This reads true only when the unpinned pane is closed.
-                return this.IsUnpinned && !this.IsVisibleInMdiChild && this.Closed;
+                // This reads true only when the unpinned pane is open.
+                return this.IsUnpinned && !this.IsVisibleInMdiChild && !this.Closed;
             }
         }
         
@@ -2926,17 +2926,17 @@ namespace Infragistics.Win.UltraWinDock
             Size maximumSize = this.MaximumSize;
 
             // A negative minimum or maximum dimension turns off that bound.
-            if ( minimumSize.Width >= 0 && displaySize.Width < minimumSize.Width )
+            if ( width && minimumSize.Width >= 0 && displaySize.Width < minimumSize.Width )
                 displaySize.Width = minimumSize.Width;
             // The maximum applies only when it is larger than the minimum. With the default 0
             // maximum, a 0 minimum makes 0 > 0 false, so a zero maximum means there is no upper
             // limit.
-            if ( maximumSize.Width >= 0 && maximumSize.Width > minimumSize.Width && displaySize.Width > maximumSize.Width )
+            if ( width && maximumSize.Width >= 0 && maximumSize.Width > minimumSize.Width && displaySize.Width > maximumSize.Width )
                 displaySize.Width = maximumSize.Width;
 
-            if ( minimumSize.Height >= 0 && displaySize.Height < minimumSize.Height )
+            if ( height && minimumSize.Height >= 0 && displaySize.Height < minimumSize.Height )
                 displaySize.Height = minimumSize.Height;
-            if ( maximumSize.Height >= 0 && maximumSize.Height > minimumSize.Height && displaySize.Height > maximumSize.Height )
+            if ( height && maximumSize.Height >= 0 && maximumSize.Height > minimumSize.Height && displaySize.Height > maximumSize.Height )
                 displaySize.Height = maximumSize.Height;
 
             return displaySize;
