@@ -476,9 +476,9 @@ namespace Infragistics.Win.UltraWinDock
 
                 // Get the device context.
                 dc = NativeWindowMethods.GetDC(IntPtr.Zero);
-                // Black is passed as the background colour for GetHbitmap. The HBITMAP is a
-                // separate GDI object that must be freed with DeleteObject.
-                ptrImage = image.GetHbitmap(Color.Black);
+                // A fully transparent background colour is passed to GetHbitmap so the per-pixel
+                // alpha is kept. The HBITMAP is a separate GDI object that must be freed with DeleteObject.
+                ptrImage = image.GetHbitmap(Color.FromArgb(0));
                 memDC = NativeWindowMethods.CreateCompatibleDC(dc);
                 // The old bitmap is kept so it can be selected back into the DC before the DC is
                 // deleted.
@@ -496,7 +496,7 @@ namespace Infragistics.Win.UltraWinDock
                     // The bitmap is selected out before the DC is deleted, so that ptrImage can
                     // then be deleted below.
                     NativeWindowMethods.SelectObject(memDC, oldPtrImage);
-                    NativeWindowMethods.DeleteObject(memDC);
+                    NativeWindowMethods.DeleteDC(memDC);
                 }
 
                 if (ptrImage != IntPtr.Zero)

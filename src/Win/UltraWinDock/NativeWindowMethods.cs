@@ -129,6 +129,9 @@ namespace Infragistics.Win.UltraWinDock
 		[DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
 		private static extern bool DeleteObjectNative(IntPtr hObject);
 
+		[DllImport("gdi32.dll", EntryPoint = "DeleteDC")]
+		private static extern bool DeleteDCNative(IntPtr hDC);
+
 		// The user32 calls fail with these where the library or the entry point is absent.
 		private static bool IsMissingNative(Exception e)
 		{
@@ -205,6 +208,12 @@ namespace Infragistics.Win.UltraWinDock
 		internal static void DeleteObject(IntPtr obj)
 		{
 			try { DeleteObjectNative(obj); }
+			catch (Exception e) when (IsMissingNative(e)) { }
+		}
+
+		internal static void DeleteDC(IntPtr dc)
+		{
+			try { DeleteDCNative(dc); }
 			catch (Exception e) when (IsMissingNative(e)) { }
 		}
 
