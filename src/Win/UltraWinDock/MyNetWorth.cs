@@ -281,10 +281,12 @@ namespace Infragistics.Win.UltraWinDock
             if (null != this.HostControl)
             {
                 // For a Form host, Location is already in screen coordinates. For a UserControl,
-                // it is relative to its parent, which is why RectangleToScreen is applied.
+                // it is relative to its parent, which is why the parent's RectangleToScreen is applied.
                 Rectangle hostRectangle = new Rectangle(this.HostControl.Location, this.HostControl.Size);
                 if (this.HostControl is UserControl)
-                    hostRectangle = this.HostControl.RectangleToScreen(hostRectangle);
+                    hostRectangle = null != this.HostControl.Parent
+                        ? this.HostControl.Parent.RectangleToScreen(hostRectangle)
+                        : this.HostControl.RectangleToScreen(hostRectangle);
 
                 Screen screenContainerContrlOn = Utilities.ScreenFromRectangle(hostRectangle);
                 Rectangle intersectRect = Rectangle.Intersect(hostRectangle, screenContainerContrlOn.WorkingArea);
