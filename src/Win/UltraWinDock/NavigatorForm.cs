@@ -720,7 +720,7 @@ namespace Infragistics.Win.UltraWinDock
 		#region OnNavigatorListKeyDown
 		private void OnNavigatorListKeyDown( object sender, KeyEventArgs e )
 		{
-			// Any key other than navigation, Return, Shift or Tab closes the popup without
+			// Any key other than navigation, Return, Shift, Control or Tab closes the popup without
 			// activating anything.
 			if ( e.KeyCode != Keys.Up	 &&
 				e.KeyCode != Keys.Down   &&
@@ -728,6 +728,7 @@ namespace Infragistics.Win.UltraWinDock
 				e.KeyCode != Keys.Right  &&
 				e.KeyCode != Keys.Return &&
 				e.KeyCode != Keys.ShiftKey &&
+				e.KeyCode != Keys.ControlKey &&
 				e.KeyCode != Keys.Tab )
 			{
 				this.Close();
