@@ -78,7 +78,10 @@ namespace Infragistics.Win.UltraWinDock
 
 			// A scroll button takes one item slot. For example, with 10 slots per column and an up
 			// button, only 9 list items are laid out here.
-			if ( hasUp || hasDown )
+			if ( hasUp )
+				itemsInColumn--;
+
+			if ( hasDown )
 				itemsInColumn--;
 
 			ValueListItemsCollection valueListItems = this.NavigatorList.Items.ValueListItems;
@@ -450,7 +453,7 @@ namespace Infragistics.Win.UltraWinDock
 		{
 			// Never give DrawPushButton the actual Graphics object. Actually stream the output
 			// for a bitmap so we can use its alpha capabilities.
-			using ( Bitmap weatherImage = new Bitmap( rect.Width, rect.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb ) )
+			using ( Bitmap weatherImage = new Bitmap( rect.Width, rect.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb ) )
 			{
 				using ( Graphics cachedGraphics = Graphics.FromImage( weatherImage ) )
 				{
