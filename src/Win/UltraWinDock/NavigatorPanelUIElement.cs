@@ -137,7 +137,7 @@ namespace Infragistics.Win.UltraWinDock
 			// The body takes whatever height remains below the header inside the padded area; it
 			// can be zero or negative in a very short panel.
 			int bodyHeight = totalRect.Height - heightForHeader;
-			bodyElement.WrapText = false;
+			bodyElement.WrapText = true;
 			bodyElement.Rect = new Rectangle( new Point(headerElement.Rect.Left, headerElement.Rect.Bottom), new Size(totalRect.Width, bodyHeight) );
 			this.ChildElements.Add( bodyElement );
 
