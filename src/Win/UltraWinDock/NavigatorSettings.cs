@@ -530,8 +530,8 @@ namespace Infragistics.Win.UltraWinDock
                 this.selectedItemAppearanceHolder = null;
             }
 
-            // Cleanup is finished by calling base.Dispose.
-            base.Dispose( );
+            // Cleanup is finished by calling base.OnDispose.
+            base.OnDispose( );
         }
 
 		/// <summary>
