@@ -531,10 +531,10 @@ namespace Infragistics.Win.UltraWinDock
 				this.UIRole.ResolveAppearance(ref appearance, ref requestedProps, RoleState.Normal);
 			}
 
-			if ((requestedProps & AppearancePropFlags.Image) != 0)
+			if ((requestedProps & AppearancePropFlags.Image) != 0 && manager != null)
 			{
-				// manager is dereferenced here without a null check, so an image request needs a
-				// manager.
+				// The manager supplies the image; without a manager the image request is left to
+				// the base.
 				appearance.Image = manager.GetPaneButtonImage(this.PaneButton, this.Pane);
 				
 				// The XOR clears the Image flag, which is known to be set here, so later resolvers
@@ -560,7 +560,8 @@ namespace Infragistics.Win.UltraWinDock
 			// At rest in the Office2003 toolbar style (not pressed, not hovered), the button
 			// blends into the caption. Back and border colours become transparent unless already
 			// set. Each property filled here has its flag cleared so the base does not replace it.
-			if (this.UltraDockManager.CaptionButtonStyleResolved == UIElementButtonStyle.Office2003ToolbarButton &&
+			if (this.UltraDockManager != null &&
+				this.UltraDockManager.CaptionButtonStyleResolved == UIElementButtonStyle.Office2003ToolbarButton &&
 				false == this.IsMouseDown && 
 				false == this.IsMouseOver)
 			{
