@@ -464,9 +464,15 @@ namespace Infragistics.Win.UltraWinDock
 
 				// shrink the workrect for the next element				
 				if ( verticalAlignment )
+				{
 					workRect.X += cloneWorkRect.Width;
+					workRect.Width -= cloneWorkRect.Width;
+				}
 				else
+				{
 					workRect.Y += cloneWorkRect.Height;
+					workRect.Height -= cloneWorkRect.Height;
+				}
 			}
 		}
 		/// <summary>
