@@ -118,6 +118,7 @@ namespace Infragistics.Win.UltraWinDock
 			// Pane and Element null rather than holding values from the previous call.
 			this.locatedPane    = null;
 			this.locatedElement = null;
+			this.isCursorOverSplitterBar = false;
 			// The ignore targets are kept in fields because the callback handed to the manager
 			// only receives the control, element and point.
 			this.controlToIgnore = controlToIgnore;
@@ -159,8 +160,8 @@ namespace Infragistics.Win.UltraWinDock
 			if( ! this.IncludeSplitterBars && element is PaneSplitterUIElementBase )
 			{
 				// Returning true here ends the search with Pane and Element still null, so callers
-				// should test IsCursorOverSplitterBar before relying on them. The flag is only
-				// ever set, never cleared.
+				// should test IsCursorOverSplitterBar before relying on them. The flag is reset
+				// at the start of each search.
 				this.isCursorOverSplitterBar = true;
 				return true;
 			}
