@@ -3014,6 +3014,8 @@ namespace Infragistics.Win.UltraWinDock
 
 			this.grabHandleStyle	= source.grabHandleStyle;
 
+			this.allowDockAsTab		= source.AllowDockAsTab;
+
 			// The tag is copied only when the source has one worth serializing. Otherwise it stays
 			// as Reset left it.
 			if (source.ShouldSerializeTag())
