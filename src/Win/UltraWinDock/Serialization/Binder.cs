@@ -26,6 +26,7 @@ namespace Infragistics.Win.UltraWinDock.Serialization
 				return base.BindToType( assemblyName, typeName );
 
 			Type retType =null;
+			string originalAssemblyName = assemblyName;
 
 			try
 			{
@@ -44,7 +45,7 @@ namespace Infragistics.Win.UltraWinDock.Serialization
 			// If the type is absent from the current assembly, the base binder handles the
 			// original name.
 			if ( retType == null )
-				return base.BindToType( assemblyName, typeName );
+				return base.BindToType( originalAssemblyName, typeName );
 
 			return retType;
 		}	
