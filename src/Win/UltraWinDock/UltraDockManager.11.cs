@@ -382,7 +382,7 @@ namespace Infragistics.Win.UltraWinDock
 			if ( this.lastCheckedPanesCollectionVersion == this.panesCollectionVersion )
 				return;
 
-			this.panesCollectionVersion = this.lastCheckedPanesCollectionVersion;
+			this.lastCheckedPanesCollectionVersion = this.panesCollectionVersion;
 
 			// The map is case-sensitive and starts with room for 10 entries. It is reused, and
 			// cleared before refilling.
