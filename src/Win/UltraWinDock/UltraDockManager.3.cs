@@ -1015,7 +1015,7 @@ namespace Infragistics.Win.UltraWinDock
 			{
 				if (value != this.verticalCaptionGrabHandleHeight)
 				{
-					if ( this.verticalCaptionGrabHandleHeight < 0 )
+					if ( value < 0 )
 						throw new System.ArgumentOutOfRangeException("value", value, Shared.SR.GetString("InvalidGrabHandleExtent"));
 
 					this.verticalCaptionGrabHandleHeight = value;
@@ -1083,7 +1083,7 @@ namespace Infragistics.Win.UltraWinDock
 			{
 				if (value != this.horizontalCaptionGrabHandleWidth)
 				{
-					if (this.horizontalCaptionGrabHandleWidth < 0)
+					if (value < 0)
 						throw new System.ArgumentOutOfRangeException("value", value, Shared.SR.GetString("InvalidGrabHandleExtent"));
 
 					this.horizontalCaptionGrabHandleWidth = value;
