@@ -988,7 +988,7 @@ namespace Infragistics.Win.UltraWinDock
 				for (int i = dockAreaPane.Panes.Count - 1; i >= 0; i--)
 				{
 					DockablePaneBase childPaneToReposition = dockAreaPane.Panes[i];
-					MovePanes(childPaneToReposition, newGroup, i, flatten, includeHiddenPanes);
+					MovePanes(childPaneToReposition, newGroup, 0, flatten, includeHiddenPanes);
 				}
 
 				// Reset the parent to match that of the new group created.
