@@ -402,13 +402,12 @@ namespace Infragistics.Win.UltraWinDock
 						int i, count = groupPane.Panes.Count;
 						DockablePaneBase paneToMove;
 
-						// Here each child is inserted at its own index i. Going in reverse, this
-						// is at or past the end of the new area at each step, so the order ends up
-						// the same.
+						// This goes in reverse and always inserts at 0, so the group's child
+						// order is kept in the new dock area.
 						for ( i = count - 1; i >= 0; i-- )
 						{
 							paneToMove = groupPane.Panes[i];
-							this.MovePanes( paneToMove, dockAreaPane, i, false  );
+							this.MovePanes( paneToMove, dockAreaPane, 0, false  );
 						}
 					}
 					else
@@ -604,14 +603,14 @@ namespace Infragistics.Win.UltraWinDock
                                             bool isPaneDocked =
                                                 pane.DockedState == DockedState.Docked;
 
-                                            // Only control panes currently docked are relinked.
+                                            // Only control panes in the state opposite to the group are relinked.
                                             // Their stored parent for the other state is moved
                                             // from the removed group to its parent.
                                             if (!isDocked && isPaneDocked && pane.ParentFloating == groupPane)
                                             {
                                                 pane.SetParentFloating(parent);
                                             }
-                                            else if (isDocked && isPaneDocked && pane.ParentDocked == groupPane)
+                                            else if (isDocked && !isPaneDocked && pane.ParentDocked == groupPane)
                                             {
                                                 pane.SetParentDocked(parent);
                                             }
