@@ -332,7 +332,7 @@ namespace Infragistics.Win.UltraWinDock
 								DockablePaneBase cParent = cPane;
 								// Walks outward from the pane, looking for a visible sibling at
 								// each level. It activates the next one, falling back to the
-								// previous one, and keeps walking, so the outermost level with a
+								// previous one, and stops there, so the nearest level with a
 								// visible sibling decides the result.
 								for ( ; null != parent; parent = parent.Parent )
 								{
@@ -349,6 +349,7 @@ namespace Infragistics.Win.UltraWinDock
 										{
 											visiblePane.Activate();
 											activateNavWindow = false;
+											break;
 										}
 									}
 
