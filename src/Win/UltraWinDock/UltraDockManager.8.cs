@@ -994,7 +994,7 @@ namespace Infragistics.Win.UltraWinDock
 				// Move the contained controls out of the container into the
 				// host control so they are not destroyed with the container.
 				//
-				foreach ( Control ctrl in control.Controls )
+				foreach ( Control ctrl in new ArrayList( control.Controls ) )
 				{
 					if ( null != ctrl )
 					{
@@ -1002,7 +1002,7 @@ namespace Infragistics.Win.UltraWinDock
 						{
 							// A nested DockableWindow's own children are moved out first, then the
 							// window itself.
-							foreach ( Control wndCtl in ctrl.Controls )
+							foreach ( Control wndCtl in new ArrayList( ctrl.Controls ) )
 							{
 								if ( null != wndCtl && !wndCtl.Disposing && !wndCtl.IsDisposed )
 									this.ReparentControl( wndCtl, this.HostControl );
