@@ -68,11 +68,12 @@ namespace Infragistics.Win.UltraWinDock
             if (this.UnusedUnpinnedTabAreas.Count > 0)
             {
                 DockStyle dockStyle = DockedSideToDockStyle(side);
-                // Only a live area already docked to the matching side is reused. Reusing it
+                string sideAreaName = this.GetUnpinnedTabAreaName(side);
+                // Only a live area docked to, or named for, the matching side is reused. Reusing it
                 // avoids creating a duplicate designer component.
                 foreach (UnpinnedTabArea existingArea in this.UnusedUnpinnedTabAreas)
                 {
-                    if (existingArea.Dock == dockStyle && !existingArea.IsDisposed)
+                    if ((existingArea.Dock == dockStyle || existingArea.Name == sideAreaName) && !existingArea.IsDisposed)
                     {
                         tabArea = existingArea;
                         break;
@@ -83,6 +84,7 @@ namespace Infragistics.Win.UltraWinDock
                 if (tabArea != null)
                 {
                     this.UnusedUnpinnedTabAreas.Remove(tabArea);
+                    tabArea.Dock = dockStyle;
                     this.SetTabArea(tabArea);
                     return;
                 }
