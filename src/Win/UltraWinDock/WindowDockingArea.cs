@@ -446,7 +446,8 @@ namespace Infragistics.Win.UltraWinDock
 
 			// The pane stores its size without the splitter strip, which is the reverse of
 			// AddSplitterSize.
-			newSize = this.RemoveSplitterSize( newSize );
+			if ( DockManager.IsSplitterBarRequired( this.pane ) )
+				newSize = this.RemoveSplitterSize( newSize );
 			
 			this.pane.Size = newSize;
 		}
