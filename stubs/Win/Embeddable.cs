@@ -121,6 +121,7 @@ namespace Infragistics.Win
 
 		public event EventHandler ValueChanged;
 		public event EventHandler SelectionChanged;
+		public event EventHandler SelectionChangeCommitted;
 		public event CancelEventHandler BeforeDropDown;
 		public event EventHandler AfterDropDown;
 		public event EventHandler AfterCloseUp;
@@ -240,6 +241,7 @@ namespace Infragistics.Win
 
 		protected virtual void OnValueChanged() { EventHandler h = ValueChanged; if (h != null) h(this, EventArgs.Empty); }
 		protected void RaiseSelectionChanged() { EventHandler h = SelectionChanged; if (h != null) h(this, EventArgs.Empty); }
+		protected void RaiseSelectionChangeCommitted() { EventHandler h = SelectionChangeCommitted; if (h != null) h(this, EventArgs.Empty); }
 
 		void IEmbeddableTextBoxListener.OnKeyDown(KeyEventArgs e)
 		{
@@ -345,7 +347,7 @@ namespace Infragistics.Win
 		private void Pick()
 		{
 			ValueListItem item = listBox == null ? null : listBox.SelectedItem as ValueListItem;
-			if (item != null) { this.SelectedItem = item; this.Value = item.DataValue; this.RaiseSelectionChanged(); }
+			if (item != null) { this.SelectedItem = item; this.Value = item.DataValue; this.RaiseSelectionChanged(); this.RaiseSelectionChangeCommitted(); }
 			this.CloseUp();
 		}
 

@@ -180,6 +180,7 @@ namespace Infragistics.Win.UltraWinEditors
 			// The editor's events are forwarded through cached delegates, so the same instances
 			// can later be removed from the editor.
 			this.ControlEditor.SelectionChanged	+= this.SelectionChangedEventHandler;
+			this.ControlEditor.SelectionChangeCommitted	+= this.SelectionChangeCommittedEventHandler;
 
 			this.ControlEditor.BeforeDropDown	+= this.BeforeDropDownEventHandler;
 			this.ControlEditor.AfterCloseUp		+= this.AfterCloseUpEventHandler;
@@ -828,9 +829,9 @@ namespace Infragistics.Win.UltraWinEditors
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetDropDownButtonDisplayStyle()
 		{
-			// Unlike the property setter, this reset does not raise a property change or update
-			// the internal and external editors.
-			this.dropdownButtonDisplayStyle = EditorWithTextDropDownControlBase.defaultDropDownButtonDisplayStyle;
+			// The reset goes through the property setter, so it raises a property change and
+			// updates the internal and external editors.
+			this.DropDownButtonDisplayStyle = EditorWithTextDropDownControlBase.defaultDropDownButtonDisplayStyle;
 			this.ControlUIElement.DirtyChildElements( true );
 		}
 
