@@ -353,7 +353,7 @@ namespace Infragistics.Win.UltraWinEditors
 		[ EditorBrowsable(EditorBrowsableState.Advanced) ]
 		public void ResetShowFontTypeIndicator()
 		{
-			this.showFontTypeIndicator = UltraFontNameEditor.defaultShowFontTypeIndicator;
+			this.ShowFontTypeIndicator = UltraFontNameEditor.defaultShowFontTypeIndicator;
 		}
 		#endregion ResetShowFontTypeIndicator 
 		#region ResetShowFontNamesInFont 
@@ -363,7 +363,7 @@ namespace Infragistics.Win.UltraWinEditors
 		[ EditorBrowsable(EditorBrowsableState.Advanced) ]
 		public void ResetShowFontNamesInFont()
 		{
-			this.showFontNamesInFont = UltraFontNameEditor.defaultShowFontNamesInFont;
+			this.ShowFontNamesInFont = UltraFontNameEditor.defaultShowFontNamesInFont;
 		}
 		#endregion ResetShowFontNamesInFont 
 
