@@ -213,7 +213,7 @@ namespace Infragistics.Win.UltraWinEditors
                             // reads as 2 and 3.5 reads as 4.
                             value = Convert.ToInt32(editorValue);
                         }
-                        else if (this.NumericType == Infragistics.Win.UltraWinEditors.NumericType.Decimal && editorValue.GetType() == typeof(decimal))
+                        else if (this.NumericType == Infragistics.Win.UltraWinEditors.NumericType.Decimal && editorValue.GetType() != typeof(decimal))
                         {
                             value = Convert.ToDecimal(editorValue);
                         }
@@ -581,11 +581,13 @@ namespace Infragistics.Win.UltraWinEditors
 			// Null and DBNull are always serialized because they differ from the default of 0.
 			if ( null == this.editorValue ||  this.editorValue == DBNull.Value  )
 				return true;
-			// The value is first converted to int for every type, so with Integer a stored 0.4
+			// With Integer the value is converted to int, so a stored 0.4
 			// rounds to 0 and is treated as the default.
-			int myValInt = Convert.ToInt32( this.editorValue, this.FormatProvider );
 			if ( NumericType.Integer == this.NumericType )
+			{
+				int myValInt = Convert.ToInt32( this.editorValue, this.FormatProvider );
 				return 0 != myValInt;
+			}
 			if ( NumericType.Double == this.NumericType )
 			{
 				double myValDouble = Convert.ToDouble( this.editorValue, this.FormatProvider );
