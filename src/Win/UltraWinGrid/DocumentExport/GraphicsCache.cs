@@ -494,7 +494,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
             public override int GetHashCode()
             {
                 return this.Font.GetHashCode() |
-                       this.Brush.GetHashCode() << 8;
+                       (this.Brush != null ? this.Brush.GetHashCode() : 0) << 8;
             }
 
             #region Properties
