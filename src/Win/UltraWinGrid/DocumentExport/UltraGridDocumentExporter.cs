@@ -2850,7 +2850,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 
             // An empty or null name leaves the report without a file buffer.
             if ( fileBufferFileName != null && fileBufferFileName.Length > 0 )
-                report.FileBuffer = new Infragistics.Documents.Utils.FileBuffer( this.GetFileBufferFileName() );
+                report.FileBuffer = new Infragistics.Documents.Utils.FileBuffer( fileBufferFileName );
             else
                 report.FileBuffer = null;
         }
