@@ -339,8 +339,6 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
         /// </summary>
         private static List<string> SplitContent(string formattedText)
         {
-            formattedText = System.Security.SecurityElement.Escape(formattedText);
-
             // The root element and xml:space="preserve" keep the leading and trailing whitespace
             // of text runs through XmlDocument.Load.
             string modified = string.Format("<root xml:space=\"preserve\">{0}</root>", formattedText);
@@ -349,7 +347,16 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
             XmlTextReader txtReader = new XmlTextReader(modified, XmlNodeType.Document, null);
 
             XmlDocument doc = new XmlDocument();
-            doc.Load(txtReader);
+            try
+            {
+                doc.Load(txtReader);
+            }
+            catch (XmlException)
+            {
+                // Text that isn't well-formed XML (a bare "&" or "<", an entity such as &nbsp;)
+                // stays one piece, which the formatted text parser reads on its own.
+                return new List<string> { formattedText };
+            }
 
             return SplitContentHelper(doc.ChildNodes[0], string.Empty, string.Empty);
         }
@@ -974,6 +981,10 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
                     // resetting the text alignment for subsequent content
                     currentText.Alignment = alignment;
                     currentText.AddRichContent(formattedContent);
+                    if (currentText != text)
+                    {
+                        textSize.Height += currentText.Measure().Height;
+                    }
                 }
             }
             // The last shared text object is never closed by a paragraph, so its height is added
