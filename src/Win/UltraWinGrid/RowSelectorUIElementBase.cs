@@ -193,9 +193,9 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			UltraGrid grid = this.Row.Layout.Grid as UltraGrid;
 
-			// A click while the grid lacks focus does not activate the row.
+			// A click while the grid lacks focus first moves focus to the grid.
 			if ( grid != null && !grid.HasFocus )
-				return;
+				grid.Focus();
 
 			this.Row.Band.Layout.Grid.ActiveRow = this.Row;
 			this.Row.SetFocusAndActivate();
