@@ -404,6 +404,8 @@ namespace Infragistics.Win.Misc.Design
                     {
                         if (transaction != null)
                             transaction.Cancel();
+                        this.ResetDragStrategy();
+                        throw;
                     }
                     finally
                     {
