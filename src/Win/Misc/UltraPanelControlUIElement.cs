@@ -88,6 +88,7 @@ namespace Infragistics.Win.Misc
             if (!this.panel.ShouldDisplayCustomScrollbars)
             {
                 clientArea.InternalSetSize(clientRectBounds.Size);
+                clientArea.InternalSetLocation(clientRectBounds.Location);
                 return;
             }
 
