@@ -614,13 +614,13 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			// The bound is compared after rounding to int for Integer and Double, so a Double
 			// bound is treated as the default when it rounds to Int32.MinValue.
-			int myValInt = Convert.ToInt32( this.controlMinValue, this.FormatProvider );
 			if ( NumericType.Integer == this.NumericType )
-                return System.Int32.MinValue != myValInt;
+                return System.Int32.MinValue != Convert.ToInt32( this.controlMinValue, this.FormatProvider );
 			else if ( NumericType.Double == this.NumericType )
 			{
-                int integerMinValue = Convert.ToInt32( System.Int32.MinValue, this.FormatProvider );
-				return integerMinValue != myValInt;
+				// Math.Round rounds as Convert.ToInt32 does, without its overflow for large bounds.
+                double myValDouble = Math.Round( Convert.ToDouble( this.controlMinValue, this.FormatProvider ) );
+				return System.Int32.MinValue != myValDouble;
 			}
 			else if ( NumericType.Decimal == this.NumericType )
 			{
@@ -643,13 +643,13 @@ namespace Infragistics.Win.UltraWinEditors
 		/// </returns>
 		protected bool ShouldSerializeMaxValue()
 		{
-			int myValInt = Convert.ToInt32( this.controlMaxValue, this.FormatProvider );
 			if ( NumericType.Integer == this.NumericType )
-                return System.Int32.MaxValue != myValInt;
+                return System.Int32.MaxValue != Convert.ToInt32( this.controlMaxValue, this.FormatProvider );
 			else if ( NumericType.Double == this.NumericType )
 			{
-                int integerMaxValue = Convert.ToInt32( System.Int32.MaxValue, this.FormatProvider );
-				return integerMaxValue != myValInt;
+				// Math.Round rounds as Convert.ToInt32 does, without its overflow for large bounds.
+                double myValDouble = Math.Round( Convert.ToDouble( this.controlMaxValue, this.FormatProvider ) );
+				return System.Int32.MaxValue != myValDouble;
 			}
 			else if ( NumericType.Decimal == this.NumericType )
 			{
