@@ -80,6 +80,21 @@ namespace Tests.Win
 		}
 	
 		[Fact]
+		public void DecimalEditorReturnsADecimal()
+		{
+			UltraNumericEditor editor = new UltraNumericEditor { NumericType = NumericType.Decimal, Value = 7 };
+			Assert.Equal(7m, editor.Value);
+		}
+
+		[Fact]
+		public void PanelClientAreaLiesInsideTheBorder()
+		{
+			UltraPanel panel = new UltraPanel { Size = new Size(100, 50), BorderStyle = UIElementBorderStyle.Solid };
+			using (Form form = Host(panel))
+				Assert.Equal(new Rectangle(1, 1, 98, 48), panel.ClientArea.Bounds);
+		}
+
+		[Fact]
 		public void FontNameEditorListsTheInstalledFonts()
 		{
 			UltraFontNameEditor editor = new UltraFontNameEditor();
@@ -108,8 +123,10 @@ namespace Tests.Win
 			UltraFontNameEditor fonts = new UltraFontNameEditor { Size = new Size(200, 22) };
 			TextBox next = new TextBox { Location = new Point(0, 200) };
 			string changedText = null, changedValue = null;
+			int committed = 0;
 			fonts.TextChanged += (s, e) => changedText = fonts.Text;
 			fonts.ValueChanged += (s, e) => changedValue = (string)fonts.Value;
+			fonts.SelectionChangeCommitted += (s, e) => committed++;
 			using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(400, 300) })
 			{
 				form.Controls.AddRange(new Control[] { fonts, next });
@@ -126,6 +143,7 @@ namespace Tests.Win
 			Assert.Equal(first, fonts.Text);
 			Assert.Equal(first, changedText);
 			Assert.Equal(first, changedValue);
+			Assert.Equal(1, committed);
 		}
 
 		[Fact]
