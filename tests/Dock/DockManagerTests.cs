@@ -352,5 +352,68 @@ namespace Tests.Dock
 				Assert.Equal(1, log.Parent.Panes.IndexOf(log));
 			}
 		}
+
+		[Fact]
+		public void AFlyoutSizeSetWhileTheFlyoutIsShownIsKept()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				manager.AnimationEnabled = false;
+				manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
+				DockableControlPane pane = manager.PaneFromControl(controls[0]);
+				pane.Unpin();
+				pane.Flyout(false);
+				Application.DoEvents();
+
+				pane.FlyoutSize = new Size(180, pane.FlyoutSize.Height);
+				Application.DoEvents();
+
+				Assert.Equal(180, pane.FlyoutSize.Width);
+			}
+		}
+
+		[Fact]
+		public void TheNavigatorOverAUserControlHostIsCenteredOnItAndStaysOpenWhileCtrlIsHeld()
+		{
+			Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), ClientSize = new Size(900, 700) };
+			UserControl host = new UserControl { Location = new Point(400, 300), Size = new Size(480, 380) };
+			form.Controls.Add(host);
+			Control[] controls = new Control[] { new TreeView { Name = "tree" }, new ListBox { Name = "list" } };
+			host.Controls.AddRange(controls);
+			UltraDockManager manager = new UltraDockManager();
+			manager.HostControl = host;
+			form.Show();
+			using (form)
+			using (manager)
+			{
+				manager.DockControls(controls, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
+				manager.ShowNavigator();
+				Application.DoEvents();
+				NavigatorForm navigator = Application.OpenForms.OfType<NavigatorForm>().Single();
+
+				Assert.True(host.RectangleToScreen(host.ClientRectangle).Contains(navigator.Left + navigator.Width / 2, navigator.Top + navigator.Height / 2));
+
+				// Holding Ctrl (as after Ctrl+Tab) repeats its key-down in the list.
+				Control list = Descendants(navigator).OfType<NavigatorList>().First();
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.ControlKey | Keys.Control) });
+				Application.DoEvents();
+
+				Assert.False(navigator.IsDisposed);
+				navigator.Close();
+			}
+		}
+
+		static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+		{
+			foreach (Control child in control.Controls)
+			{
+				yield return child;
+				foreach (Control grandchild in Descendants(child))
+					yield return grandchild;
+			}
+		}
 	}
 }
