@@ -503,6 +503,15 @@ namespace Infragistics.Win.Misc.Design
 			if (tile != null && this.tilePanel.Tiles.Contains(tile))
 			{
 				this.tilePanel.Tiles.Remove(tile);
+
+				// The changing notices of OnComponentRemoving are paired with changed notices.
+				for (int i = 0; i < this.tilePanel.Tiles.Count; i++)
+				{
+					this.componentChangeService.OnComponentChanged(this.tilePanel.Tiles[i], null, null, null);
+				}
+
+				this.componentChangeService.OnComponentChanged(this.tilePanel,
+															   TypeDescriptor.GetProperties(this.tilePanel)["Tiles"], null, null);
 				// This closes the BeginUpdate made in OnComponentRemoving, so the two calls stay
 				// paired.
 				this.tilePanel.EndUpdate();
