@@ -967,8 +967,14 @@ namespace Infragistics.Win.UltraWinChart
             // Wrapping the load in BeginInit/EndInit groups the property changes so the chart
             // handles them once at EndInit, not on each change.
             BeginInit();
-            Serializer.LoadPreset(this, filePath, reset);
-            EndInit();
+            try
+            {
+                Serializer.LoadPreset(this, filePath, reset);
+            }
+            finally
+            {
+                EndInit();
+            }
         }        
 
         #endregion  //Serialization
