@@ -271,12 +271,11 @@ namespace Infragistics.UltraChart.Resources
 			return this.List.Contains( layer );
 		}
 		/// <summary>
-		/// Any object that is not a ChartLayerAppearance becomes null here. The search then looks
-		/// for a null entry, so it reports false unless a null was added.
+		/// Searches for the item as given, whatever its type.
 		/// </summary>
 		bool System.Collections.IList.Contains( object item )
 		{
-			return this.Contains( item as ChartLayerAppearance );
+			return this.List.Contains( item );
 		}
 
 		/// <summary>
