@@ -402,5 +402,57 @@ namespace Tests.Chart
 			Assert.Equal(4, wedges.Count);
 			Assert.All(wedges, w => Assert.InRange(w.RadiusInner, w.Radius / 2 - 1, w.Radius / 2 + 1));
 		}
+
+		// Shows the chart of the table on a form, makes the change and returns the bars of the
+		// scene the control's own paints drew (painted twice, as the window would be).
+		static List<Box> BarsPaintedAfter(DataTable t, Action<UltraChart> change, out UltraChart chart)
+		{
+			chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			List<Primitive> seen = new List<Primitive>();
+			chart.FillSceneGraph += (s, e) => { seen.Clear(); foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.DataSource = t;
+			chart.Data.DataBind();
+			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(600, 450) })
+			using (Bitmap image = new Bitmap(500, 350))
+			{
+				form.Controls.Add(chart);
+				form.Show();
+				System.Windows.Forms.Application.DoEvents();
+				change(chart);
+				chart.DrawToBitmap(image, new Rectangle(0, 0, 500, 350));
+				chart.DrawToBitmap(image, new Rectangle(0, 0, 500, 350));
+				form.Controls.Remove(chart);
+			}
+			return OfLayer(seen, "ColumnLayer").OfType<Box>().ToList();
+		}
+
+		[Fact]
+		public void NoCachingRepaintShowsTheChangedDataAndKeepsItsScene()
+		{
+			DataTable t = Table();
+			UltraChart chart;
+			List<Box> bars = BarsPaintedAfter(t, c =>
+			{
+				t.Rows[3][1] = 60.0;
+				((Infragistics.UltraChart.Resources.IChartComponent)c).Invalidate(CacheLevel.NoCaching);
+			}, out chart);
+			Box bar = bars.Single(b => Convert.ToDouble(b.Value) == 60);
+			// The scene still holds the bar after the second paint: a click on it finds its data.
+			Point middle = new Point(bar.rect.X + bar.rect.Width / 2, bar.rect.Y + bar.rect.Height / 2);
+			Assert.NotNull(((Infragistics.UltraChart.Resources.IChartComponent)chart).GetChartInfoFromPoint(middle));
+		}
+
+		[Fact]
+		public void AChartStillRedrawsItsChangesAfterAPresetFailsToLoad()
+		{
+			Action<UltraChart> spacing = c => c.ColumnChart.ColumnSpacing = 10;
+			List<Box> expected = BarsPaintedAfter(Table(), spacing, out _);
+			List<Box> bars = BarsPaintedAfter(Table(), c =>
+			{
+				Assert.ThrowsAny<Exception>(() => c.LoadPreset(new StringReader("<UltraChartPreset"), false));
+				spacing(c);
+			}, out _);
+			Assert.Equal(expected.Select(b => b.rect), bars.Select(b => b.rect));
+		}
 	}
 }
