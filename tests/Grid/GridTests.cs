@@ -462,5 +462,22 @@ namespace Tests.Grid
 
 			Assert.Equal(new[] { true, false, false, true, false }, rows.ToArray());
 		}
+
+		[Fact]
+		public void FormattedTextParagraphsBecomeTextsNotLiteralTags()
+		{
+			Infragistics.Documents.Report.Report report = new Infragistics.Documents.Report.Report();
+			Infragistics.Documents.Report.Grid.IGrid reportGrid = report.AddSection().AddGrid();
+			reportGrid.AddColumn();
+			Infragistics.Documents.Report.Grid.IGridCell cell = reportGrid.AddRow().AddCell();
+			AppearanceData appearance = new AppearanceData();
+			Infragistics.Win.UltraWinGrid.DocumentExport.Utilities.BuildFormattedText("<p>One</p><p>Two</p>", new Size(200, 60), SystemFonts.DefaultFont, ref appearance, ref cell);
+			MemoryStream stream = new MemoryStream();
+			report.Publish(stream, Infragistics.Documents.Report.FileFormat.PlainText);
+
+			string text = System.Text.Encoding.UTF8.GetString(stream.ToArray());
+			Assert.DoesNotContain("<p>", text);
+			Assert.Contains("One", text);
+		}
 	}
 }
