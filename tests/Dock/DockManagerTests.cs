@@ -192,12 +192,12 @@ namespace Tests.Dock
 			}
 		}
 	
-		// Presses the pane's caption as its element does, moves the pointer over the middle of
-		// another pane (when given), then onto the portion of the indicator at the given position,
-		// and releases it there.
-		static void DragCaptionOntoIndicator(UltraDockManager manager, DockableControlPane pane, DockableControlPane over, DockingIndicatorPosition position, DockingIndicatorPortion portion)
+		// Presses the pane's caption (a floating dock area's own caption for a dock area) as its
+		// element does, moves the pointer over the middle of another pane (when given), then onto
+		// the portion of the indicator at the given position, and releases it there.
+		static void DragCaptionOntoIndicator(UltraDockManager manager, DockablePaneBase pane, DockableControlPane over, DockingIndicatorPosition position, DockingIndicatorPortion portion)
 		{
-			DockableWindow window = pane.Container;
+			Control window = pane is DockAreaPane ? (Control)((DockAreaPane)pane).Container : ((DockableControlPane)pane).Container;
 			UIElement caption = ((IUltraControlElement)window).MainUIElement.GetDescendant(typeof(PaneCaptionUIElement));
 			Point start = new Point(caption.Rect.Left + caption.Rect.Width / 2, caption.Rect.Top + caption.Rect.Height / 2);
 			Cursor.Position = window.PointToScreen(start);
@@ -246,6 +246,51 @@ namespace Tests.Dock
 				Assert.Equal(DockedLocation.DockedLeft, pane.DockAreaPane.DockedLocation);
 				Assert.Equal(DockedState.Docked, pane.DockedState);
 				Assert.Empty(Application.OpenForms.OfType<DockingIndicatorFormUntrusted>());
+			}
+		}
+
+		[Fact]
+		public void AFloatingWindowOfTwoPanesDroppedOnAnEdgeIndicatorDocksBothInOrderOnThatEdge()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				manager.DragWindowStyle = DragWindowStyle.OutlineWithIndicators;
+				manager.DockControls(new[] { controls[0], controls[2] }, DockedLocation.DockedRight, ChildPaneStyle.VerticalSplit).Float();
+				Application.DoEvents();
+				DockableControlPane tree = manager.PaneFromControl(controls[0]);
+				DockableControlPane list = manager.PaneFromControl(controls[2]);
+
+				DragCaptionOntoIndicator(manager, tree.DockAreaPane, null, DockingIndicatorPosition.Left, DockingIndicatorPortion.Left);
+
+				Assert.Equal(DockedLocation.DockedLeft, tree.DockAreaPane.DockedLocation);
+				Assert.Same(tree.Parent, list.Parent);
+				Assert.Equal(0, tree.Parent.Panes.IndexOf(tree));
+				Assert.Equal(1, tree.Parent.Panes.IndexOf(list));
+			}
+		}
+
+		[Fact]
+		public void ALayoutLoadedFromXmlKeepsTheDefaultThatPanesMayNotDockAsTabs()
+		{
+			Form form, copy; Control[] controls, copied;
+			UltraDockManager manager = Host(out form, out controls);
+			UltraDockManager loaded = Host(out copy, out copied);
+			using (form)
+			using (copy)
+			using (manager)
+			using (loaded)
+			{
+				manager.DefaultPaneSettings.AllowDockAsTab = DefaultableBoolean.False;
+
+				MemoryStream xml = new MemoryStream();
+				manager.SaveAsXML(xml);
+				xml.Position = 0;
+				loaded.LoadFromXML(xml);
+
+				Assert.Equal(DefaultableBoolean.False, loaded.DefaultPaneSettings.AllowDockAsTab);
 			}
 		}
 
