@@ -3183,8 +3183,8 @@ namespace Infragistics.Win.UltraWinDock
 				this.appearanceHolder = null;
 			}
 
-			// This runs after the manager is cleared and the holders are released.
-			base.Dispose( );
+			// Cleanup is finished by calling base.OnDispose, after the manager is cleared and the holders are released.
+			base.OnDispose( );
 		}
 
 		/// <summary>
