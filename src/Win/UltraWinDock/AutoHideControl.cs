@@ -795,19 +795,9 @@ namespace Infragistics.Win.UltraWinDock
 
             this.UpdateFlyoutSizeFromPane();
 
-            bool isVertical = this.IsVertical;
-            int splitterBarWidth = this.Manager.SplitterBarWidth;
-
             // Collapsed to zero thickness at the edge, so a slide starts from nothing.
             this.Size = System.Drawing.Size.Empty;
             this.SyncControlBounds();
-
-            // flyoutSize includes the splitter, and PrepareAnimationInfo subtracts it again for
-            // the pane container. A pane 200 wide with a splitter of 4 gives a control 204 wide.
-            if (isVertical)
-                this.flyoutSize.Width += splitterBarWidth;
-            else
-                this.flyoutSize.Height += splitterBarWidth;
 
             this.PrepareAnimationInfo();
             // A pane without a container was hidden at once.
@@ -1114,7 +1104,7 @@ namespace Infragistics.Win.UltraWinDock
                     }
                     this.currentFlyoutPane.InternalSetFlyoutSize(paneSize);
                     // For Left dock, a control 204 wide with a splitter of 4 stores 200 in the
-                    // pane. flyoutSize keeps 204, which matches ShowFlyoutPane adding the
+                    // pane. flyoutSize keeps 204, which matches UpdateFlyoutSizeFromPane adding the
                     // splitter.
                     this.flyoutSize = this.Size;
                 }
@@ -1190,6 +1180,13 @@ namespace Infragistics.Win.UltraWinDock
             else if (!isVertical && paneSize.Height > tabBounds.Height - splitterBarWidth)
                 paneSize.Height = tabBounds.Height - splitterBarWidth;
 
+            // flyoutSize includes the splitter, and PrepareAnimationInfo subtracts it again for
+            // the pane container. A pane 200 wide with a splitter of 4 gives a control 204 wide.
+            if (isVertical)
+                paneSize.Width += splitterBarWidth;
+            else
+                paneSize.Height += splitterBarWidth;
+
             this.flyoutSize = paneSize;
         }
         #endregion //UpdateFlyoutSizeFromPane
@@ -1204,10 +1201,6 @@ namespace Infragistics.Win.UltraWinDock
                 return;
 
             this.UpdateFlyoutSizeFromPane();
-            if (this.IsVertical)
-                this.flyoutSize.Width += this.Manager.SplitterBarWidth;
-            else
-                this.flyoutSize.Height += this.Manager.SplitterBarWidth;
             // Snaps open even mid-animation. The next animation tick then sees Displayed and stops
             // its timer.
             this.ShowFlyoutImmediately();
