@@ -190,11 +190,6 @@ namespace Infragistics.Win.Misc.Design
 			{
 				// The owner is already selected, so only the client area is removed from the collection
 
-				int higherIndex = System.Math.Max(objectIndex, ownerIndex);
-
-				int lowerIndex = System.Math.Min(objectIndex, ownerIndex);
-
-				// Only the client area is removed, so the owner stays selected.
 				selectedComponents.RemoveAt(objectIndex);
 
 			}
