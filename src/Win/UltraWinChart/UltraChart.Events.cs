@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinChart
 
 	public partial class UltraChart
 	{
-		// Handler lists of the Control events the chart hides (UltraChart.6.cs). Subscribing
+		// Handler lists of the Control events the chart hides (UltraChart.Persistence.cs). Subscribing
 		// through the chart type stores the handler here instead of on the base Control event.
 		private EventHandler bcg;
 		private EventHandler bch;
