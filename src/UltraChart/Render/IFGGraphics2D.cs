@@ -1047,7 +1047,7 @@ namespace Infragistics.UltraChart.Render {
         /// </summary>
         private void ScaleFontBestFit(Text t)
         {
-            // BR14573 - set the noupdate flag so pasting will not wipe out our newly calculated font
+            // Set the noupdate flag so pasting will not wipe out our newly calculated font
             bool oldNoUpdate = t.labelStyle.GetNoUpdate();
             t.labelStyle.SetNoUpdate(true);
             t.labelStyle.Font = IFGGraphics2D.FindBestFitFont(t, this.graphics);

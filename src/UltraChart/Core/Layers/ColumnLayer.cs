@@ -306,7 +306,6 @@ namespace Infragistics.UltraChart.Core.Layers
 			// The base fill runs first and sets up the grid and axes that are read below.
 			base.FillSceneGraph (scene);
 
-            // SEV0033285
             // filter out items from the output set that are outside of the
             // axis' Minimum and Maximum
             Resources.Appearance.DataAppearance dataAppearance = (UltraChart.Resources.Appearance.DataAppearance)component.GetChartAppearance(Resources.Appearance.ChartAppearanceTypes.Data);
@@ -605,7 +604,6 @@ namespace Infragistics.UltraChart.Core.Layers
 		{
 			base.FillSceneGraph (scene);
 
-			// SEV0033285
 			// filter out items from the output set that are outside of the
 			// axis' Minimum and Maximum
 			Resources.Appearance.DataAppearance dataAppearance = (Resources.Appearance.DataAppearance)component.GetChartAppearance(Resources.Appearance.ChartAppearanceTypes.Data);
