@@ -482,7 +482,7 @@ namespace Infragistics.UltraChart.Core.ColorModel
 		protected Color GetGrayscaleColor(Color color)
 		{
 			//the alpha channel value is turned to 255 even if the original couler had opaque value specified.
-			//so copied the original alpha value here (refer bug#NAS1.174-446)
+			//so copied the original alpha value here
 			int byteD = (color.R + color.G + color.B) / 3;
 			// Plain average of the three channels with the incoming alpha kept; e.g. (30, 60, 90)
 			// becomes (60, 60, 60).
