@@ -7,14 +7,14 @@ namespace Infragistics.Win.UltraWinChart
 	{
 		// Handler lists of the Control events the chart hides (UltraChart.Persistence.cs). Subscribing
 		// through the chart type stores the handler here instead of on the base Control event.
-		private EventHandler bcg;
-		private EventHandler bch;
-		private EventHandler bci;
-		private EventHandler bcj;
-		private CancelEventHandler bck;
-		private EventHandler bcl;
-		private EventHandler bcm;
-		private EventHandler bcn;
+		private EventHandler tabIndexChangedHandler;
+		private EventHandler tabStopChangedHandler;
+		private EventHandler enterHandler;
+		private EventHandler leaveHandler;
+		private CancelEventHandler validatingHandler;
+		private EventHandler validatedHandler;
+		private EventHandler causesValidationChangedHandler;
+		private EventHandler textChangedHandler;
 
 		/// <summary>
 		/// Puts every appearance back to its default, as on a new chart; used when a preset is

@@ -714,12 +714,12 @@ namespace Infragistics.Win.UltraWinChart
 		Browsable(false)]
 				new public event EventHandler TabIndexChanged
 				{
-					// Handlers added through this accessor go to bcg, not to the base Control
+					// Handlers added through this accessor go to tabIndexChangedHandler, not to the base Control
 					// event. This applies only when the chart is used through the UltraChart type;
 					// a Control reference still reaches the base event, because new hides rather
 					// than overrides.
-					add { bcg += value; }
-					remove { bcg -= value; }
+					add { tabIndexChangedHandler += value; }
+					remove { tabIndexChangedHandler -= value; }
 				}
 
 		/// <summary>
@@ -729,11 +729,11 @@ namespace Infragistics.Win.UltraWinChart
 		Browsable(false)]
 				new public event EventHandler TabStopChanged
 				{
-					// Handlers are kept in bch. A Control reference still reaches the base
+					// Handlers are kept in tabStopChangedHandler. A Control reference still reaches the base
 					// TabStopChanged event, because this declaration hides it rather than
 					// overriding it.
-					add { bch += value; }
-					remove { bch -= value; }
+					add { tabStopChangedHandler += value; }
+					remove { tabStopChangedHandler -= value; }
 				}
 
 		/// <summary>
@@ -743,10 +743,10 @@ namespace Infragistics.Win.UltraWinChart
 		Browsable(false)]
 				new public event EventHandler Enter
 				{
-					// Handlers are kept in bci. Code that subscribes through a Control reference
+					// Handlers are kept in enterHandler. Code that subscribes through a Control reference
 					// still uses the base Enter event.
-					add { bci += value; }
-					remove { bci -= value; }
+					add { enterHandler += value; }
+					remove { enterHandler -= value; }
 				}
 
 		/// <summary>
@@ -756,10 +756,10 @@ namespace Infragistics.Win.UltraWinChart
 		Browsable(false)]
 				new public event EventHandler Leave
 				{
-					// Handlers are kept in bcj. Code that subscribes through a Control reference
+					// Handlers are kept in leaveHandler. Code that subscribes through a Control reference
 					// still uses the base Leave event.
-					add { bcj += value; }
-					remove { bcj -= value; }
+					add { leaveHandler += value; }
+					remove { leaveHandler -= value; }
 				}
 
 		/// <summary>
@@ -769,10 +769,10 @@ namespace Infragistics.Win.UltraWinChart
 		Browsable(false)]
 				new public event CancelEventHandler Validating
 				{
-					// Handlers are kept in bck. Code that subscribes through a Control reference
+					// Handlers are kept in validatingHandler. Code that subscribes through a Control reference
 					// still uses the base Validating event.
-					add { bck += value; }
-					remove { bck -= value; }
+					add { validatingHandler += value; }
+					remove { validatingHandler -= value; }
 				}
 		
 		/// <summary>
@@ -782,10 +782,10 @@ namespace Infragistics.Win.UltraWinChart
 		Browsable(false)]
 				new public event EventHandler Validated
 				{
-					// Handlers are kept in bcl. Code that subscribes through a Control reference
+					// Handlers are kept in validatedHandler. Code that subscribes through a Control reference
 					// still uses the base Validated event.
-					add { bcl += value; }
-					remove { bcl -= value; }
+					add { validatedHandler += value; }
+					remove { validatedHandler -= value; }
 				}
 		
 		/// <summary>
@@ -795,10 +795,10 @@ namespace Infragistics.Win.UltraWinChart
 		Browsable(false)]
 				new public event EventHandler CausesValidationChanged
 				{
-					// Handlers are kept in bcm. Code that subscribes through a Control reference
+					// Handlers are kept in causesValidationChangedHandler. Code that subscribes through a Control reference
 					// still uses the base CausesValidationChanged event.
-					add { bcm += value; }
-					remove { bcm -= value; }
+					add { causesValidationChangedHandler += value; }
+					remove { causesValidationChangedHandler -= value; }
 				}
 
 		/// <summary>
@@ -808,10 +808,10 @@ namespace Infragistics.Win.UltraWinChart
 		Browsable(false)]
 				new public event EventHandler TextChanged
 				{
-					// Handlers are kept in bcn. Code that subscribes through a Control reference
+					// Handlers are kept in textChangedHandler. Code that subscribes through a Control reference
 					// still uses the base TextChanged event.
-					add { bcn += value; }
-					remove { bcn -= value; }
+					add { textChangedHandler += value; }
+					remove { textChangedHandler -= value; }
 				}
 		#endregion
 
