@@ -37,8 +37,8 @@ namespace Infragistics.Excel
 		/// <returns>localized string</returns>
 		public static string GetString(string name, params object[] args)
 		{
-			// The name and the formatting arguments are passed through unchanged to Shared.ct.
-			return Shared.ct.GetString(name, args);
+			// The name and the formatting arguments are passed through unchanged to Shared.SR.
+			return Shared.SR.GetString(name, args);
 		}
 
 		/// <summary>
@@ -48,7 +48,7 @@ namespace Infragistics.Excel
 		/// <returns>localized string</returns>
 		public static string GetString(string name)
 		{
-			return Shared.ct.GetString(name);
+			return Shared.SR.GetString(name);
 		}
 
 		/// <summary>
@@ -58,7 +58,7 @@ namespace Infragistics.Excel
 		/// <returns>localized object</returns>
 		public static object GetObject(string name)
 		{
-			return Shared.ct.GetObject(name);
+			return Shared.SR.GetObject(name);
 		}
 		#endregion Statics
 	}

@@ -7,7 +7,7 @@ using System.Text;
 
 using Infragistics.Excel.Serialization;
 
-using ct = Infragistics.Shared.ct;
+using Infragistics.Shared;
 
 #endregion // Using directives
 
@@ -83,7 +83,7 @@ namespace Infragistics.Excel
 		internal override void ThrowIndexOutOfRangeException( int index )
 		{
 			// The index is not used; the message reports the workbook's column limit.
-			throw new InvalidOperationException( ct.GetString( "LE_InvalidOperationException_MaxColumns", this.Worksheet.Workbook.MaxColumnCount ) );
+			throw new InvalidOperationException( SR.GetString( "LE_InvalidOperationException_MaxColumns", this.Worksheet.Workbook.MaxColumnCount ) );
 		}
 		
 		#endregion // ThrowIndexOutOfRangeException

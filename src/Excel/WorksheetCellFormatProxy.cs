@@ -2,7 +2,7 @@
 
 using System;
 using System.Text;
-using ct = Infragistics.Shared.ct;
+using Infragistics.Shared;
 
 #endregion // Using directives
 
@@ -51,7 +51,7 @@ namespace Infragistics.Excel
 		{
 			// A null source is rejected before any type check.
 			if( source == null )
-				throw new ArgumentNullException( "source", ct.GetString( "LE_ArgumentNullException_SourceFormatting" ) );
+				throw new ArgumentNullException( "source", SR.GetString( "LE_ArgumentNullException_SourceFormatting" ) );
 
 			// A data element from the same workbook is adopted directly through SetToElement
 			// instead of being copied property by property. One from another workbook throws
@@ -60,7 +60,7 @@ namespace Infragistics.Excel
 			if ( sourceData != null )
 			{
 				if ( sourceData.Workbook != this.Workbook )
-					throw new ArgumentException( ct.GetString( "LE_ArgumentException_FormatFromOtherWorkbook" ), "source" );
+					throw new ArgumentException( SR.GetString( "LE_ArgumentException_FormatFromOtherWorkbook" ), "source" );
 
 				SetToElement(sourceData);
 
@@ -75,7 +75,7 @@ namespace Infragistics.Excel
 			if ( sourceProxy != null )
 			{
 				if ( sourceProxy.Workbook != this.Workbook )
-					throw new ArgumentException( ct.GetString( "LE_ArgumentException_FormatFromOtherWorkbook" ), "source" );
+					throw new ArgumentException( SR.GetString( "LE_ArgumentException_FormatFromOtherWorkbook" ), "source" );
 
 				SetToElement( sourceProxy.Element );
 

@@ -6,7 +6,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using System.Text;
 using Infragistics.Excel.Serialization;
-using ct = Infragistics.Shared.ct;
+using Infragistics.Shared;
 
 #endregion // Using directives
 
@@ -76,7 +76,7 @@ namespace Infragistics.Excel
 
 			if (maxCount < this.Index)
 			{
-				limitErrors.AddError(string.Format(ct.GetString("LE_FormatLimitError_MaxColumnIndex"),
+				limitErrors.AddError(string.Format(SR.GetString("LE_FormatLimitError_MaxColumnIndex"),
 					this.Index, maxCount));
 			}
 		}

@@ -584,7 +584,7 @@ namespace Infragistics.Excel.CalcEngine
 		public ExcelCalcValue Pop()
 		{
 			if ( this.values.Count == 0 )
-				throw new UltraCalcException( ct.GetString( "Error_EmptyStack" ) );
+				throw new UltraCalcException( SR.GetString( "Error_EmptyStack" ) );
 
 			ExcelCalcValue value = this.values[ this.values.Count - 1 ];
 			this.values.RemoveAt( this.values.Count - 1 );
@@ -605,7 +605,7 @@ namespace Infragistics.Excel.CalcEngine
 		public ExcelCalcValue Peek()
 		{
 			if ( this.values.Count == 0 )
-				throw new UltraCalcException( ct.GetString( "Error_EmptyStack" ) );
+				throw new UltraCalcException( SR.GetString( "Error_EmptyStack" ) );
 
 			return this.values[ this.values.Count - 1 ];
 		}

@@ -71,28 +71,28 @@ public class ExcelCalcErrorValue
 		switch( code )
 		{
 			case ExcelCalcErrorCode.Div:
-				this.errorMessage = Infragistics.Shared.ct.GetString( "Error_UCErrorCode_Div" );
+				this.errorMessage = Infragistics.Shared.SR.GetString( "Error_UCErrorCode_Div" );
 				break;
 			case ExcelCalcErrorCode.NA:
-				this.errorMessage = Infragistics.Shared.ct.GetString( "Error_UCErrorCode_NA" );
+				this.errorMessage = Infragistics.Shared.SR.GetString( "Error_UCErrorCode_NA" );
 				break;
 			case ExcelCalcErrorCode.Num:
-				this.errorMessage = Infragistics.Shared.ct.GetString( "Error_UCErrorCode_Num" );
+				this.errorMessage = Infragistics.Shared.SR.GetString( "Error_UCErrorCode_Num" );
 				break;
 			case ExcelCalcErrorCode.Reference:
-				this.errorMessage = Infragistics.Shared.ct.GetString( "Error_UCErrorCode_Reference" );
+				this.errorMessage = Infragistics.Shared.SR.GetString( "Error_UCErrorCode_Reference" );
 				break;
 			case ExcelCalcErrorCode.Value:
-				this.errorMessage = Infragistics.Shared.ct.GetString( "Error_UCErrorCode_Value" );
+				this.errorMessage = Infragistics.Shared.SR.GetString( "Error_UCErrorCode_Value" );
 				break;
 			case ExcelCalcErrorCode.Null:
-				this.errorMessage = Infragistics.Shared.ct.GetString( "Error_UCErrorCode_Null" );
+				this.errorMessage = Infragistics.Shared.SR.GetString( "Error_UCErrorCode_Null" );
 				break;
 			case ExcelCalcErrorCode.Name:
-				this.errorMessage = Infragistics.Shared.ct.GetString( "Error_UCErrorCode_Name" );
+				this.errorMessage = Infragistics.Shared.SR.GetString( "Error_UCErrorCode_Name" );
 				break;
 			default:
-				this.errorMessage = Infragistics.Shared.ct.GetString( "Error_UCErrorCode_Unknown" );
+				this.errorMessage = Infragistics.Shared.SR.GetString( "Error_UCErrorCode_Unknown" );
 				break;
 		}
 	}
@@ -127,21 +127,21 @@ public class ExcelCalcErrorValue
 		{
 
 			case ExcelCalcErrorCode.Div:
-				return Infragistics.Shared.ct.GetString( "Value_UCErrorCode_Div" );
+				return Infragistics.Shared.SR.GetString( "Value_UCErrorCode_Div" );
 			case ExcelCalcErrorCode.Num:
-				return Infragistics.Shared.ct.GetString( "Value_UCErrorCode_Num" );
+				return Infragistics.Shared.SR.GetString( "Value_UCErrorCode_Num" );
 			case ExcelCalcErrorCode.NA:
-				return Infragistics.Shared.ct.GetString( "Value_UCErrorCode_NA" );
+				return Infragistics.Shared.SR.GetString( "Value_UCErrorCode_NA" );
 			case ExcelCalcErrorCode.Value:
-				return Infragistics.Shared.ct.GetString( "Value_UCErrorCode_Value" );
+				return Infragistics.Shared.SR.GetString( "Value_UCErrorCode_Value" );
 			case ExcelCalcErrorCode.Reference:
-				return Infragistics.Shared.ct.GetString( "Value_UCErrorCode_Reference" );
+				return Infragistics.Shared.SR.GetString( "Value_UCErrorCode_Reference" );
 			case ExcelCalcErrorCode.Null:
-				return Infragistics.Shared.ct.GetString( "Value_UCErrorCode_Null" );
+				return Infragistics.Shared.SR.GetString( "Value_UCErrorCode_Null" );
 			case ExcelCalcErrorCode.Name:
-				return Infragistics.Shared.ct.GetString( "Value_UCErrorCode_Name" );
+				return Infragistics.Shared.SR.GetString( "Value_UCErrorCode_Name" );
 			default:
-				return Infragistics.Shared.ct.GetString( "Value_UCErrorCode_Unknown" );
+				return Infragistics.Shared.SR.GetString( "Value_UCErrorCode_Unknown" );
 		}
 	}
 

@@ -51,7 +51,7 @@ namespace Infragistics.Excel.CalcEngine
 		/// </summary>
 		public virtual ExcelCalcValue Value
 		{
-			set { throw new UltraCalcException(ct.GetString("Error_ReadOnlyReference", GetType().ToString() + " " + ElementName)); }
+			set { throw new UltraCalcException(SR.GetString("Error_ReadOnlyReference", GetType().ToString() + " " + ElementName)); }
 			get { return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Value)); }
 		}
 
