@@ -59,7 +59,6 @@ namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements
 
             // for backwards compatibility reasons, we assume that if italic isn't specified, 
             // but the i element exists that italic=true
-            // BR18702
             if (font.Italic == ExcelDefaultableBoolean.Default)
                 font.Italic = ExcelDefaultableBoolean.True;
         }
