@@ -83,7 +83,7 @@ namespace Infragistics.Excel
 			if ( cell == null )
 				throw new ArgumentNullException( "cell" );
 
-			this.ApplyTo( (IWorksheetCell)cell, (IWorksheetCell)cell );
+			this.ApplyTo( cell, cell );
 		}
 
 		/// <summary>Applies the formula to every cell of a region, shifting relative references.</summary>

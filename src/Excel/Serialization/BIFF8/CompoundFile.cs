@@ -220,13 +220,13 @@ namespace Infragistics.Excel.Serialization.BIFF8
 				return null;
 
 			uint streamStart = BitConverter.ToUInt32( found, 116 );
-			long streamSize = (long)BitConverter.ToUInt32( found, 120 );
+			long streamSize = BitConverter.ToUInt32( found, 120 );
 
 			if ( streamSize >= miniStreamCutoff || rootEntry == null )
 				return readChain( streamStart, streamSize );
 
 			// Small streams live in the mini stream, addressed through the mini FAT.
-			byte[] miniStream = readChain( BitConverter.ToUInt32( rootEntry, 116 ), (long)BitConverter.ToUInt32( rootEntry, 120 ) );
+			byte[] miniStream = readChain( BitConverter.ToUInt32( rootEntry, 116 ), BitConverter.ToUInt32( rootEntry, 120 ) );
 			byte[] miniFatBytes = readChain( firstMiniFatSector, -1 );
 			MemoryStream stream = new MemoryStream();
 			uint miniSector = streamStart;

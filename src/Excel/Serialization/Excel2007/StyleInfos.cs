@@ -205,11 +205,11 @@ namespace Infragistics.Excel.Serialization.Excel2007
 
 			string indexed = element.GetAttribute( "indexed" );
 			if ( indexed.Length > 0 )
-				info.Indexed = (uint?)(uint)XmlElementBase.GetValue( indexed, DataType.UInt, 0u );
+				info.Indexed = (uint)XmlElementBase.GetValue( indexed, DataType.UInt, 0u );
 
 			string theme = element.GetAttribute( "theme" );
 			if ( theme.Length > 0 )
-				info.Theme = (uint?)(uint)XmlElementBase.GetValue( theme, DataType.UInt, 0u );
+				info.Theme = (uint)XmlElementBase.GetValue( theme, DataType.UInt, 0u );
 
 			string tint = element.GetAttribute( "tint" );
 			if ( tint.Length > 0 )
