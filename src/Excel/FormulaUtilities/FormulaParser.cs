@@ -395,7 +395,6 @@ namespace Infragistics.Excel.FormulaUtilities
 			}
 
 			// The last argument counts unless the call was written with no arguments at all.
-			FormulaToken last = this.output.Count > 0 ? this.output[ this.output.Count - 1 ] : null;
 			int argumentCount = open.ArgumentCount;
 			if ( open.ArgumentCount > 0 || this.PreviousNonSpace() != '(' )
 				argumentCount++;
