@@ -277,7 +277,7 @@ namespace Infragistics.Excel.Serialization.Excel2007
 		protected override void SaveWorkbookContents( Stream stream, bool hasShapes )
 		{
 			this.numberFormats.Clear();
-			int nextNumberFormat = 164;
+			int nextNumberFormat = Infragistics.Excel.Serialization.BIFF8.BIFF8WorkbookSerializationManager.FirstCustomNumberFormatIndex;
 			foreach ( WorksheetCellFormatData format in this.Formats )
 			{
 				if ( String.IsNullOrEmpty( format.FormatString ) == false && this.GetNumberFormatId( format.FormatString ) < 0 )
