@@ -126,7 +126,7 @@ namespace Tests.NWApp
 			}
 		}
 
-		// Issue 15: the shown PIN form shows its keys and message although no window manager
+		// The shown PIN form shows its keys and message although no window manager
 		// activates it.
 		[Fact]
 		public void ShownPinFormShowsItsKeys()
@@ -165,7 +165,7 @@ namespace Tests.NWApp
 			}
 		}
 
-		// Issue 17: in a registered copy, OK on a new record for a month that already exists tells so
+		// In a registered copy, OK on a new record for a month that already exists tells so
 		// and keeps the dialog open with its input; Cancel then closes it with its DialogResult.
 		[Fact]
 		public void NewStateForAnExistingMonthKeepsTheDialogOpen()
@@ -312,7 +312,7 @@ namespace Tests.NWApp
 			Assert.Equal("Debt", account.GetACCOUNT_TAGSRows()[0].TAGSRow.TagName);
 		}
 
-		// Issue 14.1: with documents stored unprotected the account dialog writes plain XML, which
+		// With documents stored unprotected the account dialog writes plain XML, which
 		// Open and the next start read.
 		[Fact]
 		public void AccountDialogWritesTheDocumentInTheFormNoPassSays()
@@ -331,7 +331,7 @@ namespace Tests.NWApp
 			Assert.Single(DataStore.AccountSettings2.ACCOUNTS.Select("AccountName = 'Car loan'"));
 		}
 
-		// Issue 14.3: at a start with a PIN the main window opens where it was closed.
+		// At a start with a PIN the main window opens where it was closed.
 		[Fact]
 		public void PinStartOpensTheMainWindowAtItsSavedPlace()
 		{
@@ -459,7 +459,7 @@ namespace Tests.NWApp
 			}
 		}
 
-		// Issue 15: Preferences on each page, the entry dialogs, chart settings, registration and
+		// Preferences on each page, the entry dialogs, chart settings, registration and
 		// account history.
 		[Fact]
 		public void DialogButtonsLieInsideTheirWindows()

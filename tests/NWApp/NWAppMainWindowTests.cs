@@ -98,7 +98,7 @@ namespace Tests.NWApp
 			Assert.Equal("Liquid assets", Report_UC.ReportName);
 		}
 
-		// Issue 14.5: the overview's left column ends where its line chart begins, so it doesn't
+		// The overview's left column ends where its line chart begins, so it doesn't
 		// cover the chart's value labels.
 		[Fact]
 		public void OverviewLeftColumnLeavesTheLineChartLabelsUncovered()
@@ -108,7 +108,7 @@ namespace Tests.NWApp
 			Assert.True(((Control)Field(main.NWALL, "GRID")).Right <= chart);
 		}
 
-		// Issue 14.2: the doughnut chosen before a restart is what the overview draws.
+		// The doughnut chosen before a restart is what the overview draws.
 		[Fact]
 		public void OverviewDrawsTheSavedDoughnutAtStart()
 		{
@@ -277,7 +277,7 @@ namespace Tests.NWApp
 			Assert.Empty(DataStore.AccountSettings2.TAGGED_REPORT.Rows);
 		}
 
-		// Issue 14.4: a report edited while the view shows it is shown as edited at once.
+		// A report edited while the view shows it is shown as edited at once.
 		[Fact]
 		public void EditingTheShownReportUpdatesTheView()
 		{
