@@ -13,17 +13,17 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 
         public static string GetString( string name, params object[] args )
         {
-            return ey.GetString( name, args );
+            return DocumentExportStrings.GetString( name, args );
         }
 
         public static string GetString( string name )
         {
-            return ey.GetString( name );
+            return DocumentExportStrings.GetString( name );
         }
 
         public static object GetObject( string name )
         {
-            return ey.GetObject( name );
+            return DocumentExportStrings.GetObject( name );
         }
     }
 }

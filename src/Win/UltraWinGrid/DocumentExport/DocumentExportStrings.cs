@@ -4,10 +4,10 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 	using System.Resources;
 
 	/// <summary>
-	/// The string accessor of the document exporter (its name was shortened by an obfuscator): looks a key up in the
+	/// The string accessor of the document exporter: looks a key up in the
 	/// part's resources (<see cref="AssemblyConstants.BaseResourceName"/>), after the string customizer.
 	/// </summary>
-	internal sealed class ey
+	internal sealed class DocumentExportStrings
 	{
 		private static ResourceManager resources;
 
@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 			get
 			{
 				if (resources == null)
-					resources = new ResourceManager(AssemblyConstants.BaseResourceName, typeof(ey).Assembly);
+					resources = new ResourceManager(AssemblyConstants.BaseResourceName, typeof(DocumentExportStrings).Assembly);
 				return resources;
 			}
 		}
