@@ -21,7 +21,7 @@ namespace NWApp
         private static Color minorGridLineColor = Color.FromArgb(0xC8, 0xC8, 0xC8);
         public static APPBG_ENUM currentBG = APPBG_ENUM.BG1;
 
-        private static Image appBackgroundImage = (Image)Properties.Resources.paperBg10011;
+        private static Image appBackgroundImage = Properties.Resources.paperBg10011;
 
         /// <summary>
         /// Settings.Default.BG stores the numeric value of this enum, so BG1..BG8 are persisted as
@@ -47,22 +47,22 @@ namespace NWApp
             if (Settings.Default.BG == 0)
             {
                 currentBG = APPBG_ENUM.BG1;
-                appBackgroundImage = (Image)Properties.Resources.paperBg10011;
+                appBackgroundImage = Properties.Resources.paperBg10011;
             }
             else if (Settings.Default.BG == 1)
             {
                 currentBG = APPBG_ENUM.BG3;
-                appBackgroundImage = (Image)Properties.Resources.paperBg10011_3;
+                appBackgroundImage = Properties.Resources.paperBg10011_3;
             }
             else if (Settings.Default.BG == 2)
             {
                 currentBG = APPBG_ENUM.BG4;
-                appBackgroundImage = (Image)Properties.Resources.paperBg10011_4;
+                appBackgroundImage = Properties.Resources.paperBg10011_4;
             }
             else if (Settings.Default.BG == 3)
             {
                 currentBG = APPBG_ENUM.BG8;
-                appBackgroundImage = (Image)Properties.Resources.paperBg2;
+                appBackgroundImage = Properties.Resources.paperBg2;
             }
         }
 
@@ -115,24 +115,24 @@ namespace NWApp
             switch (newBg)
             {
                 case APPBG_ENUM.BG1:
-                    appBackgroundImage = (Image)Properties.Resources.paperBg10011;
+                    appBackgroundImage = Properties.Resources.paperBg10011;
                     currentBG = APPBG_ENUM.BG1;
                     break;
                 case APPBG_ENUM.BG3:
-                    appBackgroundImage = (Image)Properties.Resources.paperBg10011_3;
+                    appBackgroundImage = Properties.Resources.paperBg10011_3;
                     currentBG = APPBG_ENUM.BG3;
                     break;
                 case APPBG_ENUM.BG4:
-                    appBackgroundImage = (Image)Properties.Resources.paperBg10011_4;
+                    appBackgroundImage = Properties.Resources.paperBg10011_4;
                     currentBG = APPBG_ENUM.BG4;
                     break;
                 case APPBG_ENUM.BG8:
-                    appBackgroundImage = (Image)Properties.Resources.paperBg2;
+                    appBackgroundImage = Properties.Resources.paperBg2;
                     currentBG = APPBG_ENUM.BG8;
                     break;
                 // Here the image is reset but currentBG keeps its previous value.
                 default:
-                    appBackgroundImage = (Image)Properties.Resources.paperBg10011;
+                    appBackgroundImage = Properties.Resources.paperBg10011;
                     break;
             }
 

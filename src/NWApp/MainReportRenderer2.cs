@@ -109,14 +109,14 @@ namespace NWApp
             if (LogRow == null) return; // something wrong
 
             double dbPic = 0.8;
-            System.Drawing.Image img = (Image)Properties.Resources.Totals_5;
+            System.Drawing.Image img = Properties.Resources.Totals_5;
             XImage ximg = PdfImages.FromGdiPlusImage(img);
             // Scaled by 0.8, a 500 px wide image on a 612 pt letter page gives x = (612 - 400) / 2
             // = 106.
             double x = (gfx.PageSize.Width - ximg.PixelWidth * dbPic) / 2;
             gfx.DrawImage(ximg, new XRect(x, /* y */ cy, ximg.PixelWidth * dbPic, ximg.PixelHeight * dbPic));
 
-            img = (Image)Properties.Resources.RepDate1;
+            img = Properties.Resources.RepDate1;
             ximg = PdfImages.FromGdiPlusImage(img);
             x = 10;
             // The month and year offsets are measured from sy, which keeps the date image's top
