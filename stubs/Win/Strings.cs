@@ -80,11 +80,4 @@ namespace Infragistics.Shared
 
 	[AttributeUsage(AttributeTargets.Class)]
 	internal sealed class ComponentNameAttribute : Attribute { public ComponentNameAttribute(string name) { Name = name; } public string Name { get; private set; } }
-
-	/// <summary>The string accessor the calculator designer names (a lookup by key, as SR).</summary>
-	internal static class bp
-	{
-		public static string GetString(string name) { return SR.GetString(name); }
-		public static string GetString(string name, params object[] args) { return SR.GetString(name, args); }
-	}
 }

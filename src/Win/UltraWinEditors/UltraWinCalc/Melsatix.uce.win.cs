@@ -119,9 +119,9 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 			{
 				// The first string names a property of this action list, so it must match one of
 				// the properties below.
-				this.AddActionPropertyItem(actionItems,"ShowCustomButtons", Infragistics.Shared.bp.GetString("UltraCalculatorActionList_P_ShowCustomButtons_DisplayName"), "ShowCustomButtons");
-                this.AddActionPropertyItem(actionItems, "ShowMemoryButtons", Infragistics.Shared.bp.GetString("UltraCalculatorActionList_P_ShowMemoryButtons_DisplayName"), "ShowMemoryButtons");
-                this.AddActionPropertyItem(actionItems, "SupportThemes", Infragistics.Shared.bp.GetString("UltraCalculatorActionList_P_SupportThemes_DisplayName"), "SupportThemes");
+				this.AddActionPropertyItem(actionItems,"ShowCustomButtons", Infragistics.Shared.SR.GetString("UltraCalculatorActionList_P_ShowCustomButtons_DisplayName"), "ShowCustomButtons");
+                this.AddActionPropertyItem(actionItems, "ShowMemoryButtons", Infragistics.Shared.SR.GetString("UltraCalculatorActionList_P_ShowMemoryButtons_DisplayName"), "ShowMemoryButtons");
+                this.AddActionPropertyItem(actionItems, "SupportThemes", Infragistics.Shared.SR.GetString("UltraCalculatorActionList_P_SupportThemes_DisplayName"), "SupportThemes");
             }
 
             /// <summary>
