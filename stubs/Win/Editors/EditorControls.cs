@@ -165,7 +165,7 @@ namespace Infragistics.Win.UltraWinEditors
 				Image img = this.Box.Image as Image ?? drawParams.AppearanceData.GetImage(null);
 				if (img == null) return;
 				Rectangle r = this.RectInsideBorders;
-				drawParams.Graphics.DrawImage(img, DrawUtilityStandInPublic.Align(r, img.Size, drawParams.AppearanceData.ImageHAlign, drawParams.AppearanceData.ImageVAlign));
+				drawParams.Graphics.DrawImage(img, DrawUtilityStandIn.AlignImage(r, img.Size, drawParams.AppearanceData.ImageHAlign, drawParams.AppearanceData.ImageVAlign));
 			}
 		}
 	}
@@ -426,14 +426,5 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 		protected override ControlUIElementBase ControlUIElement { get { if (element == null || element.Disposed) element = new CalculatorUIElement(this); return element; } }
 		public Infragistics.Win.Appearance EditAppearance { get { if (editAppearance == null) editAppearance = new Infragistics.Win.Appearance(); return editAppearance; } }
 		private class CalculatorUIElement : ControlUIElementBase { public CalculatorUIElement(UltraCalculator c) : base(c, c) { } }
-	}
-}
-
-namespace Infragistics.Win
-{
-	/// <summary>Public entry to the alignment helper for the editor stand-ins.</summary>
-	internal static class DrawUtilityStandInPublic
-	{
-		internal static Rectangle Align(Rectangle rect, Size size, HAlign h, VAlign v) { return DrawUtilityStandIn.AlignImage(rect, size, h, v); }
 	}
 }
