@@ -91,7 +91,7 @@ namespace Infragistics.Win
 			public bool PreFilterMessage(ref Message m)
 			{
 				KeyHookEventHandler h = keyHook;
-				if (h == null || (m.Msg != 0x100 && m.Msg != 0x101 && m.Msg != 0x104 && m.Msg != 0x105)) return false;
+				if (h == null || (m.Msg != (int)KeyEventType.WM_KEYDOWN && m.Msg != (int)KeyEventType.WM_KEYUP && m.Msg != (int)KeyEventType.WM_SYSKEYDOWN && m.Msg != (int)KeyEventType.WM_SYSKEYUP)) return false;
 				KeyHookEventArgs e = new KeyHookEventArgs((Keys)(int)m.WParam | Control.ModifierKeys, (KeyEventType)m.Msg);
 				h(null, e);
 				return e.Handled;
