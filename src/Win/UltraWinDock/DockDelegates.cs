@@ -3,7 +3,7 @@ namespace Infragistics.Win.UltraWinDock
 	using System.Runtime.InteropServices;
 
 	// The dock manager's event handler delegates, written from the events that use them
-	// (UltraDockManager.12.cs) and the event argument classes in PaneEventArgs.cs and
+	// (UltraDockManager.Events.cs) and the event argument classes in PaneEventArgs.cs and
 	// NavigatorNRIElements.cs.
 
 	/// <summary>A delegate for events that pass a pane.</summary>
