@@ -41,13 +41,6 @@ namespace Infragistics.Shared
 		}
 	}
 
-	/// <summary>The same lookup, under the name the caption buttons and designer dialogs use.</summary>
-	internal static class dp
-	{
-		public static string GetString(string name) { return SR.GetString(name); }
-		public static string GetString(string name, params object[] args) { return SR.GetString(name, args); }
-	}
-
 	/// <summary>A category looked up by key in this part's strings.</summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
 	internal class LocalizedCategoryAttribute : CategoryAttribute

@@ -367,23 +367,23 @@ namespace Infragistics.Win.UltraWinDock
 						// Each toggling button names the action a click would take, not its
 						// current state; for example, an unpinned pane shows the "pin" text.
 						if ( pane.MinimizedResolved )
-							return Shared.dp.GetString("PaneButtonToolTipRestoreUp");
+							return Shared.SR.GetString("PaneButtonToolTipRestoreUp");
 
-						return Shared.dp.GetString("PaneButtonToolTipMinimize");
+						return Shared.SR.GetString("PaneButtonToolTipMinimize");
 					case PaneButton.Maximize:
 						if ( pane.MaximizedResolved )
-							return Shared.dp.GetString("PaneButtonToolTipRestoreDown");
+							return Shared.SR.GetString("PaneButtonToolTipRestoreDown");
 
-						return Shared.dp.GetString("PaneButtonToolTipMaximize");
+						return Shared.SR.GetString("PaneButtonToolTipMaximize");
 					case PaneButton.Pin:
 						if (pane.IsUnpinned)
-							return Shared.dp.GetString("PaneButtonToolTipPin");
+							return Shared.SR.GetString("PaneButtonToolTipPin");
 						
-						return Shared.dp.GetString("PaneButtonToolTipUnpin");
+						return Shared.SR.GetString("PaneButtonToolTipUnpin");
 					case PaneButton.Close:
-						return Shared.dp.GetString("PaneButtonToolTipClose");
+						return Shared.SR.GetString("PaneButtonToolTipClose");
 					case PaneButton.Menu:
-						return Shared.dp.GetString("PaneButtonToolTipMenu");
+						return Shared.SR.GetString("PaneButtonToolTipMenu");
 					default:
 						return string.Empty;
 				}
@@ -676,7 +676,7 @@ namespace Infragistics.Win.UltraWinDock
 			{
 				// The image always comes from the owning button's resolved appearance, so
 				// assigning one is rejected.
-				throw new System.NotSupportedException(Shared.dp.GetString("LE_V2_Exception_37"));
+				throw new System.NotSupportedException(Shared.SR.GetString("LE_V2_Exception_37"));
 			}
 		}
 		

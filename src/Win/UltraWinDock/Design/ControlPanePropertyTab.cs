@@ -313,7 +313,7 @@ namespace Infragistics.Win.UltraWinDock.Design
         {
             get
             {
-                return Infragistics.Shared.dp.GetString( "ControlPanePropertyTabName" );
+                return Infragistics.Shared.SR.GetString( "ControlPanePropertyTabName" );
             }
         }
 

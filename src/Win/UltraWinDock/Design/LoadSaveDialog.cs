@@ -62,28 +62,28 @@ namespace Infragistics.Win.UltraWinDock.Design
 		//
 		private void InitializeDialogStrings()
 		{
-			this.radioActionLoad.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgLoad");
-			this.radioActionSave.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgSave");
-			this.buttonCancel.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgCancel");
-			this.buttonOk.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgOK");
-			this.labelSummary.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgSummary");
-			this.groupBoxFormat.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgFormat");
-			this.radioFormatBinary.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgBinary");
-			this.radioFormatXML.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgXML");
-			this.saveFileDockManager.Title = Infragistics.Shared.dp.GetString("LoadSaveDlgSaveLayout");
-			this.openFileDockManager.Title = Infragistics.Shared.dp.GetString("LoadSaveDlgLoadLayout");
-			this.labelFileName.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgFilename");
-			this.labelAction.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgAction");
-			this.Text = Infragistics.Shared.dp.GetString("LoadSaveDlgTitle");
+			this.radioActionLoad.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgLoad");
+			this.radioActionSave.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgSave");
+			this.buttonCancel.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgCancel");
+			this.buttonOk.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgOK");
+			this.labelSummary.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgSummary");
+			this.groupBoxFormat.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgFormat");
+			this.radioFormatBinary.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgBinary");
+			this.radioFormatXML.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgXML");
+			this.saveFileDockManager.Title = Infragistics.Shared.SR.GetString("LoadSaveDlgSaveLayout");
+			this.openFileDockManager.Title = Infragistics.Shared.SR.GetString("LoadSaveDlgLoadLayout");
+			this.labelFileName.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgFilename");
+			this.labelAction.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgAction");
+			this.Text = Infragistics.Shared.SR.GetString("LoadSaveDlgTitle");
 
 			// The file dialogs share one default extension and filter, so saving and loading show
 			// the same file types.
-			this.openFileDockManager.DefaultExt = this.saveFileDockManager.DefaultExt = Infragistics.Shared.dp.GetString("LoadSaveDlgFileDialogDefaultExt"); 
-			this.openFileDockManager.Filter = this.saveFileDockManager.Filter = Infragistics.Shared.dp.GetString("LoadSaveDlgFileDialogFilter");
+			this.openFileDockManager.DefaultExt = this.saveFileDockManager.DefaultExt = Infragistics.Shared.SR.GetString("LoadSaveDlgFileDialogDefaultExt"); 
+			this.openFileDockManager.Filter = this.saveFileDockManager.Filter = Infragistics.Shared.SR.GetString("LoadSaveDlgFileDialogFilter");
 			// These titles overwrite the ones assigned above, so the FileDialog strings are the
 			// ones that take effect.
-			this.saveFileDockManager.Title = Infragistics.Shared.dp.GetString("LoadSaveDlgFileDialogSaveTitle");
-			this.openFileDockManager.Title = Infragistics.Shared.dp.GetString("LoadSaveDlgFileDialogLoadTitle");
+			this.saveFileDockManager.Title = Infragistics.Shared.SR.GetString("LoadSaveDlgFileDialogSaveTitle");
+			this.openFileDockManager.Title = Infragistics.Shared.SR.GetString("LoadSaveDlgFileDialogLoadTitle");
 		}
 
 		/// <summary>
@@ -401,12 +401,12 @@ namespace Infragistics.Win.UltraWinDock.Design
 				if (bIsLoad)
 				{
 					strMessage = string.Format("An error occured while attempting to load the layout file ({0}). Exception Details:\n{1}", strFileName, ex.Message);
-					strCaption = Infragistics.Shared.dp.GetString("MsgLoadLayout");
+					strCaption = Infragistics.Shared.SR.GetString("MsgLoadLayout");
 				}
 				else
 				{
                     strMessage = string.Format("An error occured while attempting to save the UltraDockManager layout to the specified file ({0}). Exception Details:\n{1}", strFileName, ex.Message);
-					strCaption = Infragistics.Shared.dp.GetString("MsgSaveLayout");
+					strCaption = Infragistics.Shared.SR.GetString("MsgSaveLayout");
 				}
 				MessageBox.Show(this, strMessage, strCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
