@@ -1067,7 +1067,6 @@ namespace Infragistics.Win.UltraWinDock
 
 				// if we are moving a floating pane and has a Dock Area Parent then it has become a
 				// tab in a DockableGroupPane of a FloatingWindow.  A bit of work will correct the size
-				// see issue 5175
 				if ( parentFloating && pane.DockAreaPane != null &&
 					pane.DockAreaPane.DockedState == DockedState.Docked )
 				{
