@@ -82,20 +82,6 @@ namespace Infragistics.Shared
 		public ResDescriptionAttribute(string description) : base(description) { }
 	}
 
-	/// <summary>A category looked up by key (the short-named attribute on UltraDockManager).</summary>
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
-	internal sealed class dqAttribute : LocalizedCategoryAttribute
-	{
-		public dqAttribute(string category) : base(category) { }
-	}
-
-	/// <summary>A description looked up by key (the short-named attribute on UltraDockManager).</summary>
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
-	internal sealed class drAttribute : LocalizedDescriptionAttribute
-	{
-		public drAttribute(string description) : base(description) { }
-	}
-
 	/// <summary>A property page whose tab caption is looked up by key (the short-named attribute on UltraDockManager).</summary>
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	internal sealed class dtAttribute : UltraPropertyPageAttribute

@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinDock
 	[Serializable]
 	[LicenseProvider(typeof(Infragistics.Shared.UltraLicenseProvider))]
 	[ToolboxBitmap(typeof(UltraDockManager), "ToolboxBitmaps.CLR2.UltraDockManager.bmp")]
-    [Infragistics.Shared.dr("LD_UltraDockManager")]
+    [Infragistics.Shared.LocalizedDescription("LD_UltraDockManager")]
 	[Infragistics.Shared.dt("DockablePanesPropertyPageTabCaption", typeof(Infragistics.Win.UltraWinDock.Design.DockablePanesPropertyPage)) ]
 	[Designer(typeof(Infragistics.Win.UltraWinDock.Design.UltraDockManagerDesigner), typeof(IDesigner))]
 	[DesignerSerializer(typeof(Infragistics.Win.UltraWinDock.Design.DockManagerSerializer), typeof(CodeDomSerializer))]
@@ -728,8 +728,8 @@ namespace Infragistics.Win.UltraWinDock
         /// background, border color, foreground color etc.</P>
         /// </remarks>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        [Infragistics.Shared.dq("LC_Appearance")]
-        [Infragistics.Shared.dr("LD_UltraDockManager_P_Appearances")]
+        [Infragistics.Shared.LocalizedCategory("LC_Appearance")]
+        [Infragistics.Shared.LocalizedDescription("LD_UltraDockManager_P_Appearances")]
         public AppearancesCollection Appearances
         {
             get
