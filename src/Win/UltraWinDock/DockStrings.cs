@@ -105,16 +105,6 @@ namespace Infragistics.Shared
 	}
 }
 
-namespace Infragistics.Win.UltraWinDock.Design
-{
-	/// <summary>The string lookup the designers use.</summary>
-	internal static class DesignDpUtil
-	{
-		public static string GetString(string name) { return Infragistics.Shared.SR.GetString(name); }
-		public static string GetString(string name, params object[] args) { return Infragistics.Shared.SR.GetString(name, args); }
-	}
-}
-
 namespace Infragistics.Win.UltraWinDock
 {
 	/// <summary>The same lookup for the code of this part that names SR without a namespace

@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinDock.Design
 			this.manager = manager;
 			this.components = components;
 
-			this.Text = DesignDpUtil.GetString("DockControlsFormCaption");
+			this.Text = SR.GetString("DockControlsFormCaption");
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MinimizeBox = this.MaximizeBox = false;
 			this.StartPosition = FormStartPosition.CenterParent;

@@ -127,7 +127,7 @@ namespace Infragistics.Win.UltraWinDock.Design
 					// if we are inherited... we don't want 
 					// load/save layout available
 					DesignerVerb verb;
-					verb = new DesignerVerb( DesignDpUtil.GetString( "DesignerVerbLoadSaveLayout" ), new EventHandler( this.LoadSaveLayout ) );
+					verb = new DesignerVerb( SR.GetString( "DesignerVerbLoadSaveLayout" ), new EventHandler( this.LoadSaveLayout ) );
 					// Inherited managers keep the load/save verb visible but disabled.
 					// LoadSaveLayout checks the same condition itself.
 					if ( this.Inherited )
@@ -135,9 +135,9 @@ namespace Infragistics.Win.UltraWinDock.Design
 
 					verbs.Add( verb );
 
-					verbs.Add(  new DesignerVerb( DesignDpUtil.GetString( "DesignerVerbShowHiddenPanes" ), new EventHandler( this.ShowHiddenPanes ) ) );
-					verbs.Add(  new DesignerVerb( DesignDpUtil.GetString( "DesignerVerbQuickHelp" ), new EventHandler( this.ShowQuickHelp ) ) );
-					verbs.Add(  new DesignerVerb( DesignDpUtil.GetString( "DesignerVerbHideFloatingWindows" ), new EventHandler( this.HideFloatingWindows ) ) );
+					verbs.Add(  new DesignerVerb( SR.GetString( "DesignerVerbShowHiddenPanes" ), new EventHandler( this.ShowHiddenPanes ) ) );
+					verbs.Add(  new DesignerVerb( SR.GetString( "DesignerVerbQuickHelp" ), new EventHandler( this.ShowQuickHelp ) ) );
+					verbs.Add(  new DesignerVerb( SR.GetString( "DesignerVerbHideFloatingWindows" ), new EventHandler( this.HideFloatingWindows ) ) );
 				}
 				
 				return verbs;
@@ -158,7 +158,7 @@ namespace Infragistics.Win.UltraWinDock.Design
 			// Other component types are rejected before base.Initialize, so DockManager is never
 			// null after a successful Initialize.
 			if ( !(component is UltraDockManager) )
-				throw new NotSupportedException( DesignDpUtil.GetString( "LE_V2_Exception_51" ) );
+				throw new NotSupportedException( SR.GetString( "LE_V2_Exception_51" ) );
 
 			base.Initialize( component );
 
@@ -231,7 +231,7 @@ namespace Infragistics.Win.UltraWinDock.Design
 
 			// The dock verb is not part of the Verbs collection. It is added to
 			// IMenuCommandService when the selection changes and removed again in Dispose.
-			this.globalDockVerb = new DesignerVerb(DesignDpUtil.GetString( "DesignerVerbDockControls" ), new EventHandler(this.OnGlobalDockControl));
+			this.globalDockVerb = new DesignerVerb(SR.GetString( "DesignerVerbDockControls" ), new EventHandler(this.OnGlobalDockControl));
 
 			// start listening for manager property changes - specifically ModifiersChanged
 			HookManagerEvents();
@@ -463,7 +463,7 @@ namespace Infragistics.Win.UltraWinDock.Design
 					object currComponent = components.Current;
 
 					if ( currComponent is UltraDockManager && currComponent != this.DockManager )
-						throw new NotSupportedException( DesignDpUtil.GetString( "LE_V2_Exception_53" ) );
+						throw new NotSupportedException( SR.GetString( "LE_V2_Exception_53" ) );
 				}
 			}
 			finally
@@ -1624,8 +1624,8 @@ namespace Infragistics.Win.UltraWinDock.Design
 				// undock the controls
 				IUIService uiService = GetService( typeof( IUIService ) ) as IUIService;
 				IWin32Window owner = uiService != null ? uiService.GetDialogOwnerWindow() : null;
-				string message = DesignDpUtil.GetString( "DesignerUndockSelectedControlsMessage" );
-				string caption = DesignDpUtil.GetString( "DesignerDockControlsSelectedMessageTitle" );
+				string message = SR.GetString( "DesignerUndockSelectedControlsMessage" );
+				string caption = SR.GetString( "DesignerDockControlsSelectedMessageTitle" );
 
 				DialogResult dr = MessageBox.Show( owner, message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question );
 
@@ -1893,12 +1893,12 @@ namespace Infragistics.Win.UltraWinDock.Design
 			{
 				// Each item names a property of this list by string. Renaming a property here also
 				// requires changing the string.
-				AddActionPropertyItem(actionItems, "CaptionStyle", DesignDpUtil.GetString("UltraDockManagerActionList_P_CaptionStyle_DisplayName"), "CaptionStyle");
-				AddActionPropertyItem(actionItems, "WindowStyle", DesignDpUtil.GetString("UltraDockManagerActionList_P_WindowStyle_DisplayName"), "WindowStyle");
-				AddActionPropertyItem(actionItems, "UnpinnedTabStyle", DesignDpUtil.GetString("UltraDockManagerActionList_P_UnpinnedTabStyle_DisplayName"), "UnpinnedTabStyle");
-				AddActionPropertyItem(actionItems, "ShowCloseButton", DesignDpUtil.GetString("UltraDockManagerActionList_P_ShowCloseButton_DisplayName"), "ShowCloseButton");
-				AddActionPropertyItem(actionItems, "ShowPinButton", DesignDpUtil.GetString("UltraDockManagerActionList_P_ShowPinButton_DisplayName"), "ShowPinButton");
-				AddActionPropertyItem(actionItems, "LayoutStyle", DesignDpUtil.GetString("UltraDockManagerActionList_P_LayoutStyle_DisplayName"), "LayoutStyle");
+				AddActionPropertyItem(actionItems, "CaptionStyle", SR.GetString("UltraDockManagerActionList_P_CaptionStyle_DisplayName"), "CaptionStyle");
+				AddActionPropertyItem(actionItems, "WindowStyle", SR.GetString("UltraDockManagerActionList_P_WindowStyle_DisplayName"), "WindowStyle");
+				AddActionPropertyItem(actionItems, "UnpinnedTabStyle", SR.GetString("UltraDockManagerActionList_P_UnpinnedTabStyle_DisplayName"), "UnpinnedTabStyle");
+				AddActionPropertyItem(actionItems, "ShowCloseButton", SR.GetString("UltraDockManagerActionList_P_ShowCloseButton_DisplayName"), "ShowCloseButton");
+				AddActionPropertyItem(actionItems, "ShowPinButton", SR.GetString("UltraDockManagerActionList_P_ShowPinButton_DisplayName"), "ShowPinButton");
+				AddActionPropertyItem(actionItems, "LayoutStyle", SR.GetString("UltraDockManagerActionList_P_LayoutStyle_DisplayName"), "LayoutStyle");
 			}
 
 			/// <summary>
