@@ -801,7 +801,7 @@ namespace Infragistics.Win.UltraWinDock
 			if (this.ShouldSerializeUnpinnedTabAreaAppearance())
 				Utils.SerializeProperty(info, "UnpinnedTabAreaAppearance", this.unpinnedTabAreaAppearanceHolder);
 			
-			if (splitterBarWidth != 5)
+			if (splitterBarWidth != SplitterBarWidthDefault)
 				Utils.SerializeProperty(info, "SplitterBarWidth", this.splitterBarWidth);
 			
 			if (useDefaultContextMenus != true)
@@ -819,7 +819,7 @@ namespace Infragistics.Win.UltraWinDock
 			if (this.dragWindowColor != DragWindowColorDefault)
 				Utils.SerializeProperty(info, "DragWindowColor", this.dragWindowColor);
             
-			if (this.dragWindowOpacity != 0.5)
+			if (this.dragWindowOpacity != DragWindowOpacityDefault)
 				Utils.SerializeProperty(info, "DragWindowOpacity", this.dragWindowOpacity);
 
 			if (this.captionButtonAlignment != CaptionButtonAlignment.Right)

@@ -91,7 +91,7 @@ namespace Infragistics.Win.UltraWinDock
         /// <value><para class="body">A <b>System.Int32</b> value greater than or equal to 0 that indicates the number of milliseconds that the mouse pointer must remain in the coordinates of a tab button before that pane is automatically redisplayed in auto hidden mode.</para>
         /// <para class="note"><b>Note:</b> Setting a value of 0 indicates displaying the pane without a delay once the mouse pointer is over a tab button.</para>
         /// </value>
-        [ DefaultValue( 500 ) ]
+        [ DefaultValue( AutoHideDelayDefault ) ]
         [ Shared.LocalizedDescription( "LD_UltraDockManager_P_AutoHideDelay" ) ]
         [ Shared.LocalizedCategory( "LC_Behavior" ) ]
         public int AutoHideDelay
@@ -1473,7 +1473,7 @@ namespace Infragistics.Win.UltraWinDock
         /// <seealso cref="SplitterBarAppearance"/>
         [ Shared.LocalizedDescription( "LD_UltraDockManager_P_SplitterBarWidth" ) ]
         [ Shared.LocalizedCategory( "LC_Appearance" ) ]
-        [ DefaultValue( 5 ) ]
+        [ DefaultValue( SplitterBarWidthDefault ) ]
         public int SplitterBarWidth
         {
             get

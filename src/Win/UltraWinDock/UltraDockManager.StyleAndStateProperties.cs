@@ -336,7 +336,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// 1 meaning it is totally opaque. </p>
         /// <seealso cref="UltraDockManager.DragWindowColor" />
 		/// </remarks>
-		[DefaultValue(.5)]
+		[DefaultValue(DragWindowOpacityDefault)]
 		[LocalizedCategory("LC_Appearance")]
 		[Infragistics.Shared.ResDescription("LD_UltraDockManager_P_DragWindowOpacity")]
 		public double DragWindowOpacity
