@@ -890,10 +890,10 @@ namespace Infragistics.Win.UltraWinDock
 			if ( this.ShouldSerializeNavigatorSettings() )
 				Utils.SerializeProperty( info, "NavigatorSettings", this.navigatorSettings );
 
-			if ( this.VerticalCaptionGrabHandleHeight != 0 )
+			if ( this.VerticalCaptionGrabHandleHeight != UnsetGrabHandleExtent )
 				Utils.SerializeProperty( info, "VerticalCaptionGrabHandleHeight", this.VerticalCaptionGrabHandleHeight );
 
-			if ( this.HorizontalCaptionGrabHandleWidth != 0 )
+			if ( this.HorizontalCaptionGrabHandleWidth != UnsetGrabHandleExtent )
 				Utils.SerializeProperty( info, "HorizontalCaptionGrabHandleWidth", this.HorizontalCaptionGrabHandleWidth );
 
 			if ( this.DragIndicatorStyle != DragIndicatorStyle.SafariInspired )

@@ -1002,7 +1002,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// <remarks>
 		/// <p class="body">Use this value to set the extent from the edge of the Pane Resizing grab region that is associated with the Pane. This value applies to DockAreas that are Pinned in the vertical orientation,that is on the left or right side of the host control.</p>
 		/// </remarks>
-		[DefaultValue(0)]
+		[DefaultValue(UnsetGrabHandleExtent)]
 		[LocalizedCategory("LC_Layout")]
 		[Infragistics.Shared.ResDescription("LD_UltraDockManager_P_VerticalCaptionGrabHandleHeight")]
 		public int VerticalCaptionGrabHandleHeight
@@ -1053,8 +1053,8 @@ namespace Infragistics.Win.UltraWinDock
 					cachedValue = StyleUtils.CachePropertyValue(
 						this, StyleUtils.CustomProperty.VerticalCaptionGrabHandleHeight,
 						this.verticalCaptionGrabHandleHeight,
-						0,
-						3);
+						UnsetGrabHandleExtent,
+						PaneCaptionGrabHandleUIElement.DefaultGrabHandleExtent);
 				}
 
 				return (int)cachedValue;
@@ -1072,7 +1072,7 @@ namespace Infragistics.Win.UltraWinDock
 		/// </remarks>
 		[Infragistics.Shared.ResDescription("LD_UltraDockManager_P_HorizontalCaptionGrabHandleWidth")]
 		[LocalizedCategory("LC_Layout")]
-		[DefaultValue(0)]
+		[DefaultValue(UnsetGrabHandleExtent)]
 		public int HorizontalCaptionGrabHandleWidth
 		{
 			get
@@ -1118,8 +1118,8 @@ namespace Infragistics.Win.UltraWinDock
 					cachedValue = StyleUtils.CachePropertyValue(
 						this, StyleUtils.CustomProperty.HorizontalCaptionGrabHandleWidth,
 						this.horizontalCaptionGrabHandleWidth,
-						0,
-						3);
+						UnsetGrabHandleExtent,
+						PaneCaptionGrabHandleUIElement.DefaultGrabHandleExtent);
 				}
 
 				return (int)cachedValue;
