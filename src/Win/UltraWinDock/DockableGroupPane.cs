@@ -77,18 +77,18 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 	{
 		get
 		{
-			int num = Panes.Count - 1;
+			int index = Panes.Count - 1;
 
-			while (num >= 0)
+			while (index >= 0)
 			{
-				DockablePaneBase dockablePaneBase = Panes[num];
+				DockablePaneBase dockablePaneBase = Panes[index];
 
 				if (dockablePaneBase.IsVisible)
 				{
 					return dockablePaneBase;
 				}
 
-				num--;
+				index--;
 			}
 
 			return null;
@@ -538,11 +538,10 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 				return size;
 			}
 
-			// flag marks height unbounded and flag2 width unbounded. One unbounded child along the
-			// split axis makes the whole group unbounded that way.
-			bool flag = false;
-			bool flag2 = false;
-			Size empty = Size.Empty;
+			// One unbounded child along the split axis makes the whole group unbounded that way.
+			bool heightUnbounded = false;
+			bool widthUnbounded = false;
+			Size childMaximumSize = Size.Empty;
 			ChildPaneStyle childPaneStyle = ChildPaneStyle;
 			DockablePaneBaseEnumerator enumerator = Panes.GetEnumerator();
 
@@ -565,23 +564,23 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 						{
 							if (actualMaximumSize.IsEmpty)
 							{
-								flag2 = true;
+								widthUnbounded = true;
 
 								break;
 							}
 
 							if (actualMaximumSize.Width == 0)
 							{
-								flag2 = true;
+								widthUnbounded = true;
 							}
 
-							empty.Width += actualMaximumSize.Width;
+							childMaximumSize.Width += actualMaximumSize.Width;
 
 							// On the cross axis the smallest bounded maximum wins. Zero is read as
 							// not yet set, so the first child's value is taken.
-							if (empty.Height > actualMaximumSize.Height || empty.Height == 0)
+							if (childMaximumSize.Height > actualMaximumSize.Height || childMaximumSize.Height == 0)
 							{
-								empty.Height = actualMaximumSize.Height;
+								childMaximumSize.Height = actualMaximumSize.Height;
 							}
 
 							break;
@@ -590,21 +589,21 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 						{
 							if (actualMaximumSize.IsEmpty)
 							{
-								flag = true;
+								heightUnbounded = true;
 
 								break;
 							}
 
 							if (actualMaximumSize.Height == 0)
 							{
-								flag = true;
+								heightUnbounded = true;
 							}
 
-							empty.Height += actualMaximumSize.Height;
+							childMaximumSize.Height += actualMaximumSize.Height;
 
-							if (empty.Width > actualMaximumSize.Width || empty.Width == 0)
+							if (childMaximumSize.Width > actualMaximumSize.Width || childMaximumSize.Width == 0)
 							{
-								empty.Width = actualMaximumSize.Width;
+								childMaximumSize.Width = actualMaximumSize.Width;
 							}
 
 							break;
@@ -612,14 +611,14 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 						case ChildPaneStyle.TabGroup:
 						case ChildPaneStyle.SlidingGroup:
 						{
-							if (empty.Width > actualMaximumSize.Width || empty.Width == 0)
+							if (childMaximumSize.Width > actualMaximumSize.Width || childMaximumSize.Width == 0)
 							{
-								empty.Width = actualMaximumSize.Width;
+								childMaximumSize.Width = actualMaximumSize.Width;
 							}
 
-							if (empty.Height > actualMaximumSize.Height || empty.Height == 0)
+							if (childMaximumSize.Height > actualMaximumSize.Height || childMaximumSize.Height == 0)
 							{
-								empty.Height = actualMaximumSize.Height;
+								childMaximumSize.Height = actualMaximumSize.Height;
 							}
 
 							break;
@@ -659,66 +658,66 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 
 			// if ActualMax.W == 0 it means its unbounded...
 			//
-			if (empty.Width == 0)
+			if (childMaximumSize.Width == 0)
 			{
-				// flag2 means the Width == Infinity
+				// widthUnbounded means the Width == Infinity
 				//
-				flag2 = true;
+				widthUnbounded = true;
 			}
 
-			if (empty.Height == 0)
+			if (childMaximumSize.Height == 0)
 			{
-				// flag means the Height == Infinity
+				// heightUnbounded means the Height == Infinity
 				//
-				flag = true;
+				heightUnbounded = true;
 			}
 
-			if (!empty.IsEmpty)
+			if (!childMaximumSize.IsEmpty)
 			{
 				// include the ActualMinSize in the size
 				// to make sure the Height/Width aren't violated
 				//
-				if (empty.Width < actualMinimumSize.Width)
+				if (childMaximumSize.Width < actualMinimumSize.Width)
 				{
-					empty.Width = actualMinimumSize.Width;
+					childMaximumSize.Width = actualMinimumSize.Width;
 				}
 
-				if (empty.Height < actualMinimumSize.Height)
+				if (childMaximumSize.Height < actualMinimumSize.Height)
 				{
-					empty.Height = actualMinimumSize.Height;
+					childMaximumSize.Height = actualMinimumSize.Height;
 				}
 			}
 
-			if (flag)
+			if (heightUnbounded)
 			{
-				empty.Height = 0;
+				childMaximumSize.Height = 0;
 			}
 
-			if (flag2)
+			if (widthUnbounded)
 			{
-				empty.Width = 0;
+				childMaximumSize.Width = 0;
 			}
 
 			if (size.IsEmpty)
 			{
-				return empty;
+				return childMaximumSize;
 			}
 
-			if (empty.IsEmpty)
+			if (childMaximumSize.IsEmpty)
 			{
 				return size;
 			}
 
 			// An unbounded direction of the child maximum must not clamp the base value down to
 			// zero.
-			if (size.Width > empty.Width && flag2 == false)
+			if (size.Width > childMaximumSize.Width && widthUnbounded == false)
 			{
-				size.Width = empty.Width;
+				size.Width = childMaximumSize.Width;
 			}
 
-			if (size.Height > empty.Height && flag == false)
+			if (size.Height > childMaximumSize.Height && heightUnbounded == false)
 			{
-				size.Height = empty.Height;
+				size.Height = childMaximumSize.Height;
 			}
 
 			return size;
@@ -952,8 +951,8 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 	{
 		get
 		{
-			int num = 0;
-			int num2 = 0;
+			int minimizedCount = 0;
+			int visibleCount = 0;
 			DockablePaneBaseEnumerator enumerator = Panes.GetEnumerator();
 
 			try
@@ -967,11 +966,11 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 						continue;
 					}
 
-					num2++;
+					visibleCount++;
 
 					if (current.Minimized)
 					{
-						num++;
+						minimizedCount++;
 						continue;
 					}
 
@@ -991,7 +990,7 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 				}
 			}
 
-			if (num == num2)
+			if (minimizedCount == visibleCount)
 			{
 				enumerator = Panes.GetEnumerator();
 
@@ -1427,13 +1426,13 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 			return FirstVisiblePane;
 		}
 
-		int num = Panes.IndexOf(pane);
-		if (num < 0)
+		int index = Panes.IndexOf(pane);
+		if (index < 0)
 		{
 			return null;
 		}
 
-		for (int i = num + 1; i < Panes.Count; i++)
+		for (int i = index + 1; i < Panes.Count; i++)
 		{
 			DockablePaneBase dockablePaneBase = Panes[i];
 
@@ -1453,15 +1452,15 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 			return LastVisiblePane;
 		}
 
-		int num = Panes.IndexOf(pane);
-		if (num < 0)
+		int index = Panes.IndexOf(pane);
+		if (index < 0)
 		{
 			return null;
 		}
 
-		for (int num2 = num - 1; num2 >= 0; num2--)
+		for (int i = index - 1; i >= 0; i--)
 		{
-			DockablePaneBase dockablePaneBase = Panes[num2];
+			DockablePaneBase dockablePaneBase = Panes[i];
 
 			if (dockablePaneBase.IsVisible)
 			{
