@@ -21,13 +21,13 @@ namespace Infragistics.Win.UltraWinDock.Design
         public override object Deserialize(IDesignerSerializationManager manager, object codeObject)
         {
             CodeDomSerializer serializer = (CodeDomSerializer) manager.GetSerializer(typeof(UltraDockManager).BaseType, typeof(CodeDomSerializer));
-            object obj2 = serializer.Deserialize(manager, codeObject);
+            object deserialized = serializer.Deserialize(manager, codeObject);
             // InitializeComponent must wait until every statement has been deserialized, because
             // the manager's panes and controls are not all present when this object is first
             // created.
             manager.SerializationComplete += new EventHandler(this.OnSerializerDeserializationComplete);
-            this.dockManager = obj2 as UltraDockManager;
-            return obj2;
+            this.dockManager = deserialized as UltraDockManager;
+            return deserialized;
         }
 
         private void OnSerializerDeserializationComplete(object sender, EventArgs e)
@@ -131,12 +131,12 @@ namespace Infragistics.Win.UltraWinDock.Design
             }
             // The completion handler only unsubscribes itself, keeping one subscription per pass.
             manager.SerializationComplete += new EventHandler(this.OnSerializerSerializationComplete);
-            object obj2 = serializer.Serialize(manager, value);
+            object serialized = serializer.Serialize(manager, value);
             if (control != null)
             {
                 control.IsSerializing = false;
             }
-            return obj2;
+            return serialized;
         }
     }
 }
