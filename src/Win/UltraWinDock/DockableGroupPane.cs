@@ -1869,7 +1869,7 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 	/// </summary>
 	internal int GetVisibleIndexOf(DockablePaneBase pane)
 	{
-		int num = 0;
+		int visibleIndex = 0;
 		DockablePaneBaseEnumerator enumerator = Panes.GetEnumerator();
 
 		try
@@ -1882,10 +1882,10 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 				{
 					if (pane == current)
 					{
-						return num;
+						return visibleIndex;
 					}
 
-					num++;
+					visibleIndex++;
 				}
 			}
 		}
@@ -1959,7 +1959,7 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 
 	private int GetVisibleControlPaneCount(DockableGroupPane group)
 	{
-		int num = 0;
+		int count = 0;
 		DockablePaneBaseEnumerator enumerator = group.Panes.GetEnumerator();
 
 		try
@@ -1970,14 +1970,14 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 
 				if (current is DockableControlPane && current.IsVisible)
 				{
-					num++;
+					count++;
 
 					continue;
 				}
 
 				if (current is DockableGroupPane && current.IsVisible)
 				{
-					num += GetVisibleControlPaneCount(current as DockableGroupPane);
+					count += GetVisibleControlPaneCount(current as DockableGroupPane);
 				}
 			}
 		}
@@ -1991,7 +1991,7 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 			}
 		}
 
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -3044,41 +3044,41 @@ public class DockableGroupPane : DockablePaneBase, ISerializable, IDeserializati
 		Size displaySize2 = childAfter.DisplaySize;
 
 		bool vertical = this.ChildPaneStyle == ChildPaneStyle.VerticalSplit;
-		int num = vertical ? size.Width : size.Height;
-		int num2 = vertical ? size2.Width : size2.Height;
-		int num3 = vertical ? displaySize.Width : displaySize.Height;
-		int num4 = vertical ? displaySize2.Width : displaySize2.Height;
-		int num5 = vertical ? ptDelta.X : ptDelta.Y;
+		int extentBefore = vertical ? size.Width : size.Height;
+		int extentAfter = vertical ? size2.Width : size2.Height;
+		int displayExtentBefore = vertical ? displaySize.Width : displaySize.Height;
+		int displayExtentAfter = vertical ? displaySize2.Width : displaySize2.Height;
+		int delta = vertical ? ptDelta.X : ptDelta.Y;
 
 		// get the total size of the 2 panels
-		int num13 = num3 + num4;
-		int num14 = num3;
-		num14 = num14 + num5;
-		int num15 = num4 - num5;
+		int displayTotal = displayExtentBefore + displayExtentAfter;
+		int newDisplayExtentBefore = displayExtentBefore;
+		newDisplayExtentBefore = newDisplayExtentBefore + delta;
+		int newDisplayExtentAfter = displayExtentAfter - delta;
 		// The display total is floored at 1 to avoid dividing by zero when both children show
 		// nothing.
-		decimal d = (decimal)num14 / (decimal)Math.Max(num13, 1);
+		decimal d = (decimal)newDisplayExtentBefore / (decimal)Math.Max(displayTotal, 1);
 		
 		// total size is the sizes of the 2 panels without the splitter bar
-		int num16 = num + num2;
-		int num17 = (int)(d * (decimal)num16);
+		int extentTotal = extentBefore + extentAfter;
+		int newExtentBefore = (int)(d * (decimal)extentTotal);
 
 		// if the total extent wasn't even, put the extra extent to the second child
-		int num18 = num16 - num17;
+		int newExtentAfter = extentTotal - newExtentBefore;
 
 		if (vertical)
 		{
-			size.Width = num17;
-			size2.Width = num18;
-			displaySize.Width = num14;
-			displaySize2.Width = num15;
+			size.Width = newExtentBefore;
+			size2.Width = newExtentAfter;
+			displaySize.Width = newDisplayExtentBefore;
+			displaySize2.Width = newDisplayExtentAfter;
 		}
 		else
 		{
-			size.Height = num17;
-			size2.Height = num18;
-			displaySize.Height = num14;
-			displaySize2.Height = num15;
+			size.Height = newExtentBefore;
+			size2.Height = newExtentAfter;
+			displaySize.Height = newDisplayExtentBefore;
+			displaySize2.Height = newDisplayExtentAfter;
 		}
 
 		// The update flag is forced on so both calls store the new Size, then each child's own
