@@ -9,7 +9,7 @@ namespace Infragistics.Documents.Report.IO.XML
 	/// Writer (Report.Save) writes for that element or child; in each map the element's own name
 	/// (or names, where the writer uses one loader for several tags) is symbol 1 and the children
 	/// take 2, 3, ... in the order the Load method's switch numbers them. The maps of Canvas, Chain,
-	/// Colors, Condition and Container follow the symbol enums of Reader.4.cs.
+	/// Colors, Condition and Container follow the symbol enums of Reader.CanvasToCorner.cs.
 	/// </summary>
 	internal partial class Reader
 	{
