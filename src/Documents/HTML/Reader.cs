@@ -91,7 +91,7 @@ namespace Infragistics.Documents.HTML
 
 		public int GetAttribute(string name, int defaultValue)
 		{
-			string value = GetAttribute(name, (string)null);
+			string value = GetAttribute(name, null);
 			int result;
 			if (value != null && int.TryParse(value.Trim().TrimEnd('x', 'p', 'X', 'P'), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out result))
 				return result;
@@ -108,7 +108,7 @@ namespace Infragistics.Documents.HTML
 	{
 		public static Color GetAttribute(this StartTag tag, string name, Color defaultValue)
 		{
-			string value = tag.GetAttribute(name, (string)null);
+			string value = tag.GetAttribute(name, null);
 			if (value == null)
 				return defaultValue;
 			try

@@ -30,7 +30,7 @@ namespace Infragistics.Documents.PDF.Atoms
 			foreach (char ch in _value)
 			{
 				if (ch < 0x21 || ch > 0x7e || "()<>[]{}/%#".IndexOf(ch) >= 0)
-					writer.Write("#" + ((int)ch & 0xff).ToString("X2"));
+					writer.Write("#" + (ch & 0xff).ToString("X2"));
 				else
 					writer.Write(ch);
 			}
