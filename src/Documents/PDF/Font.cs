@@ -16,8 +16,8 @@ namespace Infragistics.Documents.PDF
 	/// </summary>
 	internal class Font
 	{
-		private const int FirstCode = 32;
-		private const int LastCode = 255;
+		internal const int FirstCode = 32;
+		internal const int LastCode = 255;
 
 		/// <summary>
 		/// The characters of WinAnsiEncoding codes 0x80 to 0x9F (zero where the code is unused);
@@ -344,20 +344,18 @@ namespace Infragistics.Documents.PDF
 			{
 				dictionary.Add(new Name("Subtype"), new Name("TrueType"));
 				dictionary.Add(new Name("BaseFont"), new Name(_font.BaseFontName));
-				int first = 32;
-				int last = 255;
 				Atoms.Array widths = new Atoms.Array();
 				widths.WrapBound = 16;
 
 				if (_font.Symbolic)
 				{
-					for (int code = first; code <= last; code++)
+					for (int code = Font.FirstCode; code <= Font.LastCode; code++)
 						widths.Add(new Integer(_font.TrueType.GlyphWidth((char)code)));
 				}
 				else if (_index == 0)
 				{
 					dictionary.Add(new Name("Encoding"), new Name("WinAnsiEncoding"));
-					for (int code = first; code <= last; code++)
+					for (int code = Font.FirstCode; code <= Font.LastCode; code++)
 					{
 						widths.Add(new Integer(_font.TrueType.GlyphWidth(Font.WinAnsiChar(code))));
 					}
@@ -367,8 +365,8 @@ namespace Infragistics.Documents.PDF
 					SortedDictionary<int, char> chars = _font.GetExtraCharacters(_index);
 					Atoms.Array differences = new Atoms.Array();
 					differences.WrapBound = 16;
-					differences.Add(new Integer(first));
-					for (int code = first; code <= last; code++)
+					differences.Add(new Integer(Font.FirstCode));
+					for (int code = Font.FirstCode; code <= Font.LastCode; code++)
 					{
 						char ch;
 						if (chars.TryGetValue(code, out ch))
@@ -391,8 +389,8 @@ namespace Infragistics.Documents.PDF
 					dictionary.Add(new Name("Encoding"), encoding);
 				}
 
-				dictionary.Add(new Name("FirstChar"), new Integer(first));
-				dictionary.Add(new Name("LastChar"), new Integer(last));
+				dictionary.Add(new Name("FirstChar"), new Integer(Font.FirstCode));
+				dictionary.Add(new Name("LastChar"), new Integer(Font.LastCode));
 				dictionary.Add(new Name("Widths"), widths);
 				dictionary.Add(new Name("FontDescriptor"), new Reference(_font.Descriptor));
 			}
