@@ -161,10 +161,10 @@ namespace Infragistics.Documents.PDF.Atoms
 						writer.Write((byte)'\\');
 						writer.Write(b);
 						break;
-					case 0x0d:
+					case Tokens.CarriageReturn:
 						writer.Write("\\r");
 						break;
-					case 0x0a:
+					case Tokens.LineFeed:
 						writer.Write("\\n");
 						break;
 					default:
