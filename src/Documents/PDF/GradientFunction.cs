@@ -112,7 +112,7 @@ namespace Infragistics.Documents.PDF
         {
             writer.Write(_id);
             writer.Write(" 0 obj");
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
 
             // create PDF function dictionary
             Dictionary dictionary = new Dictionary();
@@ -178,17 +178,17 @@ namespace Infragistics.Documents.PDF
             dictionary.Add(new Name("Filter"), new Name("FlateDecode"));
             dictionary.Write(writer);
 
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
             writer.Write("stream");
-            writer.Write((byte)0x0d);
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.CarriageReturn);
+            writer.Write(Tokens.LineFeed);
             writer.WriteUnchecked(stream.ToArray());
-            writer.Write((byte)0x0d);
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.CarriageReturn);
+            writer.Write(Tokens.LineFeed);
             writer.Write("endstream");
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
             writer.Write("endobj");
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
         }
     }
 }

@@ -85,7 +85,7 @@ namespace Infragistics.Documents.PDF
             // The object header uses generation 0, so writes "<id> 0 obj" followed by a line feed.
             writer.Write(this._id);
             writer.Write(" 0 obj");
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
 
             Dictionary dictionary = new Dictionary();
             dictionary.WrapBound = 1;
@@ -195,19 +195,19 @@ namespace Infragistics.Documents.PDF
 
             // The "stream" keyword is followed by CR LF, and the raw bytes start right after it.
             // Length must not include these separators.
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
             writer.Write("stream");
-            writer.Write((byte)0x0d);
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.CarriageReturn);
+            writer.Write(Tokens.LineFeed);
             // The bytes go out unchecked, as they are already compressed and possibly encrypted
             // binary data.
             writer.WriteUnchecked(stream.ToArray());
-            writer.Write((byte)0x0d);
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.CarriageReturn);
+            writer.Write(Tokens.LineFeed);
             writer.Write("endstream");
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
             writer.Write("endobj");
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
         }
     }
 }

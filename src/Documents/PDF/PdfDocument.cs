@@ -422,7 +422,7 @@ namespace Infragistics.Documents.PDF
                 // signature add objects that need it; it must be settled before this line because
                 // the header is written once, first.
                 writer.Write("%PDF-" + version);
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 // A comment line of four bytes all above 127 follows the header, so tools that
                 // sniff the start of the file treat it as binary and do not alter line endings.
                 writer.Write("%");
@@ -430,7 +430,7 @@ namespace Infragistics.Documents.PDF
                 writer.Write((byte)227);
                 writer.Write((byte)207);
                 writer.Write((byte)211);
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 System.Version ver = null;
                 try
                 {
@@ -445,7 +445,7 @@ namespace Infragistics.Documents.PDF
                 {
                 }
                 writer.Write("%--------------------------------------------");
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write("%");
                 writer.Write(" Created with Infragistics Report Writer ");
                 if (ver != null)
@@ -456,9 +456,9 @@ namespace Infragistics.Documents.PDF
                     writer.Write(".");
                     writer.Write(ver.Build);
                 }
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write("%--------------------------------------------");
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 // Every object's offset is taken from the writer's byte counter, so nothing may be
                 // written between the header and the first object without being counted; a wrong
                 // offset breaks the cross-reference table.
@@ -482,47 +482,47 @@ namespace Infragistics.Documents.PDF
                     currentOffset = writer.Counter;
                 }
                 writer.Write("xref");
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 // One subsection starting at object 0 and covering all entries, the free entry
                 // included.
                 writer.Write("0 ");
                 writer.Write(allXRefs.Count);
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 foreach (XRef xref in allXRefs)
                 {
                     writer.Write(xref.ResourceName());
-                    writer.Write((byte)10);
+                    writer.Write(Tokens.LineFeed);
                 }
                 writer.Write("trailer");
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write("<<");
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write("/Size ");
                 // Size counts the free entry too, so it is one more than the number of objects
                 // written.
                 writer.Write(allXRefs.Count);
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write("/Root ");
                 Reference catalog = new Reference(this._catalog);
                 catalog.Write(writer);
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write("/Info ");
                 Reference info = new Reference(this._info);
                 info.Write(writer);
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 if (eobj != null)
                 {
                     writer.Write("/Encrypt ");
                     Reference el = new Reference(eobj);
                     el.Write(writer);
-                    writer.Write((byte)10);
+                    writer.Write(Tokens.LineFeed);
                 }
                 writer.Write(">>");
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write("startxref");
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write(currentOffset);
-                writer.Write((byte)10);
+                writer.Write(Tokens.LineFeed);
                 writer.Write("%%EOF");
             }//end if else encrypted file
             if (this._signature != null)

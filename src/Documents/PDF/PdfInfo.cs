@@ -146,7 +146,7 @@ namespace Infragistics.Documents.PDF
         {
             writer.Write(_id);
             writer.Write(" 0 obj");
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
 
             Dictionary dictionary = new Dictionary();
             dictionary.WrapBound = 1;
@@ -186,9 +186,9 @@ namespace Infragistics.Documents.PDF
             }
 
             dictionary.Write(writer);
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
             writer.Write("endobj");
-            writer.Write((byte)0x0a);
+            writer.Write(Tokens.LineFeed);
         }
 
         #endregion // IObject Members

@@ -50,7 +50,7 @@ namespace Infragistics.Documents.PDF.Operators
                 // The name written here must match the image's resource name in the page
                 // resources.
                 _writer.Write(" Do");
-                _writer.Write((byte)0x0a);
+                _writer.Write(Tokens.LineFeed);
 
                 _empty = false;
             }

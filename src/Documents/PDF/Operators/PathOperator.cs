@@ -219,7 +219,7 @@ namespace Infragistics.Documents.PDF.Operators
                     if (!_fill && _stroke)
                         _writer.Write("S ");
                 }
-                _writer.Write((byte)0x0a);
+                _writer.Write(Tokens.LineFeed);
 
                 // Restore all states.
                 _fill = false;
@@ -252,7 +252,7 @@ namespace Infragistics.Documents.PDF.Operators
                 _writer.Write(pattern.ResourceName());
                 _writer.Write(" scn ");
 
-                _writer.Write((byte)0x0a);
+                _writer.Write(Tokens.LineFeed);
 
                 _empty = false;
             }

@@ -29,7 +29,7 @@ namespace Infragistics.Documents.PDF.Operators
 
                 _writer.Write("gs ");
 
-                _writer.Write((byte)0x0a);
+                _writer.Write(Tokens.LineFeed);
                 _empty = false;
             }
         }
@@ -44,7 +44,7 @@ namespace Infragistics.Documents.PDF.Operators
                 // Every Q written should match an earlier q, so save and restore calls must be
                 // paired.
                 _writer.Write("Q ");
-                _writer.Write((byte)0x0a);
+                _writer.Write(Tokens.LineFeed);
                 _empty = false;
             }
         }
@@ -57,7 +57,7 @@ namespace Infragistics.Documents.PDF.Operators
             if (_active)
             {
                 _writer.Write("q ");
-                _writer.Write((byte)0x0a);
+                _writer.Write(Tokens.LineFeed);
                 _empty = false;
             }
         }
@@ -89,7 +89,7 @@ namespace Infragistics.Documents.PDF.Operators
                 _writer.Write(" ");
                 _writer.Write("cm ");
 
-                _writer.Write((byte)0x0a);
+                _writer.Write(Tokens.LineFeed);
                 _empty = false;
             }
         }
