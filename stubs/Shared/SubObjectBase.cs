@@ -71,7 +71,6 @@ namespace Infragistics.Shared
 		{
 		}
 
-		/// <summary>True when any property differs from its default.</summary>
 		/// <summary>Whether the tag holds a value to serialize.</summary>
 		protected bool ShouldSerializeTag()
 		{
@@ -97,6 +96,7 @@ namespace Infragistics.Shared
 			this.tagValue = entry.Value;
 		}
 
+		/// <summary>True when any property differs from its default.</summary>
 		public virtual bool ShouldSerialize()
 		{
 			return this.tagValue != null;
