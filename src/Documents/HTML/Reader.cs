@@ -113,8 +113,7 @@ namespace Infragistics.Documents.HTML
 				return defaultValue;
 			try
 			{
-				Color color = Color.Parse(value.Trim());
-				return color ?? defaultValue;
+				return Color.Parse(value.Trim()) ?? defaultValue;
 			}
 			catch (FormatException)
 			{
