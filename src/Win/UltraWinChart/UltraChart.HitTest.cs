@@ -137,12 +137,12 @@ namespace Infragistics.Win.UltraWinChart
             ChartType chartType = this.ChartType;
             // Candle and OHLC charts take the caller's row and column as they are. Every other
             // chart type maps them through InternalRowAndColumn first.
-            Point point = (chartType == ChartType.CandleChart || chartType == ChartType.OHLCChart)
+            Point rowAndColumn = (chartType == ChartType.CandleChart || chartType == ChartType.OHLCChart)
                 ? new Point(row1, column1)
                 : this.chartCore.InternalRowAndColumn(new Point(row1, column1));
 
-            int x = point.X;
-            int y = point.Y;
+            int x = rowAndColumn.X;
+            int y = rowAndColumn.Y;
             // An X of -1 means the mapping found no row, so the raw row is used instead. Y keeps
             // the mapped column even in that case.
             if (x == -1)
@@ -151,14 +151,14 @@ namespace Infragistics.Win.UltraWinChart
             }
             Point[] hull = null;
             Primitive primitive = null;
-            foreach (Primitive primitive2 in this.chartCore.SceneGraph)
+            foreach (Primitive scenePrimitive in this.chartCore.SceneGraph)
             {
-                if (((int)primitive2.Caps & 3) > 0)
+                if (((int)scenePrimitive.Caps & 3) > 0)
                 {
                     // Legend entries are never matched. When a specific primitive is passed in,
                     // every other scene primitive is skipped, even one with the same row and
                     // column.
-                    if ((primitive2.Path != null && primitive2.Path.IndexOf("Legend") >= 0) || (prim != null && !ReferenceEquals(primitive2, prim)))
+                    if ((scenePrimitive.Path != null && scenePrimitive.Path.IndexOf("Legend") >= 0) || (prim != null && !ReferenceEquals(scenePrimitive, prim)))
                     {
                         continue;
                     }
@@ -167,29 +167,29 @@ namespace Infragistics.Win.UltraWinChart
                         // Two arrays of equal length are compared element by element, and this
                         // replaces the plain Equals result. Arrays of different lengths fall back
                         // to Equals.
-                        bool equals = val.Equals(primitive2.Value);
-                        Array initializer = val as Array;
-                        Array array2 = primitive2.Value as Array;
-                        if (((initializer != null) && (array2 != null)) && (initializer.Length == array2.Length))
+                        bool equals = val.Equals(scenePrimitive.Value);
+                        Array valArray = val as Array;
+                        Array primitiveArray = scenePrimitive.Value as Array;
+                        if (((valArray != null) && (primitiveArray != null)) && (valArray.Length == primitiveArray.Length))
                         {
                             equals = true;
-                            for (int i = 0; i < initializer.Length; i++)
+                            for (int i = 0; i < valArray.Length; i++)
                             {
-                                object obj2 = initializer.GetValue(i);
-                                object obj3 = array2.GetValue(i);
+                                object valElement = valArray.GetValue(i);
+                                object primitiveElement = primitiveArray.GetValue(i);
                                 // DateTime elements are compared through the sortable "s" format,
                                 // so fractions of a second are ignored. For example, 10:00:00.200
                                 // and 10:00:00.900 compare as equal.
-                                if ((obj2 is DateTime) && (obj3 is DateTime))
+                                if ((valElement is DateTime) && (primitiveElement is DateTime))
                                 {
-                                    DateTime time = (DateTime)obj2;
-                                    if (!time.ToString("s", CultureInfo.InvariantCulture).Equals(((DateTime)obj3).ToString("s", CultureInfo.InvariantCulture)))
+                                    DateTime time = (DateTime)valElement;
+                                    if (!time.ToString("s", CultureInfo.InvariantCulture).Equals(((DateTime)primitiveElement).ToString("s", CultureInfo.InvariantCulture)))
                                     {
                                         equals = false;
                                         break;
                                     }
                                 }
-                                else if (!object.Equals(initializer.GetValue(i), array2.GetValue(i)))
+                                else if (!object.Equals(valArray.GetValue(i), primitiveArray.GetValue(i)))
                                 {
                                     equals = false;
                                     break;
@@ -205,44 +205,44 @@ namespace Infragistics.Win.UltraWinChart
                     // PointSet, Polyline and Polygon and are matched by the fallback scan below.
                     if ((primitiveType != null) && (primitiveType != typeof(DataPoint)))
                     {
-                        if (!primitiveType.IsInstanceOfType(primitive2))
+                        if (!primitiveType.IsInstanceOfType(scenePrimitive))
                         {
                             continue;
                         }
                     }
-                    if ((primitive2.Row == x) && (primitive2.Column == y))
+                    if ((scenePrimitive.Row == x) && (scenePrimitive.Column == y))
                     {
-                        primitive = primitive2;
+                        primitive = scenePrimitive;
                         // This check can only fail when DataPoint was requested. A matched shape
                         // with no child primitives then skips both the hull step and the fallback
                         // scan, but stays assigned as the primitive.
-                        if ((primitiveType != null) && !primitiveType.IsInstanceOfType(primitive2))
+                        if ((primitiveType != null) && !primitiveType.IsInstanceOfType(scenePrimitive))
                         {
-                            IList primitives = primitive2.GetPrimitives();
+                            IList primitives = scenePrimitive.GetPrimitives();
                             if ((primitives == null) || (primitives.Count == 0))
                             {
                                 continue;
                             }
                         }
-                        if (primitive2 is Box)
+                        if (scenePrimitive is Box)
                         {
-                            hull = ((Box)primitive2).GetHull();
+                            hull = ((Box)scenePrimitive).GetHull();
                         }
-                        else if (primitive2 is Ellipse)
+                        else if (scenePrimitive is Ellipse)
                         {
                             // The ellipse hull is the four corners of its bounding box, with p2
                             // used as width and height. For example, p1=(10,20) and p2=(8,6) give
                             // (10,20), (18,20), (18,26) and (10,26).
-                            hull = new Point[] { ((Ellipse)primitive2).p1, new Point(((Ellipse)primitive2).p1.X + ((Ellipse)primitive2).p2.X, ((Ellipse)primitive2).p1.Y), new Point(((Ellipse)primitive2).p1.X + ((Ellipse)primitive2).p2.X, ((Ellipse)primitive2).p1.Y + ((Ellipse)primitive2).p2.Y), new Point(((Ellipse)primitive2).p1.X, ((Ellipse)primitive2).p1.Y + ((Ellipse)primitive2).p2.Y) };
+                            hull = new Point[] { ((Ellipse)scenePrimitive).p1, new Point(((Ellipse)scenePrimitive).p1.X + ((Ellipse)scenePrimitive).p2.X, ((Ellipse)scenePrimitive).p1.Y), new Point(((Ellipse)scenePrimitive).p1.X + ((Ellipse)scenePrimitive).p2.X, ((Ellipse)scenePrimitive).p1.Y + ((Ellipse)scenePrimitive).p2.Y), new Point(((Ellipse)scenePrimitive).p1.X, ((Ellipse)scenePrimitive).p1.Y + ((Ellipse)scenePrimitive).p2.Y) };
                         }
-                        else if (primitive2 is Wedge)
+                        else if (scenePrimitive is Wedge)
                         {
-                            hull = ((Wedge)primitive2).GetHull();
-                            primitive = primitive2;
+                            hull = ((Wedge)scenePrimitive).GetHull();
+                            primitive = scenePrimitive;
                         }
-                        else if (primitive2 is Path)
+                        else if (scenePrimitive is Path)
                         {
-                            Path path = (Path)primitive2;
+                            Path path = (Path)scenePrimitive;
                             if ((path.GraphicsPath != null) && (path.GraphicsPath.PathPoints != null))
                             {
                                 hull = new Point[path.GraphicsPath.PathPoints.Length];
@@ -261,14 +261,14 @@ namespace Infragistics.Win.UltraWinChart
                 // an earlier hull and primitive.
                 if (hull == null)
                 {
-                    if (primitive2 is PointSet)
+                    if (scenePrimitive is PointSet)
                     {
-                        foreach (DataPoint point2 in ((PointSet)primitive2).points)
+                        foreach (DataPoint dataPoint in ((PointSet)scenePrimitive).points)
                         {
-                            if ((point2.Row == x) && (point2.Column == y))
+                            if ((dataPoint.Row == x) && (dataPoint.Column == y))
                             {
-                                hull = new Point[] { point2.point };
-                                primitive = point2;
+                                hull = new Point[] { dataPoint.point };
+                                primitive = dataPoint;
                                 break;
                             }
                         }
@@ -276,15 +276,15 @@ namespace Infragistics.Win.UltraWinChart
                         // still replace it.
                         continue;
                     }
-                    if (primitive2 is Polyline)
+                    if (scenePrimitive is Polyline)
                     {
-                        Polyline polyline = (Polyline)primitive2;
-                        foreach (DataPoint point3 in polyline.points)
+                        Polyline polyline = (Polyline)scenePrimitive;
+                        foreach (DataPoint dataPoint in polyline.points)
                         {
-                            if ((point3.Row == x) && (point3.Column == y))
+                            if ((dataPoint.Row == x) && (dataPoint.Column == y))
                             {
-                                hull = new Point[] { point3.point };
-                                primitive = point3;
+                                hull = new Point[] { dataPoint.point };
+                                primitive = dataPoint;
                                 break;
                             }
                         }
@@ -295,22 +295,22 @@ namespace Infragistics.Win.UltraWinChart
                         }
                         continue;
                     }
-                    if (primitive2 is Polygon)
+                    if (scenePrimitive is Polygon)
                     {
-                        Polygon polygon = (Polygon)primitive2;
+                        Polygon polygon = (Polygon)scenePrimitive;
                         if ((polygon.DataPoints != null) && (polygon.DataPoints.Length > 0))
                         {
-                            foreach (DataPoint point4 in polygon.DataPoints)
+                            foreach (DataPoint dataPoint in polygon.DataPoints)
                             {
-                                if ((point4.Row == x) && (point4.Column == y))
+                                if ((dataPoint.Row == x) && (dataPoint.Column == y))
                                 {
-                                    hull = new Point[] { point4.point };
-                                    primitive = point4;
+                                    hull = new Point[] { dataPoint.point };
+                                    primitive = dataPoint;
                                     break;
                                 }
                             }
                         }
-                        else if ((primitive2.Row == x) && (primitive2.Column == y) && ((polygon.Points != null) && (polygon.Points.Length > 0)))
+                        else if ((scenePrimitive.Row == x) && (scenePrimitive.Column == y) && ((polygon.Points != null) && (polygon.Points.Length > 0)))
                         {
                             hull = polygon.Points;
                             primitive = polygon;
@@ -353,31 +353,31 @@ namespace Infragistics.Win.UltraWinChart
             {
                 if (hit.Primitive is Ellipse)
                 {
-                    Point point = ((Ellipse)hit.Primitive).GetCenterPoint();
+                    Point ellipseCenter = ((Ellipse)hit.Primitive).GetCenterPoint();
                     // The probes are half the width and half the height minus one, placed at the
                     // top, right, bottom and left of the center. For example, p2=(20,10) gives a
                     // vertical offset of 4 and a horizontal offset of 9.
-                    int num = (((Ellipse)hit.Primitive).p2.Y / 2) - 1;
-                    int num2 = (((Ellipse)hit.Primitive).p2.X / 2) - 1;
-                    Point point2 = new Point(point.X, point.Y - num);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point2), hit.Primitive))
+                    int verticalOffset = (((Ellipse)hit.Primitive).p2.Y / 2) - 1;
+                    int horizontalOffset = (((Ellipse)hit.Primitive).p2.X / 2) - 1;
+                    Point topProbe = new Point(ellipseCenter.X, ellipseCenter.Y - verticalOffset);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(topProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point2;
+                        hit.ExclusivePoint = topProbe;
                     }
-                    Point point3 = new Point(point.X + num2, point.Y);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point3), hit.Primitive))
+                    Point rightProbe = new Point(ellipseCenter.X + horizontalOffset, ellipseCenter.Y);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(rightProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point3;
+                        hit.ExclusivePoint = rightProbe;
                     }
-                    Point point4 = new Point(point.X, point.Y + num);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point4), hit.Primitive))
+                    Point bottomProbe = new Point(ellipseCenter.X, ellipseCenter.Y + verticalOffset);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(bottomProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point4;
+                        hit.ExclusivePoint = bottomProbe;
                     }
-                    Point point5 = new Point(point.X - num2, point.Y);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point5), hit.Primitive))
+                    Point leftProbe = new Point(ellipseCenter.X - horizontalOffset, ellipseCenter.Y);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(leftProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point5;
+                        hit.ExclusivePoint = leftProbe;
                     }
                 }
                 if (hit.Primitive is Path)
@@ -402,14 +402,14 @@ namespace Infragistics.Win.UltraWinChart
                             {
                                 // The vertex is rounded toward the inside of the shape so that the
                                 // integer pixel still hits it.
-                                Point point7 = this.RoundCoordinates(pathPoints, i);
-                                Primitive primitive2 = this.chartCore.GetChartPrimitiveFromPoint(point7);
-                                if (((primitive2 != null) && (primitive2.Column == path.Column)) && (primitive2.Row == path.Row))
+                                Point vertex = this.RoundCoordinates(pathPoints, i);
+                                Primitive vertexPrimitive = this.chartCore.GetChartPrimitiveFromPoint(vertex);
+                                if (((vertexPrimitive != null) && (vertexPrimitive.Column == path.Column)) && (vertexPrimitive.Row == path.Row))
                                 {
-                                    hit.ExclusivePoint = point7;
+                                    hit.ExclusivePoint = vertex;
                                     foreach (Path path3 in list)
                                     {
-                                        path3.ExclusivePoint = point7;
+                                        path3.ExclusivePoint = vertex;
                                     }
                                     return;
                                 }
@@ -422,55 +422,55 @@ namespace Infragistics.Win.UltraWinChart
                     Box primitive = (Box)hit.Primitive;
                     // The corners are probed one pixel inside the rectangle, because the exact
                     // edge pixel may belong to a neighboring primitive.
-                    Point point8 = new Point(primitive.rect.Left + 1, primitive.rect.Top + 1);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point8), hit.Primitive))
+                    Point topLeftProbe = new Point(primitive.rect.Left + 1, primitive.rect.Top + 1);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(topLeftProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point8;
+                        hit.ExclusivePoint = topLeftProbe;
                     }
-                    Point point9 = new Point(primitive.rect.Right - 1, primitive.rect.Top + 1);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point9), hit.Primitive))
+                    Point topRightProbe = new Point(primitive.rect.Right - 1, primitive.rect.Top + 1);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(topRightProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point9;
+                        hit.ExclusivePoint = topRightProbe;
                     }
-                    Point point10 = new Point(primitive.rect.Right - 1, primitive.rect.Bottom - 1);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point10), hit.Primitive))
+                    Point bottomRightProbe = new Point(primitive.rect.Right - 1, primitive.rect.Bottom - 1);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(bottomRightProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point10;
+                        hit.ExclusivePoint = bottomRightProbe;
                     }
-                    Point point11 = new Point(primitive.rect.Left + 1, primitive.rect.Bottom - 1);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point11), hit.Primitive))
+                    Point bottomLeftProbe = new Point(primitive.rect.Left + 1, primitive.rect.Bottom - 1);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(bottomLeftProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point11;
+                        hit.ExclusivePoint = bottomLeftProbe;
                     }
                 }
                 else if (hit.Primitive is DataPoint)
                 {
-                    DataPoint point12 = (DataPoint)hit.Primitive;
+                    DataPoint dataPoint = (DataPoint)hit.Primitive;
                     // The corners of the square given by the hit-test radius are probed around the
                     // point.
-                    Point point13 = new Point(point12.point.X - point12.hitTestRadius, point12.point.Y - point12.hitTestRadius);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point13), hit.Primitive))
+                    Point topLeftProbe = new Point(dataPoint.point.X - dataPoint.hitTestRadius, dataPoint.point.Y - dataPoint.hitTestRadius);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(topLeftProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point13;
+                        hit.ExclusivePoint = topLeftProbe;
                     }
-                    Point point14 = new Point(point12.point.X + point12.hitTestRadius, point12.point.Y - point12.hitTestRadius);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point14), hit.Primitive))
+                    Point topRightProbe = new Point(dataPoint.point.X + dataPoint.hitTestRadius, dataPoint.point.Y - dataPoint.hitTestRadius);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(topRightProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point14;
+                        hit.ExclusivePoint = topRightProbe;
                     }
-                    Point point15 = new Point(point12.point.X + point12.hitTestRadius, point12.point.Y + point12.hitTestRadius);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point15), hit.Primitive))
+                    Point bottomRightProbe = new Point(dataPoint.point.X + dataPoint.hitTestRadius, dataPoint.point.Y + dataPoint.hitTestRadius);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(bottomRightProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point15;
+                        hit.ExclusivePoint = bottomRightProbe;
                     }
-                    Point point16 = new Point(point12.point.X - point12.hitTestRadius, point12.point.Y + point12.hitTestRadius);
-                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(point16), hit.Primitive))
+                    Point bottomLeftProbe = new Point(dataPoint.point.X - dataPoint.hitTestRadius, dataPoint.point.Y + dataPoint.hitTestRadius);
+                    if (ReferenceEquals(this.chartCore.GetChartPrimitiveFromPoint(bottomLeftProbe), hit.Primitive))
                     {
-                        hit.ExclusivePoint = point16;
+                        hit.ExclusivePoint = bottomLeftProbe;
                     }
                     // If no probe hits this data point, the point is cleared here, and the final
                     // step falls back to the center.
-                    if (!ReferenceEquals(this.ChartCore.GetChartPrimitiveFromPoint(hit.ExclusivePoint), point12))
+                    if (!ReferenceEquals(this.ChartCore.GetChartPrimitiveFromPoint(hit.ExclusivePoint), dataPoint))
                     {
                         hit.ExclusivePoint = Point.Empty;
                     }
@@ -485,10 +485,10 @@ namespace Infragistics.Win.UltraWinChart
                         // radius 40 at 75 degrees.
                         double radius = (primitive.RadiusInner + primitive.Radius) / 2.0;
                         double angle = primitive.startAngle + (primitive.angleSweep / ((double)2));
-                        Point point17 = Geometry.AngularToCartesian(primitive.Center, radius, Geometry.DegreeToRadian(angle));
-                        if (primitive.HitTest(point17))
+                        Point middleProbe = Geometry.AngularToCartesian(primitive.Center, radius, Geometry.DegreeToRadian(angle));
+                        if (primitive.HitTest(middleProbe))
                         {
-                            hit.ExclusivePoint = point17;
+                            hit.ExclusivePoint = middleProbe;
                         }
                     }
                 }
@@ -512,26 +512,26 @@ namespace Infragistics.Win.UltraWinChart
             {
                 throw new ArgumentException("Index out of PointF array.", "index");
             }
-            Point point = new Point(0, 0);
-            PointF tf = points[index];
-            PointF tf2 = (index == 0) ? points[points.Length - 1] : points[index - 1];
-            PointF tf3 = (index == (points.Length - 1)) ? points[0] : points[index + 1];
-            PointF tf4 = new PointF((tf2.X + tf3.X) / 2f, (tf2.Y + tf3.Y) / 2f);
-            if (tf.X > tf4.X)
+            Point rounded = new Point(0, 0);
+            PointF vertex = points[index];
+            PointF previous = (index == 0) ? points[points.Length - 1] : points[index - 1];
+            PointF next = (index == (points.Length - 1)) ? points[0] : points[index + 1];
+            PointF neighborMidpoint = new PointF((previous.X + next.X) / 2f, (previous.Y + next.Y) / 2f);
+            if (vertex.X > neighborMidpoint.X)
             {
-                point.X = (int)Math.Floor((double)tf.X);
+                rounded.X = (int)Math.Floor((double)vertex.X);
             }
             else
             {
-                point.X = (int)Math.Ceiling((double)tf.X);
+                rounded.X = (int)Math.Ceiling((double)vertex.X);
             }
-            if (tf.Y > tf4.Y)
+            if (vertex.Y > neighborMidpoint.Y)
             {
-                point.Y = (int)Math.Floor((double)tf.Y);
-                return point;
+                rounded.Y = (int)Math.Floor((double)vertex.Y);
+                return rounded;
             }
-            point.Y = (int)Math.Ceiling((double)tf.Y);
-            return point;
+            rounded.Y = (int)Math.Ceiling((double)vertex.Y);
+            return rounded;
         }
 
         /// <summary>
@@ -543,34 +543,34 @@ namespace Infragistics.Win.UltraWinChart
         {
             Point[] hull = null;
             Primitive primitive = null;
-            foreach (Primitive primitive2 in this.chartCore.SceneGraph)
+            foreach (Primitive scenePrimitive in this.chartCore.SceneGraph)
             {
-                if (((int)primitive2.Caps & 3) > 0)
+                if (((int)scenePrimitive.Caps & 3) > 0)
                 {
-                    if ((primitive2.Path != null) && (primitive2.Path.IndexOf("Legend") >= 0))
+                    if ((scenePrimitive.Path != null) && (scenePrimitive.Path.IndexOf("Legend") >= 0))
                     {
                         continue;
                     }
                     // Every scene primitive is tested. A later match replaces an earlier one, and
                     // nothing ends the scan early.
-                    if (((primitive2.Layer != null) && (primitive2.Layer.LayerID == layerId)) && ((primitive2.Series != null) && (primitive2.Series.Key == seriesKey)) && ((primitive2.Series.GetPoints() != null) && (primitive2.Series.GetPoints().IndexOf(primitive2.DataPoint) == indexOfDataPoint)))
+                    if (((scenePrimitive.Layer != null) && (scenePrimitive.Layer.LayerID == layerId)) && ((scenePrimitive.Series != null) && (scenePrimitive.Series.Key == seriesKey)) && ((scenePrimitive.Series.GetPoints() != null) && (scenePrimitive.Series.GetPoints().IndexOf(scenePrimitive.DataPoint) == indexOfDataPoint)))
                     {
-                        primitive = primitive2;
-                        if (primitive2 is Box)
+                        primitive = scenePrimitive;
+                        if (scenePrimitive is Box)
                         {
-                            hull = ((Box)primitive2).GetHull();
+                            hull = ((Box)scenePrimitive).GetHull();
                         }
-                        else if (primitive2 is Ellipse)
+                        else if (scenePrimitive is Ellipse)
                         {
-                            hull = new Point[] { ((Ellipse)primitive2).p1, new Point(((Ellipse)primitive2).p1.X + ((Ellipse)primitive2).p2.X, ((Ellipse)primitive2).p1.Y), new Point(((Ellipse)primitive2).p1.X + ((Ellipse)primitive2).p2.X, ((Ellipse)primitive2).p1.Y + ((Ellipse)primitive2).p2.Y), new Point(((Ellipse)primitive2).p1.X, ((Ellipse)primitive2).p1.Y + ((Ellipse)primitive2).p2.Y) };
+                            hull = new Point[] { ((Ellipse)scenePrimitive).p1, new Point(((Ellipse)scenePrimitive).p1.X + ((Ellipse)scenePrimitive).p2.X, ((Ellipse)scenePrimitive).p1.Y), new Point(((Ellipse)scenePrimitive).p1.X + ((Ellipse)scenePrimitive).p2.X, ((Ellipse)scenePrimitive).p1.Y + ((Ellipse)scenePrimitive).p2.Y), new Point(((Ellipse)scenePrimitive).p1.X, ((Ellipse)scenePrimitive).p1.Y + ((Ellipse)scenePrimitive).p2.Y) };
                         }
-                        else if (primitive2 is Wedge)
+                        else if (scenePrimitive is Wedge)
                         {
-                            hull = ((Wedge)primitive2).GetHull();
+                            hull = ((Wedge)scenePrimitive).GetHull();
                         }
-                        else if (primitive2 is Path)
+                        else if (scenePrimitive is Path)
                         {
-                            Path path = (Path)primitive2;
+                            Path path = (Path)scenePrimitive;
                             if ((path.GraphicsPath != null) && (path.GraphicsPath.PathPoints != null))
                             {
                                 hull = new Point[path.GraphicsPath.PathPoints.Length];
@@ -584,44 +584,44 @@ namespace Infragistics.Win.UltraWinChart
                 }
                 if (hull == null)
                 {
-                    if (primitive2 is PointSet)
+                    if (scenePrimitive is PointSet)
                     {
-                        foreach (DataPoint point in ((PointSet)primitive2).points)
+                        foreach (DataPoint dataPoint in ((PointSet)scenePrimitive).points)
                         {
-                            if (((point.Layer != null) && (point.Layer.LayerID == layerId)) && (((point.Series != null) && (point.Series.Key == seriesKey)) && ((point.Series.GetPoints() != null) && (point.Series.GetPoints().IndexOf(point.DataPoint) == indexOfDataPoint))))
+                            if (((dataPoint.Layer != null) && (dataPoint.Layer.LayerID == layerId)) && (((dataPoint.Series != null) && (dataPoint.Series.Key == seriesKey)) && ((dataPoint.Series.GetPoints() != null) && (dataPoint.Series.GetPoints().IndexOf(dataPoint.DataPoint) == indexOfDataPoint))))
                             {
-                                hull = new Point[] { point.point };
-                                primitive = point;
+                                hull = new Point[] { dataPoint.point };
+                                primitive = dataPoint;
                                 break;
                             }
                         }
                         continue;
                     }
-                    if (primitive2 is Polyline)
+                    if (scenePrimitive is Polyline)
                     {
-                        Polyline polyline = (Polyline)primitive2;
-                        foreach (DataPoint point2 in polyline.points)
+                        Polyline polyline = (Polyline)scenePrimitive;
+                        foreach (DataPoint dataPoint in polyline.points)
                         {
-                            if (((point2.Layer != null) && (point2.Layer.LayerID == layerId)) && (((point2.Series != null) && (point2.Series.Key == seriesKey)) && ((point2.Series.GetPoints() != null) && (point2.Series.GetPoints().IndexOf(point2.DataPoint) == indexOfDataPoint))))
+                            if (((dataPoint.Layer != null) && (dataPoint.Layer.LayerID == layerId)) && (((dataPoint.Series != null) && (dataPoint.Series.Key == seriesKey)) && ((dataPoint.Series.GetPoints() != null) && (dataPoint.Series.GetPoints().IndexOf(dataPoint.DataPoint) == indexOfDataPoint))))
                             {
-                                hull = new Point[] { point2.point };
-                                primitive = point2;
+                                hull = new Point[] { dataPoint.point };
+                                primitive = dataPoint;
                                 break;
                             }
                         }
                         continue;
                     }
-                    if (primitive2 is Polygon)
+                    if (scenePrimitive is Polygon)
                     {
-                        Polygon polygon = (Polygon)primitive2;
+                        Polygon polygon = (Polygon)scenePrimitive;
                         if ((polygon.DataPoints != null) && (polygon.DataPoints.Length > 0))
                         {
-                            foreach (DataPoint point3 in polygon.DataPoints)
+                            foreach (DataPoint dataPoint in polygon.DataPoints)
                             {
-                                if (((point3.Layer != null) && (point3.Layer.LayerID == layerId)) && (((point3.Series != null) && (point3.Series.Key == seriesKey)) && ((point3.Series.GetPoints() != null) && (point3.Series.GetPoints().IndexOf(point3.DataPoint) == indexOfDataPoint))))
+                                if (((dataPoint.Layer != null) && (dataPoint.Layer.LayerID == layerId)) && (((dataPoint.Series != null) && (dataPoint.Series.Key == seriesKey)) && ((dataPoint.Series.GetPoints() != null) && (dataPoint.Series.GetPoints().IndexOf(dataPoint.DataPoint) == indexOfDataPoint))))
                                 {
-                                    hull = new Point[] { point3.point };
-                                    primitive = point3;
+                                    hull = new Point[] { dataPoint.point };
+                                    primitive = dataPoint;
                                     break;
                                 }
                             }
