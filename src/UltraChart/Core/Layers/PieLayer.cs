@@ -1503,22 +1503,22 @@ namespace Infragistics.UltraChart.Core.Layers
 			for (int i = 0; i < rows.Count - 1; i++)
 			{
 				double y1 = ((PieRow)rows[i]).Y;
-				double num1 = ((PieRow)rows[i]).Number * height;
+				double groupHeight1 = ((PieRow)rows[i]).Number * height;
 				double y2 = ((PieRow)rows[i + 1]).Y;
-				double num2 = ((PieRow)rows[i + 1]).Number * height;
-				if (y1 + num1/2 > y2 - num2/2)
+				double groupHeight2 = ((PieRow)rows[i + 1]).Number * height;
+				if (y1 + groupHeight1/2 > y2 - groupHeight2/2)
 				{
 					index = i;
 					break;
 				}
 			}
-			ArrayList row2 = new ArrayList();
+			ArrayList mergedRows = new ArrayList();
 			for (int i = 0; i < rows.Count; i++)
 			{
 				if (i != index && (i != index + 1))				
 				{
 					PieRow t = (PieRow)rows[i];
-					row2.Add(t);
+					mergedRows.Add(t);
 				} 
 				else if (i == index)
 				{
@@ -1529,28 +1529,28 @@ namespace Infragistics.UltraChart.Core.Layers
 					// it already holds, not only on the two row centres.
 					t3.Y = (t1.Y * t1.Number + t2.Y * t2.Number) / (t1.Number + t2.Number);
 					t3.Number = t1.Number + t2.Number;
-					row2.Add(t3);
+					mergedRows.Add(t3);
 				}
 			}
 
 			if (index != -1)
 			{
 				// Each recursion removes one row, so the depth is at most the number of rows.
-				ArrangeLabels(row2, height);
+				ArrangeLabels(mergedRows, height);
 				for (int i = 0; i < rows.Count; i ++)
 				{
 					if ((i != index) && (i != index + 1))
 					{
 						if (i < index)
-							rows[i] = row2[i];
+							rows[i] = mergedRows[i];
 						else
-							rows[i] = row2[i - 1];
+							rows[i] = mergedRows[i - 1];
 					} 
 					else if (i == index)
 					{
 						PieRow t1 = (PieRow)rows[index];
 						PieRow t2 = (PieRow)rows[index + 1];
-						PieRow t3 = (PieRow)row2[index];
+						PieRow t3 = (PieRow)mergedRows[index];
 						
 						// The first row takes the top part of the merged span and the second row
 						// starts right below it, so the group fills exactly t3.Number * height.
