@@ -712,16 +712,16 @@ namespace Infragistics.UltraChart.Resources.Appearance
 						scene.Add(innerCircle);
 						scene.Add(LegendLayer.NestEllipse(innerCircle, .75));
 
-						Point point = new Point(innerLabelRect.X + (innerLabelRect.Width / 2), innerLabelRect.Y + (innerLabelRect.Height / 2));
+						Point innerLabelCenter = new Point(innerLabelRect.X + (innerLabelRect.Width / 2), innerLabelRect.Y + (innerLabelRect.Height / 2));
 
-						Text innerText = new Text(point, seriesLabelList[0], spCircleLabel);
+						Text innerText = new Text(innerLabelCenter, seriesLabelList[0], spCircleLabel);
 						scene.Add(innerText);
 
 
 						// outer
-						Point point2 = new Point(outterLabelRect.X + (outterLabelRect.Width / 2), outterLabelRect.Y + (outterLabelRect.Height / 2));
+						Point outerLabelCenter = new Point(outterLabelRect.X + (outterLabelRect.Width / 2), outterLabelRect.Y + (outterLabelRect.Height / 2));
 
-						Text outerText = new Text(point2, seriesLabelList[seriesLabelList.Count - 1], spCircleLabel);
+						Text outerText = new Text(outerLabelCenter, seriesLabelList[seriesLabelList.Count - 1], spCircleLabel);
 						scene.Add(outerText);
 
 						Ellipse outerCircle = new Ellipse(outerCircleCenterPoint, outerDiameter0);
@@ -745,7 +745,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 								// Middle labels are spaced evenly between the inner and outer
 								// label centres. With 2 middle rings they sit at 1/3 and 2/3 of
 								// that distance.
-								int circleYpoint = (int)(point.Y + (point2.Y - point.Y) * (circleCounter / (double)(midCirclesNum + 1)));
+								int circleYpoint = (int)(innerLabelCenter.Y + (outerLabelCenter.Y - innerLabelCenter.Y) * (circleCounter / (double)(midCirclesNum + 1)));
 								int circleTopPoint = circleYpoint - itemHeight / 2;
 								int circleBottomPoint = circleYpoint + itemHeight / 2;
 								Line outerLine = new Line(labelStartPoint, new Point(x_innerCircle, circleTopPoint));
@@ -796,9 +796,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 						scene.Add(innerCircle);
 						scene.Add(LegendLayer.NestEllipse(innerCircle, .75));
 
-						Point point = new Point(innerLabelRectangle.X + (innerLabelRectangle.Width / 2), innerLabelRectangle.Y + (innerLabelRectangle.Height / 2));
+						Point innerLabelCenter = new Point(innerLabelRectangle.X + (innerLabelRectangle.Width / 2), innerLabelRectangle.Y + (innerLabelRectangle.Height / 2));
 
-						Text innerText = new Text(point, seriesLabelList[0], spCircleLabel);
+						Text innerText = new Text(innerLabelCenter, seriesLabelList[0], spCircleLabel);
 						scene.Add(innerText);
 
 						// outer
@@ -823,7 +823,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 								// This is the same even spacing as in the horizontal layout, but
 								// along x. The line gaps are one item height on each side of every
 								// middle label.
-								int x_circle = (int)(point.X + (outsidePoint.X - point.X) * (circleCounter / (double)(midCirclesNum + 1)));
+								int x_circle = (int)(innerLabelCenter.X + (outsidePoint.X - innerLabelCenter.X) * (circleCounter / (double)(midCirclesNum + 1)));
 
 								int x_circleLeft = x_circle - itemHeight;
 								int x_circleRight = x_circle + itemHeight;
@@ -1178,9 +1178,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 				// When the colour model colours by row, row and column are swapped so the swatch
 				// matches the colour of the plotted point.
-				bool flag = core.ChartColorModel is SimpleColorModel && ((SimpleColorModel)core.ChartColorModel).GetColorByRow();
+				bool colorByRow = core.ChartColorModel is SimpleColorModel && ((SimpleColorModel)core.ChartColorModel).GetColorByRow();
 
-				if (flag)
+				if (colorByRow)
 				{
 					row = legendNameApp.PointIndex;
 					column = legendNameApp.SeriesIndex;
@@ -1296,14 +1296,14 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			if (reserveForEmpty)
 			{
 				// Define the location for the empty PrimitiveShape
-				Point point = new Point(drawRect.X + circleCenterX / 2 + outerDiameter0 / 2, circleTopPoint.Y);
+				Point emptyShapeLocation = new Point(drawRect.X + circleCenterX / 2 + outerDiameter0 / 2, circleTopPoint.Y);
 
 				// Move the maximum circle down
 				circleTopPoint.Y = circleTopPoint.Y - outerDiameter0 * 2;
 				prevCircleTopPoint.Y = prevCircleTopPoint.Y - outerDiameter0 * 2;
 
 				// Add the PrimitiveShape to represent an empty data value
-				PrimitiveShape outerMostCircle = BubbleLayer.GetShape(bubbleApp.BubbleShape, outerDiameter0 / 2, point);
+				PrimitiveShape outerMostCircle = BubbleLayer.GetShape(bubbleApp.BubbleShape, outerDiameter0 / 2, emptyShapeLocation);
 
 				// Apply the appropriate appearance to the empty PrimitiveShapes
 				if (emptyApp.EnablePE)
@@ -1319,8 +1319,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 				Rectangle emptyTextRect = new Rectangle
 				(
-					point.X + outerDiameter0 / 2 + circleCenterX / 2,
-					point.Y - outerDiameter0,
+					emptyShapeLocation.X + outerDiameter0 / 2 + circleCenterX / 2,
+					emptyShapeLocation.Y - outerDiameter0,
 					rectWidth,
 					outerDiameter0 * 2
 				);
@@ -2282,7 +2282,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			if (layer.SwapRowsAndColumns)
 				seriesForIndex = SeriesSwap.Swap(seriesForIndex);
 
-			bool flag;
+			bool firstSeriesOnly;
 
 			switch (layer.ChartType)
 			{
@@ -2290,7 +2290,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				case ChartType.DoughnutChart3D:
 					{
 						PieChartAppearance appearance = layer.ChartTypeAppearance as PieChartAppearance;
-						flag = appearance != null ? !appearance.Concentric : false;
+						firstSeriesOnly = appearance != null ? !appearance.Concentric : false;
 					}
 					break;
 				case ChartType.ParetoChart:
@@ -2300,16 +2300,16 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				case ChartType.PyramidChart3D:
 				case ChartType.ConeChart3D:
 				case ChartType.TreeMapChart:
-					flag = true;
+					firstSeriesOnly = true;
 					break;
 				default:
-					flag = false;
+					firstSeriesOnly = false;
 					break;
 			}
 
 			// These chart types plot only the first series, so the legend lists at most one. It
 			// returns 0 when there are none.
-			if (flag)
+			if (firstSeriesOnly)
 				return System.Math.Min(1, seriesForIndex.Count);
 
 			return seriesForIndex.Count;
