@@ -182,7 +182,7 @@ public class Heatmap3DLayer : ChartLayer3D
                 Color tempColor;
                 if (result == false)
                 {
-					IDataPoint point1 = resultDataPoint as IDataPoint;
+					IDataPoint topLeftDataPoint = resultDataPoint as IDataPoint;
                     // The cell is drawn only when all four corner values are read; GetData
                     // returning false means the read succeeded.
                     if (!GetData(rowIndex0, colIndex0 + 1, ref resultDataPoint, ref s2) &&
@@ -212,14 +212,14 @@ public class Heatmap3DLayer : ChartLayer3D
                                 colIndex0 + 1, colIndex0,
                                 rowIndex0, rowIndex0, rowIndex0 + 1,
                                 s1, s2, s3, tempColor, tempColor2, topLeftColor, topRightColor, bottomLeftColor,
-                                point1, series);
+                                topLeftDataPoint, series);
 
                         tempColor = GetAltitudeColor(MinColor, MaxColor, (s2 + s3 + s4) / 3);
                         temp.Add(rowIndex0, colIndex0 + 1, colIndex0 + 1,
                                 colIndex0 + 1, colIndex0,
                                 rowIndex0, rowIndex0 + 1, rowIndex0 + 1,
                                 s2, s4, s3, tempColor, tempColor2, topRightColor, bottomRightColor, bottomLeftColor,
-                                point1, series);
+                                topLeftDataPoint, series);
                     }
                 }
             }

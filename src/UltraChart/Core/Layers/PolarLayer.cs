@@ -731,14 +731,14 @@ namespace Infragistics.UltraChart.Core.Layers
 
 					for (int r=0; r != pts.Count; r++)
 					{
-						IDataPoint point1 = pts[r];
+						IDataPoint seriesPoint = pts[r];
 					
-						if ( point1 is XYDataPoint )
+						if ( seriesPoint is XYDataPoint )
 						{
 							//Get the point.
-							XYDataPoint point = (XYDataPoint)point1;
+							XYDataPoint point = (XYDataPoint)seriesPoint;
 
-							if ( point1.Empty )
+							if ( seriesPoint.Empty )
 							{
 								nrObj = mgObj = null;
 
@@ -766,9 +766,9 @@ namespace Infragistics.UltraChart.Core.Layers
 						
 							//Add point to the layer.
 							points[intPoints] = new DataPoint();
-							points[intPoints].DataPoint = point1;
+							points[intPoints].DataPoint = seriesPoint;
 							points[intPoints].Series = ser;
-							points[intPoints].Empty = point1.Empty;
+							points[intPoints].Empty = seriesPoint.Empty;
 
 							//Set if the data point is empty (same as calculating this.NullHandling).
 							if (points[intPoints].Empty)
