@@ -453,34 +453,34 @@ namespace Infragistics.Documents.Report.Grid
 		/// </summary>
 		public override Infragistics.Documents.Report.Bounds GetBounds(Infragistics.Documents.Report.Projection.Composition composition, Infragistics.Documents.Graphics.IGraphics graphics)
 		{
-			float num = 0f;
-			float num2 = 0f;
+			float largestMin = 0f;
+			float largestMax = 0f;
 			foreach (Infragistics.Documents.Report.Element current in this._content)
 			{
 				Bounds bounds = current.GetBounds(composition, graphics);
-				if (num < bounds.Min)
+				if (largestMin < bounds.Min)
 				{
-					num = bounds.Min;
+					largestMin = bounds.Min;
 				}
-				if (num2 < bounds.Max)
+				if (largestMax < bounds.Max)
 				{
-					num2 = bounds.Max;
+					largestMax = bounds.Max;
 				}
 			}
-			float num3 = 0f;
+			float horizontalInsets = 0f;
 			if (this._paddings != null)
 			{
-				num3 = this._paddings.Left + this._paddings.Right;
+				horizontalInsets = this._paddings.Left + this._paddings.Right;
 			}
 			if (this.BordersResolved.HasLeft && this.BordersResolved.Left.Pen != null)
 			{
-				num3 += this.BordersResolved.Left.Pen.Width / 2f;
+				horizontalInsets += this.BordersResolved.Left.Pen.Width / 2f;
 			}
 			if (this.BordersResolved.HasRight && this.BordersResolved.Right.Pen != null)
 			{
-				num3 += this.BordersResolved.Right.Pen.Width / 2f;
+				horizontalInsets += this.BordersResolved.Right.Pen.Width / 2f;
 			}
-			return new Bounds(num + num3, num2 + num3);
+			return new Bounds(largestMin + horizontalInsets, largestMax + horizontalInsets);
 		}
 		/// <summary>
 		/// Resumable state machine. The state and the marker survive between calls, so a cell split
@@ -488,37 +488,37 @@ namespace Infragistics.Documents.Report.Grid
 		/// </summary>
 		public override Infragistics.Documents.Report.MeasureResult Measure(Infragistics.Documents.Report.Projection.Composition composition, Infragistics.Documents.Graphics.IGraphics graphics, Infragistics.Documents.Report.MeasureMode mode)
 		{
-			Infragistics.Documents.Report.Projection.Composition composition2 = null;
-			float num = 0f;
+			Infragistics.Documents.Report.Projection.Composition cellComposition = null;
+			float targetHeight = 0f;
 			// Target height: fixed value, a percentage of the remaining scene (for example 25 on a
 			// scene of 600 gives 150, before any constraint), or the whole remaining scene for Max
 			// and Auto.
 			switch (this._height.Type)
 			{
 				case HeightType.Fixed:
-					num = ((FixedHeight)this._height).Value;
+					targetHeight = ((FixedHeight)this._height).Value;
 					break;
 				case HeightType.Relative:
 					{
 						RelativeHeight relativeHeight = (RelativeHeight)this._height;
-						num = composition.Scene.Height * relativeHeight.Value / 100f;
+						targetHeight = composition.Scene.Height * relativeHeight.Value / 100f;
 						Constraint constraint = relativeHeight.Constraint;
 						if (constraint != null)
 						{
-							num = constraint.Apply(num);
+							targetHeight = constraint.Apply(targetHeight);
 						}
 						break;
 					}
 				case HeightType.Max:
 				case HeightType.Auto:
-					num = composition.Scene.Height;
+					targetHeight = composition.Scene.Height;
 					break;
 			}
 			// A constraint or a negative fixed value may go below zero, so the height is clamped
 			// to zero.
-			if (num < 0f)
+			if (targetHeight < 0f)
 			{
-				num = 0f;
+				targetHeight = 0f;
 			}
 			while (true)
 			{
@@ -559,12 +559,12 @@ namespace Infragistics.Documents.Report.Grid
 					// the remaining scene asks the caller to break before the cell.
 					case MeasureState.CheckOffset:
 						{
-							float num2 = 0f;
+							float requiredHeight = 0f;
 							if (this._height.Type != HeightType.Auto)
 							{
-								num2 += num;
+								requiredHeight += targetHeight;
 							}
-							if (composition.Scene.Height < num2)
+							if (composition.Scene.Height < requiredHeight)
 							{
 								this._state = MeasureState.FreshBreak;
 								return Infragistics.Documents.Report.MeasureResult.BreakBefore;
@@ -573,16 +573,16 @@ namespace Infragistics.Documents.Report.Grid
 							continue;
 						}
 					case MeasureState.Create:
-						composition2 = new Infragistics.Documents.Report.Projection.Composition();
-						composition2.Parent = composition;
-						composition2.Left = composition.Scene.Left;
-						composition2.Top = composition.Scene.Top;
-						composition2.Width = this._activeWidth;
-						composition2.Height = num;
-						composition2.Borders = this.BordersResolved;
-						composition2.Paddings = this._paddings;
-						composition2.Background = this._background;
-						composition2.ResetScene();
+						cellComposition = new Infragistics.Documents.Report.Projection.Composition();
+						cellComposition.Parent = composition;
+						cellComposition.Left = composition.Scene.Left;
+						cellComposition.Top = composition.Scene.Top;
+						cellComposition.Width = this._activeWidth;
+						cellComposition.Height = targetHeight;
+						cellComposition.Borders = this.BordersResolved;
+						cellComposition.Paddings = this._paddings;
+						cellComposition.Background = this._background;
+						cellComposition.ResetScene();
 						// Flush modes and non-auto heights place every remaining element at once.
 						// Only a normal auto-height cell is laid out element by element with
 						// splitting.
@@ -597,26 +597,26 @@ namespace Infragistics.Documents.Report.Grid
 					// fit.
 					case MeasureState.Layout:
 						{
-							bool flag = false;
-							int num3 = this._marker;
+							bool contentBreak = false;
+							int index = this._marker;
 							int count = this._content.Count;
-							bool flag2 = this._freshBreak;
-							while (!flag && num3 < count)
+							bool freshPage = this._freshBreak;
+							while (!contentBreak && index < count)
 							{
-								Infragistics.Documents.Report.Element element = this._content[num3];
-								Infragistics.Documents.Report.MeasureResult measureResult = element.Measure(composition2, graphics, MeasureMode.Normal);
+								Infragistics.Documents.Report.Element element = this._content[index];
+								Infragistics.Documents.Report.MeasureResult measureResult = element.Measure(cellComposition, graphics, MeasureMode.Normal);
 								if (measureResult != Infragistics.Documents.Report.MeasureResult.Ok)
 								{
 									// On a fresh page, an element that still wants a break before
 									// it is flushed so that it is placed anyway. If more elements
 									// follow, the pass then stops.
-									if (flag2 && measureResult == Infragistics.Documents.Report.MeasureResult.BreakBefore)
+									if (freshPage && measureResult == Infragistics.Documents.Report.MeasureResult.BreakBefore)
 									{
-										element.Measure(composition2, graphics, MeasureMode.Flush);
-										num3++;
-										if (num3 < count)
+										element.Measure(cellComposition, graphics, MeasureMode.Flush);
+										index++;
+										if (index < count)
 										{
-											flag = true;
+											contentBreak = true;
 										}
 									}
 									else
@@ -624,7 +624,7 @@ namespace Infragistics.Documents.Report.Grid
 										// If the very first element of this pass does not fit on a
 										// page that is not fresh, the whole cell breaks before and
 										// nothing is added yet.
-										if (this._marker == num3 && measureResult == Infragistics.Documents.Report.MeasureResult.BreakBefore)
+										if (this._marker == index && measureResult == Infragistics.Documents.Report.MeasureResult.BreakBefore)
 										{
 											this._state = MeasureState.FreshBreak;
 											return Infragistics.Documents.Report.MeasureResult.BreakBefore ;
@@ -633,34 +633,34 @@ namespace Infragistics.Documents.Report.Grid
 										// starts after it.
 										if (measureResult == Infragistics.Documents.Report.MeasureResult.PageBreak)
 										{
-											num3++;
+											index++;
 										}
-										flag = true;
+										contentBreak = true;
 									}
 								}
 								else
 								{
-									num3++;
-									flag2 = false;
+									index++;
+									freshPage = false;
 								}
 							}
 
 							// The partial composition is added even when the pass stopped early,
 							// so each page gets its own slice of the cell.
-							composition.Content.Add(composition2);
+							composition.Content.Add(cellComposition);
 
 							// Auto height starts at the full scene, so unused height is trimmed
 							// off.
-							if (composition2.ResidualHeight > 0f)
+							if (cellComposition.ResidualHeight > 0f)
 							{
-								composition2.Height -= composition2.ResidualHeight;
+								cellComposition.Height -= cellComposition.ResidualHeight;
 							}
-							if (composition2.Content.Count == 0)
+							if (cellComposition.Content.Count == 0)
 							{
-								composition2.Empty = true;
+								cellComposition.Empty = true;
 							}
-							this._marker = num3;
-							if (flag)
+							this._marker = index;
+							if (contentBreak)
 							{
 								this._state = MeasureState.FreshBreak;
 								return Infragistics.Documents.Report.MeasureResult.ContentBreak;
@@ -674,18 +674,18 @@ namespace Infragistics.Documents.Report.Grid
 							for (marker = this._marker; marker < this._content.Count; marker++)
 							{
 								Infragistics.Documents.Report.Element element2 = this._content[marker];
-								element2.Measure(composition2, graphics, MeasureMode.MasterFlush);
+								element2.Measure(cellComposition, graphics, MeasureMode.MasterFlush);
 							}
-							composition.Content.Add(composition2);
+							composition.Content.Add(cellComposition);
 							// Only an auto-height cell is trimmed; fixed and relative heights keep
 							// their full size.
-							if (this._height.Type == HeightType.Auto && composition2.ResidualHeight > 0f)
+							if (this._height.Type == HeightType.Auto && cellComposition.ResidualHeight > 0f)
 							{
-								composition2.Height -= composition2.ResidualHeight;
+								cellComposition.Height -= cellComposition.ResidualHeight;
 							}
-							if (composition2.Content.Count == 0)
+							if (cellComposition.Content.Count == 0)
 							{
-								composition2.Empty = true;
+								cellComposition.Empty = true;
 							}
 							this._marker = marker;
 							this._state = MeasureState.End;
