@@ -2102,7 +2102,7 @@ namespace Infragistics.Documents.Report.Text
 
         if (unit.Type == UnitType.Separator)
         {
-          bool flag = false;
+          bool lineEnds = false;
 
           switch (((ISeparator)unit).Type)
           {
@@ -2125,7 +2125,7 @@ namespace Infragistics.Documents.Report.Text
                   {
                     line.Units.RemoveAt(line.Units.Count - 1);
 
-                    flag = true;
+                    lineEnds = true;
 
                     unitIndex--;
 
@@ -2151,7 +2151,7 @@ namespace Infragistics.Documents.Report.Text
 
                 // Justification only stretches units after the last tab, so text aligned to a tab
                 // stays in place.
-                if (!flag)
+                if (!lineEnds)
                   line.LastTabIndex = countAct - 1;
 
                 break;
@@ -2162,12 +2162,12 @@ namespace Infragistics.Documents.Report.Text
                 // Wrapped is set only for lines that end in an explicit break, and Align leaves
                 // those lines unjustified.
                 line.Wrapped = true;
-                flag = true;
+                lineEnds = true;
                 break;
               }
           }
 
-          if (flag)
+          if (lineEnds)
           {
             line.ActiveCount = countStd + 1;
 
@@ -2574,14 +2574,14 @@ namespace Infragistics.Documents.Report.Text
 
         if (ch != null)
         {
-          bool flag1 = false; // style changed
+          bool styleChanged = false; // style changed
           // Style and hyperlink are compared by reference, so equal but separate style objects
           // still start a new brick.
           if (lastStyle != style)
           {
             lastStyle = style;
 
-            flag1 = true;
+            styleChanged = true;
 
             graphics.Font = lastStyle.Font;
             graphics.CharSpacing = lastStyle.CharSpacing;
@@ -2603,12 +2603,12 @@ namespace Infragistics.Documents.Report.Text
             }
           }
 
-          bool flag2 = false; // hyperlink changed
+          bool hyperlinkChanged = false; // hyperlink changed
           if (lastHyperlink != hyperlink)
           {
             lastHyperlink = hyperlink;
 
-            flag2 = true;
+            hyperlinkChanged = true;
           }
 
           if (atom.Type == AtomType.Leader)
@@ -2663,7 +2663,7 @@ namespace Infragistics.Documents.Report.Text
                   if (cap)
                   {
                     lastStyle = upperStyle;
-                    flag1 = true;
+                    styleChanged = true;
 
                     cap = false;
                   }
@@ -2671,12 +2671,12 @@ namespace Infragistics.Documents.Report.Text
                 else if (!cap)
                 {
                   lastStyle = lowerStyle;
-                  flag1 = true;
+                  styleChanged = true;
 
                   cap = true;
                 }
 
-                if (flag1)
+                if (styleChanged)
                 {
                   graphics.Font = lastStyle.Font;
                   graphics.CharSpacing = lastStyle.CharSpacing;
@@ -2724,7 +2724,7 @@ namespace Infragistics.Documents.Report.Text
               {
                 // A change of style or hyperlink in the middle of a word turns it into a MixedWord
                 // of bricks, so the word still wraps as one unit.
-                if (lastWord == null || flag1 || flag2)
+                if (lastWord == null || styleChanged || hyperlinkChanged)
                 {
                   if (lastWord == null)
                   {
@@ -2782,8 +2782,8 @@ namespace Infragistics.Documents.Report.Text
                 }
               }
 
-              flag1 = false;
-              flag2 = false;
+              styleChanged = false;
+              hyperlinkChanged = false;
             }
           }
 
@@ -2863,7 +2863,7 @@ namespace Infragistics.Documents.Report.Text
       graphics.Font = word.Style.GetFont();
       graphics.CharSpacing = word.Style.CharSpacing;
 
-      bool flag = true;
+      bool fitting = true;
 
       float fl = 0;
 
@@ -2871,7 +2871,7 @@ namespace Infragistics.Documents.Report.Text
       {
         float cw = graphics.GetCharWidth(ch);
 
-        if (flag)
+        if (fitting)
         {
           fl += cw;
 
@@ -2885,10 +2885,10 @@ namespace Infragistics.Documents.Report.Text
             first = false;
           }
           else
-            flag = false;
+            fitting = false;
         }
 
-        if (!flag)
+        if (!fitting)
         {
           wordEnd.Text.Add(ch);
           wordEnd.Width += cw;
@@ -2902,13 +2902,13 @@ namespace Infragistics.Documents.Report.Text
     /// </summary>
     private static void SplitWord(IGraphics graphics, MixedWord word, MixedWord wordStart, MixedWord wordEnd, float width, bool first)
     {
-      bool flag = true;
+      bool fitting = true;
 
       float pc = 0;
 
       foreach (MixedWord.Brick brick in word.Bricks)
       {
-        if (flag)
+        if (fitting)
         {
           // A whole brick that fits clears first, so the character-level force cannot then push an
           // extra character onto the line.
@@ -2947,7 +2947,7 @@ namespace Infragistics.Documents.Report.Text
             {
               float cw = graphics.GetCharWidth(ch);
 
-              if (flag)
+              if (fitting)
               {
                 pc += cw;
 
@@ -2962,10 +2962,10 @@ namespace Infragistics.Documents.Report.Text
                   first = false;
                 }
                 else
-                  flag = false;
+                  fitting = false;
               }
 
-              if (!flag)
+              if (!fitting)
               {
                 wordEnd.Text.Add(ch);
                 wordEnd.Width += cw;
@@ -2985,7 +2985,7 @@ namespace Infragistics.Documents.Report.Text
             if (wordEnd.Ascent < be.Ascent)
               wordEnd.Ascent = be.Ascent;
 
-            flag = false;
+            fitting = false;
           }
         }
         else
