@@ -263,8 +263,8 @@ namespace Infragistics.Documents.Report.IO.XML
             LoadBackground("Background", "Background", attributes);
             if (!_reader.IsEmptyElement)
             {
-                bool flag = true;
-                while (flag)
+                bool reading = true;
+                while (reading)
                 {
                     // Running out of input before the end tag returns at once, so the pattern is
                     // never registered.
@@ -274,11 +274,11 @@ namespace Infragistics.Documents.Report.IO.XML
                     }
                     if (_textPatternSymbols.ContainsKey(_reader.Name))
                     {
-                        short num = _textPatternSymbols[_reader.Name];
+                        short symbol = _textPatternSymbols[_reader.Name];
                         switch (_reader.NodeType)
                         {
                             case XmlNodeType.Element:
-                                switch (num)
+                                switch (symbol)
                                 {
                                     case 2:
                                         LoadAlignment("Alignment", "", attributes);
@@ -311,9 +311,9 @@ namespace Infragistics.Documents.Report.IO.XML
                                 break;
 
                             case XmlNodeType.EndElement:
-                                if (num == 1)
+                                if (symbol == 1)
                                 {
-                                    flag = false;
+                                    reading = false;
                                 }
                                 break;
                         }
@@ -383,16 +383,16 @@ namespace Infragistics.Documents.Report.IO.XML
             {
                 // An existing tabs object in the collection is reused so earlier settings are kept
                 // and only the given fields change.
-                Infragistics.Documents.Report.Text.Tabs @object = (Infragistics.Documents.Report.Text.Tabs)properties.GetValue(category, (object)null);
-                if (@object == null)
+                Infragistics.Documents.Report.Text.Tabs tabs = (Infragistics.Documents.Report.Text.Tabs)properties.GetValue(category, (object)null);
+                if (tabs == null)
                 {
-                    @object = new Infragistics.Documents.Report.Text.Tabs();
+                    tabs = new Infragistics.Documents.Report.Text.Tabs();
                 }
-                properties.SetValue(category, @object);
-                @object.Default.Offset = Converter.ToPoints(values[0]);
+                properties.SetValue(category, tabs);
+                tabs.Default.Offset = Converter.ToPoints(values[0]);
                 if (length != 1)
                 {
-                    @object.Default.Leader = (LeaderFormat)Enum.Parse(typeof(LeaderFormat), values[1]);
+                    tabs.Default.Leader = (LeaderFormat)Enum.Parse(typeof(LeaderFormat), values[1]);
                 }
             }
         }
@@ -407,28 +407,28 @@ namespace Infragistics.Documents.Report.IO.XML
             {
                 path = path + ".";
             }
-            Infragistics.Documents.Report.Text.Tabs @object = (Infragistics.Documents.Report.Text.Tabs)properties.GetValue(category, (object)null);
-            if (@object == null)
+            Infragistics.Documents.Report.Text.Tabs tabs = (Infragistics.Documents.Report.Text.Tabs)properties.GetValue(category, (object)null);
+            if (tabs == null)
             {
-                @object = new Infragistics.Documents.Report.Text.Tabs();
+                tabs = new Infragistics.Documents.Report.Text.Tabs();
             }
             // The object is stored only when an attribute is present, so a tabs group without any
             // tab attributes stays unset and the pattern keeps its own tabs.
             if (ContainsAttribute(path + "Offset"))
             {
-                @object.Default.Offset = GetAttribute(path + "Offset", @object.Default.Offset);
-                properties.SetValue(category, @object);
+                tabs.Default.Offset = GetAttribute(path + "Offset", tabs.Default.Offset);
+                properties.SetValue(category, tabs);
             }
             if (ContainsAttribute(path + "Leader"))
             {
-                @object.Default.Leader = (LeaderFormat)Enum.Parse(typeof(LeaderFormat), GetAttribute(path + "Leader", @object.Default.Leader.ToString()));
-                properties.SetValue(category, @object);
+                tabs.Default.Leader = (LeaderFormat)Enum.Parse(typeof(LeaderFormat), GetAttribute(path + "Leader", tabs.Default.Leader.ToString()));
+                properties.SetValue(category, tabs);
             }
             // A tabs element is stored even without attributes, because its child tabs must land
             // in the collection.
             if (path.Length == 0)
             {
-                properties.SetValue(category, @object);
+                properties.SetValue(category, tabs);
                 if (_reader.IsEmptyElement)
                 {
                     return;
@@ -443,19 +443,19 @@ namespace Infragistics.Documents.Report.IO.XML
                     {
                         continue;
                     }
-                    short num2 = _textTabsSymbols[_reader.Name];
+                    short symbol = _textTabsSymbols[_reader.Name];
                     XmlNodeType nodeType = _reader.NodeType;
                     switch (nodeType)
                     {
                         case XmlNodeType.Element:
-                            if (num2 == 2)
+                            if (symbol == 2)
                             {
-                                LoadTextTab(@object);
+                                LoadTextTab(tabs);
                             }
                             break;
 
                         case XmlNodeType.EndElement:
-                            if (num2 == 1)
+                            if (symbol == 1)
                             {
                                 return;
                             }
@@ -491,19 +491,19 @@ namespace Infragistics.Documents.Report.IO.XML
                 {
                     continue;
                 }
-                short num = _tocSymbols[_reader.Name];
+                short symbol = _tocSymbols[_reader.Name];
                 XmlNodeType nodeType = _reader.NodeType;
                 switch (nodeType)
                 {
                     case XmlNodeType.Element:
-                        if (num == 2)
+                        if (symbol == 2)
                         {
                             LoadTOCLevel(toc.AddLevel());
                         }
                         break;
 
                     case XmlNodeType.EndElement:
-                        if (num == 1)
+                        if (symbol == 1)
                         {
                             return;
                         }
@@ -525,8 +525,8 @@ namespace Infragistics.Documents.Report.IO.XML
             // Running out of input in the loop below returns before the indents are applied.
             if (!_reader.IsEmptyElement)
             {
-                bool flag = true;
-                while (flag)
+                bool reading = true;
+                while (reading)
                 {
                     if (!Next())
                     {
@@ -536,21 +536,21 @@ namespace Infragistics.Documents.Report.IO.XML
                     {
                         continue;
                     }
-                    short num = _tocLevelSymbols[_reader.Name];
+                    short symbol = _tocLevelSymbols[_reader.Name];
                     XmlNodeType nodeType = _reader.NodeType;
                     switch (nodeType)
                     {
                         case XmlNodeType.Element:
-                            if (num == 2)
+                            if (symbol == 2)
                             {
                                 LoadIndents("Indents", "", properties);
                             }
                             break;
 
                         case XmlNodeType.EndElement:
-                            if (num == 1)
+                            if (symbol == 1)
                             {
-                                flag = false;
+                                reading = false;
                             }
                             break;
                     }
@@ -607,8 +607,8 @@ namespace Infragistics.Documents.Report.IO.XML
             LoadBackground("Background", "Background", attributes);
             if (!_reader.IsEmptyElement)
             {
-                bool flag = true;
-                while (flag)
+                bool reading = true;
+                while (reading)
                 {
                     if (!Next())
                     {
@@ -616,11 +616,11 @@ namespace Infragistics.Documents.Report.IO.XML
                     }
                     if (_treeSymbols.ContainsKey(_reader.Name))
                     {
-                        short num = _treeSymbols[_reader.Name];
+                        short symbol = _treeSymbols[_reader.Name];
                         switch (_reader.NodeType)
                         {
                             case XmlNodeType.Element:
-                                switch (num)
+                                switch (symbol)
                                 {
                                     case 2:
                                         // Every node element fills the tree's root node, so
@@ -647,9 +647,9 @@ namespace Infragistics.Documents.Report.IO.XML
                                 break;
 
                             case XmlNodeType.EndElement:
-                                if (num == 1)
+                                if (symbol == 1)
                                 {
-                                    flag = false;
+                                    reading = false;
                                 }
                                 break;
                         }
@@ -719,8 +719,8 @@ namespace Infragistics.Documents.Report.IO.XML
             LoadBackground("Background", "Background", attributes);
             if (!_reader.IsEmptyElement)
             {
-                bool flag = true;
-                while (flag)
+                bool reading = true;
+                while (reading)
                 {
                     if (!Next())
                     {
@@ -728,12 +728,12 @@ namespace Infragistics.Documents.Report.IO.XML
                     }
                     if (_treeCaptionSymbols.ContainsKey(_reader.Name))
                     {
-                        short num = _treeCaptionSymbols[_reader.Name];
+                        short symbol = _treeCaptionSymbols[_reader.Name];
                         switch (_reader.NodeType)
                         {
                             case XmlNodeType.Element:
                                 {
-                                    switch (num)
+                                    switch (symbol)
                                     {
                                         case 2:
                                             LoadAlignment("Alignment", "", attributes);
@@ -922,9 +922,9 @@ namespace Infragistics.Documents.Report.IO.XML
                                 }
 
                             case XmlNodeType.EndElement:
-                                if (num == 1)
+                                if (symbol == 1)
                                 {
-                                    flag = false;
+                                    reading = false;
                                 }
                                 break;
                         }
@@ -975,8 +975,8 @@ namespace Infragistics.Documents.Report.IO.XML
             LoadBackground("Background", "Background", attributes);
             if (!_reader.IsEmptyElement)
             {
-                bool flag = true;
-                while (flag)
+                bool reading = true;
+                while (reading)
                 {
                     if (!Next())
                     {
@@ -984,11 +984,11 @@ namespace Infragistics.Documents.Report.IO.XML
                     }
                     if (_treeCaptionPatternSymbols.ContainsKey(_reader.Name))
                     {
-                        short num2 = _treeCaptionPatternSymbols[_reader.Name];
+                        short symbol = _treeCaptionPatternSymbols[_reader.Name];
                         switch (_reader.NodeType)
                         {
                             case XmlNodeType.Element:
-                                switch (num2)
+                                switch (symbol)
                                 {
                                     case 2:
                                         LoadAlignment("Alignment", "", attributes);
@@ -1013,9 +1013,9 @@ namespace Infragistics.Documents.Report.IO.XML
                                 break;
 
                             case XmlNodeType.EndElement:
-                                if (num2 == 1)
+                                if (symbol == 1)
                                 {
-                                    flag = false;
+                                    reading = false;
                                 }
                                 break;
                         }
@@ -1081,8 +1081,8 @@ namespace Infragistics.Documents.Report.IO.XML
             LoadTreeLines("Lines", "Lines", properties);
             if (!_reader.IsEmptyElement)
             {
-                bool flag = true;
-                while (flag)
+                bool reading = true;
+                while (reading)
                 {
                     if (!Next())
                     {
@@ -1090,7 +1090,7 @@ namespace Infragistics.Documents.Report.IO.XML
                     }
                     if (_treeNodeSymbols.ContainsKey(_reader.Name))
                     {
-                        short num = _treeNodeSymbols[_reader.Name];
+                        short symbol = _treeNodeSymbols[_reader.Name];
                         switch (_reader.NodeType)
                         {
                             case XmlNodeType.Element:
@@ -1098,7 +1098,7 @@ namespace Infragistics.Documents.Report.IO.XML
                                 // Element case recurses into a nested node while the EndElement
                                 // case ends the current node; reusing 1 for anything else would
                                 // break tree nesting.
-                                switch (num)
+                                switch (symbol)
                                 {
                                     // Each nested node element recurses on a node added under this
                                     // one, so the XML nesting depth becomes the tree depth; the
@@ -1119,9 +1119,9 @@ namespace Infragistics.Documents.Report.IO.XML
                                 break;
 
                             case XmlNodeType.EndElement:
-                                if (num == 1)
+                                if (symbol == 1)
                                 {
-                                    flag = false;
+                                    reading = false;
                                 }
                                 break;
                         }
@@ -1150,8 +1150,8 @@ namespace Infragistics.Documents.Report.IO.XML
             LoadTreeLines("Lines", "Lines", properties);
             if (!_reader.IsEmptyElement)
             {
-                bool flag = true;
-                while (flag)
+                bool reading = true;
+                while (reading)
                 {
                     if (!Next())
                     {
@@ -1159,11 +1159,11 @@ namespace Infragistics.Documents.Report.IO.XML
                     }
                     if (_treeNodePatternSymbols.ContainsKey(_reader.Name))
                     {
-                        short num = _treeNodePatternSymbols[_reader.Name];
+                        short symbol = _treeNodePatternSymbols[_reader.Name];
                         switch (_reader.NodeType)
                         {
                             case XmlNodeType.Element:
-                                switch (num)
+                                switch (symbol)
                                 {
                                     case 2:
                                         LoadTreeCaptionPattern(node.Caption);
@@ -1176,9 +1176,9 @@ namespace Infragistics.Documents.Report.IO.XML
                                 break;
 
                             case XmlNodeType.EndElement:
-                                if (num == 1)
+                                if (symbol == 1)
                                 {
-                                    flag = false;
+                                    reading = false;
                                 }
                                 break;
                         }
