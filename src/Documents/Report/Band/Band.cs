@@ -790,12 +790,12 @@ namespace Infragistics.Documents.Report.Band
                         }
                     case MeasureState.Layout:
                         {
-                            bool flag = false;
+                            bool contentBreak = false;
                             int marker = _marker;
                             int count = _content.Count;
                             if( _keepSolid )
                             {
-                                while( !flag && marker < count )
+                                while( !contentBreak && marker < count )
                                 {
                                     Element element = _content[marker];
                                     {
@@ -870,7 +870,7 @@ namespace Infragistics.Documents.Report.Band
                                                     _state = MeasureState.FreshBreak;
                                                     return MeasureResult.BreakBefore;
                                                 }
-                                                flag = true;
+                                                contentBreak = true;
                                             }
                                             break;
                                         }
@@ -884,9 +884,9 @@ namespace Infragistics.Documents.Report.Band
                             }
                             else
                             {
-                                bool flag1 = _freshBreak;
+                                bool freshPage = _freshBreak;
                                 {
-                                    while( !flag && marker < count )
+                                    while( !contentBreak && marker < count )
 
                                     {
                                         Element element = _content[marker];
@@ -933,7 +933,7 @@ namespace Infragistics.Documents.Report.Band
                                                 // mode so it is placed anyway; without this an
                                                 // element taller than a page would loop on
                                                 // BreakBefore forever.
-                                                if( flag1 == true &&
+                                                if( freshPage == true &&
                                                     test == MeasureResult.BreakBefore )
                                                 {
                                                     element.Measure( content,
@@ -945,7 +945,7 @@ namespace Infragistics.Documents.Report.Band
                                                     // the band finishes normally.
                                                     if( marker < count )
                                                     {
-                                                        flag = true;
+                                                        contentBreak = true;
                                                     }
                                                 }
                                                 else
@@ -963,7 +963,7 @@ namespace Infragistics.Documents.Report.Band
                                                     {
                                                         marker++;
                                                     }
-                                                    flag = true;
+                                                    contentBreak = true;
                                                 }
                                                 break;
                                             }
@@ -971,7 +971,7 @@ namespace Infragistics.Documents.Report.Band
                                             // The fresh-page allowance only applies to the first
                                             // element tried on the page; later elements that do
                                             // not fit cause an ordinary content break.
-                                            flag1 = false;
+                                            freshPage = false;
                                         }
                                     }
                                 }
@@ -1008,7 +1008,7 @@ namespace Infragistics.Documents.Report.Band
                                     // the last fragment.
                                     if( dividerX != null )
                                     {
-                                        if( flag == false )
+                                        if( contentBreak == false )
                                         {
                                             content.Height += dividerX.Height;
                                         }
@@ -1026,7 +1026,7 @@ namespace Infragistics.Documents.Report.Band
                                 // Inner dividers sit between the content and the footer; outer
                                 // ones, at 958, come after the footer. Either way a divider is
                                 // only drawn when the band broke.
-                                if( _divider.Inner && dividerX != null && flag == true )
+                                if( _divider.Inner && dividerX != null && contentBreak == true )
                                 {
                                     parentX.Content.Add( dividerX );
                                     dividerX.Parent = parentX;
@@ -1038,7 +1038,7 @@ namespace Infragistics.Documents.Report.Band
                                 {
                                     // A non-repeating footer is drawn only on the final fragment,
                                     // that is when no content break follows.
-                                    if( _footer.Repeat || flag == false )
+                                    if( _footer.Repeat || contentBreak == false )
                                     {
                                         parentX.Content.Add( footerX );
                                         footerX.Parent = parentX;
@@ -1047,7 +1047,7 @@ namespace Infragistics.Documents.Report.Band
                                         parentX.ActiveHeight += footerX.Height;
                                     }
                                 }
-                                if( _divider.Inner == false && dividerX != null && flag == true )
+                                if( _divider.Inner == false && dividerX != null && contentBreak == true )
                                 {
                                     parentX.Content.Add( dividerX );
                                     dividerX.Parent = parentX;
@@ -1071,7 +1071,7 @@ namespace Infragistics.Documents.Report.Band
                                 }
                             }
                             _marker = marker;
-                            if( flag )
+                            if( contentBreak )
                             {
                                 _state = MeasureState.FreshBreak;
                                 return MeasureResult.ContentBreak;
