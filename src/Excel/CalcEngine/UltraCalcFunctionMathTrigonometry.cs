@@ -68,13 +68,13 @@ namespace Infragistics.Excel.CalcEngine
 
         protected override ExcelCalcValue Evaluate(ExcelCalcNumberStack numberStack, int argumentCount)
         {
-            ExcelCalcValue num1 = numberStack.Pop();
-            if (num1.IsError)
+            ExcelCalcValue number = numberStack.Pop();
+            if (number.IsError)
             {
-                return new ExcelCalcValue(num1.ToErrorValue());
+                return new ExcelCalcValue(number.ToErrorValue());
             }
             double dbl;
-            if (false == num1.ToDouble(out dbl))
+            if (false == number.ToDouble(out dbl))
             {
                 return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
             }
@@ -132,13 +132,13 @@ namespace Infragistics.Excel.CalcEngine
 
         protected override ExcelCalcValue Evaluate(ExcelCalcNumberStack numberStack, int argumentCount)
         {
-            ExcelCalcValue num1 = numberStack.Pop();
-            if (num1.IsError)
+            ExcelCalcValue number = numberStack.Pop();
+            if (number.IsError)
             {
-                return new ExcelCalcValue(num1.ToErrorValue());
+                return new ExcelCalcValue(number.ToErrorValue());
             }
             double dbl;
-            if (false == num1.ToDouble(out dbl))
+            if (false == number.ToDouble(out dbl))
             {
                 return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
             }
@@ -208,13 +208,13 @@ namespace Infragistics.Excel.CalcEngine
 
         protected override ExcelCalcValue Evaluate(ExcelCalcNumberStack numberStack, int argumentCount)
         {
-            ExcelCalcValue num1 = numberStack.Pop();
-            if (num1.IsError)
+            ExcelCalcValue number = numberStack.Pop();
+            if (number.IsError)
             {
-                return new ExcelCalcValue(num1.ToErrorValue());
+                return new ExcelCalcValue(number.ToErrorValue());
             }
             double dbl;
-            if (false == num1.ToDouble(out dbl))
+            if (false == number.ToDouble(out dbl))
             {
                 return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
             }
