@@ -371,9 +371,9 @@ namespace Infragistics.Excel.CalcEngine
 
         protected override ExcelCalcValue Evaluate(ExcelCalcNumberStack numberStack, int argumentCount)
         {
-            ExcelCalcValue num1 = numberStack.Pop();
+            ExcelCalcValue value = numberStack.Pop();
 
-            return new ExcelCalcValue(num1.IsDBNull);
+            return new ExcelCalcValue(value.IsDBNull);
         }
 
         #endregion //Protected

@@ -22,8 +22,8 @@ namespace Infragistics.Excel.CalcEngine
             // The date is the last argument, so it is popped first; the interval string comes off
             // the stack last.
             DateTime dateTime = numberStack.Pop().ToDateTime(CultureInfo.InvariantCulture);
-            double num1;
-            if (false == numberStack.Pop().ToDouble(out num1))
+            double number;
+            if (false == numberStack.Pop().ToDouble(out number))
                 return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
 
             string strInterval = numberStack.Pop().ToString(CultureInfo.InvariantCulture);
@@ -32,7 +32,7 @@ namespace Infragistics.Excel.CalcEngine
             strInterval = strInterval.ToLower().Trim();
             // The interval is lower-cased and trimmed before this call, so surrounding spaces and
             // letter case in the formula text do not change the result.
-            DateTime result = DateAndTime.DateAdd(strInterval, num1, dateTime);
+            DateTime result = DateAndTime.DateAdd(strInterval, number, dateTime);
 
             return new ExcelCalcValue(result);
         }
