@@ -173,6 +173,24 @@ namespace Tests.Chart
 		}
 
 		[Fact]
+		public void DataValueColoursKeepTheEndColoursForValuesJustOutsideTheDataRange()
+		{
+			List<Primitive> primitives;
+			Render(ChartType.ColumnChart, chart =>
+			{
+				chart.ColorModel.ModelStyle = ColorModels.DataValueCustomLinear;
+				chart.ColorModel.CustomPalette = new[] { Color.Red, Color.Green, Color.Blue };
+			}, out primitives).Dispose();
+			// The table's values run from 10 to 50: the minimum takes the first colour and the
+			// maximum the last, and values just beyond them keep those ends.
+			Infragistics.UltraChart.Core.ColorModel.IColorModel model = ((Infragistics.UltraChart.Core.Layers.ILayer)OfLayer(primitives, "ColumnLayer").First().Layer).ChartColorModel;
+			Assert.Equal(Color.Red.ToArgb() & 0xFFFFFF, model.getFillColor(0, 0, 10).ToArgb() & 0xFFFFFF);
+			Assert.Equal(Color.Blue.ToArgb() & 0xFFFFFF, model.getFillColor(0, 0, 50).ToArgb() & 0xFFFFFF);
+			Assert.Equal(Color.Red.ToArgb() & 0xFFFFFF, model.getFillColor(0, 0, 9.99).ToArgb() & 0xFFFFFF);
+			Assert.Equal(Color.Blue.ToArgb() & 0xFFFFFF, model.getFillColor(0, 0, 50.01).ToArgb() & 0xFFFFFF);
+		}
+
+		[Fact]
 		public void SvgHoldsOneDrawingOfTheChart()
 		{
 			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };

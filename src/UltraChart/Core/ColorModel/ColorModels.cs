@@ -689,13 +689,13 @@ namespace Infragistics.UltraChart.Core.ColorModel
 		public override Color getFillColor(int row, int column, double dataValue)
 		{
 			Color fill = Color.Empty;
-			// Values below the data minimum take the first color of the reversed palette and
-			// values above the maximum take the last, so both ends are handled before any index is
-			// computed.
+			// Values below the data minimum take the last color of the reversed palette (the color
+			// of the minimum) and values above the maximum take the first (the color of the
+			// maximum), so both ends are handled before any index is computed.
 			if ( dataValue < this.Data.GetDataMin() )
-				fill = Color.FromArgb( (int)this.AlphaValue, this.CustomPalette[0] );
-			else if ( dataValue > this.Data.GetDataMax() )
 				fill = Color.FromArgb( (int)this.AlphaValue, this.CustomPalette[this.CustomPalette.Length - 1] );
+			else if ( dataValue > this.Data.GetDataMax() )
+				fill = Color.FromArgb( (int)this.AlphaValue, this.CustomPalette[0] );
 			else
 			{
 				// Min and max are passed in the order GetRangeMultiplier declares as (dataMax,
