@@ -408,6 +408,35 @@ namespace Tests.Chart
 		}
 
 		[Fact]
+		public void BubblesKeepTheirChosenColumnsWhenAHiddenColumnIsShownAgain()
+		{
+			DataTable t = new DataTable();
+			t.Columns.Add("Month", typeof(string));
+			foreach (string name in new[] { "A", "B", "C", "D" })
+				t.Columns.Add(name, typeof(double));
+			t.Rows.Add("Jan", 1, 10, 100, 1000);
+			t.Rows.Add("Feb", 2, 20, 200, 2000);
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.BubbleChart };
+			chart.BubbleChart.ColumnX = 1;
+			chart.BubbleChart.ColumnY = 2;
+			chart.BubbleChart.ColumnZ = 3;
+			List<Primitive> seen = new List<Primitive>();
+			chart.FillSceneGraph += (s, e) => { seen.Clear(); foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.DataSource = t;
+			chart.Data.IncludeColumn(2, false);
+			chart.Data.DataBind();
+			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			chart.Data.IncludeColumn(2, true);
+			chart.Data.DataBind();
+			chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+			// With column B shown again the bubbles lie at A, B and sized by C, as chosen.
+			List<object[]> bubbles = OfLayer(seen, "BubbleLayer").Select(p => p.Value).OfType<object[]>().OrderBy(v => Convert.ToDouble(v[0])).ToList();
+			Assert.Equal(2, bubbles.Count);
+			Assert.Equal(new double[] { 1, 10, 100 }, bubbles[0].Select(Convert.ToDouble));
+			Assert.Equal(new double[] { 2, 20, 200 }, bubbles[1].Select(Convert.ToDouble));
+		}
+
+		[Fact]
 		public void PiesShowTheChosenColumnAndScaleTheDoughnutHoleWithTheRadius()
 		{
 			List<Primitive> primitives;

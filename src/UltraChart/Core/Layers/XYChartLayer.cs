@@ -220,11 +220,11 @@ namespace Infragistics.UltraChart.Core.Layers
 
                     }
 
-                    // Bubble writes the mapped indexes back into ColumnX, ColumnY and ColumnZ, so
-                    // a later call starts from the mapped values.
-                    appearance.ColumnX = columnXIndex;
-                    appearance.ColumnY = columnYIndex;
-                    appearance.ColumnZ = columnZIndex;
+                    // Bubble stores the mapped indexes in columnXVar, columnYVar and columnZVar,
+                    // leaving ColumnX, ColumnY and ColumnZ as set.
+                    appearance.columnXVar = columnXIndex;
+                    appearance.columnYVar = columnYIndex;
+                    appearance.columnZVar = columnZIndex;
                 }
             }
         }

@@ -22,6 +22,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		private NullHandling _NullHandling = NullHandling.Zero;
 		private ChartSortType _SortByRadius = ChartSortType.Descending;
 		private ChartTextCollection chartTextAppearance = new ChartTextCollection();
+		internal int columnXVar = -1;
+		internal int columnYVar = -1;
+		internal int columnZVar = -1;
 
 		/// <summary>
 		/// Creates the appearance with default settings and no chart.
