@@ -284,6 +284,39 @@ namespace Tests.Chart
 		}
 	
 		[Fact]
+		public void HoveringPastItemsWithoutATooltipLeavesTheFormsLayoutRunning()
+		{
+			UltraChart chart = new UltraChart { Width = 500, Height = 350, ChartType = ChartType.ColumnChart };
+			List<Primitive> seen = new List<Primitive>();
+			chart.FillSceneGraph += (s, e) => { foreach (Primitive p in e.SceneGraph) seen.Add(p); };
+			chart.Data.DataSource = Table();
+			chart.Data.DataBind();
+			using (System.Windows.Forms.Form form = new System.Windows.Forms.Form { Size = new Size(600, 450) })
+			{
+				form.Controls.Add(chart);
+				form.Show();
+				System.Windows.Forms.Application.DoEvents();
+				chart.SaveTo(new MemoryStream(), ImageFormat.Png);
+				Primitive bar = OfLayer(seen, "ColumnLayer").First(p => Convert.ToDouble(p.Value) == 40);
+				// A primitive of another chart type gets no tooltip on a column chart.
+				Primitive other = new Box(new Rectangle(0, 0, 5, 5)) { Chart = ChartType.LineChart };
+				System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+				System.Reflection.MethodInfo process = typeof(UltraChart).GetMethod("ProcessTooltip", flags);
+				System.Windows.Forms.MouseEventArgs at = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 10, 10, 0);
+				// The mouse passes two items without a tooltip, then rests on a bar and leaves.
+				process.Invoke(chart, new object[] { other, at });
+				process.Invoke(chart, new object[] { other, at });
+				process.Invoke(chart, new object[] { bar, at });
+				typeof(UltraChart).GetMethod("HideTooltip", flags).Invoke(chart, null);
+				System.Windows.Forms.Application.DoEvents();
+				// The form lays out a panel docked into it.
+				System.Windows.Forms.Panel panel = new System.Windows.Forms.Panel { Dock = System.Windows.Forms.DockStyle.Fill };
+				form.Controls.Add(panel);
+				Assert.Equal(form.ClientSize, panel.Size);
+			}
+		}
+
+		[Fact]
 		public void SplineLineAppearancesSetIconsAndDashStylePerSeries()
 		{
 			List<Primitive> primitives;

@@ -453,7 +453,8 @@ namespace Infragistics.Win.UltraWinChart
 			Point loc = new Point( x, y );
 
 			// Layout of the tooltip's parent stays suspended until the tooltip is hidden;
-			// Tooltip_VisibleChanged resumes it.
+			// Tooltip_VisibleChanged resumes it, or the end of this call does when the tooltip
+			// is not left shown.
 			if ( this.Tooltip.Parent != null )
 				this.Tooltip.Parent.SuspendLayout( );
 
@@ -513,10 +514,16 @@ namespace Infragistics.Win.UltraWinChart
 					this.Tooltip.Show( );
 			}
 
-			// A handler is added on every call that has a parent. The handler removes itself on
-			// the first visibility change, so the parent's layout is resumed once per hide.
+			// A handler is added on every call that has a parent and leaves the tooltip shown. The
+			// handler removes itself on the first visibility change, so the parent's layout is
+			// resumed once per hide. A call that leaves the tooltip hidden resumes it at once.
 			if (this.Tooltip.Parent != null)
-				this.Tooltip.VisibleChanged += new EventHandler( this.Tooltip_VisibleChanged );
+			{
+				if (this.Tooltip.Visible)
+					this.Tooltip.VisibleChanged += new EventHandler( this.Tooltip_VisibleChanged );
+				else
+					this.Tooltip.Parent.ResumeLayout( false );
+			}
 		}
 
 		private void ResumeTooltipLayout()
