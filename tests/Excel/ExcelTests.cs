@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Infragistics.Excel;
+using Infragistics.Excel.CalcEngine;
 using Xunit;
 
 namespace Tests.Excel
@@ -122,6 +123,23 @@ namespace Tests.Excel
 			Assert.Equal( new DateTime( 2024, 12, 31 ), cell.Value );
 			cell.ApplyFormula( "=(-8)^0.5" );
 			Assert.Same( ErrorValue.ValueRangeOverflow, cell.Value );
+		}
+
+		[Fact]
+		public void RateTakesFutureValueBeforePaymentType()
+		{
+			// RATE is not in the formula table, so its engine function is called directly.
+			ExcelCalcFunction rate = (ExcelCalcFunction)Activator.CreateInstance( typeof( Workbook ).Assembly.GetType( "Infragistics.Excel.CalcEngine.UltraCalcFunctionRate" ), true );
+			Func<double[], object> evaluate = arguments =>
+			{
+				ExcelCalcNumberStack stack = (ExcelCalcNumberStack)Activator.CreateInstance( typeof( ExcelCalcNumberStack ), true );
+				foreach ( double argument in arguments )
+					stack.Push( new ExcelCalcValue( argument ) );
+				rate.PerformEvaluation( stack, arguments.Length );
+				return stack.Pop().Value;
+			};
+			Assert.Equal( 0.1, (double)evaluate( new double[] { 2, -100, 0, 210 } ), 6 );
+			Assert.Equal( 0.1, (double)evaluate( new double[] { 2, -100, 0, 231, 1 } ), 6 );
 		}
 
 		[Fact]

@@ -82,16 +82,8 @@ namespace Infragistics.Excel.CalcEngine
                         return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
                     }
                 }
-                // The future value is pushed second last on the stack.
+                // The type is pushed second last on the stack.
                 if (5 <= argumentCount)
-                {
-                    if (false == numberStack.Pop().ToDouble(out fv))
-                    {
-                        return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
-                    }
-                }
-                // The type is pushed on the stack.
-                if (4 <= argumentCount)
                 {
                     // Type must be 0 or 1; any other value gives #VALUE! rather than #NUM!.
                     type = numberStack.Pop().ToInt(CultureInfo.InvariantCulture);
@@ -100,9 +92,15 @@ namespace Infragistics.Excel.CalcEngine
                         return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Value));
                     }
                 }
-                // nper is pushed 3rd on the stack before the guess, fv and type.
-                // pmt is pushed second on the stack before the guess, fv, nper & type.
-                // pv is pushed first on the stack before the guess, fv, nper, pmt & type.
+                // The future value is pushed before the type.
+                if (4 <= argumentCount)
+                {
+                    if (false == numberStack.Pop().ToDouble(out fv))
+                    {
+                        return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
+                    }
+                }
+                // nper is pushed first, pmt second and pv third, before the fv, type and guess.
                 if (3 <= argumentCount)
                 {
                     // The || chain stops at the first value that is not a number, so later values
