@@ -139,12 +139,12 @@ namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements
 				if (worksheet.Shapes.Count > 0)
 					XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/drawing");
 
-				if (null != worksheet.ImageBackground)
-					XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/picture");
-				
 				// Comment shapes go through legacyDrawing, other shapes through drawing above.
 				if (0 != worksheet.CommentShapes.Count)
 					XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/legacyDrawing");
+
+				if (null != worksheet.ImageBackground)
+					XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/picture");
 		}
 
 		#endregion //Save
