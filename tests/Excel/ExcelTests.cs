@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Xml;
 using Infragistics.Excel;
 using Infragistics.Excel.CalcEngine;
 using Xunit;
@@ -68,6 +71,44 @@ namespace Tests.Excel
 		public void XlsxRoundTripKeepsValuesAndFormulas()
 		{
 			AssertLoadedWorkbook( SaveAndLoad( CreateWorkbook( WorkbookFormat.Excel2007 ), ".xlsx" ) );
+		}
+
+		// The styles part lists no differential styles of its own, so the given ones ("Font",
+		// "Alignment", ...: the parts each style sets) are put in an xlsx serialization manager
+		// and its dxfs element is written directly.
+		private static XmlElement SaveDifferentialStyles( params string[][] partsOfEachStyle )
+		{
+			Workbook workbook = new Workbook( WorkbookFormat.Excel2007 );
+			Assembly excel = typeof( Workbook ).Assembly;
+			BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			object manager = Activator.CreateInstance( excel.GetType( "Infragistics.Excel.Serialization.Excel2007.XLSX.XLSXWorkbookSerializationManager" ), flags, null, new object[] { null, workbook, null }, null );
+			IList dxfs = (IList)manager.GetType().GetProperty( "Dxfs", flags ).GetValue( manager, null );
+			foreach ( string[] parts in partsOfEachStyle )
+			{
+				object dxf = Activator.CreateInstance( excel.GetType( "Infragistics.Excel.Serialization.Excel2007.DxfInfo" ), true );
+				foreach ( string part in parts )
+				{
+					PropertyInfo property = dxf.GetType().GetProperty( part );
+					Type type = part == "Font" ? excel.GetType( "Infragistics.Excel.WorkbookFontData" ) : property.PropertyType;
+					object value = part == "Font" ? Activator.CreateInstance( type, flags, null, new object[] { workbook }, null ) : Activator.CreateInstance( type, true );
+					property.SetValue( dxf, value, null );
+				}
+				dxfs.Add( dxf );
+			}
+
+			XmlDocument document = new XmlDocument();
+			XmlElement element = document.CreateElement( "dxfs", "http://schemas.openxmlformats.org/spreadsheetml/2006/main" );
+			document.AppendChild( element );
+			manager.GetType().GetMethod( "SaveElement", flags ).Invoke( manager, new object[] { element } );
+			return element;
+		}
+
+		[Fact]
+		public void XlsxDifferentialStyleWritesItsPartsInSchemaOrder()
+		{
+			XmlElement dxf = (XmlElement)SaveDifferentialStyles( new string[] { "Alignment", "Font" } ).FirstChild;
+			Assert.Equal( "font", dxf.ChildNodes[ 0 ].LocalName );
+			Assert.Equal( "alignment", dxf.ChildNodes[ 1 ].LocalName );
 		}
 
 		[Fact]

@@ -33,23 +33,8 @@ namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements
             DxfInfo dxf = (DxfInfo)manager.ContextStack[typeof(DxfInfo)];
             if (dxf != null)
             {
-                // Each part is written only when it is set. A null part leaves out its whole child
-                // element, not just an empty one.
-                if (dxf.Alignment != null)
-                {
-                    manager.ContextStack.Push(dxf.Alignment);
-                    XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/alignment");
-                }
-                if (dxf.Border != null)
-                {
-                    manager.ContextStack.Push(dxf.Border);
-                    XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/border");
-                }
-                if (dxf.Fill != null)
-                {
-                    manager.ContextStack.Push(dxf.Fill);
-                    XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/fill");
-                }
+                // Each part is written only when it is set, in the order the schema's sequence
+                // requires. A null part leaves out its whole child element, not just an empty one.
                 if (dxf.Font != null)
                 {
                     manager.ContextStack.Push(dxf.Font);
@@ -60,10 +45,25 @@ namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements
                     manager.ContextStack.Push(dxf.NumberFormat);
                     XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/numFmt");
                 }
+                if (dxf.Fill != null)
+                {
+                    manager.ContextStack.Push(dxf.Fill);
+                    XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/fill");
+                }
+                if (dxf.Alignment != null)
+                {
+                    manager.ContextStack.Push(dxf.Alignment);
+                    XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/alignment");
+                }
                 if (dxf.Protection != null)
                 {
                     manager.ContextStack.Push(dxf.Protection);
                     XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/protection");
+                }
+                if (dxf.Border != null)
+                {
+                    manager.ContextStack.Push(dxf.Border);
+                    XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/border");
                 }
             }
         }
