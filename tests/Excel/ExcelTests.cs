@@ -112,6 +112,15 @@ namespace Tests.Excel
 		}
 
 		[Fact]
+		public void XlsxWritesEachDifferentialStyleWithItsOwnParts()
+		{
+			XmlElement dxfs = SaveDifferentialStyles( new string[] { "Font" }, new string[] { "Alignment" } );
+			Assert.Equal( 2, dxfs.ChildNodes.Count );
+			Assert.Equal( "font", dxfs.ChildNodes[ 0 ].FirstChild.LocalName );
+			Assert.Equal( "alignment", dxfs.ChildNodes[ 1 ].FirstChild.LocalName );
+		}
+
+		[Fact]
 		public void FormulaEvaluatesThroughWorksheetFunctionsAndFollowsChanges()
 		{
 			Workbook workbook = new Workbook();

@@ -28,9 +28,10 @@ namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements
         public const string LocalName = "dxf";
         protected override void Save(Excel2007WorkbookSerializationManager manager, XmlElement element, ref string value)
         {
-            // DxfsElement pushes each style just before adding this element. If no style is on the
-            // stack, the element is written empty.
-            DxfInfo dxf = (DxfInfo)manager.ContextStack[typeof(DxfInfo)];
+            // DxfsElement pushes its styles as a list context, and each dxf element takes the next
+            // one. Without that context, the element is written empty.
+            ListContext<DxfInfo> context = (ListContext<DxfInfo>)manager.ContextStack[typeof(ListContext<DxfInfo>)];
+            DxfInfo dxf = context != null ? (DxfInfo)context.ConsumeCurrentItem() : null;
             if (dxf != null)
             {
                 // Each part is written only when it is set, in the order the schema's sequence

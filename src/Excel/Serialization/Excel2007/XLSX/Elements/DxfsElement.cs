@@ -20,11 +20,11 @@ namespace Infragistics.Excel.Serialization.Excel2007.XLSX.Elements
             // The count attribute is taken from manager.Dxfs before the loop, so it matches the
             // number of dxf children written.
             XmlElementBase.AddAttribute(element, "count", XmlElementBase.GetXmlString(count, DataType.Integer));
+            // The dxf children are written after this method returns, so each one takes the next
+            // style from this list context rather than from a style pushed here.
+            manager.ContextStack.Push(new ListContext<DxfInfo>(manager.Dxfs));
             foreach (DxfInfo dxf in manager.Dxfs)
             {
-                // Each style must be on the stack before its element is added, because
-                // DxfElement.Save reads it from there.
-                manager.ContextStack.Push(dxf);
                 XmlElementBase.AddElement(element, "http://schemas.openxmlformats.org/spreadsheetml/2006/main/dxf");
             }
         }
