@@ -169,6 +169,29 @@ namespace Tests.Dock
 		}
 
 		[Fact]
+		public void APaneGivenANewControlStillCountsAsRepositionedWhileItMovesTheControlIn()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
+				DockableControlPane pane = manager.PaneFromControl(controls[0]);
+				Control replacement = new TreeView { Name = "replacement" };
+				form.Controls.Add(replacement);
+				bool flagged = false;
+				replacement.ParentChanged += (s, e) => { if (replacement.Parent == pane.Container) flagged = pane.IsBeingRepositioned; };
+
+				pane.Control = replacement;
+
+				Assert.Same(pane.Container, replacement.Parent);
+				Assert.True(flagged);
+				Assert.False(pane.IsBeingRepositioned);
+			}
+		}
+
+		[Fact]
 		public void DockControlsNeedsAHostControl()
 		{
 			UltraDockManager manager = new UltraDockManager();

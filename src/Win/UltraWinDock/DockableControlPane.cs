@@ -299,12 +299,12 @@ namespace Infragistics.Win.UltraWinDock
 					this.originalControlBounds = Rectangle.Empty;
 				}
 
+				this.HookContainedControl();
+
 				if (isFirstTimeAssignment)
 				{
 					this.IsBeingRepositioned = false;
 				}
-
-				this.HookContainedControl();
 
 				this.PropertyChanged( PropertyIds.Control );
 			}
