@@ -155,6 +155,25 @@ namespace Tests.Dock
 		}
 
 		[Fact]
+		public void VC6CaptionsSitOnTopOfPanesDockedOnASideAndOnTheLeftOfPanesDockedAtTheBottom()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				manager.CaptionStyle = CaptionStyle.VC6;
+				DockAreaPane left = manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
+				DockAreaPane bottom = manager.DockControls(new[] { controls[1] }, DockedLocation.DockedBottom, ChildPaneStyle.TabGroup);
+				Application.DoEvents();
+
+				Assert.Equal(Location.Top, left.GroupSettingsResolved.CaptionLocation);
+				Assert.Equal(Location.Bottom, left.GroupSettingsResolved.TabLocation);
+				Assert.Equal(Location.Left, bottom.GroupSettingsResolved.CaptionLocation);
+			}
+		}
+
+		[Fact]
 		public void DockControlsRefusesAControlThatIsAlreadyDocked()
 		{
 			Form form; Control[] controls;

@@ -85,7 +85,7 @@ namespace Infragistics.Win.UltraWinDock
 				if (this.HasManager && Location.Default != this.Manager.DefaultGroupSettings.CaptionLocation )
 					return this.Manager.DefaultGroupSettings.CaptionLocation;
 
-				// With VC-style captions, panes docked on the left or right get their caption on
+				// With VC-style captions, panes docked on the top or bottom get their caption on
 				// the left; any other dock side, or a floating pane with no dock area, falls back
 				// to the top.
 				if ( this.HasManager && this.Manager.IsVCStyleCaption && this.HasGroup && null != this.Group.DockAreaPane )
@@ -94,8 +94,8 @@ namespace Infragistics.Win.UltraWinDock
 
 					switch (loc)
 					{
-						case DockedLocation.DockedLeft:
-						case DockedLocation.DockedRight:
+						case DockedLocation.DockedTop:
+						case DockedLocation.DockedBottom:
 							return Location.Left;
 						default:
 							return Location.Top;
