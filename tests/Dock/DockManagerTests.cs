@@ -174,6 +174,31 @@ namespace Tests.Dock
 		}
 
 		[Fact]
+		public void ASplitterBarsAppearanceLeavesWhatNothingSetRequestedForTheCallersDefaults()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				DockAreaPane area = manager.DockControls(new[] { controls[0] }, DockedLocation.DockedLeft, ChildPaneStyle.TabGroup);
+				manager.DockControls(new[] { controls[1] }, DockedLocation.DockedBottom, ChildPaneStyle.TabGroup);
+				Application.DoEvents();
+				UIElement main = ((IUltraControlElement)area.Container).MainUIElement;
+				main.VerifyChildElements(true);
+				UIElement splitter = main.GetDescendant(typeof(WindowDockingAreaSplitterUIElement));
+
+				AppearanceData appearance = new AppearanceData();
+				AppearancePropFlags requested = AppearancePropFlags.BackColor | AppearancePropFlags.Image | AppearancePropFlags.Cursor;
+				splitter.ResolveAppearance(ref appearance, ref requested);
+
+				Assert.True(appearance.HasPropertyBeenSet(AppearancePropFlags.BackColor));
+				Assert.False(appearance.HasPropertyBeenSet(AppearancePropFlags.Image | AppearancePropFlags.Cursor));
+				Assert.Equal(AppearancePropFlags.Image | AppearancePropFlags.Cursor, requested);
+			}
+		}
+
+		[Fact]
 		public void DockControlsRefusesAControlThatIsAlreadyDocked()
 		{
 			Form form; Control[] controls;

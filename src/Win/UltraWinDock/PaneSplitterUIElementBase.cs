@@ -171,9 +171,6 @@ namespace Infragistics.Win.UltraWinDock
 			}
 
 			base.InitAppearance( ref appearance, ref requestedProps );
-			// After resolution these request bits are cleared so the parent chain does not resolve
-			// them again.
-			requestedProps &= ~(AppearancePropFlags)0x1FFFFFFFFFL;
 		}	
 		
 		/// <summary>
