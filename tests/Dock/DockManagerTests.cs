@@ -294,6 +294,18 @@ namespace Tests.Dock
 		}
 
 		[Fact]
+		public void ALayeredDragWindowFallsBackToAnOutlineWithIndicatorsWhereLayeredWindowsAreMissing()
+		{
+			using (UltraDockManager manager = new UltraDockManager())
+			{
+				manager.DragWindowStyle = DragWindowStyle.LayeredWindowWithIndicators;
+
+				Assert.Equal(UltraDockManager.AreLayeredWindowsSupported ? DragWindowStyle.LayeredWindowWithIndicators : DragWindowStyle.OutlineWithIndicators,
+					manager.DragWindowStyleResolved);
+			}
+		}
+
+		[Fact]
 		public void AFloatingPaneDroppedOnAnEdgeIndicatorDocksOnThatEdge()
 		{
 			Form form; Control[] controls;

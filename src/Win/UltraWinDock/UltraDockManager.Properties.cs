@@ -599,14 +599,14 @@ namespace Infragistics.Win.UltraWinDock
             get
             {
                 // When layered windows are unavailable, OutlineWithDefaultIndicators resolves to
-                // Outline.
+                // Outline and LayeredWindowWithIndicators to OutlineWithIndicators.
                 if ( !areLayeredWindowsSupported )
                 {
                     switch ( this.dragWindowStyle )
                     {
                         case DragWindowStyle.OutlineWithDefaultIndicators:
                             return DragWindowStyle.Outline;
-                        case DragWindowStyle.OutlineWithIndicators:
+                        case DragWindowStyle.LayeredWindowWithIndicators:
                             return DragWindowStyle.OutlineWithIndicators;
                     }
                 }
