@@ -352,6 +352,27 @@ namespace Tests.Dock
 		}
 
 		[Fact]
+		public void AStreamThatIsNoLayoutFailsToLoadAndTheHostIsRedrawnAgain()
+		{
+			Form form; Control[] controls;
+			UltraDockManager manager = Host(out form, out controls);
+			using (form)
+			using (manager)
+			{
+				MemoryStream binary = new MemoryStream();
+				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(binary, new System.Collections.ArrayList { "not a layout" });
+				binary.Position = 0;
+				bool repainted = false;
+				form.Invalidated += (s, e) => repainted |= e.InvalidRect == form.ClientRectangle;
+
+				Assert.ThrowsAny<Exception>(() => manager.LoadFromBinary(binary));
+
+				// Redraw, switched off for the load, is switched on again and the whole host repainted.
+				Assert.True(repainted);
+			}
+		}
+
+		[Fact]
 		public void ALayoutLoadedFromXmlKeepsTheDefaultThatPanesMayNotDockAsTabs()
 		{
 			Form form, copy; Control[] controls, copied;

@@ -341,6 +341,9 @@ namespace Infragistics.Win.UltraWinDock
 				this.layoutSuspendCount = ls;
 
                 this.ResumeIsInViewEvents(true);
+
+                if (redrawOn)
+                    NativeWindowMethods.SetRedraw(this.HostControl, true, true);
 			}
 
             // Restore the form state after the docking state has been loaded.
@@ -364,9 +367,6 @@ namespace Infragistics.Win.UltraWinDock
                         this.hookedHostControlForm.BringToFront( );
                 }
             }
-
-            if (redrawOn)
-                NativeWindowMethods.SetRedraw(this.HostControl, true, true);
         }
 
 		IFormatter GetFormatter(bool xml)
