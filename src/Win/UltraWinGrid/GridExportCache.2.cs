@@ -558,7 +558,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             UltraGridBand band = summaryRow.Band;
 
-            if (band.RowLayoutStyle == RowLayoutStyle.None)
+            if (!band.UseRowLayout)
             {
                 return this.GetDocumentBandInfo(band, PlaceholderType.Summaries);
             }

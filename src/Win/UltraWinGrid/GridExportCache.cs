@@ -1043,7 +1043,7 @@ namespace Infragistics.Win.UltraWinGrid
 			// Bands without a row layout share one summaries info per band (as GridExportCache.2.cs
 			// has it). Row layout bands are built lazily, keyed by display-area context while ignoring
 			// GroupByRowContext.
-			if (band.RowLayoutStyle == RowLayoutStyle.None)
+			if (!band.UseRowLayout)
 			{
 				return this.GetDocumentBandInfo(band, PlaceholderType.Summaries);
 			}
