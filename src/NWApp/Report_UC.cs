@@ -202,10 +202,8 @@ namespace NWApp
                 }
 
                 #region Case search where an account has to contain all tags configured for a report
-                // tgRepRow is used here outside the null check above, so a report with no
-                // TAGGED_REPORT row throws. The catch below swallows that, which skips the history
-                // build.
-                if (tgRepRow.IsIsANDNull() == false && string.IsNullOrEmpty(tgRepRow.IsAND) == false && tgRepRow.IsAND.ToLower().Equals("y"))
+                // A report with no TAGGED_REPORT row has no tags, so there is nothing to prune.
+                if (tgRepRow != null && tgRepRow.IsIsANDNull() == false && string.IsNullOrEmpty(tgRepRow.IsAND) == false && tgRepRow.IsAND.ToLower().Equals("y"))
                 {
                     // The tag and account search for this report are set up in an AND search. This means that only accounts
                     // having all selected tags may be qualified to be a part of this report.

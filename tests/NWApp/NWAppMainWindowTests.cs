@@ -293,6 +293,17 @@ namespace Tests.NWApp
 			Assert.Single((System.Collections.IDictionary)Field(main.NWREP, "reportAccounts"));
 		}
 
+		// A report the document holds no report row for still lists every month, with no amounts.
+		[Fact]
+		public void ReportWithoutItsReportRowStillListsEveryMonth()
+		{
+			main.NWREP.SetType(-1, "Gone");
+			NWHistoryDS history = (NWHistoryDS)Field(main.NWREP, "historyDS");
+			Assert.Equal(DataStore.AccountSettings2.PERIODIC_LOGS.Count, history.NWHISTORY.Count);
+			foreach (NWHistoryDS.NWHISTORYRow row in history.NWHISTORY)
+				Assert.Equal(0, row.NW);
+		}
+
 		// Job 29: closing keeps the window's place and size, and the next start puts it back.
 		[Fact]
 		public void WindowPlaceAndSizeAreKeptAtCloseAndRestored()
