@@ -155,6 +155,20 @@ namespace Tests.Documents
 		}
 
 		[Fact]
+		public void SavedCanvasPolygonLoadsBackWithItsNegativeCoordinates()
+		{
+			Report saved = new Report();
+			ICanvas canvas = saved.AddSection().AddCanvas();
+			canvas.Height = new FixedHeight(100);
+			((G.IGraphics)canvas).DrawPolygon(new G.Point[] { new G.Point(-10, 20), new G.Point(50, -5), new G.Point(60, 70) }, G.PaintMode.Fill);
+			MemoryStream xml = new MemoryStream();
+			saved.Save(xml);
+			Report loaded = new Report();
+			loaded.Load(new MemoryStream(xml.ToArray()));
+			Assert.Equal(XpsPage(saved), XpsPage(loaded));
+		}
+
+		[Fact]
 		public void KeepSolidTableWithARowTallerThanAPageKeepsTheRowsAfterIt()
 		{
 			Report report = new Report();

@@ -44,9 +44,8 @@ namespace Infragistics.Documents.Graphics
 
 		/// <summary>
 		/// Returns null for a null or empty string, and an empty collection for a string with no
-		/// digits. Only digits and '.' build a number; every other character, including '-', ends
-		/// the current number. A token such as "1.2.3" makes Convert.ToSingle throw
-		/// FormatException.
+		/// digits. Only digits, '.' and '-' build a number; every other character ends the current
+		/// number. A token such as "1.2.3" makes Convert.ToSingle throw FormatException.
 		/// </summary>
 		internal static PointCollection Parse(string data)
 		{
@@ -59,7 +58,8 @@ namespace Infragistics.Documents.Graphics
 			foreach (char c in data)
 			{
 				if (char.IsDigit(c) ||
-					c == '.')
+					c == '.' ||
+					c == '-')
 					buffer.Add(c);
 				else if (buffer.Count > 0)
 				{
