@@ -189,6 +189,25 @@ namespace Tests.Documents
 		}
 
 		[Fact]
+		public void ContentsInAFixedHeightContainerListEveryHeading()
+		{
+			Report report = new Report();
+			ISection section = report.AddSection();
+			IContainer container = section.AddContainer("contents");
+			container.Height = new FixedHeight(30);
+			container.AddTOC().AddLevel();
+			for (int i = 1; i <= 4; i++)
+			{
+				IText heading = section.AddText();
+				heading.Heading = TextHeading.H1;
+				heading.AddContent("Chapter" + i);
+			}
+			string page = XpsPage(report);
+			for (int i = 1; i <= 4; i++)
+				Assert.Equal(2, Regex.Matches(page, "UnicodeString=\"Chapter" + i + "\"").Count);
+		}
+
+		[Fact]
 		public void CanvasMarginsTakeTheirSpaceOnce()
 		{
 			Report report = new Report();

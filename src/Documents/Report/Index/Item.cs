@@ -125,14 +125,17 @@ namespace Infragistics.Documents.Report.Index
 								_state = MeasureState.CheckOffset;
 								break;
 
-							// Flush modes place the item even if it overflows, as long as any
-							// height remains.
+							// Flush places the item even if it overflows, as long as any height
+							// remains; MasterFlush always places it.
 							case MeasureMode.Flush:
-							case MeasureMode.MasterFlush:
 								if (composition.ResidualHeight > 0)
 									_state = MeasureState.Create;
 								else
 									_state = MeasureState.End;
+								break;
+
+							case MeasureMode.MasterFlush:
+								_state = MeasureState.Create;
 								break;
 						}
 
@@ -149,11 +152,14 @@ namespace Infragistics.Documents.Report.Index
 								break;
 
 							case MeasureMode.Flush:
-							case MeasureMode.MasterFlush:
 								if (composition.ResidualHeight > 0)
 									_state = MeasureState.Create;
 								else
 									_state = MeasureState.End;
+								break;
+
+							case MeasureMode.MasterFlush:
+								_state = MeasureState.Create;
 								break;
 						}
 

@@ -54,7 +54,6 @@ namespace Infragistics.Documents.Report.Index
 										break;
 									}
 								case MeasureMode.Flush:
-								case MeasureMode.MasterFlush:
 									{
 										if ( composition.ResidualHeight > 0.0f )
 										{
@@ -64,6 +63,11 @@ namespace Infragistics.Documents.Report.Index
 										{
 											_state = MeasureState.End;
 										}
+										break;
+									}
+								case MeasureMode.MasterFlush:
+									{
+										_state = MeasureState.Create;
 										break;
 									}
 							}
@@ -80,7 +84,6 @@ namespace Infragistics.Documents.Report.Index
 										break;
 									}
 								case MeasureMode.Flush:
-								case MeasureMode.MasterFlush:
 									{
 										if ( composition.ResidualHeight > 0.0f )
 										{
@@ -90,6 +93,11 @@ namespace Infragistics.Documents.Report.Index
 										{
 											_state = MeasureState.End;
 										}
+										break;
+									}
+								case MeasureMode.MasterFlush:
+									{
+										_state = MeasureState.Create;
 										break;
 									}
 							}

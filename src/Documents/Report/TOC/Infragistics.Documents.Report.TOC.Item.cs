@@ -54,15 +54,17 @@ Infragistics.Documents.Graphics.IGraphics graphics,MeasureMode mode) {
 					case MeasureMode.Normal: {
 						this._state = MeasureState.CheckOffset;
 					} continue;
-					case MeasureMode.MasterFlush:
-					// In flush modes the row is placed without the fit check whenever any space
-					// remains, and skipped only when nothing is left.
+					// In Flush the row is placed without the fit check whenever any space remains,
+					// and skipped only when nothing is left; MasterFlush always places it.
 					case MeasureMode.Flush: {
 						if(composition.ResidualHeight > 0.0F) {
 							this._state = MeasureState.Create;
 						} else {
 							this._state = MeasureState.End;
 						}
+					} continue;
+					case MeasureMode.MasterFlush: {
+						this._state = MeasureState.Create;
 					} continue;
 				}
 			} continue;
@@ -73,13 +75,15 @@ Infragistics.Documents.Graphics.IGraphics graphics,MeasureMode mode) {
 					case MeasureMode.Normal: {
 						this._state = MeasureState.CheckOffset;
 					} continue;
-					case MeasureMode.MasterFlush:
 					case MeasureMode.Flush: {
 						if(composition.ResidualHeight > 0.0F) {
 							this._state = MeasureState.Create;
 						} else {
 							this._state = MeasureState.End;
 						}
+					} continue;
+					case MeasureMode.MasterFlush: {
+						this._state = MeasureState.Create;
 					} continue;
 				}
 			} continue;
