@@ -110,6 +110,18 @@ namespace Tests.Documents
 		}
 
 		[Fact]
+		public void RichTextAfterAClosedFontTagTakesBackTheEarlierSize()
+		{
+			Report report = new Report();
+			IText text = report.AddSection().AddText();
+			text.Style = new Style(new G.Font("Arial", 10), G.Brushes.Black);
+			text.AddRichContent("<font size=\"20\">Big</font> small");
+			string page = XpsPage(report);
+			Assert.Matches("FontRenderingEmSize=\"20\"[^>]*UnicodeString=\"Big\"", page);
+			Assert.Matches("FontRenderingEmSize=\"10\"[^>]*UnicodeString=\"small\"", page);
+		}
+
+		[Fact]
 		public void PdfFillsWithAGradientAsAShadingPattern()
 		{
 			Report report = new Report();

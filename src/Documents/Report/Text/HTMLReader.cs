@@ -165,6 +165,10 @@ namespace Infragistics.Documents.Report.Text
 
                                 case 4:	//"font":
 									{
+										// Each font tag pushes the state in effect before it, so
+										// its closing tag restores that state; bold and italic
+										// flags are not part of it.
+										fontStateStack.Push( new FontState( name, size, color ) );
 										name = startTag.GetAttribute( "face", name );
 										name = startTag.GetAttribute( "name", name );
 										// An empty name, "Symbol" or "System" falls back to Arial.
@@ -172,8 +176,7 @@ namespace Infragistics.Documents.Report.Text
 											name = "Arial";
 
 										// A malformed size is swallowed. Any earlier change to
-										// size is kept, and colour and state are still pushed
-										// below.
+										// size is kept, and colour is still read below.
 										try
 										{
 											string startTagSize = startTag.GetAttribute( "size", null );
@@ -247,10 +250,6 @@ namespace Infragistics.Documents.Report.Text
 										}
 
 										color = startTag.GetAttribute( "color", color );
-										// Each font tag pushes its own state, so a closing tag
-										// restores that same state; bold and italic flags are not
-										// part of it.
-										fontStateStack.Push( new FontState( name, size, color ) );
 										current = GetStyle( GetFont( name, size, style ), GetBrush( color ) );
 									}
 									break;
@@ -376,8 +375,8 @@ namespace Infragistics.Documents.Report.Text
 											size = fontState.Size;
 											color = fontState.Color;
 											// The state reached here is the one saved by the
-											// matching opening tag, that is, the values that tag
-											// set, not the values that were in effect before it.
+											// matching opening tag, that is, the values that were
+											// in effect before it.
 											current = GetStyle( GetFont( name, size, style ), GetBrush( color ) );
 										}
 
