@@ -236,6 +236,28 @@ namespace Tests.Documents
 		}
 
 		[Fact]
+		public void MetafileRecordsAfterARestoreWithNothingSavedAreDrawn()
+		{
+			MemoryStream wmf = new MemoryStream();
+			BinaryWriter writer = new BinaryWriter(wmf);
+			// Placeable header: key, handle, box 0,0,1000,1000, 1000 units per inch, reserved, checksum.
+			writer.Write(0x9AC6CDD7u); writer.Write((short)0);
+			writer.Write((short)0); writer.Write((short)0); writer.Write((short)1000); writer.Write((short)1000);
+			writer.Write((short)1000); writer.Write(0); writer.Write((short)0);
+			// Standard header: type, header size, version, size, objects, largest record, unused.
+			writer.Write((short)1); writer.Write((short)9); writer.Write((short)0x300);
+			writer.Write(20); writer.Write((short)0); writer.Write(7); writer.Write((short)0);
+			// RestoreDC(-1) with no saved state, then Rectangle(100, 100, 900, 900) and the end record.
+			writer.Write(4); writer.Write((short)0x127); writer.Write((short)-1);
+			writer.Write(7); writer.Write((short)0x41b); writer.Write((short)900); writer.Write((short)900); writer.Write((short)100); writer.Write((short)100);
+			writer.Write(3); writer.Write((short)0);
+			writer.Flush();
+			Report report = new Report();
+			report.AddSection().AddMetafile(new G.Metafile(wmf));
+			Assert.Contains("Data=\"M 7.2, 7.2 L 64.8, 7.2 64.8, 64.8 7.2, 64.8 Z\"", XpsPage(report));
+		}
+
+		[Fact]
 		public void PathFromANativePathWithMarkersAndAnEllipseEndsClosed()
 		{
 			System.Drawing.Drawing2D.GraphicsPath native = new System.Drawing.Drawing2D.GraphicsPath();

@@ -421,10 +421,9 @@ namespace Infragistics.Documents.WMF
                                 // none.
                                 state = Math.Max((short)(_states.Count - fire), (short)0);
                             }
-                            // A restore that would pop nothing stops the whole playback, not just
-                            // this record.
+                            // A restore that would pop nothing skips only this record.
                             if (state == 0)
-                                return;
+                                break;
                             for (short j = 0; j < state; j++) 
                             {
                                 // Each graphics restore is paired with one pop, so the graphics
