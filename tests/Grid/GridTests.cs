@@ -422,6 +422,16 @@ namespace Tests.Grid
 		}
 
 		[Fact]
+		public void DocumentExportOfAGridNarrowerThanThePaperUsesThePaperSize()
+		{
+			UltraGrid grid = Grid(Data(), "TYPES");
+			Infragistics.Documents.Report.Section.ISection section = new UltraGridDocumentExporter().Export(grid);
+
+			Assert.Equal(612f, section.PageSize.Width);
+			Assert.Equal(792f, section.PageSize.Height);
+		}
+
+		[Fact]
 		public void TheExportersStringAccessorGivesAnEmptyStringForAKeyWithNoText()
 		{
 			Assert.Equal(string.Empty, Infragistics.Win.UltraWinGrid.DocumentExport.Resources.GetString("LD_UltraGridDocumentExporter"));

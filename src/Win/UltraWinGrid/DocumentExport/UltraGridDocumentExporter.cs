@@ -202,13 +202,6 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
                 height = size.Width;
             }
 
-            // The section's margins are added to the paper size, so the returned size includes the
-            // margin area. For example, landscape Letter with 36 point margins on each side gives
-            // 864 x 684.
-            Infragistics.Documents.Report.Margins sectionMargins = helper.Section.PageMargins;
-            width += ( sectionMargins.Left + sectionMargins.Right );
-            height += ( sectionMargins.Top + sectionMargins.Bottom );
-
             return new Infragistics.Documents.Report.PageSize( width, height );
         }
 
