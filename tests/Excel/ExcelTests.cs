@@ -176,6 +176,15 @@ namespace Tests.Excel
 		}
 
 		[Fact]
+		public void AddingTwoDatesSumsTheirSerialNumbers()
+		{
+			Workbook workbook = new Workbook();
+			WorksheetCell cell = workbook.Worksheets.Add( "Sheet1" ).Rows[ 0 ].Cells[ 0 ];
+			cell.ApplyFormula( "=DATE(2024,3,15)+DATE(1900,3,1)" );
+			Assert.Equal( new DateTime( 2024, 5, 15 ), cell.Value );
+		}
+
+		[Fact]
 		public void RateTakesFutureValueBeforePaymentType()
 		{
 			// RATE is not in the formula table, so its engine function is called directly.

@@ -88,7 +88,7 @@ namespace Infragistics.Excel.CalcEngine
 			{
 				DateTime datetimeValue;
 				if ( isArg1DateTime && isArg2DateTime )
-					datetimeValue = new DateTime( arg1.ToInt64( CultureInfo.InvariantCulture ) + arg2.ToInt64( CultureInfo.InvariantCulture ) );
+					datetimeValue = DateTime.FromOADate( arg1.ToDouble( CultureInfo.InvariantCulture ) + arg2.ToDouble( CultureInfo.InvariantCulture ) );
 				else if ( isArg1DateTime )
 				{
 					double arg2Val;
