@@ -474,6 +474,19 @@ namespace Tests.Grid
 		}
 
 		[Fact]
+		public void MeasuringFormattedTextWrapsItAtTheGivenWidth()
+		{
+			Infragistics.Documents.Report.Section.ISection section = new Infragistics.Documents.Report.Report().AddSection();
+			string text = "one two three four five six seven eight nine ten eleven twelve";
+			AppearanceData appearance = new AppearanceData();
+			Infragistics.Documents.Graphics.Size wide, narrow;
+			Infragistics.Win.UltraWinGrid.DocumentExport.Utilities.MeasureFormattedText(text, 500, SystemFonts.DefaultFont, ref appearance, section, out wide);
+			Infragistics.Win.UltraWinGrid.DocumentExport.Utilities.MeasureFormattedText(text, 60, SystemFonts.DefaultFont, ref appearance, section, out narrow);
+
+			Assert.True(narrow.Height > wide.Height * 2, narrow.Height + " vs " + wide.Height);
+		}
+
+		[Fact]
 		public void FormattedTextParagraphsBecomeTextsNotLiteralTags()
 		{
 			Infragistics.Documents.Report.Report report = new Infragistics.Documents.Report.Report();

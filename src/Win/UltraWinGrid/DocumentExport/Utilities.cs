@@ -925,8 +925,8 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 		#endregion //PointsToPixels
 
         /// <summary>
-        /// Builds the same objects as BuildFormattedText into the section and sums their heights.
-        /// The width parameter is not used in the measuring shown here.
+        /// Builds the same objects as BuildFormattedText into the section and sums their heights,
+        /// with each text wrapped at the given width.
         /// </summary>
         internal static void MeasureFormattedText(string formattedText, float width, Font baseFont, ref AppearanceData defaultAppearance,
             ISection section, out Infragistics.Documents.Graphics.Size textSize)
@@ -980,6 +980,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
                     string formattedContent = BuildFormattedTextHelper(rootNode, ref context, System.Drawing.Size.Empty, ref alignment);
                     // resetting the text alignment for subsequent content
                     currentText.Alignment = alignment;
+                    currentText.Width = fixedWidth;
                     currentText.AddRichContent(formattedContent);
                     if (currentText != text)
                     {
