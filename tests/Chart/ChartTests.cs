@@ -534,5 +534,18 @@ namespace Tests.Chart
 			}, out _);
 			Assert.Equal(expected.Select(b => b.rect), bars.Select(b => b.rect));
 		}
+
+		[Fact]
+		public void FourDimensionalSeriesBindsWithoutAWOrLabelColumn()
+		{
+			DataTable t = new DataTable();
+			foreach (string name in new[] { "X", "Y", "Z" })
+				t.Columns.Add(name, typeof(double));
+			t.Rows.Add(1, 2, 3);
+			t.Rows.Add(4, 5, 6);
+			FourDimensionalNumericSeries series = new FourDimensionalNumericSeries();
+			series.DataBind(t, "X", "Y", "Z");
+			Assert.Equal(new double[] { 4, 5, 6, 0 }, new[] { series.Points[1].ValueX, series.Points[1].ValueY, series.Points[1].ValueZ, series.Points[1].ValueW });
+		}
 	}
 }

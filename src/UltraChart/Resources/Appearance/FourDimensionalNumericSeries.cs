@@ -183,16 +183,19 @@ namespace Infragistics.UltraChart.Resources.Appearance
 						for (int i = 0; i < dt.Rows.Count; i++)
 						{
 							FourDimensionalNumericDataPoint dp = new FourDimensionalNumericDataPoint();
-							// Each column lookup throws if a column name is empty or not in the
-							// table, so all four value columns and the label column must be set
-							// before binding.
-							object valueO = dt.Rows[i][Data.ValueWColumn];
+							// Each column lookup throws if a column name is not in the table. The W
+							// and label columns are optional: an unset W column gives 0 and an
+							// unset label column leaves the label empty.
+							object valueO = Data.ValueWColumn != null && Data.ValueWColumn.Length > 0 ? dt.Rows[i][Data.ValueWColumn] : 0;
 							object valueX = dt.Rows[i][Data.ValueXColumn];
 							object valueY = dt.Rows[i][Data.ValueYColumn];
 							object valueZ = dt.Rows[i][Data.ValueZColumn];
 							// A DBNull label becomes an empty string through ToString.
-							string label = dt.Rows[i][Data.LabelColumn].ToString();
-							dp.Label = label;
+							if (Data.LabelColumn != null)
+							{
+								string label = dt.Rows[i][Data.LabelColumn].ToString();
+								dp.Label = label;
+							}
 							// A point is empty when X, Y or Z is null or DBNull; the W value does
 							// not affect this.
 							dp.Empty = (valueX is DBNull || valueX == null || valueY is DBNull || valueY == null || valueZ is DBNull || valueZ is DBNull || valueZ is DBNull || valueZ == null);
@@ -236,8 +239,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			this.Data.ValueYColumn = valueYColumn;
 			this.Data.ValueZColumn = valueZColumn;
 			this.Data.LabelColumn = labelColumn;
-			// None of the DataBind overloads set ValueWColumn; it must already be set on Data
-			// before the call or the W lookup fails.
+			// None of the DataBind overloads set ValueWColumn; set it on Data before the call to
+			// bind W, or every W is 0.
 			this.DataBind();
 		}
 
@@ -255,8 +258,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			this.Data.ValueXColumn = valueXColumn;
 			this.Data.ValueYColumn = valueYColumn;
 			this.Data.ValueZColumn = valueZColumn;
-			// This overload leaves LabelColumn as it was, and InitializeData still reads a label
-			// for every row, so it must already name a column.
+			// This overload leaves LabelColumn as it was, so an earlier label binding still applies.
 			this.DataBind();
 		}
 
@@ -371,8 +373,8 @@ namespace Infragistics.UltraChart.Data.Series
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual void ResetValueWColumn()
 		{
-			// Reset restores the empty default, which a later data binding cannot look up as a
-			// column.
+			// Reset restores the empty default, which a later data binding treats as unset, so
+			// every W is 0.
 			this.ValueWColumn= "";
 		}
 
