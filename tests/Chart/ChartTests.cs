@@ -547,5 +547,28 @@ namespace Tests.Chart
 			series.DataBind(t, "X", "Y", "Z");
 			Assert.Equal(new double[] { 4, 5, 6, 0 }, new[] { series.Points[1].ValueX, series.Points[1].ValueY, series.Points[1].ValueZ, series.Points[1].ValueW });
 		}
+
+		[Fact]
+		public void ConcentricPieLegendGuideStartsAtTheChosenColumn()
+		{
+			DataTable t = new DataTable();
+			t.Columns.Add("Month", typeof(string));
+			foreach (string name in new[] { "A", "B", "C", "D" })
+				t.Columns.Add(name, typeof(double));
+			t.Rows.Add("Jan", 1, 10, 100, 1000);
+			t.Rows.Add("Feb", 2, 20, 200, 2000);
+			List<Primitive> primitives;
+			Render(ChartType.PieChart, chart =>
+			{
+				chart.Height = 600;
+				chart.Legend.Visible = true;
+				chart.PieChart.Concentric = true;
+				chart.PieChart.ColumnIndex = 2;
+			}, out primitives, t).Dispose();
+			// The guide's captions run from B through C to the outer ring D; the other texts are
+			// the month entries and the slice percentages.
+			List<string> captions = primitives.OfType<Text>().Select(x => x.GetTextString()).Where(x => x.Length == 1).OrderBy(x => x).ToList();
+			Assert.Equal(new[] { "B", "C", "D" }, captions);
+		}
 	}
 }

@@ -350,16 +350,15 @@ namespace Infragistics.UltraChart.Core.Layers
 
 						IChartDataFilter filtered = this.data as IChartDataFilter;
 						string colLabel;
-						// The caption comes from the unfiltered column number. nColName is then
-						// mapped back so the later comparisons and loops use filtered positions. A
-						// result below zero is clamped to 0.
+						// The chosen column is mapped once to its filtered position, which the
+						// caption and the later comparisons and loops use. A result below zero is
+						// then clamped to 0.
 						if ( filtered != null )
 						{
-							// Convert to unfiltered column index if applicable (e.g. scrollable or paginated).
+							// Convert to filtered column index if applicable (e.g. scrollable or paginated).
 							if ( idx != 0 )
 								nColName = filtered.GetFilteredColumnNumber( nColName );
 							colLabel = (string)this.data.GetColumnLabel( nColName );
-							nColName = filtered.GetFilteredColumnNumber( nColName );
 							nColName = Math.Max( 0, nColName );
 						}
 						else
