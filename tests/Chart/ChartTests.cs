@@ -570,5 +570,30 @@ namespace Tests.Chart
 			List<string> captions = primitives.OfType<Text>().Select(x => x.GetTextString()).Where(x => x.Length == 1).OrderBy(x => x).ToList();
 			Assert.Equal(new[] { "B", "C", "D" }, captions);
 		}
+
+		// Pixels of the text the string format parser paints of the markup that match the colour
+		// test.
+		static int PaintedPixels(string markup, Func<Color, bool> match)
+		{
+			using (Bitmap image = new Bitmap(200, 60))
+			using (Graphics g = Graphics.FromImage(image))
+			{
+				g.Clear(Color.White);
+				new Infragistics.UltraChart.Render.StringFormatParser().PaintText(g, markup, new LabelStyle { Font = new Font("Arial", 20) }, new Rectangle(0, 0, 200, 60));
+				int n = 0;
+				for (int y = 0; y < image.Height; y++)
+					for (int x = 0; x < image.Width; x++)
+						if (match(image.GetPixel(x, y)))
+							n++;
+				return n;
+			}
+		}
+
+		[Fact]
+		public void FontTagDrawsInItsHexColourAndInBlackForAnUnknownName()
+		{
+			Assert.True(PaintedPixels("<font color=0xFF0000>WWWW</font>", c => c.R > 150 && c.G < 100 && c.B < 100) > 20);
+			Assert.True(PaintedPixels("<font color=nosuch>WWWW</font>", c => c.R < 100 && c.G < 100 && c.B < 100) > 20);
+		}
 	}
 }

@@ -424,15 +424,17 @@ namespace Infragistics.UltraChart.Render
 		{
 			string colorcode = "black";
 			Color		c = Color.Black;
-			// The colour name goes to Color.FromName. With no color attribute, the name "black" is
-			// used.
+			int			rgb;
+			// A "0x" value is read as an opaque hex RGB colour, any other value goes to
+			// Color.FromName, and a name it does not know keeps black. With no color attribute,
+			// the name "black" is used.
 			if (Regex.Match(match, "color=\"?(.+?)\"?").Success)
 				colorcode = Regex.Match(match, "color=\"?(\\w+)\"?").Groups[1].Value;
 
-			c	= Color.FromName(colorcode);
-
-			if (colorcode.IndexOf("0x") == 0)	// if is the hex color
-				colorcode = colorcode.Substring(2); 
+			if (colorcode.IndexOf("0x") == 0 && int.TryParse(colorcode.Substring(2), System.Globalization.NumberStyles.HexNumber, null, out rgb))	// if is the hex color
+				c	= Color.FromArgb(255, Color.FromArgb(rgb));
+			else if (Color.FromName(colorcode).IsKnownColor)
+				c	= Color.FromName(colorcode);
 
 			DrawInstruction d1 = (DrawInstruction)d.Clone();
 
