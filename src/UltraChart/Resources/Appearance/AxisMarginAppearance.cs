@@ -391,10 +391,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					break;
 					//Interpret the value as a navigation value (time, datetime, etc)
 				case LocationType.NavigationValue :
-                    // When the axis zero is a DateTime, the offset is measured from
-                    // DefaultConstants.DefTimeValue rather than from Value.
+                    // When the axis zero is a DateTime, Value is read as a date's ticks, as a
+                    // time axis reads a number. The default 0 is DateTime.MinValue.
                     if (axis.Zero is DateTime)
-						value = Math.Abs(Convert.ToDouble(axis.Map(DefaultConstants.DefTimeValue)) - Convert.ToDouble(axis.Map(axis.Zero)));
+						value = Math.Abs(Convert.ToDouble(axis.Map(new DateTime((long)this.Value))) - Convert.ToDouble(axis.Map(axis.Zero)));
 					else
 						value = Math.Abs(Convert.ToDouble(axis.Map(this.Value)) - Convert.ToDouble(axis.Map(axis.Zero)));
 
