@@ -185,6 +185,18 @@ namespace Tests.Excel
 		}
 
 		[Fact]
+		public void SubtractingTwoDatesGivesTheDaysBetween()
+		{
+			Workbook workbook = new Workbook();
+			WorksheetCell cell = workbook.Worksheets.Add( "Sheet1" ).Rows[ 0 ].Cells[ 0 ];
+			cell.ApplyFormula( "=DATE(2024,3,13)-DATE(2024,3,15)" );
+			Assert.Equal( -2.0, cell.Value );
+			cell.ApplyFormula( "=DATE(2024,3,15)-DATE(2024,3,13)" );
+			Assert.Equal( 2.0, cell.Value );
+			Assert.Equal( 2.0, SaveAndLoad( workbook, ".xls" ).Worksheets[ 0 ].Rows[ 0 ].Cells[ 0 ].Value );
+		}
+
+		[Fact]
 		public void RateTakesFutureValueBeforePaymentType()
 		{
 			// RATE is not in the formula table, so its engine function is called directly.

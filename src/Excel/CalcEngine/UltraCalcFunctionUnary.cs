@@ -173,15 +173,13 @@ namespace Infragistics.Excel.CalcEngine
 			if ( isArg1DateTime || isArg2DateTime )
 			{
 				long ticksDiff;
-				// Date minus date gives the elapsed TimeSpan, stored as ticks. A span of 2 days
-				// therefore becomes a DateTime 2 days after DateTime.MinValue.
+				// Date minus date gives the elapsed days as a number, for example 2, or -2 when
+				// arg2 is the later date.
 				if ( isArg1DateTime && isArg2DateTime )
 				{
 					DateTime arg1DatetimeValue = arg1.ToDateTime( CultureInfo.InvariantCulture );
-					// If arg2 is later than arg1, the span is negative, and building a DateTime
-					// from negative ticks throws.
 					TimeSpan span = arg1DatetimeValue.Subtract(arg2.ToDateTime( CultureInfo.InvariantCulture ) );
-					ticksDiff = span.Ticks;
+					return new ExcelCalcValue( span.TotalDays );
 				}
 				else if ( isArg1DateTime )
 				{
