@@ -486,6 +486,37 @@ namespace Tests.Grid
 			Assert.True(narrow.Height > wide.Height * 2, narrow.Height + " vs " + wide.Height);
 		}
 
+		// Shows the Note column's values as formatted text.
+		class FormattedNoteGrid : UltraGrid
+		{
+			protected override EmbeddableEditorBase CreateEditorFor(UltraGridCell cell)
+			{
+				return cell.Column.Key == "Note" ? new Infragistics.Win.FormattedLinkLabel.FormattedLinkEditor() : base.CreateEditorFor(cell);
+			}
+		}
+
+		[Fact]
+		public void DocumentExportGrowsARowToItsFormattedTextWrappedAtTheColumnsWidthInPoints()
+		{
+			DataSet ds = new DataSet();
+			DataTable notes = ds.Tables.Add("NOTES");
+			notes.Columns.Add("Note", typeof(string));
+			string text = "one two three four five six seven eight nine ten eleven twelve thirteen fourteen";
+			notes.Rows.Add(text);
+			UltraGrid grid = new FormattedNoteGrid();
+			grid.SetDataBinding(ds, "NOTES");
+			grid.DisplayLayout.Bands[0].Columns["Note"].Width = 120;
+			UltraGridDocumentExporter exporter = new UltraGridDocumentExporter { AutoSize = Infragistics.Win.UltraWinGrid.DocumentExport.AutoSize.SizeRowsToContent };
+			int height = 0;
+			exporter.RowExporting += (s, e) => height = e.GridRow.Height;
+			exporter.Export(grid, new MemoryStream(), GridExportFileFormat.PDF);
+
+			AppearanceData appearance = new AppearanceData();
+			Infragistics.Documents.Graphics.Size size;
+			Infragistics.Win.UltraWinGrid.DocumentExport.Utilities.MeasureFormattedText(text, Infragistics.Win.UltraWinGrid.DocumentExport.Utilities.PixelsToPoints(120, true), grid.Font, ref appearance, new Infragistics.Documents.Report.Report().AddSection(), out size);
+			Assert.Equal((int)Infragistics.Win.UltraWinGrid.DocumentExport.Utilities.PointsToPixels(size.Height, false), height);
+		}
+
 		[Fact]
 		public void FormattedTextParagraphsBecomeTextsNotLiteralTags()
 		{

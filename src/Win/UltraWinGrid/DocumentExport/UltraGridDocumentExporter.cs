@@ -423,7 +423,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
                             string formattedText = cellValue == null ? null : cellValue.ToString();
                             AppearanceData cellAppData = new AppearanceData();
                             row.ResolveCellAppearance( column, ref cellAppData );
-                            Infragistics.Documents.Graphics.Size textSize = this.GraphicsCache.MeasureFormattedText( formattedText, column.Width, row.Band.Layout.Grid.Font, ref cellAppData );
+                            Infragistics.Documents.Graphics.Size textSize = this.GraphicsCache.MeasureFormattedText( formattedText, Utilities.PixelsToPoints( column.Width, true ), row.Band.Layout.Grid.Font, ref cellAppData );
                             // The measurement comes back in points and is converted to pixels,
                             // because row heights are pixels.
                             row.Height = Math.Max( (int)Utilities.PointsToPixels( textSize.Height, false ), row.Height );
