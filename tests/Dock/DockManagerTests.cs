@@ -551,6 +551,16 @@ namespace Tests.Dock
 			}
 		}
 
+		[Fact]
+		public void ThePaneListCaptionDefaultsToDocumentWindowsInTheDialogStyleAndTabbedDocumentsOtherwise()
+		{
+			NavigatorSettings settings = new NavigatorSettings();
+			Assert.Equal("Tabbed Documents", settings.PaneListCaption);
+
+			settings.NavigatorStyle = NavigatorStyle.Dialog;
+			Assert.Equal("Document Windows", settings.PaneListCaption);
+		}
+
 		static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
 		{
 			foreach (Control child in control.Controls)

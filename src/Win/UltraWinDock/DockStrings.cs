@@ -1,7 +1,7 @@
 // The string lookups of this part: they read the part's resources (AssemblyRef.BaseResourceName,
-// which hold only the pane menu's and caption buttons' tooltip texts) by key, customized texts
-// first. A key with no string gives an empty string, as the other resource lookups of the tree
-// (Shared's ResourceLoader, ExportStrings) do.
+// which hold only the pane menu's and caption buttons' tooltip texts and the navigator's default
+// pane list captions) by key, customized texts first. A key with no string gives an empty
+// string, as the other resource lookups of the tree (Shared's ResourceLoader, ExportStrings) do.
 namespace Infragistics.Shared
 {
 	using System;

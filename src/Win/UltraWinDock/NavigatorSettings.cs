@@ -2054,7 +2054,8 @@ namespace Infragistics.Win.UltraWinDock
                 // A null field means "use the localized default". Callers never receive null from
                 // this getter.
                 if ( null == this.paneListCaption )
-                    return SR.GetString( "NavigatorDefaultPaneListCaption" );
+                    return SR.GetString( NavigatorStyle.Dialog == this.NavigatorStyleResolved
+                        ? "NavigatorDefaultPaneListCaptionDialog" : "NavigatorDefaultPaneListCaption" );
                 else
                     return this.paneListCaption;
             }
