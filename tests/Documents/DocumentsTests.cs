@@ -258,6 +258,16 @@ namespace Tests.Documents
 		}
 
 		[Fact]
+		public void HorizontalBrickHatchTilesEightByEight()
+		{
+			Report report = new Report();
+			ICanvas canvas = report.AddSection().AddCanvas();
+			canvas.Brush = new G.HatchBrush(G.HatchStyle.HorizontalBrick, new G.Color(0, 0, 0), new G.Color(255, 255, 255));
+			canvas.DrawRectangle(10, 10, 200, 50, G.PaintMode.Fill);
+			Assert.Contains("Viewbox=\"0, 0, 8, 8\"", XpsPage(report));
+		}
+
+		[Fact]
 		public void PathFromANativePathWithMarkersAndAnEllipseEndsClosed()
 		{
 			System.Drawing.Drawing2D.GraphicsPath native = new System.Drawing.Drawing2D.GraphicsPath();
