@@ -268,6 +268,29 @@ namespace Tests.Documents
 		}
 
 		[Fact]
+		public void MetafileTextWithBaselineAlignmentSitsOnItsPoint()
+		{
+			MemoryStream wmf = new MemoryStream();
+			BinaryWriter writer = new BinaryWriter(wmf);
+			// Placeable header: key, handle, box 0,0,1000,1000, 1000 units per inch, reserved, checksum.
+			writer.Write(0x9AC6CDD7u); writer.Write((short)0);
+			writer.Write((short)0); writer.Write((short)0); writer.Write((short)1000); writer.Write((short)1000);
+			writer.Write((short)1000); writer.Write(0); writer.Write((short)0);
+			// Standard header: type, header size, version, size, objects, largest record, unused.
+			writer.Write((short)1); writer.Write((short)9); writer.Write((short)0x300);
+			writer.Write(23); writer.Write((short)0); writer.Write(7); writer.Write((short)0);
+			// SetTextAlign(TA_BASELINE), TextOut("Hi") at 100, 500 and the end record.
+			writer.Write(4); writer.Write((short)0x12e); writer.Write((short)24);
+			writer.Write(7); writer.Write((short)0x521); writer.Write((short)2); writer.Write(Encoding.ASCII.GetBytes("Hi")); writer.Write((short)500); writer.Write((short)100);
+			writer.Write(3); writer.Write((short)0);
+			writer.Flush();
+			Report report = new Report();
+			report.AddSection().AddMetafile(new G.Metafile(wmf));
+			// 500 of 1000 units per inch is 36 points down, where the baseline belongs.
+			Assert.Matches("OriginY=\"36\"[^>]*UnicodeString=\"Hi\"", XpsPage(report));
+		}
+
+		[Fact]
 		public void PathFromANativePathWithMarkersAndAnEllipseEndsClosed()
 		{
 			System.Drawing.Drawing2D.GraphicsPath native = new System.Drawing.Drawing2D.GraphicsPath();

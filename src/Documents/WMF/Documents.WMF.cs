@@ -634,15 +634,15 @@ namespace Infragistics.Documents.WMF
             }
             x = x - dx;
             float dy = 0;
-            // For vertical alignment, bits 24 mean baseline and are moved by the full height, and
-            // bit 8 means bottom and is moved by the ascent.
+            // For vertical alignment, bits 24 mean baseline and are moved by the ascent, and bit 8
+            // means bottom and is moved by the full height.
             if ((align & 24) == 24)
             {
-                dy = metHeight;
+                dy = metAscent;
             }
             else if ((align & 8) == 8) 
             {
-                dy = metAscent;
+                dy = metHeight;
             }
             y = y - dy;
             float textAngle = _state.Font.Angle;
