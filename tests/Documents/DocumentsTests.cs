@@ -290,6 +290,54 @@ namespace Tests.Documents
 			Assert.Matches("OriginY=\"36\"[^>]*UnicodeString=\"Hi\"", XpsPage(report));
 		}
 
+		// Each character of the text with the font size in effect for it.
+		class SizeCallback : Infragistics.Documents.RTF.ICallback
+		{
+			public Infragistics.Documents.RTF.Reader Reader;
+			public StringBuilder Sizes = new StringBuilder();
+			public void OnStart() { }
+			public void OnEnd() { }
+			public void OnChar(char ch) { Sizes.Append(ch).Append(Reader.State.Character.FontSize).Append(' '); }
+			public void OnKeyword(Infragistics.Documents.RTF.Keyword keyword) { }
+			public void OnImage(G.Image image, int width, int height) { }
+			public void OnInfo(Infragistics.Documents.RTF.Info info) { }
+		}
+
+		static string RtfSizes(string rtf)
+		{
+			SizeCallback callback = new SizeCallback();
+			callback.Reader = new Infragistics.Documents.RTF.Reader(new MemoryStream(Encoding.ASCII.GetBytes(rtf)), callback);
+			callback.Reader.Read();
+			return callback.Sizes.ToString();
+		}
+
+		[Fact]
+		public void RtfReadersOnTwoThreadsKeepTheirOwnFontSizes()
+		{
+			StringBuilder small = new StringBuilder("{\\rtf1 "), large = new StringBuilder("{\\rtf1 ");
+			for (int i = 0; i < 20000; i++)
+			{
+				small.Append("\\fs20 a");
+				large.Append("\\fs40 b");
+			}
+			string smallText = small.Append("}").ToString(), largeText = large.Append("}").ToString();
+			string smallSizes = RtfSizes(smallText), largeSizes = RtfSizes(largeText);
+			for (int run = 0; run < 5; run++)
+			{
+				Task<string> first = Task.Run(() => RtfSizes(smallText));
+				Task<string> second = Task.Run(() => RtfSizes(largeText));
+				Assert.Equal(smallSizes, first.Result);
+				Assert.Equal(largeSizes, second.Result);
+			}
+		}
+
+		[Fact]
+		public void RtfFontSizeWithoutANumberIsNotTakenFromAnEarlierDocument()
+		{
+			Assert.Equal("a40 ", RtfSizes("{\\rtf1 \\fs40 a}"));
+			Assert.Equal("b-1 ", RtfSizes("{\\rtf1 \\fs b}"));
+		}
+
 		[Fact]
 		public void PathFromANativePathWithMarkersAndAnEllipseEndsClosed()
 		{

@@ -942,10 +942,10 @@ namespace Infragistics.Documents.RTF
         }
 
         /// <summary>
-        /// Looks the keyword up in the shared static table and stores any parameter on that table
-        /// entry before dispatching. Handlers read the value back from the keyword object, so they
-        /// see the number just parsed. For a ValueKeyword with no number, they see whatever value
-        /// the entry already holds.
+        /// Looks the keyword up in the shared static table and stores any parameter on a copy of
+        /// that table entry before dispatching, so the shared entries are never changed. Handlers
+        /// read the value back from the keyword object, so they see the number just parsed. For a
+        /// ValueKeyword with no number, they see the entry's starting value.
         /// </summary>
         private void ProcessKeyword(string name, int value, bool assigned)
         {
@@ -995,7 +995,7 @@ namespace Infragistics.Documents.RTF
             {
                 if (keyword is ValueKeyword)
                 {
-                    ((ValueKeyword)keyword).Value = value;
+                    keyword = new ValueKeyword(keyword.Symbol, keyword.Target, value);
                 }
 
                 // A toggle written with no number, such as "\b", turns on. With a number, any
@@ -1005,17 +1005,17 @@ namespace Infragistics.Documents.RTF
                 {
                     if (value != 0)
                     {
-                        ((ToggleKeyword)keyword).Active = true;
+                        keyword = new ToggleKeyword(keyword.Symbol, keyword.Target, true);
                     }
                     else
                     {
-                        ((ToggleKeyword)keyword).Active = false;
+                        keyword = new ToggleKeyword(keyword.Symbol, keyword.Target, false);
                     }
                 }
             }
             else if (keyword is ToggleKeyword)
             {
-                ((ToggleKeyword)keyword).Active = true;
+                keyword = new ToggleKeyword(keyword.Symbol, keyword.Target, true);
             }
 
             // The destination is changed before the target handler runs. This is why, for example,
