@@ -184,7 +184,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 
         #region Internal Methods
 
-        internal Infragistics.Documents.Report.PageSize GetTargetPaperSizeResolved( UltraGridExporterHelper helper )
+        internal Infragistics.Documents.Report.PageSize GetTargetPaperSizeResolved()
         {
             Infragistics.Documents.Report.PageSize size = this.TargetPaperSize;
 
@@ -1169,7 +1169,7 @@ namespace Infragistics.Win.UltraWinGrid.DocumentExport
 
             largestExtentIncludingLabels = CalculateLargestBandExtent( exportLayout );
 
-            Infragistics.Documents.Report.PageSize paperSize = this.GetTargetPaperSizeResolved( helper );
+            Infragistics.Documents.Report.PageSize paperSize = this.GetTargetPaperSizeResolved();
             float idealWidth = Utilities.PixelsToPoints( largestExtentIncludingLabels, true );
             idealWidth += ( helper.Section.PageMargins.Left + helper.Section.PageMargins.Right );
 
